@@ -1,0 +1,17 @@
+using MvvmCross.Commands;
+using Solvonix.SAL.Services;
+using MvvmCross.ViewModels;
+using System.Linq.Expressions;
+
+namespace Solvonix.Core
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    public class BaseListXFViewModel
+    {
+        public BaseListXFViewModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Solvonix.Core.Entities.Models.Shop.Product
+{
+    /// <summary>
+    /// Wraps the folder of attribute rows shown in product details.
+    /// </summary>
+    public class ProductAttributes
+    {
+        public ProductFolder ProductFolder { get; set; }
+    }
+}

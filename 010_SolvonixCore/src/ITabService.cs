@@ -1,0 +1,10 @@
+namespace Solvonix.Core
+{
+    /// <summary>
+    /// Reports which tab is currently selected.
+    /// </summary>
+    public interface ITabService
+    {
+        Tab GetCurrentTab();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Solvonix.Core
+{
+    public class RxPetErrorCellViewModel : BaseCellViewModel
+    {
+        public RxPetErrorCellViewModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using MvvmCross.Commands;
+
+namespace Solvonix.Core
+{
+    public class RxSignInCellViewModel : BaseCellViewModel
+    {
+        public IMvxCommand SignInCommand { get; }
+
+        public RxSignInCellViewModel(IMvxCommand doSignIn)
+        {
+            SignInCommand = doSignIn;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using MvvmCross.Base;
+using MvvmCross.ViewModels;
+using Solvonix.Core.Extensions;
+
+namespace Solvonix.Core
+{
+    /// <summary>
+    /// Empty container screen for the services tab.
+    /// </summary>
+    public sealed class ServicesTabContainerViewModel : BaseContainerViewModel
+    {
+        public ServicesTabContainerViewModel() { }
+    }
+}

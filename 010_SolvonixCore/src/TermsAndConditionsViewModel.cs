@@ -1,0 +1,43 @@
+using System.Threading.Tasks;
+using Solvonix.Core.Resources.Localization;
+
+namespace Solvonix.Core
+{
+    /// <summary>
+    /// Navigation parameter that carries the page title and the address to display.
+    /// </summary>
+    public class TermsAndConditionsParameter
+    {
+        public string Title { get; set; }
+        public string Url { get; set; }
+    }
+    
+    public class TermsAndConditionsViewModel : BaseViewModel<TermsAndConditionsParameter>
+    {
+        private string _url;
+        
+        public string Url
+        {
+            get => _url;
+            set => SetProperty(ref _url, value);
+        }
+        
+        public TermsAndConditionsViewModel(IAggregatedServices aggregatedServices) 
+            : base(aggregatedServices)
+        {
+            ViewTitle = strings.terms_and_conditions;
+        }
+
+        /// <summary>
+        /// Replaces the default title from the constructor, so a null Title leaves the page without
+        /// a title.
+        /// </summary>
+        protected override Task Init(TermsAndConditionsParameter parameter)
+        {
+            ViewTitle = parameter.Title;
+            Url = parameter.Url;
+            
+            return Task.FromResult(0);
+        }
+    }
+}

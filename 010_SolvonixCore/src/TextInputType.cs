@@ -1,0 +1,21 @@
+namespace Solvonix.Core
+{
+    /// <summary>
+    /// Each value sets the keyboard and correction behavior of a text field.
+    /// </summary>
+    public enum TextInputType
+    {
+        Default,
+        DefaultNoCorrection,
+        Numeric,
+        Zip,
+        Phone,
+        Email,
+        EmailNoCorrection,
+        Password,
+        Weight,
+        CapWords,
+        CapWordsNoCorrection,
+        TextArea
+    }
+}

@@ -1,0 +1,17 @@
+using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
+using Solvonix.Core.UI.Services.Tag;
+
+namespace Solvonix.Core.UI.Pages.MainTabs.Cart
+{
+    public partial class RxInfoMainPage : BaseAppPage<RxInfoMainPageViewModel>
+    {
+        /// <summary>
+        /// Partial class; InitializeComponent builds the markup-defined layout, so it must run
+        /// first.
+        /// </summary>
+        public RxInfoMainPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.MainTabs.Home.Cells
+{
+    [XamlFilePath("UI/Pages/MainTabs/Home/Cells/CompleteCareButtonContentView.xaml")]
+    public partial class CompleteCareButtonContentView : ContentView
+    {
+        public CompleteCareButtonContentView()
+        {
+            // Builds the XAML layout; its bindings expect a CompleteCareButtonDisplayModel
+            // context.
+            InitializeComponent();
+        }
+    }
+}

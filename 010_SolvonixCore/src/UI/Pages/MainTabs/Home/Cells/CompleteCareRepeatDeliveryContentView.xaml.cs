@@ -1,0 +1,15 @@
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.MainTabs.Home.Cells
+{
+    [XamlFilePath("UI/Pages/MainTabs/Home/Cells/CompleteCareRepeatDeliveryContentView.xaml")]
+    public partial class CompleteCareRepeatDeliveryContentView
+    {
+        public CompleteCareRepeatDeliveryContentView()
+        {
+            // Loads the XAML; its bindings expect a CompleteCareProductDisplayModel
+            // BindingContext.
+            InitializeComponent();
+        }
+    }
+}

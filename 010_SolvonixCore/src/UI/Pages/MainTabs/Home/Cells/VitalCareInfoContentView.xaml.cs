@@ -1,0 +1,17 @@
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.MainTabs.Home.Cells
+{
+
+    [XamlFilePath("UI/Pages/MainTabs/Home/Cells/VitalCareInfoContentView.xaml")]
+    public partial class VitalCareInfoContentView
+    {
+        /// <summary>
+        /// Compiled bindings expect a VitalCareInfoDisplayModel as the BindingContext.
+        /// </summary>
+        public VitalCareInfoContentView()
+        {
+            InitializeComponent();
+        }
+    }
+}

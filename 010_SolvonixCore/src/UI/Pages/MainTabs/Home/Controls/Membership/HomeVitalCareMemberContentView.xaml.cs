@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+using Xamarin.CommunityToolkit.UI.Views.Options;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.PlatformConfiguration;
+using Xamarin.Forms.Xaml;
+using Xamarin.Forms.Xaml.Diagnostics;
+
+namespace Solvonix.Core.UI.Pages.MainTabs.Home.Controls.Membership
+{
+	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("UI/Pages/MainTabs/Home/Controls/Membership/HomeVitalCareMemberContentView.xaml")]
+	public partial class HomeVitalCareMemberContentView : global::Xamarin.Forms.ContentView
+	{
+		/// <summary>
+		/// Sets no BindingContext of its own; the XAML bindings expect a HomePageViewModel
+		/// inherited from the host.
+		/// </summary>
+		public HomeVitalCareMemberContentView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using Solvonix.Core.UI.Entities.Models.Services;
+using Solvonix.Core.UI.Entities.PageModels.MainTabs.Services;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.MainTabs.Services
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class GroomingPerkPunchCardPage : BaseAppPage<GroomingPerkPunchCardPageViewModel>
+    {
+        /// <summary>
+        /// Builds the per-punch visual: an image with an overlaid tooltip frame, both bound to a
+        /// PunchCardItemDisplayModel as the item's BindingContext.
+        /// </summary>
+        private static DataTemplate CreatePunchCardItemTemplate()
+        {
+            return new DataTemplate(() =>
+            {
+                var punchImage = new Image();
+                punchImage.SetBinding(AutomationProperties.NameProperty, nameof(PunchCardItemDisplayModel.AccessibilityText));
+                punchImage.SetBinding(Image.SourceProperty, nameof(PunchCardItemDisplayModel.ImageUrl));
+
+                var punchTap = new TapGestureRecognizer();
+                // Binding to "." passes the whole punch item as the command parameter, so a shared
+                // command can tell which punch was tapped.
+                punchTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+                punchImage.GestureRecognizers.Add(punchTap);
+
+                var toolTipLabel = new Label();
+                toolTipLabel.SetBinding(AutomationProperties.NameProperty, nameof(PunchCardItemDisplayModel.ToolTipDisplayText));
+                toolTipLabel.SetBinding(Label.TextProperty, nameof(PunchCardItemDisplayModel.ToolTipDisplayText));
+
+                // The tooltip is a later Grid child than the image, so it draws on top of it.
+                var toolTipFrame = new Frame { Content = toolTipLabel };
+                toolTipFrame.SetBinding(VisualElement.IsVisibleProperty, nameof(PunchCardItemDisplayModel.IsToolTipVisible));
+
+                return new Grid
+                {
+                    Children =
+                    {
+                        punchImage,
+                        toolTipFrame
+                    }
+                };
+            });
+        }
+    }
+}

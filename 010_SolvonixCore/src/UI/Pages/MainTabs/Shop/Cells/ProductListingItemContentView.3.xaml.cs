@@ -1,0 +1,20 @@
+using System.Reactive.Linq;
+using Solvonix.Core.UI.Entities.Models.Shop;
+using Solvonix.Core.UI.Infra;
+using Solvonix.Core.UI.Pages.MainTabs.Shop.Modals;
+using Akavache;
+using Solvonix.Core.UI.Enums;
+using Solvonix.Core.UI.Services.API;
+using Xamarin.Essentials;
+using Xamarin.Essentials.Implementation;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Point = Xamarin.Forms.Point;
+
+namespace Solvonix.Core.UI.Pages.MainTabs.Shop.Cells
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ProductListingItemContentView : ContentView
+    {
+    }
+}

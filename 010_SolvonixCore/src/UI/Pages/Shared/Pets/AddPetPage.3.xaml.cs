@@ -1,0 +1,12 @@
+using Solvonix.Core.Analytics.Records;
+using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.Shared.Pets
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class AddPetPage : BaseAppPage<AddPetPageViewModel>
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using Solvonix.Core.UI.Entities;
+using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
+using Solvonix.Core.UI.Helpers;
+using Solvonix.Core.UI.Providers;
+using Solvonix.Core.UI.Repository;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.Shared.Pets
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PetDetailPage : BaseAppPage<PetDetailPageViewModel>
+    {
+        public PetDetailPage()
+        {
+            InitializeComponent();
+            // Appended after InitializeComponent, so it comes after any toolbar items the XAML
+            // declares.
+            ToolbarItems.Add(new DismissMasterModalToolbarItem());
+        }
+    }
+}

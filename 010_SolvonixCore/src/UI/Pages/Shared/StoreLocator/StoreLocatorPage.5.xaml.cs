@@ -1,0 +1,17 @@
+using Solvonix.Core.Entities.Constants;
+using Solvonix.Core.UI.Entities.Models;
+using Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator;
+using Solvonix.Core.UI.Interfaces;
+using Solvonix.Core.UI.Views.CellContents;
+using Solvonix.Core.UI.Views.DynamicPlaceholderListviews;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.Shared.StoreLocator
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class StoreLocatorPage : BaseAppPage<StoreLocatorPageViewModel>
+    {
+    }
+}

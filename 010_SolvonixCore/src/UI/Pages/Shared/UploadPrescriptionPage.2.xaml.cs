@@ -1,0 +1,10 @@
+using Solvonix.Core.Base.BaseFunctionalities;
+using Solvonix.Core.Common.Statics.ClickActions;
+using Solvonix.Core.UI.Entities.PageModels.Shared;
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core.UI.Pages.Shared {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class UploadPrescriptionPage : BaseAppPage<UploadPrescriptionPageViewModel> {
+    }
+}

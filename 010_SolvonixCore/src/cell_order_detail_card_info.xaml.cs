@@ -1,0 +1,15 @@
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core
+{
+  [XamlFilePath("Pages/ContentViews/cell_order_detail_card_info.xaml")]
+  public partial class cell_order_detail_card_info : BaseContentView
+  {
+    public cell_order_detail_card_info()
+    {
+      // Loads the XAML layout, whose labels are hidden from screen readers in favour of one
+      // combined description.
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solvonix.Core
+{
+	[XamlFilePath("Pages/ContentViews/cell_pals_reward.xaml")]
+	public partial class cell_pals_reward : BaseContentView
+	{
+		/// <summary>
+		/// Layout and bindings live in the XAML; this constructor only loads it.
+		/// </summary>
+		public cell_pals_reward ()
+		{
+			InitializeComponent ();
+		}
+	}
+}

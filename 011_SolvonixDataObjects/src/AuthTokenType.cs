@@ -1,0 +1,12 @@
+namespace Solvonix.DataObjects
+{
+	/// <summary>
+	/// Sign-in source of an auth token.
+	/// </summary>
+	public enum AuthTokenType
+	{
+		Password,
+		Google,
+		Apple
+	}
+}

@@ -1,0 +1,10 @@
+namespace Solvonix.DataObjects
+{
+	/// <summary>
+	/// Category name only.
+	/// </summary>
+	public class CategoryInfo
+	{
+		public string CategoryName { get; set; }
+	}
+}

@@ -1,0 +1,11 @@
+namespace Solvonix.DataObjects
+{
+    /// <summary>
+    /// Kinds of complete care actions.
+    /// </summary>
+    public enum CompleteCareActionType
+    {
+        Category,
+        Grooming
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solvonix.DataObjects
+{
+    /// <summary>
+    /// Unknown is 0 and the default.
+    /// </summary>
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female
+    }
+}

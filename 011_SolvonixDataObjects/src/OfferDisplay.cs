@@ -1,0 +1,11 @@
+namespace Solvonix.DataObjects
+{
+    /// <summary>
+    /// How offers are laid out.
+    /// </summary>
+    public enum OfferDisplay
+    {
+        CAROUSEL,
+        STACKED
+    }
+}

@@ -1,0 +1,22 @@
+namespace Solvonix.DataObjects
+{
+    /// <summary>
+    /// Person named to collect an order in store, plus car details for curbside pickup.
+    /// </summary>
+    public class PickupPerson
+    {
+        public string OrderId { get; set; }
+
+        public string BopusPickupPerson { get; set; }
+        public string BopusPickupPersonFirstName { get; set; }
+        public string BopusPickupPersonLastName { get; set; }
+        public string BopusPickupPersonEmail { get; set; }
+        public string BopusPickupPersonPhone { get; set; }
+        public bool CurbsideBopusOrder { get; set; }
+        public string CurbsideBopusCarModel { get; set; }
+        public string CurbsideBopusCarBrand { get; set; }
+        public string CurbsideBopusCarColor { get; set; }
+        public string CurbsideBopusCarStyle { get; set; }
+        public string CurbsideBopusCarLicensePlateNumber { get; set; }
+    }
+}

@@ -1,0 +1,28 @@
+using MvvmCross;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.DroidX.RecyclerView;
+using MvvmCross.ViewModels;
+using Solvonix.Core;
+using Android.OS;
+using Android.Views;
+using AndroidX.RecyclerView.Widget;
+using AndroidX.Core.Content;
+using Android.Graphics;
+
+namespace Solvonix.Droid
+{
+    [ModalPresentation(fullscreen: false)]
+    [PushPresentation(typeof(MainViewModel), addToBackStack: false, addClearBackStackForRoot: true, addClearBackStackForRootIfChanged: true)]
+    public class RepeatDeliveryFragment : BaseFragment<RepeatDeliveryViewModel>
+	{
+		/// <summary>
+		/// This screen is a modal that is not fullscreen, unlike the other repeat delivery screens.
+		/// </summary>
+		protected override int FragmentId => Resource.Layout.fragment_recycler_view_static_data_selection_list;
+
+		public override void OnCreate(Bundle savedInstanceState)
+		{
+			base.OnCreate(savedInstanceState);
+		}
+	}
+}

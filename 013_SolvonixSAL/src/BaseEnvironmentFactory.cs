@@ -1,0 +1,7 @@
+namespace Solvonix.SAL
+{
+    public abstract class BaseEnvironmentFactory
+    {
+        public abstract IApiConfiguration CreateConfiguration(string environment);
+    }
+}

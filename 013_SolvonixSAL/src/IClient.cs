@@ -1,0 +1,11 @@
+using Solvonix.DataObjects;
+using System.Net.Http;
+
+namespace Solvonix.SAL
+{
+    public interface IClient
+    {
+        void InvalidateTokens();
+        string AssetBucketUrl { get; }
+    }
+}
