@@ -7,6 +7,9 @@ namespace Solvonix.DataObjects
 	{
 		Password,
 		Google,
-		Apple
+		Apple,
+		User = Password,
+		GoogleOauth2 = Google,
+		AppleOauth2 = Apple
 	}
 }

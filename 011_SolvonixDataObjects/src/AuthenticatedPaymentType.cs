@@ -6,6 +6,7 @@ namespace Solvonix.DataObjects
 	public enum AuthenticatedPaymentType
 	{
 		Undefined,
-		ApplePay
+		ApplePay,
+		Apple = ApplePay
 	}
 }

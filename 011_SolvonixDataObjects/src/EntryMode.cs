@@ -14,6 +14,7 @@ namespace Solvonix.DataObjects
         ContactlessEMV,
         EMVToSwipe,
         EMVToManual,
-        EMVToContactless
+        EMVToContactless,
+        CreditCardEntry
     }
 }

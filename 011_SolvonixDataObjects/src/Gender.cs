@@ -6,6 +6,7 @@ namespace Solvonix.DataObjects
     public enum Gender
     {
         Unknown,
+        Unspecified = Unknown,
         Male,
         Female
     }

@@ -51,8 +51,7 @@ namespace Solvonix.SAL
             };
             requestMessage.Content = new FormUrlEncodedContent(keyvalues);
 
-            // Failure circumvention is allowed only when no cart merge is requested.
-            var response = await Client.RequestAsync<UserSession>(requestMessage, overrideAllowCircumvent: !tryMergeCart);
+            var response = await Client.RequestAsync<UserSession>(requestMessage);
 
             response.Data.LastUpdated = DateTime.UtcNow;
             response.Data.Username = username;
@@ -82,7 +81,7 @@ namespace Solvonix.SAL
             };
 
             var response = await Client
-                .RequestAsync(requestMessage, circumventFailureCheck: false)
+                .RequestAsync(requestMessage)
                 .ConfigureAwait(false);
 
             return response.StatusCode == HttpStatusCode.OK;
@@ -134,7 +133,7 @@ namespace Solvonix.SAL
             };
 
             var response = await Client
-                .RequestAsync(requestMessage, circumventFailureCheck: false)
+                .RequestAsync(requestMessage)
                 .ConfigureAwait(false);
 
             // Only 204 counts as success; only then is the stored session updated, so the stored
@@ -174,7 +173,7 @@ namespace Solvonix.SAL
             };
 
             var response = await Client
-                .RequestAsync(requestMessage, circumventFailureCheck: false)
+                .RequestAsync(requestMessage)
                 .ConfigureAwait(false);
 
             // Only 204 counts as success.
@@ -207,7 +206,7 @@ namespace Solvonix.SAL
            
             // Storage is keyed by the OAuth URL, the same key that login and the update methods
             // write to.
-            var authToken = await SecureStorage.RetrieveSecureObject<UserSession>(credentials.OAuthUrl, storeOnFailure: true)
+            var authToken = await SecureStorage.RetrieveSecureObject<UserSession>(credentials.OAuthUrl, cachedInMemory: true)
                 .ConfigureAwait(false);
 
             // Has the user logged in?
@@ -293,7 +292,7 @@ namespace Solvonix.SAL
                 Content = new StringContent(JsonConvert.SerializeObject(newModel), Encoding.UTF8, "application/json"),
             };
 
-            var response = await Client.RequestAsync(requestMessage, circumventFailureCheck: false);
+            var response = await Client.RequestAsync(requestMessage);
 
             return response.StatusCode == HttpStatusCode.NoContent;
         }

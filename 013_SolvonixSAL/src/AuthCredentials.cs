@@ -23,6 +23,14 @@ namespace Solvonix.SAL
         }
 
         /// <summary>
+        /// The same credentials against another token endpoint.
+        /// </summary>
+        public AuthCredentials WithOAuthUrl(string oAuthUrl)
+        {
+            return new AuthCredentials(oAuthUrl, ResourceClientId, OAuthHeaders);
+        }
+
+        /// <summary>
         /// A new instance with its own empty header list is built on every access, so a caller may
         /// fill it without affecting later calls.
         /// </summary>

@@ -75,6 +75,13 @@ namespace Solvonix.SAL
             client = factory.CreateClient("SolvonixClient");
         }
 
+        /// <summary>
+        /// Clears the WC session record this client keeps, as BaseClient clients do.
+        /// </summary>
+        public void InvalidateTokens() => _authTokenStorageProvider.RemoveSecureObject(_wcSessionId, true);
+
+        public string AssetBucketUrl => _apiConfig.AssetBucketUrl;
+
         private void EnsureMinimalRequestHeaders(HttpRequestMessage msg)
         {
             var clientUniqueIdentifierProvider = Mvx.IoCProvider.Resolve<IUniqueClientIdentifierProvider>();

@@ -1,0 +1,264 @@
+// Stand-in for MvvmCross data binding (not served here): the cross-platform binding types the project names.
+// Binding is view-side (host) work: target bindings can be registered and set, fluent binding sets are accepted
+// and do nothing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Threading.Tasks;
+
+namespace MvvmCross.Binding
+{
+    public enum MvxBindingMode
+    {
+        Default,
+        TwoWay,
+        OneWay,
+        OneTime,
+        OneWayToSource
+    }
+}
+
+namespace MvvmCross.Binding.Attributes
+{
+    [AttributeUsage(AttributeTargets.Property)]
+    public class MvxSetToNullAfterBindingAttribute : Attribute
+    {
+    }
+}
+
+namespace MvvmCross.Binding.Extensions
+{
+    public static class MvxBindingExtensions
+    {
+        public static bool ConvertToBoolean(object result) => result switch
+        {
+            null => false,
+            bool b => b,
+            string s => !string.IsNullOrEmpty(s),
+            IConvertible c => c.ToDouble(null) != 0,
+            _ => true
+        };
+    }
+
+    public static class MvxEnumerableExtensions
+    {
+        public static int Count(this IEnumerable items)
+        {
+            if (items is ICollection collection)
+                return collection.Count;
+            var count = 0;
+            var enumerator = items.GetEnumerator();
+            while (enumerator.MoveNext())
+                count++;
+            return count;
+        }
+
+    }
+}
+
+namespace MvvmCross.Binding.Bindings.Target
+{
+    using MvvmCross.Binding;
+
+    public class MvxTargetChangedEventArgs : EventArgs
+    {
+        public MvxTargetChangedEventArgs(object value) { Value = value; }
+        public object Value { get; }
+    }
+
+    public interface IMvxTargetBinding : IDisposable
+    {
+        Type TargetType { get; }
+        MvxBindingMode DefaultMode { get; }
+        void SetValue(object value);
+        void SubscribeToEvents();
+        event EventHandler<MvxTargetChangedEventArgs> ValueChanged;
+    }
+
+    public abstract class MvxTargetBinding : IMvxTargetBinding
+    {
+        private readonly WeakReference _target;
+
+        protected MvxTargetBinding(object target)
+        {
+            _target = new WeakReference(target);
+        }
+
+        protected object Target => _target.Target;
+
+        public abstract Type TargetType { get; }
+        public virtual MvxBindingMode DefaultMode => MvxBindingMode.OneWay;
+        public abstract void SetValue(object value);
+        public virtual void SubscribeToEvents() { }
+
+        public event EventHandler<MvxTargetChangedEventArgs> ValueChanged;
+
+        protected virtual void FireValueChanged(object newValue) => ValueChanged?.Invoke(this, new MvxTargetChangedEventArgs(newValue));
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool isDisposing) { }
+    }
+
+    /// <summary>Sets the value on the target while suppressing the echo back to the source.</summary>
+    public abstract class MvxConvertingTargetBinding : MvxTargetBinding
+    {
+        private bool _isUpdatingTarget;
+
+        protected MvxConvertingTargetBinding(object target) : base(target) { }
+
+        public override void SetValue(object value)
+        {
+            var target = Target;
+            if (target == null)
+                return;
+            _isUpdatingTarget = true;
+            try { SetValueImpl(target, value); }
+            finally { _isUpdatingTarget = false; }
+        }
+
+        protected abstract void SetValueImpl(object target, object value);
+
+        protected override void FireValueChanged(object newValue)
+        {
+            if (!_isUpdatingTarget)
+                base.FireValueChanged(newValue);
+        }
+    }
+}
+
+namespace MvvmCross.Binding.Bindings.Target.Construction
+{
+    using MvvmCross.Binding.Bindings.Target;
+
+    public interface IMvxPluginTargetBindingFactory
+    {
+        bool TryCreateBinding(object target, string targetName, out IMvxTargetBinding binding);
+    }
+
+    public interface IMvxTargetBindingFactoryRegistry
+    {
+        void RegisterFactory(IMvxPluginTargetBindingFactory factory);
+        bool TryCreateBinding(object target, string targetName, out IMvxTargetBinding binding);
+    }
+
+    public class MvxTargetBindingFactoryRegistry : IMvxTargetBindingFactoryRegistry
+    {
+        private readonly List<IMvxPluginTargetBindingFactory> _factories = new List<IMvxPluginTargetBindingFactory>();
+
+        public void RegisterFactory(IMvxPluginTargetBindingFactory factory) => _factories.Add(factory);
+
+        public bool TryCreateBinding(object target, string targetName, out IMvxTargetBinding binding)
+        {
+            for (var i = _factories.Count - 1; i >= 0; i--)
+                if (_factories[i].TryCreateBinding(target, targetName, out binding))
+                    return true;
+            binding = null;
+            return false;
+        }
+    }
+
+    /// <summary>Creates a target binding for a named custom property of TTarget.</summary>
+    public class MvxCustomBindingFactory<TTarget> : IMvxPluginTargetBindingFactory where TTarget : class
+    {
+        private readonly string _targetFakePropertyName;
+        private readonly Func<TTarget, IMvxTargetBinding> _targetBindingCreator;
+
+        public MvxCustomBindingFactory(string targetFakePropertyName, Func<TTarget, IMvxTargetBinding> targetBindingCreator)
+        {
+            _targetFakePropertyName = targetFakePropertyName;
+            _targetBindingCreator = targetBindingCreator;
+        }
+
+        public bool TryCreateBinding(object target, string targetName, out IMvxTargetBinding binding)
+        {
+            binding = target is TTarget typed && targetName == _targetFakePropertyName ? _targetBindingCreator(typed) : null;
+            return binding != null;
+        }
+    }
+}
+
+namespace MvvmCross.Binding.BindingContext
+{
+    using MvvmCross.Binding;
+
+    public interface IMvxDataConsumer
+    {
+        object DataContext { get; set; }
+    }
+
+    public interface IMvxBindingContext : IMvxDataConsumer
+    {
+        event EventHandler DataContextChanged;
+        void ClearAllBindings();
+    }
+
+    public interface IMvxBindingContextOwner
+    {
+        IMvxBindingContext BindingContext { get; set; }
+    }
+
+    public class MvxBindingContext : IMvxBindingContext
+    {
+        private object _dataContext;
+
+        public MvxBindingContext(object dataContext = null)
+        {
+            _dataContext = dataContext;
+        }
+
+        public event EventHandler DataContextChanged;
+
+        public object DataContext
+        {
+            get => _dataContext;
+            set
+            {
+                if (ReferenceEquals(_dataContext, value))
+                    return;
+                _dataContext = value;
+                DataContextChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public virtual void ClearAllBindings() { }
+    }
+
+    public class MvxTaskBasedBindingContext : MvxBindingContext
+    {
+    }
+
+    /// <summary>Collects fluent binding descriptions; with no binding engine Apply does nothing.</summary>
+    public class MvxFluentBindingDescriptionSet<TOwningTarget, TSource> where TOwningTarget : class
+    {
+        public MvxFluentBindingDescription<TTarget, TSource> Bind<TTarget>(TTarget target) where TTarget : class
+            => new MvxFluentBindingDescription<TTarget, TSource>();
+
+        public void Apply() { }
+    }
+
+    public class MvxFluentBindingDescription<TTarget, TSource> where TTarget : class
+    {
+        public MvxFluentBindingDescription<TTarget, TSource> For(string targetPropertyName) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> For<TTargetProperty>(Expression<Func<TTarget, TTargetProperty>> targetProperty) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> To(string sourcePropertyPath) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> To<TSourceProperty>(Expression<Func<TSource, TSourceProperty>> sourceProperty) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> WithConversion(string converterName, object converterParameter = null) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> Mode(MvxBindingMode mode) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> OneWay() => this;
+        public MvxFluentBindingDescription<TTarget, TSource> TwoWay() => this;
+        public MvxFluentBindingDescription<TTarget, TSource> OneTime() => this;
+    }
+
+    public static class MvxBindingContextOwnerExtensions
+    {
+        public static MvxFluentBindingDescriptionSet<TTarget, TSource> CreateBindingSet<TTarget, TSource>(this TTarget target)
+            where TTarget : class, IMvxBindingContextOwner
+            => new MvxFluentBindingDescriptionSet<TTarget, TSource>();
+    }
+}
