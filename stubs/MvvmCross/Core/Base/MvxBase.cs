@@ -11,6 +11,19 @@ namespace MvvmCross.Base
         public T Value { get; }
     }
 
+    public static class MvxDelegateExtensions
+    {
+        public static void Raise(this EventHandler eventHandler, object sender) => eventHandler?.Invoke(sender, EventArgs.Empty);
+
+        public static void Raise<T>(this EventHandler<MvxValueEventArgs<T>> eventHandler, object sender, T value)
+            => eventHandler?.Invoke(sender, new MvxValueEventArgs<T>(value));
+    }
+
+    public interface IMvxDataConsumer
+    {
+        object DataContext { get; set; }
+    }
+
     public interface IMvxJsonConverter
     {
         string SerializeObject(object toSerialise);

@@ -185,14 +185,10 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
 
 namespace MvvmCross.Binding.BindingContext
 {
+    using MvvmCross.Base;
     using MvvmCross.Binding;
 
-    public interface IMvxDataConsumer
-    {
-        object DataContext { get; set; }
-    }
-
-    public interface IMvxBindingContext : IMvxDataConsumer
+    public interface IMvxBindingContext : IMvxDataConsumer, IDisposable
     {
         event EventHandler DataContextChanged;
         void ClearAllBindings();
@@ -227,6 +223,8 @@ namespace MvvmCross.Binding.BindingContext
         }
 
         public virtual void ClearAllBindings() { }
+
+        public void Dispose() => ClearAllBindings();
     }
 
     public class MvxTaskBasedBindingContext : MvxBindingContext

@@ -115,7 +115,7 @@ namespace MvvmCross.Core
         private readonly object _lock = new object();
         private bool _initialized;
 
-        protected MvxSetup Setup { get; private set; }
+        protected MvxSetup Setup { get; set; }
 
         protected virtual void CreateSetup() => Setup = MvxSetup.CreateSetup();
 

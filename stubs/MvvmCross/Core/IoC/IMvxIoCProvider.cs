@@ -17,7 +17,6 @@ namespace MvvmCross.IoC
         object IoCConstruct(Type type);
 
         void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom;
-        void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class;
         void RegisterType(Type tFrom, Type tTo);
 
         void RegisterSingleton<TInterface>(TInterface theObject) where TInterface : class;

@@ -105,9 +105,6 @@ namespace MvvmCross.IoC
         public void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom
             => RegisterType(typeof(TFrom), typeof(TTo));
 
-        public void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class
-            => Register(typeof(TInterface), constructor);
-
         public void RegisterType(Type tFrom, Type tTo) => Register(tFrom, () => IoCConstruct(tTo));
 
         public void RegisterSingleton<TInterface>(TInterface theObject) where TInterface : class

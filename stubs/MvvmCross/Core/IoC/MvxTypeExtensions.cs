@@ -18,7 +18,13 @@ namespace MvvmCross.IoC
         public List<Type> ServiceTypes { get; }
         public Type ImplementationType { get; }
     }
+}
 
+namespace MvvmCross
+{
+    using MvvmCross.IoC;
+
+    /// <summary>In the root namespace: the callers import MvvmCross, not always MvvmCross.IoC.</summary>
     public static class MvxTypeExtensions
     {
         /// <summary>Public or internal concrete classes with a public constructor.</summary>

@@ -4,6 +4,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using MvvmCross.Core;
 using MvvmCross.IoC;
 using MvvmCross.Presenters.Hints;
 using MvvmCross.ViewModels;
@@ -29,10 +30,9 @@ namespace MvvmCross.Navigation
 
         Task<bool> Navigate(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
         Task<bool> Navigate<TParameter>(Type viewModelType, TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
-        Task<TResult> Navigate<TResult>(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
         Task<TResult> Navigate<TParameter, TResult>(Type viewModelType, TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
 
-        Task<bool> Navigate(IMvxViewModel viewModel, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
+        Task<TResult> NavigateForResult<TResult>(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
 
         Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default);
         Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default);
@@ -63,7 +63,7 @@ namespace MvvmCross.Navigation
 
         public Task<TResult> Navigate<TViewModel, TResult>(IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
             where TViewModel : IMvxViewModelResult<TResult>
-            => Navigate<TResult>(typeof(TViewModel), presentationBundle, cancellationToken);
+            => NavigateForResult<TResult>(typeof(TViewModel), presentationBundle, cancellationToken);
 
         public Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
             where TViewModel : IMvxViewModel<TParameter, TResult>
@@ -83,7 +83,7 @@ namespace MvvmCross.Navigation
             return Navigate(request, request.ViewModelInstance, presentationBundle, cancellationToken);
         }
 
-        public Task<TResult> Navigate<TResult>(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+        public Task<TResult> NavigateForResult<TResult>(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
         {
             var request = NewRequest(viewModelType, presentationBundle);
             return NavigateForResult<TResult>(request, () => ViewModelLoader.LoadViewModel(request, null), presentationBundle, cancellationToken);
@@ -93,12 +93,6 @@ namespace MvvmCross.Navigation
         {
             var request = NewRequest(viewModelType, presentationBundle);
             return NavigateForResult<TResult>(request, () => ViewModelLoader.LoadViewModel(request, param, null), presentationBundle, cancellationToken);
-        }
-
-        public Task<bool> Navigate(IMvxViewModel viewModel, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
-        {
-            var request = new MvxViewModelInstanceRequest(viewModel) { PresentationValues = presentationBundle.SafeGetData() };
-            return Navigate(request, viewModel, presentationBundle, cancellationToken);
         }
 
         /// <summary>Shows a loaded view model through the dispatcher (and so the presenter).</summary>
@@ -159,5 +153,16 @@ namespace MvvmCross.Navigation
 
         private static MvxViewModelInstanceRequest NewRequest(Type viewModelType, IMvxBundle presentationBundle)
             => new MvxViewModelInstanceRequest(viewModelType) { PresentationValues = presentationBundle.SafeGetData() };
+    }
+
+    public static class MvxNavigationExtensions
+    {
+        /// <summary>
+        /// Navigate&lt;TResult&gt;(type) for a view model that returns a result. An extension, so that
+        /// Navigate&lt;TViewModel&gt;(null) keeps meaning the generic navigation with no presentation bundle.
+        /// </summary>
+        public static Task<TResult> Navigate<TResult>(this IMvxNavigationService navigationService, Type viewModelType,
+            IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            => navigationService.NavigateForResult<TResult>(viewModelType, presentationBundle, cancellationToken);
     }
 }

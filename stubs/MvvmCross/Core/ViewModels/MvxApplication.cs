@@ -74,5 +74,4 @@ namespace MvvmCross.ViewModels
 
         protected override Task NavigateToFirstViewModel(object hint = null) => NavigationService.Navigate<TViewModel>();
     }
-
 }

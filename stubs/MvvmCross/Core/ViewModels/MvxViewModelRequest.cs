@@ -1,6 +1,7 @@
 // Stand-in for MvvmCross (not served here): navigation requests and string bundles.
 using System;
 using System.Collections.Generic;
+using MvvmCross.Core;
 
 namespace MvvmCross.ViewModels
 {
@@ -21,11 +22,6 @@ namespace MvvmCross.ViewModels
         public IDictionary<string, string> Data { get; }
     }
 
-    public static class MvxBundleExtensions
-    {
-        public static IDictionary<string, string> SafeGetData(this IMvxBundle bundle) => bundle?.Data;
-    }
-
     public class MvxViewModelRequest
     {
         public MvxViewModelRequest() { }
@@ -41,6 +37,9 @@ namespace MvvmCross.ViewModels
             ParameterValues = parameterBundle.SafeGetData();
             PresentationValues = presentationBundle.SafeGetData();
         }
+
+        /// <summary>A request for the view model type with no parameters.</summary>
+        public static MvxViewModelRequest GetDefaultRequest(Type viewModelType) => new MvxViewModelRequest(viewModelType);
 
         public Type ViewModelType { get; set; }
         public IDictionary<string, string> ParameterValues { get; set; }
@@ -58,5 +57,15 @@ namespace MvvmCross.ViewModels
         }
 
         public IMvxViewModel ViewModelInstance { get; set; }
+    }
+}
+
+namespace MvvmCross.Core
+{
+    using MvvmCross.ViewModels;
+
+    public static class MvxSimplePropertyDictionaryExtensions
+    {
+        public static IDictionary<string, string> SafeGetData(this IMvxBundle bundle) => bundle?.Data;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the MvvmCross Messenger plugin (not served here): publish/subscribe of MvxMessage.
+// Stand-in for MvvmCross's Messenger plugin (not served here): publish/subscribe of MvxMessage.
 // A weak subscription lives as long as its token (the token holds the action); disposing the token unsubscribes.
 using System;
 using System.Collections.Generic;
