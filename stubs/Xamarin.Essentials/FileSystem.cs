@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Essentials FileSystem: real writable folders under $SOLVONIX_DATA_DIR (else the temp dir).
+// Stand-in for Xamarin.Essentials FileSystem (the served 1.8.1 throws on net10): real writable folders under
+// $SOLVONIX_DATA_DIR, else <temp>/solvonix.
 using System;
 using System.IO;
 
@@ -6,7 +7,7 @@ namespace Xamarin.Essentials
 {
     public static class FileSystem
     {
-        static string Root => Environment.GetEnvironmentVariable("SOLVONIX_DATA_DIR") is string d && d.Length > 0
+        internal static string Root => Environment.GetEnvironmentVariable("SOLVONIX_DATA_DIR") is string d && d.Length > 0
             ? d : Path.Combine(Path.GetTempPath(), "solvonix");
 
         static string Dir(string name) => Directory.CreateDirectory(Path.Combine(Root, name)).FullName;

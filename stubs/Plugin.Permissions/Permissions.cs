@@ -1,0 +1,38 @@
+// Stand-in for Plugin.Permissions (not served): this host has no permission system, so every permission
+// reads as granted; CrossPermissions.Current can be replaced by a test.
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Plugin.Permissions.Abstractions;
+
+namespace Plugin.Permissions.Abstractions
+{
+    public enum Permission { Unknown, Camera, Location, LocationAlways, LocationWhenInUse, Photos }
+
+    public enum PermissionStatus { Denied, Disabled, Granted, Restricted, Unknown }
+
+    public interface IPermissions
+    {
+        Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission);
+        Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions);
+        Task<bool> ShouldShowRequestPermissionRationaleAsync(Permission permission);
+    }
+}
+
+namespace Plugin.Permissions
+{
+    public class PermissionsImplementation : IPermissions
+    {
+        public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission) => Task.FromResult(PermissionStatus.Granted);
+
+        public Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions) =>
+            Task.FromResult(permissions.Distinct().ToDictionary(p => p, p => PermissionStatus.Granted));
+
+        public Task<bool> ShouldShowRequestPermissionRationaleAsync(Permission permission) => Task.FromResult(false);
+    }
+
+    public static class CrossPermissions
+    {
+        public static IPermissions Current { get; set; } = new PermissionsImplementation();
+    }
+}
