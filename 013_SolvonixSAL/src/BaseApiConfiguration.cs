@@ -11,10 +11,10 @@ namespace Solvonix.SAL
         public const string AndroidProductionBundleId = "com.solvonix.mobile";
 
         public IApiConfig APIConfiguration { get; protected set; }
-        public IApiConfig UserGeneratedContentUrl { get; } = UserGeneratedContentApi.Default;
+        public IApiConfig UserGeneratedContentUrl { get; internal set; } = UserGeneratedContentApi.Default;
 
         public virtual TimeSpan DefaultTimeout => TimeSpan.FromSeconds(DEFAULT_TIMEOUT_SEC);
         public Action Bootstrap { get; protected set; }
-        public IApiConfig GoogleApiUrl { get; } = GoogleApi.Default;
+        public IApiConfig GoogleApiUrl { get; internal set; } = GoogleApi.Default;
     }
 }

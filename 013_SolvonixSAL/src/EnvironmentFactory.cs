@@ -4,8 +4,8 @@ namespace Solvonix.SAL
 {
     /// <summary>
     /// Builds the configuration of a named environment (DEV, FT1, FT2, PF2, PRD, PRO). When the
-    /// environment variable SOLVONIX_API_URL is set, the API and token URLs point at that server
-    /// instead.
+    /// environment variable SOLVONIX_API_URL is set, the API, token, place-search and image-upload
+    /// URLs point at that server instead.
     /// </summary>
     public class EnvironmentFactory : BaseEnvironmentFactory
     {
@@ -27,11 +27,15 @@ namespace Solvonix.SAL
             }
 
             var url = Environment.GetEnvironmentVariable(ApiUrlVariable)?.TrimEnd('/');
-            if (!string.IsNullOrEmpty(url))
-                config = new ApiConfig(url, config.AssetBucketUrl, config.WagUrl, config.Headers,
-                    config.AuthCredentials.WithOAuthUrl(url + "/token"), config.IsOnPremUrl, config.FenviviaConfig);
+            if (string.IsNullOrEmpty(url))
+                return new APIConfiguration(config);
 
-            return new APIConfiguration(config);
+            return new APIConfiguration(new ApiConfig(url, config.AssetBucketUrl, config.WagUrl, config.Headers,
+                config.AuthCredentials.WithOAuthUrl(url + "/token"), config.IsOnPremUrl, config.FenviviaConfig))
+            {
+                GoogleApiUrl = new ApiConfig(url + "/maps/api/place/autocomplete/json", null, null, null, AuthCredentials.Empty, false, null),
+                UserGeneratedContentUrl = new ApiConfig(url + "/ugc/image", null, null, null, AuthCredentials.Empty, false, null)
+            };
         }
     }
 }

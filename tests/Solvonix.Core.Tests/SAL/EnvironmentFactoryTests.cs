@@ -14,11 +14,14 @@ namespace Solvonix.Core.Tests.SAL
             try
             {
                 Environment.SetEnvironmentVariable(EnvironmentFactory.ApiUrlVariable, "http://127.0.0.1:5999/");
-                var config = new EnvironmentFactory().CreateConfiguration("PRD").APIConfiguration;
+                var configuration = new EnvironmentFactory().CreateConfiguration("PRD");
+                var config = configuration.APIConfiguration;
 
                 Assert.Equal("http://127.0.0.1:5999", config.Url);
                 Assert.Equal("http://127.0.0.1:5999/token", config.AuthCredentials.OAuthUrl);
                 Assert.NotEmpty(config.AuthCredentials.OAuthHeaders);
+                Assert.StartsWith("http://127.0.0.1:5999/", configuration.GoogleApiUrl.Url);
+                Assert.StartsWith("http://127.0.0.1:5999/", configuration.UserGeneratedContentUrl.Url);
 
                 Environment.SetEnvironmentVariable(EnvironmentFactory.ApiUrlVariable, null);
                 Assert.StartsWith("https://prd.", new EnvironmentFactory().CreateConfiguration("PRD").APIConfiguration.Url);
