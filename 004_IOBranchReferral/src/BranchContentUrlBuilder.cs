@@ -231,14 +231,14 @@ namespace IO.Branch.Referral
 		static void n_GenerateContentUrl_Lio_branch_referral_Branch_BranchLinkCreateListener_ (nint jnienv, nint native__this, nint native__callback)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::IO.Branch.Referral.BranchContentUrlBuilder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var callback = global::Java.Lang.Object.GetObject<global::AndroidNativeBranch.IBranchLinkCreateListener> (native__callback, JniHandleOwnership.DoNotTransfer)!;
+			var callback = global::Java.Lang.Object.GetObject<global::IO.Branch.Referral.AndroidNativeBranch.IBranchLinkCreateListener> (native__callback, JniHandleOwnership.DoNotTransfer)!;
 			__this.GenerateContentUrl (callback);
 		}
 #pragma warning restore 0169
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='io.branch.referral']/class[@name='BranchContentUrlBuilder']/method[@name='generateContentUrl' and count(parameter)=1 and parameter[1][@type='io.branch.referral.Branch.BranchLinkCreateListener']]"
 		[global::Android.Runtime.Register ("generateContentUrl", "(Lio/branch/referral/Branch$BranchLinkCreateListener;)V", "GetGenerateContentUrl_Lio_branch_referral_Branch_BranchLinkCreateListener_Handler")]
-		public virtual unsafe void GenerateContentUrl (global::AndroidNativeBranch.IBranchLinkCreateListener? callback)
+		public virtual unsafe void GenerateContentUrl (global::IO.Branch.Referral.AndroidNativeBranch.IBranchLinkCreateListener? callback)
 		{
 			// This only starts link creation; the result arrives later through the listener. The
 			// listener must therefore stay referenced on the Java side until it fires.

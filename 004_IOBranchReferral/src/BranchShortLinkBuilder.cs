@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using AndroidNativeBranch;
+using IO.Branch.Referral;
 using Android.Runtime;
 using Java.Interop;
 

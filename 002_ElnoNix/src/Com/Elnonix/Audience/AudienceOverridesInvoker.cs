@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using Java.Interop;
 using Android.Runtime;
 using System.ComponentModel;
-using Com.Elnonix.Json;
+using ElnoNix.Json;
 using System.Diagnostics;
 namespace Com.Elnonix.Audience
 {

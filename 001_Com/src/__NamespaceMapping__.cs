@@ -1,0 +1,11 @@
+using System;
+
+// Binding generator output the generated callbacks of this assembly expect: one marshalling delegate per JNI
+// signature shape (P = IntPtr, L = object handle, Z = bool, I = int, J = long, D = double, V = void).
+delegate IntPtr _JniMarshal_PP_L (IntPtr p0, IntPtr p1);
+delegate bool _JniMarshal_PP_Z (IntPtr p0, IntPtr p1);
+delegate IntPtr _JniMarshal_PPD_L (IntPtr p0, IntPtr p1, double p2);
+delegate IntPtr _JniMarshal_PPL_L (IntPtr p0, IntPtr p1, IntPtr p2);
+delegate void _JniMarshal_PPL_V (IntPtr p0, IntPtr p1, IntPtr p2);
+delegate IntPtr _JniMarshal_PPLL_L (IntPtr p0, IntPtr p1, IntPtr p2, IntPtr p3);
+delegate void _JniMarshal_PPZ_V (IntPtr p0, IntPtr p1, bool p2);

@@ -1,0 +1,9 @@
+using System;
+
+// Binding generator output the generated callbacks of this assembly expect: one marshalling delegate per JNI
+// signature shape (P = IntPtr, L = object handle, Z = bool, I = int, J = long, D = double, V = void).
+delegate long _JniMarshal_PP_J (IntPtr p0, IntPtr p1);
+delegate IntPtr _JniMarshal_PP_L (IntPtr p0, IntPtr p1);
+delegate void _JniMarshal_PP_V (IntPtr p0, IntPtr p1);
+delegate void _JniMarshal_PPL_V (IntPtr p0, IntPtr p1, IntPtr p2);
+delegate void _JniMarshal_PPLJ_V (IntPtr p0, IntPtr p1, IntPtr p2, long p3);
