@@ -21,6 +21,7 @@ namespace Solvonix.DataObjects
         MEMBERSHIP,
         ACCOUNT_TAB,
         PALS_REWARDS,
-        PETS_TAB
+        PETS_TAB,
+        PRODUCT_SEARCH
     }
 }

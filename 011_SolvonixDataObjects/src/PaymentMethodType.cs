@@ -23,6 +23,7 @@ namespace Solvonix.DataObjects {
         [EnumMember(Value = "Solvonix MasterCard")]
         Solvonix_MasterCard,
         [EnumMember(Value = "Solvonix uPLCC")]
-        Solvonix_uPLCC
+        Solvonix_uPLCC,
+        ApplePay
     }
 }

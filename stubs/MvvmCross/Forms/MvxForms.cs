@@ -1,6 +1,7 @@
 // Stand-in for MvvmCross.Forms (not served here): Forms pages bound to view models (the view model's
 // lifecycle follows the page), their presentation attribute, the Forms application and the setup contract.
 using System;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Presenters.Attributes;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;
@@ -49,16 +50,19 @@ namespace MvvmCross.Forms.Views
     {
         public object DataContext
         {
-            get => BindingContext;
-            set => BindingContext = value;
+            get => base.BindingContext;
+            set => base.BindingContext = value;
         }
+
+        /// <summary>MvvmCross's view of the page's context: its DataContext is the view model.</summary>
+        public new IMvxBindingContext BindingContext => new MvxBindingContext(base.BindingContext);
 
         public IMvxViewModel ViewModel
         {
-            get => BindingContext as IMvxViewModel;
+            get => base.BindingContext as IMvxViewModel;
             set
             {
-                BindingContext = value;
+                base.BindingContext = value;
                 OnViewModelSet();
             }
         }
