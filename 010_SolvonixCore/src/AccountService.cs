@@ -261,7 +261,7 @@ namespace Solvonix.Core
             _eventTimingService.StartTimingEvent(Core.Timings.Api.Login);
             switch (loginType)
             {
-                case AuthTokenType.Facebook:
+                case AuthTokenType.Password:
                     await _client.AccessManagementClient.LoginAsync(username, password, tryMergeCart);
                     break;
                 case AuthTokenType.Google:
@@ -474,7 +474,7 @@ namespace Solvonix.Core
             }
             // When there is no response or no active curbside order, any saved curbside state is
             // cleared.
-            if (response == null || response.CurbsideOrderStatus == CurbsideOrderStatus.None)
+            if (response == null || response.CurbsideOrderStatus == CurbsideOrderStatus.NONE)
             {
                 Settings.CleanupCurbside();
             }

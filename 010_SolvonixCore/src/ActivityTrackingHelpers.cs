@@ -16,8 +16,8 @@ namespace Solvonix.Core
             Mvx.IoCProvider.TryResolve(out IPlatformService platformService);
             // The iOS platform check binds only to the Major > 14 part, so a 14.5+ version passes
             // it on any platform.
-            if ((platformService.GetDeviceInfo().Platform == Platform.iOS && DeviceInfo.Version.Major > 14 ||
-                 DeviceInfo.Version.Major == 14 && DeviceInfo.Version.Minor >= 5) &&
+            if ((platformService.GetDeviceInfo().Platform == Platform.iOS && Xamarin.Essentials.DeviceInfo.Version.Major > 14 ||
+                 Xamarin.Essentials.DeviceInfo.Version.Major == 14 && Xamarin.Essentials.DeviceInfo.Version.Minor >= 5) &&
                 !Settings.UserHasInteractedWithActivityPrompt &&
                 !ActivityTrackingPermissionViewModel.IsActive)
             {

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Api.Response;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 using Polly;
@@ -61,7 +60,7 @@ namespace Solvonix.Core
             // Each cell keeps the mode that was set in Init, so the mode must be set before the
             // list is built.
             var result = orderedItems.Select(s => new AddressCellViewModel(s,_selectionMode));
-            ListItems = result.ToMvxObservableCollection();
+            ListItems = result.ToMvxObservableCollection<BaseCellViewModel>();
         }
 
         private async Task DoAddAddressAsync()
@@ -76,7 +75,7 @@ namespace Solvonix.Core
                 {
                     await GetFromApi(async () =>
                     {
-                        UserAccountResponse response = await AccountService.GetUserAccountAsync();
+                        User response = await AccountService.GetUserAccountAsync();
                         email = response.Email;
                     });
                 }
@@ -120,7 +119,7 @@ namespace Solvonix.Core
             // ParameterValue; otherwise this line throws.
             var itemDest = item as IViewModelDestination;
             var address = itemDest.ParameterValue as Address;
-            if (_selectionMode == AddressBookListViewModelMode.Browse)
+            if (_selectionMode == AddressBookListViewModelMode.Editing)
             {
                 return NavigationService.Navigate<AddressParameter>(itemDest.ViewModelDestination, new AddressParameter { Address = address, IsWithinCheckout = false, IsWithinRepeatDelivery = false });
             }

@@ -6,7 +6,6 @@ using Microsoft.Extensions.Logging;
 using Migration.Core.Attributes;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Api.Response;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 using Polly;
@@ -56,7 +55,7 @@ namespace Solvonix.Core
             // primary billing one comes last.
             var orderedItems = items.OrderBy (arg => arg.IsPalsAddress).ThenBy (arg => arg.IsPrimaryBilling);
             var result = orderedItems.Select (s => new AddressCellViewModel (s, _selectionMode));
-            ListItems = result.ToMvxObservableCollection ();
+            ListItems = result.ToMvxObservableCollection<BaseCellViewModel> ();
         }
 
         private async Task DoAddAddressAsync () {
@@ -66,7 +65,7 @@ namespace Solvonix.Core
                 // and logged-out shoppers keep an empty one.
                 if (string.IsNullOrEmpty (_email)) {
                     await GetFromApi (async () => {
-                        UserAccountResponse response = await AccountService.GetUserAccountAsync ();
+                        User response = await AccountService.GetUserAccountAsync ();
                         email = response.Email;
                     });
                 } else {
@@ -98,7 +97,7 @@ namespace Solvonix.Core
             // The cell must implement IViewModelDestination and carry an Address; otherwise this
             // throws.
             var address = itemDest.ParameterValue as Address;
-            if (_selectionMode == AddressBookListViewModelMode.Browse) {
+            if (_selectionMode == AddressBookListViewModelMode.Editing) {
                 return NavigationService.Navigate<AddressParameter> (itemDest.ViewModelDestination, new AddressParameter { Address = address, IsWithinCheckout = false, IsWithinRepeatDelivery = false });
             }
             // This check must come before the general Selection branch so recurring-delivery

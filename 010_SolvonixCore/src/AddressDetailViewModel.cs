@@ -207,7 +207,7 @@ namespace Solvonix.Core
 
             if (!this.HasValidEntries(entries) == true)
             {
-                await ShowInvalidEntriesAlert(null);
+                await ShowInvalidEntriesAlert();
                 return;
             }
 

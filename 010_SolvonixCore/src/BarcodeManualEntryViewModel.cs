@@ -17,7 +17,7 @@ namespace Solvonix.Core
 		{
 			ViewTitle = Resources.Localization.strings.Enter_Barcode;
 			BarcodeEntry = new EntryCellViewModel(Resources.Localization.strings.Barcode_Number+"*", ValidBarcodeRule)
-			{ Value = string.Empty, HintText = Resources.Localization.strings.Barcode_Number, InputType = SAL.TextInputType.Numeric};
+			{ Value = string.Empty, HintText = Resources.Localization.strings.Barcode_Number, InputType = TextInputType.Numeric};
 		}
 
 		private IMvxCommand _cancelCommand;

@@ -2,10 +2,8 @@ using System;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.DataObjects.Catalog;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solvonix.DataHandler.Cache;
 
 namespace Solvonix.Core
 {

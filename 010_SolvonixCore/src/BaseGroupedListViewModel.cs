@@ -1,6 +1,5 @@
 using MvvmCross.Commands;
 using System;
-using Solvonix.SAL.Services;
 using MvvmCross.ViewModels;
 using System.Linq.Expressions;
 using System.Threading.Tasks;

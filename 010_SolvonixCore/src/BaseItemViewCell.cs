@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MvvmCross.Commands;
-using Solvonix.Core.Resources;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core

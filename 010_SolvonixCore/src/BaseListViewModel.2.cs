@@ -1,5 +1,4 @@
 using MvvmCross.ViewModels;
-using Solvonix.SAL.Services;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using System;
@@ -7,9 +6,7 @@ using Solvonix.DataObjects;
 using System.Linq;
 using Xamarin.Forms;
 using System.Collections.Generic;
-using Solvonix.Core.Presentations.Hints;
 using MvvmCross.Navigation;
-using Solvonix.Core.Models.Services;
 using Xamarin.Essentials;
 using Acr.UserDialogs;
 using Xamarin.Forms.PlatformConfiguration;
@@ -258,7 +255,7 @@ namespace Solvonix.Core
 
             switch (offer.ActionType)
             {
-                case OfferAction.Category:
+                case OfferAction.CATEGORY:
                     // Without a category no navigation is set up, yet the click is still tracked.
                     if (category != null)
                     {
@@ -286,15 +283,15 @@ namespace Solvonix.Core
                     }
                     trackClickEventForAction = true;
                     break;
-                case OfferAction.Product:
+                case OfferAction.PRODUCT:
                     navAction = () => ShowProductListing(offer.ProductSKU);
                     trackClickEventForAction = true;
                     break;
-                case OfferAction.Link:
+                case OfferAction.WEB_NAVIGATE:
                     navAction = () => ShowUrl(offer.WebUrl);
                     trackClickEventForAction = true;
                     break;
-                case OfferAction.SearchString:
+                case OfferAction.PRODUCT_SEARCH:
                     navAction = () => NavigationService.Navigate<ProductListViewModel, FilterParameter>(new FilterParameter(FilterParameterType.Search) 
                     { 
                         Query = offer.SearchString, 
@@ -302,26 +299,26 @@ namespace Solvonix.Core
                     });
                     trackClickEventForAction = true;
                     break;
-                case OfferAction.App:
+                case OfferAction.APP_ACTION:
                     switch (offer.AppAction)
                     {
-                        case OfferAppAction.Login:
+                        case OfferAppAction.CREATE_USER:
                             // Only guests are sent to registration; for a logged-in user the
                             // action does nothing and this click is not tracked.
                             if (!AccountService.IsUserLoggedIn)
-                                navAction = () => NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter(ActiveUserState.Guest));
+                                navAction = () => NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter());
                             break;
-                        case OfferAppAction.Storelocator:
+                        case OfferAppAction.STORE_LOCATOR:
                             navAction = () => NavigationService.Navigate<StoreLocatorViewModel>();
                             trackClickEventForAction = true;
                             break;
                     }
                     break;
-                case OfferAction.OfferList:
+                case OfferAction.SHOW_OFFER_LIST:
                     // Lists the landing's black-banner offers, excluding other OfferList offers,
                     // in Ordinal order. Null when no landing is given.
                     offersToList = homeScreenLanding?.Offers
-                        ?.Where(x => x.Position == OfferPosition.BlackBanner && x.ActionType != OfferAction.OfferList)
+                        ?.Where(x => x.Position == OfferPosition.OFFER_LIST_SCREEN && x.ActionType != OfferAction.SHOW_OFFER_LIST)
                         ?.OrderBy(x => x.Ordinal)?.ToList();
 
                     navAction = () => NavigationService.Navigate<OfferListViewModel, OfferListParameter>(new OfferListParameter
@@ -330,34 +327,34 @@ namespace Solvonix.Core
                                                                                                               Landing = homeScreenLanding
                                                                                                          });
                     break;
-                case OfferAction.Services:
+                case OfferAction.SERVICES_TAB:
                     navAction = () => NavigateToServicesTab(ServicesParameter.Tile.None, cameFrom: cameFrom);
                     break;
-                case OfferAction.ServiceTraining:
+                case OfferAction.IN_STORE_TRAINING:
                     navAction = () => NavigateToServicesTab(ServicesParameter.Tile.Training, cameFrom: cameFrom);
                     break;
-                case OfferAction.ServiceGroomer:
+                case OfferAction.GROOMING:
                     navAction = () => NavigateToServicesTab(ServicesParameter.Tile.Grooming, cameFrom: cameFrom);
                     break;
-                case OfferAction.ServiceWalking:
+                case OfferAction.WAG_WALKING:
                     navAction = () => NavigateToServicesTab(ServicesParameter.Tile.Walking, cameFrom: cameFrom);
                     break;
-                case OfferAction.FoodCoach:
+                case OfferAction.FOOD_COACH:
                     navAction = () => NavigationService.Navigate<FoodCoachWebViewViewModel>();
                     break;
-                case OfferAction.Membership:
+                case OfferAction.MEMBERSHIP:
                     navAction = () => NavigationService.Navigate<MembershipWebViewViewModel>();
                     break;
-                case OfferAction.CompleteCare:
+                case OfferAction.PETS_TAB:
                     navAction = () => NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(CompleteCareViewModel)));
                     break;
-                case OfferAction.CrmActivation:
+                case OfferAction.PALS_REWARDS:
                     navAction = () => NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ProfileViewModel), new ProfileParameter
                     {
                         TargetViewModel = ProfileParameter.Target.PalsRewards
                     }));
                     break;
-                case OfferAction.CrmMembership:
+                case OfferAction.ACCOUNT_TAB:
                     navAction = () => NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ProfileViewModel), new ProfileParameter
                     {
                         TargetViewModel = ProfileParameter.Target.None

@@ -1,5 +1,4 @@
 using MvvmCross.Commands;
-using Solvonix.SAL.Services;
 using MvvmCross.ViewModels;
 using System.Linq.Expressions;
 

@@ -5,9 +5,8 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core;
-using Solvonix.Core.Resources;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.DataObjects.Responses;
 namespace Solvonix.Core
 {
     public abstract class BasePetProfileViewModel : BaseViewModel<PetParameter>

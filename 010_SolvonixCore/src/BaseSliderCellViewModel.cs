@@ -1,7 +1,6 @@
 using MvvmCross.Commands;
 using System.Linq;
 using System.Threading.Tasks;
-using Solvonix.SAL.Services;
 using MvvmCross.ViewModels;
 using System.Linq.Expressions;
 using System.Collections.Generic;

@@ -2,9 +2,8 @@ using Acr.UserDialogs;
 using FluentValidation;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Resources;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.Xamarin.Forms;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 using System.Collections.Generic;
@@ -179,10 +178,11 @@ namespace Solvonix.Core
             // The vehicle fields below do not receive it.
             FirstName = new EntryCellViewModel("FIRST NAME*",
                                                null,
-                                               TextInputType.NoSpellName,
+                                               1,
                                                512,
                                                placeOrderCommand)
             {
+                InputType = TextInputType.CapWordsNoCorrection,
                 ValidationFailureText = "Please enter your first name",
                 Required = true,
                 RaiseParentInteraction = (s, o) => RaiseViewInteractionRequest("viewmodel", this)
@@ -190,10 +190,11 @@ namespace Solvonix.Core
 
             LastName = new EntryCellViewModel("LAST NAME*",
                                               null,
-                                              TextInputType.NoSpellName,
+                                              1,
                                               512,
                                               placeOrderCommand)
             {
+                InputType = TextInputType.CapWordsNoCorrection,
                 ValidationFailureText = "Please enter your last name",
                 Required = true,
                 RaiseParentInteraction = (s, o) => RaiseViewInteractionRequest("viewmodel", this)
@@ -223,9 +224,9 @@ namespace Solvonix.Core
             };
 
             BrandEntry = new EntryCellViewModel
-                (header: "BRAND*",
-                 placeholderText: "Toyota",
-                 validationRule: FieldValidation.NotNullRule)
+                ("BRAND*",
+                 "Toyota",
+                 FieldValidation.NotNullRule)
             {
                 ValidationFailureText = "Please enter your vehicle's brand",
                 Required = true,
@@ -234,9 +235,9 @@ namespace Solvonix.Core
             };
 
             StyleEntry = new EntryCellViewModel
-                (header: "STYLE*",
-                 placeholderText: "Sedan",
-                 validationRule: FieldValidation.NotNullRule)
+                ("STYLE*",
+                 "Sedan",
+                 FieldValidation.NotNullRule)
             {
                 ValidationFailureText = "Please enter your vehicle's style",
                 Required = true,
@@ -245,9 +246,9 @@ namespace Solvonix.Core
             };
 
             ColorEntry = new EntryCellViewModel
-                (header: "COLOR*",
-                 placeholderText: "White",
-                 validationRule: FieldValidation.NotNullRule)
+                ("COLOR*",
+                 "White",
+                 FieldValidation.NotNullRule)
             {
                 ValidationFailureText = "Please enter your vehicle's color",
                 Required = true,

@@ -159,7 +159,7 @@ namespace Solvonix.Core
 
                 // PayPal gets an empty expiration, so it is not announced; other cards show
                 // month/two-digit year, e.g. "Exp: 03/27".
-                Expiration = card.PaymentMethodType == PaymentMethodType.PAYPAL ? string.Empty : "Exp: " + card.Expiration.ToString("MM/yy");
+                Expiration = card.PaymentMethodType == PaymentMethodType.paypal ? string.Empty : "Exp: " + card.Expiration.ToString("MM/yy");
             }
 
             IsDefaultPayment = card.IsDefaultPayment;

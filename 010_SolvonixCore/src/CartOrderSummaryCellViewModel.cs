@@ -1,5 +1,4 @@
 using MvvmCross.ViewModels;
-using Solvonix.Core.Extensions;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 using System.Collections.Generic;
@@ -466,7 +465,7 @@ namespace Solvonix.Core
                 PaymentTypeAmountVisible = orderSummary.PaymentMethodCharge == null ? false : orderSummary.PaymentMethodCharge.ChargeTotal > 0;
                 if (PaymentTypeAmountVisible)
                 {
-                    if (orderSummary.PaymentMethodCharge == null ? false : orderSummary.PaymentMethodCharge.PaymentType == PaymentMethodType.PayPal)
+                    if (orderSummary.PaymentMethodCharge == null ? false : orderSummary.PaymentMethodCharge.PaymentType == PaymentMethodType.paypal)
                     {
                         // PaymentMethodCharge is known to be non-null here, because the row is
                         // visible only when it exists.

@@ -174,7 +174,7 @@ namespace Solvonix.Core
 		{
 			// The cart is passed as a delegate, so the pay sheet reads whatever cart is current
 			// when it calls back, not a snapshot taken now.
-			_ = Mvx.IoCProvider.Resolve<IApplePayService>().ShowPaySheet(() => _currentCart, CompleteApplePayment);
+			_ = Mvx.IoCProvider.Resolve<IApplePayService>().ShowPaySheet(() => _currentCart, CompleteApplePayment, true);
 		}
 
 		private Task CompleteApplePayment(string applePayBlob, ShippingAddrress shippingAddress, Address billingAddress)
@@ -202,7 +202,7 @@ namespace Solvonix.Core
 			{
 				FullName = billingAddress.Name.FullName,
 				Expiration = GetExpirationFromString(token.ExpirationDate),
-				PaymentMethodType = token.CardType.Name.ToLower() == "visa" ? PaymentMethodType.VI : Enum.Parse<PaymentMethodType>(token.CardType.Name),
+				PaymentMethodType = token.CardType.Name.ToLower() == "visa" ? PaymentMethodType.VISA : Enum.Parse<PaymentMethodType>(token.CardType.Name),
 				Mask = token.AccountNumberLastFour,
 				Token = new Token
 				{
@@ -216,11 +216,11 @@ namespace Solvonix.Core
 			};
 			var summary = await CartService.PlaceApplePayOrderAsync(_currentCart, paymentMethod, shippingAddress, "cart");
 			var offers = await ContentService.GetOffersAsync();
-			var offer = offers?.Where(x => x.Position == OfferPosition.ConfirmationPage)?.FirstOrDefault();
+			var offer = offers?.Where(x => x.Position == OfferPosition.CONFIRMATION)?.FirstOrDefault();
 			var parameter = new CartConfirmationParameter
 			{
 				OrderSummaryParameter = new OrderSummaryParameter(summary, summary.PromoCodesApplied, false),
-				Offer = offer?.AppAction == OfferAppAction.UseTodayButton && AccountService.IsUserLoggedIn ? null : offer,
+				Offer = offer?.AppAction == OfferAppAction.CREATE_USER && AccountService.IsUserLoggedIn ? null : offer,
 				WasCurbsideCheckout = _currentCart.BopusPickupPerson != null && _currentCart.BopusPickupPerson.CurbsideBopusOrder,
 				HasSameDayOrders = _currentCart.HasSameDayDeliveryProducts
 			};
@@ -573,7 +573,7 @@ namespace Solvonix.Core
 				{
 					EventTimingService.StopTimingEvent("Display Personalization Options Action");
 				}
-			}, () => ShowPersonalizationOptions(inCartProduct), tryAgain: true);
+			}, () => ShowPersonalizationOptions(inCartProduct));
 		}
 
 		private Task GetBopusStore(int storeId, string bopusSku)
@@ -585,7 +585,7 @@ namespace Solvonix.Core
 				{
 					Messenger.Publish(new BopusStoreChangedMessage(this, store));
 				}
-			}, () => GetBopusStore(storeId, bopusSku), tryAgain: true);
+			}, () => GetBopusStore(storeId, bopusSku));
 		}
 
 		private Task ShowRepeatCadence(InCartProduct inCartProduct)
@@ -617,7 +617,7 @@ namespace Solvonix.Core
 				{
 					EventTimingService.StopTimingEvent("Display RD Repeat Cadence Action");
 				}
-			}, () => ShowRepeatCadence(inCartProduct), tryAgain: true);
+			}, () => ShowRepeatCadence(inCartProduct));
 		}
 
 		private Task DoShowProducts()
@@ -898,7 +898,7 @@ namespace Solvonix.Core
 					newItems.Add(new ShopProductSliderCellViewModel(strings.your_pet_may_also_like, recommendedProducts, OnProductListingSelectedCommand));
 				}
 			}
-			catch (SALException e)
+			catch (Solvonix.SAL.SALException e)
 			{
 				e.Data["method"] = nameof(LoadReccommendedProducts);
 				Logger.Error(e);
@@ -1108,7 +1108,7 @@ namespace Solvonix.Core
 					{
 						Settings.CleanupCurbside();
 						var curbsideStatus = await AccountService.GetCurbsideStatusAsync();
-						if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.None)
+						if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
 						{
 							// The curbside status screen is opened only when it is not already
 							// presented.
@@ -1175,7 +1175,7 @@ namespace Solvonix.Core
 			string CartBannerMessage = CartService?.BannerAdMessage;
 			if (!string.IsNullOrEmpty(CartBannerMessage))
 			{
-				collection.Add(new TextCellViewModel(CartBannerMessage, Colors.SolvonixNewBlueTint, Colors.SolvonixNewBlue, isAccessibilityHeader: true));
+				collection.Add(new TextCellViewModel(CartBannerMessage, Colors.SolvonixNewBlueTint, Colors.SolvonixNewBlue));
 			}
 		}
 

@@ -1,7 +1,6 @@
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Solvonix.DataObjects.Cart;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -224,7 +224,7 @@ namespace Solvonix.Core
             {
                 FullName = billingAddress.Name.FullName,
                 Expiration = GetExpirationFromString(token.ExpirationDate),
-                PaymentMethodType = token.CardType.Name.ToLower() == "visa" ? PaymentMethodType.Visa : Enum.Parse<PaymentMethodType>(token.CardType.Name),
+                PaymentMethodType = token.CardType.Name.ToLower() == "visa" ? PaymentMethodType.VISA : Enum.Parse<PaymentMethodType>(token.CardType.Name),
                 Mask = token.AccountNumberLastFour,
                 Token = new Token
                 {
@@ -239,14 +239,14 @@ namespace Solvonix.Core
 
             var summary = await CartService.PlaceApplePayOrderAsync(_currentCart, payment, shippingAddress, "cart");
 
-            var offer = (await ContentService.GetOffersAsync())?.Where(x => x.Position == OfferPosition.PostCheckout)?.FirstOrDefault();
+            var offer = (await ContentService.GetOffersAsync())?.Where(x => x.Position == OfferPosition.CONFIRMATION)?.FirstOrDefault();
 
             var orderSummary = new OrderSummaryParameter(summary, summary.PromoCodesApplied, false);
 
             var confirmSetup = new CartConfirmationParameter
             {
                 OrderSummaryParameter = orderSummary,
-                Offer = offer?.AppAction == OfferAppAction.CreateAccount && AccountService.IsUserLoggedIn ? null : offer,
+                Offer = offer?.AppAction == OfferAppAction.CREATE_USER && AccountService.IsUserLoggedIn ? null : offer,
                 WasCurbsideCheckout = _currentCart.BopusPickupPerson != null && _currentCart.BopusPickupPerson.CurbsideBopusOrder,
                 HasSameDayOrders = _currentCart.HasSameDayDeliveryProducts
             };
@@ -255,7 +255,7 @@ namespace Solvonix.Core
             await NavigationService.Navigate<CartConfirmationParameter>(typeof(CheckoutConfirmationViewModel), confirmSetup);
 
             var list = _currentCart.Shipments;
-            _ = BranchEventTrackingService.TrackCheckout(AccountService.UserEmail, AccountService.UserPals,
+            BranchEventTrackingService.TrackCheckout(AccountService.UserEmail, AccountService.UserPals,
                     summary.OrderConfirmationNumber, summary.Subtotal, summary.Taxes, summary.Shipping,
                     _currentCart.PromoCodesApplied?.Select(x => x.Code).ToList(), list, _currentCart.BopusPickupPerson?.CurbsideBopusOrder ?? false);
 
@@ -711,7 +711,7 @@ namespace Solvonix.Core
 
 
                     _ = await NavigationService.Navigate<StaticDataSelectionListViewModel.StaticDataSelectionModel>(typeof(RepeatCadenceViewModel),
-                                                                               new StaticDataSelectionListViewModel.StaticDataSelectionModel(StaticDataSelectionListViewModel.StaticDataSelectionType.RepeatCadence, cadenceOptions.ToList(), cadenceOptionSelected, inCartProduct, purchasingOptions: product.PurchasingOptions)).ConfigureAwait(true);
+                                                                               new StaticDataSelectionListViewModel.StaticDataSelectionModel(StaticDataSelectionListViewModel.StaticDataSelectionType.RepeatCadence, cadenceOptions.ToList(), cadenceOptionSelected, inCartProduct, purchasingOption: product.PurchasingOptions)).ConfigureAwait(true);
                 }
                 finally
                 {
@@ -998,7 +998,7 @@ namespace Solvonix.Core
                                     }
                                 }
                             }
-                         }, allowBusyChange: false);
+                         }, showLoadingIndicator: false);
                     }
                 }
             }
@@ -1269,7 +1269,7 @@ namespace Solvonix.Core
                             // failure just skips the status screen.
                             Settings.CleanupCurbside();
                             var status = await AccountService.GetCurbsideStatusAsync();
-                            if (status != null && status.CurbsideOrderStatus != CurbsideOrderStatus.None)
+                            if (status != null && status.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
                             {
                                 await NavigationService.Navigate(typeof(CurbsideStatusViewModel), status);
                             }
@@ -1337,7 +1337,7 @@ namespace Solvonix.Core
             var bannerMessage = CartService?.BannerAdMessage;
             if (!string.IsNullOrEmpty(bannerMessage))
             {
-                collection.Add(new TextCellViewModel(bannerMessage, Colors.SolvonixNewBlueTint, Colors.SolvonixNewBlue, includeMargins: true));
+                collection.Add(new TextCellViewModel(bannerMessage, Colors.SolvonixNewBlueTint, Colors.SolvonixNewBlue));
             }
         }
 

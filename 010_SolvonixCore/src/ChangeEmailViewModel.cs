@@ -103,7 +103,7 @@ namespace Solvonix.Core
 
         private async Task DoSaveAsync()
         {
-            if (!HasValidEntries())
+            if (!this.HasValidEntries())
             {
                 await ShowInvalidEntriesAlert();
                 return;

@@ -101,7 +101,7 @@ namespace Solvonix.Core
             // Fills the password field so its required rule passes in HasValidEntries, since this
             // screen does not collect a password.
             PasswordEntry.Value = "not required";
-            if (!HasValidEntries())
+            if (!this.HasValidEntries())
             {
                 await ShowInvalidEntriesAlert();
                 return;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using FluentValidation;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Validation;
 using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core
@@ -50,7 +49,7 @@ namespace Solvonix.Core
 
         public async Task DoSaveAsync()
         {
-            if (!HasValidEntries())
+            if (!this.HasValidEntries())
             {
                 await ShowInvalidEntriesAlert();
                 return;

@@ -31,7 +31,7 @@ namespace Solvonix.Core
             var title = Localization.Current_Password.ToUpper();
             CurrentPassword = new PaddedEntryCellViewModel(title, title, PasswordRule, SaveCommand)
             { InputType = TextInputType.Password, ShowValidIcon = true, FailureValidationIconText = "Please enter current password", SuccessValidationIconText = "Password criteria satisfied." };
-            NewPassword = new PasswordsCellViewModel(SaveCommand, Localization.New_Password, passwordCriteria: false);
+            NewPassword = new PasswordsCellViewModel(SaveCommand, Localization.New_Password, showPrompt: false);
             SetEditBoxAccessibility();
             var items = new List<BaseCellViewModel> { CurrentPassword, NewPassword };
             ListItems = new MvxObservableCollection<BaseCellViewModel>(items);

@@ -408,7 +408,7 @@ namespace Solvonix.Core
 					SelectedCardImageString = ImageStrings.ic_CC_AmEx_color;
 					CreditCardBrand = "American Express";
 					break;
-				case PaymentMethodType.Visa:
+				case PaymentMethodType.VISA:
 					SelectedCardImageString = ImageStrings.ic_CC_Visa_color;
 					CreditCardBrand = "VISA";
 					break;
@@ -420,13 +420,13 @@ namespace Solvonix.Core
 					SelectedCardImageString = ImageStrings.ic_CC_Master_color;
 					CreditCardBrand = "Master Card";
 					break;
-				case PaymentMethodType.SolvonixPay:
-				case PaymentMethodType.SolvonixPayVirtual:
-				case PaymentMethodType.SolvonixPayPhysical:
+				case PaymentMethodType.SolvonixCreditCard:
+				case PaymentMethodType.Solvonix_uPLCC:
+				case PaymentMethodType.Solvonix_MasterCard:
 					SelectedCardImageString = ImageStrings.ic_SolvonixPay_color;
 					CreditCardBrand = "Solvonix Pay Credit Card";
 					break;
-				case PaymentMethodType.PayPal:
+				case PaymentMethodType.paypal:
 					return;
 				default:
 					return;
@@ -465,9 +465,9 @@ namespace Solvonix.Core
 		/// </summary>
 		private bool HasCardPayment() =>
 			_cart.PaymentMethod != null && (_cart?.PaymentMethod?.PaymentMethodType != PaymentMethodType.ApplePay &&
-			                                _cart?.PaymentMethod?.PaymentMethodType != PaymentMethodType.PayPal);
+			                                _cart?.PaymentMethod?.PaymentMethodType != PaymentMethodType.paypal);
 
 		private bool HasPayPalPayment() =>
-			_cart.PaymentMethod != null && _cart.PaymentMethod.PaymentMethodType == PaymentMethodType.PayPal;
+			_cart.PaymentMethod != null && _cart.PaymentMethod.PaymentMethodType == PaymentMethodType.paypal;
 	}
 }

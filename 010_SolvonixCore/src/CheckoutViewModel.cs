@@ -386,21 +386,21 @@ namespace Solvonix.Core
         /// </summary>
         /// <returns>The adding existing payment method.</returns>
         /// <param name="id">Identifier.</param>
-        private Task AddExistingPaymentMethod(string id) => GetFromApi(async () => await CartService.AddExistingPaymentMethodAsync(id), () => AddExistingPaymentMethod(id), customMessageOnFailure: string.Empty);
+        private Task AddExistingPaymentMethod(string id) => GetFromApi(async () => await CartService.AddExistingPaymentMethodAsync(id), () => AddExistingPaymentMethod(id));
 
-        private Task UpdatePaymentMethodAsync(PaymentMethod paymentMethod, ValidateEncryptedAccountResponse response) => GetFromApi(async () => await CartService.UpdatePaymentMethodAsync(paymentMethod, response.AccountSecurityCodeValid, response.AccountBillingAddressVerificationResult), () => UpdatePaymentMethodAsync(paymentMethod, response), customMessageOnFailure: string.Empty);
+        private Task UpdatePaymentMethodAsync(PaymentMethod paymentMethod, ValidateEncryptedAccountResponse response) => GetFromApi(async () => await CartService.UpdatePaymentMethodAsync(paymentMethod, response.AccountSecurityCodeValid, response.AccountBillingAddressVerificationResult), () => UpdatePaymentMethodAsync(paymentMethod, response));
 
         /// <summary>
         /// Apply a promo cod for the cart.
         /// </summary>
         /// <param name="promoCode">The promo code to apply.</param>
-        private Task ApplyPromoCodeAsync(string promoCode) => GetFromApi(async () => await CartService.ApplyPromoCodeAsync(promoCode), async () => await ApplyPromoCodeAsync(promoCode), customMessageOnFailure: string.Empty);
+        private Task ApplyPromoCodeAsync(string promoCode) => GetFromApi(async () => await CartService.ApplyPromoCodeAsync(promoCode), async () => await ApplyPromoCodeAsync(promoCode));
 
         /// <summary>
         /// Remove promo code from a cart.
         /// </summary>
         /// <param name="promoCode">The promo code to remove.</param>
-        public Task RemovePromoCodeAsync(string promoCode) => GetFromApi(async () => await CartService.RemovePromoCodeAsync(promoCode), async () => await RemovePromoCodeAsync(promoCode), customMessageOnFailure: string.Empty);
+        public Task RemovePromoCodeAsync(string promoCode) => GetFromApi(async () => await CartService.RemovePromoCodeAsync(promoCode), async () => await RemovePromoCodeAsync(promoCode));
 
         private async Task DoShowSameDayTnC()
         {
@@ -455,7 +455,7 @@ namespace Solvonix.Core
                 {
                     EventTimingService.StopTimingEvent("Checkout View Model Load");
                 }
-            }, isBusy: true);
+            }, showLoadingIndicator: true);
         }
 
         private void CheckForRestrictedProducts(Cart currentCart)
@@ -568,11 +568,11 @@ namespace Solvonix.Core
                 // When no curbside choice is stored, curbside follows the cart's default, but only
                 // if the store offers it. A stored curbside choice still needs the store to offer
                 // it. A stored store-pickup choice leaves curbside off.
-                if (Settings.CurbsideSelectedInCart == CurbsideCartSelection.Undetermined)
+                if (Settings.CurbsideSelectedInCart == CurbsideCartSelection.None)
                 {
                     curbsidePickupSelected = cart?.SelectCurbsideByDefault == true && cart?.StoreInfo?.CurbsideEnabled == true;
                 }
-                else if (Settings.CurbsideSelectedInCart == CurbsideCartSelection.SelectedCurbside)
+                else if (Settings.CurbsideSelectedInCart == CurbsideCartSelection.Curbside)
                 {
                     curbsidePickupSelected = cart?.StoreInfo?.CurbsideEnabled == true;
                 }
@@ -606,7 +606,7 @@ namespace Solvonix.Core
             {
                 BopusViewModel.PickupCurbSide = curbsideSelected;
                 // The choice is saved in Settings so that later rebuilds start from it.
-                Settings.CurbsideSelectedInCart = curbsideSelected ? CurbsideCartSelection.SelectedCurbside : CurbsideCartSelection.SelectedStorePickUp;
+                Settings.CurbsideSelectedInCart = curbsideSelected ? CurbsideCartSelection.Curbside : CurbsideCartSelection.StorePickup;
             }
         }
 
@@ -830,8 +830,7 @@ namespace Solvonix.Core
                    await CartService.RemovePalsRewardAsync(offer.Id);
                }
            },
-           () => UpdatePalsReward(offer, apply),
-           customMessageOnFailure: string.Empty);
+           () => UpdatePalsReward(offer, apply));
         }
 
         private Task ApplyAllPalsRewards(string[] offers)
@@ -843,8 +842,7 @@ namespace Solvonix.Core
             {
                 await CartService.ApplyPalsRewardsAsync(offers);
             },
-           () => ApplyAllPalsRewards(offers),
-           customMessageOnFailure: string.Empty);
+           () => ApplyAllPalsRewards(offers));
         }
 
         private void ExpandPalsRewards()
@@ -1016,18 +1014,18 @@ namespace Solvonix.Core
                 }
 
                 // Clear curbside pharameter
-                Settings.CurbsideSelectedInCart = CurbsideCartSelection.Undetermined;
+                Settings.CurbsideSelectedInCart = CurbsideCartSelection.None;
 
                 BranchEventTrackingService.TrackCheckout(AccountService.UserEmail, AccountService.UserPals, result.OrderConfirmationNumber, result.Subtotal, result.Taxes, result.Shipping, _currentCart.PromoCodesApplied?.Select(x => x.Code)?.ToList(), _currentCart.Shipments, _currentCart.BopusPickupPerson?.CurbsideBopusOrder ?? false);
 
                 var offers = await ContentService.GetOffersAsync();
 
-                var offer = offers?.Where(x => x.Position == OfferPosition.OrderConfirmation)?.FirstOrDefault();
+                var offer = offers?.Where(x => x.Position == OfferPosition.CONFIRMATION)?.FirstOrDefault();
 
                 var confirmationParameter = new CartConfirmationParameter
                 {
-                    OrderSummaryParameter = new OrderSummaryParameter(result, result.PromoCodesApplied, isFromConfirmationChexkout: false),
-                    Offer = offer != null && offer.AppAction == OfferAppAction.InformationBlockCollection && this.AccountService.IsUserLoggedIn ? null : offer,
+                    OrderSummaryParameter = new OrderSummaryParameter(result, result.PromoCodesApplied, inCart: false),
+                    Offer = offer != null && offer.AppAction == OfferAppAction.CREATE_USER && this.AccountService.IsUserLoggedIn ? null : offer,
                     WasCurbsideCheckout = _currentCart.BopusPickupPerson?.CurbsideBopusOrder == true,
                     HasSameDayOrders = _currentCart.HasSameDayDeliveryProducts,
                 };
@@ -1447,18 +1445,18 @@ namespace Solvonix.Core
                 }
 
                 // Clear curbside pharameter
-                Settings.CurbsideSelectedInCart = CurbsideCartSelection.Undetermined;
+                Settings.CurbsideSelectedInCart = CurbsideCartSelection.None;
 
                 BranchEventTrackingService.TrackCheckout(AccountService.UserEmail, AccountService.UserPals, summary.OrderConfirmationNumber, summary.Subtotal, summary.Taxes, summary.Shipping, _currentCart.PromoCodesApplied?.Select(x => x.Code)?.ToList(), _currentCart.Shipments, _currentCart.BopusPickupPerson?.CurbsideBopusOrder ?? false);
 
                 var offers = await ContentService.GetOffersAsync();
 
-                var offer = offers?.Where(x => x.Position == OfferPosition.OrderConfirmation)?.FirstOrDefault();
+                var offer = offers?.Where(x => x.Position == OfferPosition.CONFIRMATION)?.FirstOrDefault();
 
                 var confirmationParameter = new CartConfirmationParameter
                 {
                     OrderSummaryParameter = new OrderSummaryParameter(summary, summary.PromoCodesApplied, false),
-                    Offer = offer != null && offer.AppAction == OfferAppAction.InformationBlockCollection && AccountService.IsUserLoggedIn ? null : offer,
+                    Offer = offer != null && offer.AppAction == OfferAppAction.CREATE_USER && AccountService.IsUserLoggedIn ? null : offer,
                     WasCurbsideCheckout = _currentCart.BopusPickupPerson != null && _currentCart.BopusPickupPerson.CurbsideBopusOrder,
                     HasSameDayOrders = _currentCart.HasSameDayDeliveryProducts,
                 };
@@ -1549,18 +1547,18 @@ namespace Solvonix.Core
                 }
 
                 // Clear curbside pharameter
-                Settings.CurbsideSelectedInCart = CurbsideCartSelection.Undetermined;
+                Settings.CurbsideSelectedInCart = CurbsideCartSelection.None;
 
                 BranchEventTrackingService.TrackCheckout(AccountService.UserEmail, AccountService.UserPals, result.OrderConfirmationNumber, result.Subtotal, result.Taxes, result.Shipping, _currentCart.PromoCodesApplied?.Select(x => x.Code)?.ToList(), _currentCart.Shipments, _currentCart.BopusPickupPerson?.CurbsideBopusOrder ?? false);
 
                 var offers = await ContentService.GetOffersAsync();
 
-                var offer = offers?.Where(x => x.Position == OfferPosition.OrderConfirmation)?.FirstOrDefault();
+                var offer = offers?.Where(x => x.Position == OfferPosition.CONFIRMATION)?.FirstOrDefault();
 
                 var confirmationParameter = new CartConfirmationParameter
                 {
-                    OrderSummaryParameter = new OrderSummaryParameter(result, result.PromoCodesApplied, isFromConfirmationChexkout: false),
-                    Offer = offer != null && offer.AppAction == OfferAppAction.InformationBlockCollection && this.AccountService.IsUserLoggedIn ? null : offer,
+                    OrderSummaryParameter = new OrderSummaryParameter(result, result.PromoCodesApplied, inCart: false),
+                    Offer = offer != null && offer.AppAction == OfferAppAction.CREATE_USER && this.AccountService.IsUserLoggedIn ? null : offer,
                     WasCurbsideCheckout = _currentCart.BopusPickupPerson?.CurbsideBopusOrder == true,
                     HasSameDayOrders = _currentCart.HasSameDayDeliveryProducts
                 };
@@ -1615,12 +1613,12 @@ namespace Solvonix.Core
                         await CartService.SendPayPaylUrlAsync(request);
                         if (_currentPaymentMethod != null)
                         {
-                            _currentPaymentMethod.PaymentMethodType = PaymentMethodType.PayPal;
+                            _currentPaymentMethod.PaymentMethodType = PaymentMethodType.paypal;
                         }
                     }
                 }
                 await RefreshViewAsync();
-            }, () => PayWithPayPal(false), isSafeCall: false);
+            }, () => PayWithPayPal(false));
         }
 
         private void SetAnalytics()

@@ -29,7 +29,7 @@ namespace Solvonix.Core
         private readonly bool IsXFFeatureFlagEnabled;
         public CommunicationPreferencesViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
-            IsXFFeatureFlagEnabled = aggregatedServices.XamarinFormsFeatureFlagService.ConvertToBoolean();
+            IsXFFeatureFlagEnabled = aggregatedServices.XamarinFormsFeatureFlagService.IsFeatureFlagSet();
             if (IsXFFeatureFlagEnabled){ return; }
             ViewTitle = Localization.Communication;
         }
@@ -63,7 +63,7 @@ namespace Solvonix.Core
 
                 var parameterValue = new UnsubscribeAllParameter(userNotificationSettings);
 
-                items.Add(new MediumIconDetailNavigationCellViewModel(Localization.Unsubscribe_All, Localization.purchase_related_email, null)
+                items.Add(new MediumIconDetailNavigationCellViewModel(Localization.Unsubscribe_All, Localization.purchase_related_email, null, true)
                 {
                     ParameterValue = parameterValue,
                     AccessibilityText = Localization.Unsubscribe_All + ", " + Localization.purchase_related_email + ", button",

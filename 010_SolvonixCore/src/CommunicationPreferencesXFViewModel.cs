@@ -59,7 +59,7 @@ namespace Solvonix.Core
 
                 var parameterValue = new UnsubscribeAllParameter(userNotificationSettings);
 
-                items.Add(new MediumIconDetailNavigationCellViewModel(Localization.Unsubscribe_All, Localization.purchase_related_email, null)
+                items.Add(new MediumIconDetailNavigationCellViewModel(Localization.Unsubscribe_All, Localization.purchase_related_email, null, true)
                 {
                     ParameterValue = parameterValue,
                     AccessibilityRole = "button"

@@ -1,7 +1,5 @@
 using MvvmCross.ViewModels;
 using Solvonix.Core;
-using Solvonix.Core.Pages.CompleteCare;
-using Solvonix.Core.Pages.Shared;
 using Xamarin.Forms;
 
 namespace Solvonix.Core

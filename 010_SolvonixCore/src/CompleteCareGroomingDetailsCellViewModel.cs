@@ -84,7 +84,7 @@ namespace Solvonix.Core
                 ActionLinkAccessibilityText = ActionLinkText + " link, button";
 
                 // On iOS the link's accessibility text adds a hint to double tap.
-                if (DeviceInfo.Platform == DevicePlatform.iOS)
+                if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.iOS)
                 {
                     ActionLinkAccessibilityText = ActionLinkText + " link, button,Double tap to Activate";
                 }

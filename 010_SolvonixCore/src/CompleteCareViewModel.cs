@@ -12,6 +12,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Color = System.Drawing.Color;
 using Permission = Plugin.Permissions.Abstractions.Permission;
+using Constants = Solvonix.Core.CompleteCareConstants.CommandKey;
 
 namespace Solvonix.Core
 {
@@ -629,7 +630,7 @@ namespace Solvonix.Core
                 ListItems.Add(new CompleteCareDescriptionCellViewModel(_currentSubCategory.Description));
             }
 
-            if (_currentSubCategory != null && _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.Unspecified)
+            if (_currentSubCategory != null && _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.NONE)
             {
                 ListItems.Add(new CompleteCareButtonCellViewModel(_currentSubCategory.Button1Text, _currentSubCategory.Button1CalloutText, false, () => CompleteCareActionHandler(_currentSubCategory.Button1ActionType, _currentSubCategory.Button1ActionId)));
                 if (!_trackingActionMap.ContainsKey(_currentSubCategory.Button1ActionType.ToString() + ":" + _currentSubCategory.Button1ActionId))
@@ -638,11 +639,11 @@ namespace Solvonix.Core
                 }
             }
 
-            if (_currentSubCategory != null && _currentSubCategory.Button2ActionType != CompleteCareButtonActionTypes.Unspecified)
+            if (_currentSubCategory != null && _currentSubCategory.Button2ActionType != CompleteCareButtonActionTypes.NONE)
             {
                 // The second button shows the first button's callout text, and only when a first
                 // button exists.
-                var showCalloutText = _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.Unspecified;
+                var showCalloutText = _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.NONE;
                 ListItems.Add(new CompleteCareButtonCellViewModel(_currentSubCategory.Button2Text, _currentSubCategory.Button1CalloutText, showCalloutText, () => CompleteCareActionHandler(_currentSubCategory.Button2ActionType, _currentSubCategory.Button2ActionId)));
                 if (!_trackingActionMap.ContainsKey(_currentSubCategory.Button2ActionType.ToString() + ":" + _currentSubCategory.Button2ActionId))
                 {
@@ -735,7 +736,7 @@ namespace Solvonix.Core
                 listItems.Add(new CompleteCareDescriptionCellViewModel(subCategory.Description));
             }
 
-            if (subCategory != null && subCategory.Button1ActionType != CompleteCareButtonActionTypes.Unspecified)
+            if (subCategory != null && subCategory.Button1ActionType != CompleteCareButtonActionTypes.NONE)
             {
                 listItems.Add(new CompleteCareButtonCellViewModel(subCategory.Button1Text, subCategory.Button1CalloutText, false, () => CompleteCareActionHandler(subCategory.Button1ActionType, subCategory.Button1ActionId)));
                 if (!_trackingActionMap.ContainsKey(subCategory.Button1ActionType.ToString() + ":" + subCategory.Button1ActionId))
@@ -744,9 +745,9 @@ namespace Solvonix.Core
                 }
             }
 
-            if (subCategory != null && subCategory.Button2ActionType != CompleteCareButtonActionTypes.Unspecified)
+            if (subCategory != null && subCategory.Button2ActionType != CompleteCareButtonActionTypes.NONE)
             {
-                var showCalloutText = subCategory.Button1ActionType != CompleteCareButtonActionTypes.Unspecified;
+                var showCalloutText = subCategory.Button1ActionType != CompleteCareButtonActionTypes.NONE;
                 listItems.Add(new CompleteCareButtonCellViewModel(subCategory.Button2Text, subCategory.Button1CalloutText, showCalloutText, () => CompleteCareActionHandler(subCategory.Button2ActionType, subCategory.Button2ActionId)));
                 if (!_trackingActionMap.ContainsKey(subCategory.Button2ActionType.ToString() + ":" + subCategory.Button2ActionId))
                 {
@@ -1016,7 +1017,7 @@ namespace Solvonix.Core
                 ListItems.Add(new CompleteCareDescriptionCellViewModel(_currentSubCategory.Description));
             }
 
-            if (_currentSubCategory != null && _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.Unspecified)
+            if (_currentSubCategory != null && _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.NONE)
             {
                 ListItems.Add(new CompleteCareButtonCellViewModel(_currentSubCategory.Button1Text, _currentSubCategory.Button1CalloutText, false, () => CompleteCareActionHandler(_currentSubCategory.Button1ActionType, _currentSubCategory.Button1ActionId)));
                 if (!_trackingActionMap.ContainsKey(_currentSubCategory.Button1ActionType.ToString() + ":" + _currentSubCategory.Button1ActionId))
@@ -1025,9 +1026,9 @@ namespace Solvonix.Core
                 }
             }
 
-            if (_currentSubCategory != null && _currentSubCategory.Button2ActionType != CompleteCareButtonActionTypes.Unspecified)
+            if (_currentSubCategory != null && _currentSubCategory.Button2ActionType != CompleteCareButtonActionTypes.NONE)
             {
-                var showCalloutText = _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.Unspecified;
+                var showCalloutText = _currentSubCategory.Button1ActionType != CompleteCareButtonActionTypes.NONE;
                 ListItems.Add(new CompleteCareButtonCellViewModel(_currentSubCategory.Button2Text, _currentSubCategory.Button1CalloutText, showCalloutText, () => CompleteCareActionHandler(_currentSubCategory.Button2ActionType, _currentSubCategory.Button2ActionId)));
                 if (!_trackingActionMap.ContainsKey(_currentSubCategory.Button2ActionType.ToString() + ":" + _currentSubCategory.Button2ActionId))
                 {
@@ -1075,7 +1076,7 @@ namespace Solvonix.Core
             HasCurbsideBanner = false;
             // The banner appears for any curbside status other than Unspecified. HasCurbsideBanner
             // is reset to false and never set true here.
-            var linkShown = _curbsideStatus != null && _curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.Unspecified;
+            var linkShown = _curbsideStatus != null && _curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE;
             if (linkShown)
             {
                 curbsideBanner = new BaseBannerCellViewModel("Curbside Pickup")
@@ -1263,79 +1264,79 @@ namespace Solvonix.Core
         /// </summary>
         private void CompleteCareActionHandler(CompleteCareButtonActionTypes actionType, string parameter)
         {
-            if (actionType == CompleteCareButtonActionTypes.Unspecified)
+            if (actionType == CompleteCareButtonActionTypes.NONE)
             {
                 return;
             }
             TrackInteraction(actionType, parameter);
             switch (actionType)
             {
-                case CompleteCareButtonActionTypes.ViewOrders:
+                case CompleteCareButtonActionTypes.ACCOUNT_TAB:
                     // Tabs are switched with a presentation hint rather than by pushing a view
                     // model.
                     NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ProfileViewModel)));
                     break;
 
-                case CompleteCareButtonActionTypes.CallSpecColumn:
+                case CompleteCareButtonActionTypes.CALL:
                     if (parameter != null)
                         _platformService.CallPhoneNumberAsync(parameter);
                     break;
-                case CompleteCareButtonActionTypes.SpecColumn:
+                case CompleteCareButtonActionTypes.CATEGORY:
                     if (parameter != null)
                         ShopCategoryCommand.Execute(parameter);
                     break;
 
-                case CompleteCareButtonActionTypes.Groomer:
+                case CompleteCareButtonActionTypes.GROOMING:
                     NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ServicesViewModel), new ServicesParameter { TileToSelect = ServicesParameter.Tile.Grooming }));
                     break;
 
-                case CompleteCareButtonActionTypes.Trainer:
+                case CompleteCareButtonActionTypes.IN_STORE_TRAINING:
                     NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ServicesViewModel), new ServicesParameter { TileToSelect = ServicesParameter.Tile.Training }));
                     break;
 
-                case CompleteCareButtonActionTypes.BuyAgain: // we should not need to separate out OneTime and RepeatDelivery
+                case CompleteCareButtonActionTypes.PRODUCT: // we should not need to separate out OneTime and RepeatDelivery
                     if (parameter != null)
                         BuyAgainOneTimeCommandCommand.Execute(parameter);
                     break;
 
-                case CompleteCareButtonActionTypes.CurrentRD:
+                case CompleteCareButtonActionTypes.REPEAT_DELIVERY_DETAIL:
                     if (parameter != null)
                         ShowCurrentRepeatDeliveryCommand.Execute(parameter);
                     break;
 
-                case CompleteCareButtonActionTypes.BookServicesAppointment:
+                case CompleteCareButtonActionTypes.SERVICES_TAB:
                     NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ServicesViewModel)));
                     break;
 
-                case CompleteCareButtonActionTypes.CallClinic:
-                    // CallClinic opens the saved store details, and CallVetNumber opens the store
+                case CompleteCareButtonActionTypes.STORE_DETAIL:
+                    // STORE_DETAIL opens the saved store details, and STORE_LOCATOR opens the store
                     // locator. Neither dials a number.
                     NavigationService.Navigate<StoreDetailViewModel, StoreDetailParameter>(new StoreDetailParameter { Store = Settings.SavedStore, ChangeStoreVisible = true });
                     break;
 
-                case CompleteCareButtonActionTypes.CallVetNumber:
+                case CompleteCareButtonActionTypes.STORE_LOCATOR:
                     NavigationService.Navigate<StoreLocatorViewModel>();
                     break;
 
-                case CompleteCareButtonActionTypes.BookVetAppointment:
+                case CompleteCareButtonActionTypes.ZALRINIX:
                     NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ServicesViewModel), new ServicesParameter { TileToSelect = ServicesParameter.Tile.Zalrinix }));
                     break;
 
-                case CompleteCareButtonActionTypes.NavigateToFoodCoachWebView:
+                case CompleteCareButtonActionTypes.FOOD_COACH:
                     NavigationService.Navigate<FoodCoachWebViewViewModel>();
                     break;
-                case CompleteCareButtonActionTypes.NavigateToMembershipWebView:
+                case CompleteCareButtonActionTypes.MEMBERSHIP:
                     NavigationService.Navigate<MembershipWebViewViewModel>();
                     break;
-                case CompleteCareButtonActionTypes.NavigateToWholeHealth:
+                case CompleteCareButtonActionTypes.WHOLE_HEALTH_CHECK:
                     NavigationService.Navigate<WholeHealthListViewModel, WholeHealthNavigationParameter>(new WholeHealthNavigationParameter() { PetMasterId = parameter });
                     break;
 
-                case CompleteCareButtonActionTypes.ScheduleAppointment:
+                case CompleteCareButtonActionTypes.MANAGE_GROOMING_APPOINTMENT:
                     NavigationService.Navigate<OnlineGroomingAppointmentsViewModel>();
                     break;
 
-                case CompleteCareButtonActionTypes.BookGroomingAppointment:
+                case CompleteCareButtonActionTypes.BOOK_GROOMING_APPOINTMENT:
                     NavigationService.Navigate<OnlineGroomingAppointmentsViewModel>();
                     TrackBookGroomingAppointmentNavigation();
                     break;
@@ -1512,7 +1513,7 @@ namespace Solvonix.Core
             return GetFromApi(async () =>
             {
                 var curbsideStatus = await AccountService.GetCurbsideStatusAsync();
-                if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.Unspecified)
+                if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
                 {
                     if (Mvx.IoCProvider.Resolve<IPresentationService>()?.IsCurbsideViewPresented() != true)
                     {
@@ -1577,7 +1578,7 @@ namespace Solvonix.Core
 
             var deviceModel = _platformService?.GetDeviceInfo().DeviceModel;
             var feedbackComment = new FeedbackComment(NavigationConstants.CompleteCare,
-                deviceModel ?? "unknown", recommended);
+                deviceModel ?? "unknown", recommended, null);
 
             if (recommended.HasValue)
             {
@@ -1647,7 +1648,7 @@ namespace Solvonix.Core
         {
             // A store-change event does not reload. Every other store event does, including a null
             // message.
-            RefreshData(() => message?.Event != MyStoreStoreMessage.MyStoreStoreEvent.StoreChange);
+            RefreshData(() => message?.Event != StoreEventType.Upsert);
         }
 
         void OnPetChanged(MyPetChanged message)

@@ -297,7 +297,7 @@ namespace Solvonix.Core
                 IQuaviliaService quaviliaService = Mvx.IoCProvider.Resolve<IQuaviliaService>();
                 // The arrival is replayed only while the user status is still before Waiting,
                 // which stops a repeated arrival once the user is already waiting.
-                if ((await quaviliaService.GetCustomerStateFromOrderIdAsync(_curbsideStatus.OrderNumber) == QuaviliaCustomerState.Arrived) && (_curbsideUserStatus < CurbsideUserStatus.Waiting))
+                if ((await quaviliaService.GetCustomerStateFromOrderIdAsync(_curbsideStatus.OrderNumber) == QuaviliaCustomerState.Arrived) && (_curbsideUserStatus < CurbsideUserStatus.Approaching))
                 {
                     await HandleImHereAsync();
                 }
@@ -416,7 +416,7 @@ namespace Solvonix.Core
                     CurbsideStatus status = await AccountService.GetCurbsideStatusAsync();
 
                     //update the state WITH a valid order status
-                    if (status != null && status.CurbsideOrderStatus != CurbsideOrderStatus.None)
+                    if (status != null && status.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
                     {
                         // A status of None means the server has no curbside order left to track,
                         // so only a real status replaces the cached one.
@@ -465,22 +465,22 @@ namespace Solvonix.Core
             //If the current CurbsideOrderStatus in Settings is PartnerArrived and the new CurbsideOrderStatus isReady then the CurbsideOrderStatus set is PartnerArrived
             //If the current CurbsideOrderStatus in Settings is Arrived and the new CurbsideOrderStatus isReady then the CurbsideOrderStatus set is Arrived
             if (Settings.CurrentCurbsideOrderStatus != _curbsideStatus.CurbsideOrderStatus && 
-                Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.OnMyWay && 
-                _curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.Ready)
+                Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_ON_MY_WAY && 
+                _curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.READY_FOR_PICKUP)
             {
-                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.OnMyWay;
+                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_ON_MY_WAY;
             }
             if (Settings.CurrentCurbsideOrderStatus != _curbsideStatus.CurbsideOrderStatus &&
-                Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.Arrived && 
-                _curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.Ready)
+                Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_IM_HERE && 
+                _curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.READY_FOR_PICKUP)
             {
-                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.Arrived;
+                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_IM_HERE;
             }
             if (Settings.CurrentCurbsideOrderStatus != _curbsideStatus.CurbsideOrderStatus &&
-                Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.NotifyingPartner && 
-                _curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.Ready)
+                Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY && 
+                _curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.READY_FOR_PICKUP)
             {
-                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.NotifyingPartner;
+                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY;
             }
 
             // Settings is written after the override, so the saved status only moves forward from
@@ -521,22 +521,22 @@ namespace Solvonix.Core
             StyleText = curbsideStatus.CarStyle;
             InstructionsText = curbsideStatus.Instructions;
 
-            if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.Ready)
+            if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.READY_FOR_PICKUP)
             {
                 StatusColor = Colors.CurbsideDefaultStatusColor;
                 StatusImage = ImageStrings.curbside_on_my_way;
-                if (curbsideUserStatus == CurbsideUserStatus.None || curbsideUserStatus == CurbsideUserStatus.Initial)
+                if (curbsideUserStatus == CurbsideUserStatus.Unknown)
                 {
                     SetOnMyWayStatus();
                 }
 
-                if (curbsideUserStatus == CurbsideUserStatus.OnMyWay || curbsideUserStatus == CurbsideUserStatus.Waiting ||
-                    curbsideUserStatus == CurbsideUserStatus.Here)
+                if (curbsideUserStatus == CurbsideUserStatus.InTransit || curbsideUserStatus == CurbsideUserStatus.Approaching ||
+                    curbsideUserStatus == CurbsideUserStatus.Arrived)
                 {
                     SetImHereStatus(!curbsideStatus.EnableFullCurbsideFlow);
                 }
             }
-            else if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.NotifyingPartner)
+            else if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY)
             {
                 NotifyingPartnerVisible = false;
                 SetOrderDetailsStatus();
@@ -544,11 +544,11 @@ namespace Solvonix.Core
                 // ends, so the next Notify Again starts with a new token.
                 Settings.CurbsideNotifyToken = string.Empty;
             }
-            else if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.OnMyWay || curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.Arrived)
+            else if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_ON_MY_WAY || curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_IM_HERE)
             {
                 SetImHereStatus(!curbsideStatus.EnableFullCurbsideFlow);
             }
-            else if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.Completed || curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.Cancelled)//Completed or Cancelled
+            else if (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.BRINGING_TO_CUSTOMER || curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.NONE)//Completed or Cancelled
             {
                 NotifyingPartnerVisible = false;
                 SetOrderDetailsStatus();
@@ -633,7 +633,7 @@ namespace Solvonix.Core
 
             // A notify already in progress keeps its token; otherwise a new GUID token is made and
             // the status moves to NotifyingPartner.
-            if (Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.NotifyingPartner)
+            if (Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY)
             {
                 token = Settings.CurbsideNotifyToken;
             }
@@ -641,8 +641,8 @@ namespace Solvonix.Core
             {
                 token = Guid.NewGuid().ToString();
                 Settings.CurbsideNotifyToken = token;
-                Settings.CurrentCurbsideOrderStatus = CurbsideOrderStatus.NotifyingPartner;
-                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.NotifyingPartner;
+                Settings.CurrentCurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY;
+                _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY;
             }
 
             SendTrackEventAsync("curbside-notify-again-selected");
@@ -696,8 +696,8 @@ namespace Solvonix.Core
 
             // Settings and the cached status are both set, so the next UpdateStatus keeps OnMyWay
             // even if the server still reports Ready.
-            Settings.CurrentCurbsideOrderStatus = CurbsideOrderStatus.OnMyWay;
-            _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.OnMyWay;
+            Settings.CurrentCurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_ON_MY_WAY;
+            _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_ON_MY_WAY;
 
             UpdateStatus();
         }
@@ -709,7 +709,7 @@ namespace Solvonix.Core
             IQuaviliaService quaviliaService = Mvx.IoCProvider.Resolve<IQuaviliaService>();
             int orderId = await quaviliaService.LookUpQuaviliaOrderIdFromPartnerIdAsync(_curbsideStatus.OrderNumber);
             await quaviliaService.UpdateCustomerStateAsync(orderId, QuaviliaCustomerState.Arrived);
-            Settings.CurrentCurbsideOrderStatus = CurbsideOrderStatus.Arrived;
+            Settings.CurrentCurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_IM_HERE;
         }
 
         private async Task HandleCallStoreAsync()
@@ -719,7 +719,7 @@ namespace Solvonix.Core
 
             // Set before the await so that the UpdateStatus below shows Arrived even if the server
             // has not caught up.
-            _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.Arrived;
+            _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_IM_HERE;
             await HandleImHereAsync();
 
             if (_currentAction == CurbsideAction.ImHere)

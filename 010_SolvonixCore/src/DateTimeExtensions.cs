@@ -18,7 +18,7 @@ namespace Solvonix.Core
             return false;
         }
 
-        public static string ToPrettyDateFormatString(DateTime d)
+        public static string ToPrettyDateFormatString(this DateTime d)
         {
             // The local clock is used, so d should be local time.
             var ts = DateTime.Now.Subtract(d);

@@ -72,7 +72,7 @@ namespace Solvonix.Core
             var listItems = new List<BaseCellViewModel>();
 
             // Options are shown only for in-stock products. Otherwise the list is empty.
-            if (Parameter.Product.StockStatus == StockStatusEnum.InStock)
+            if (Parameter.Product.StockStatus == StockStatusEnum.IN_STOCK)
             {
                 var options = Parameter.Product.CustomizationOptions;
 
@@ -160,9 +160,7 @@ namespace Solvonix.Core
         {
             switch (option.InputType)
             {
-                case ProductOptionInputType.Zip:
-                case ProductOptionInputType.Number:
-                case ProductOptionInputType.Textbox:
+                case ProductOptionInputType.TEXT:
                     return new ProductEntryCellViewModel(
                         option.FieldName.ToUpper(),
                         null,
@@ -172,7 +170,7 @@ namespace Solvonix.Core
                         ProductOption = option
                     };
 
-                case ProductOptionInputType.Phone:
+                case ProductOptionInputType.PHONE:
                     return new ProductEntryCellViewModel(
                         option.FieldName.ToUpper(),
                         strings.phone_hint,
@@ -183,8 +181,8 @@ namespace Solvonix.Core
                         ProductOption = option
                     };
 
-                case ProductOptionInputType.DropDownList:
-                case ProductOptionInputType.RadioList:
+                case ProductOptionInputType.DROPDOWN:
+                case ProductOptionInputType.PRODUCT_ID_DROPDOWN:
                     // Falls back to the first option when the stored id matches nothing. An option
                     // with an empty FieldOptions list throws here.
                     var selectedOption = option.FieldOptions.FirstOrDefault(x => x.Id == optionId) ??
@@ -269,7 +267,7 @@ namespace Solvonix.Core
                 {
                     // Phone values are reduced to digits before matching and stay stripped on the
                     // saved option. For example, "(555) 123-4567" becomes "5551234567".
-                    if (option.InputType == ProductOptionInputType.Phone)
+                    if (option.InputType == ProductOptionInputType.PHONE)
                         option.FieldNameText = Regex.Replace(option.FieldNameText, "[^0-9]", "");
 
                     if (!Regex.IsMatch(option.FieldNameText, option.FieldValidationRegex))

@@ -332,7 +332,7 @@ namespace Solvonix.Core
         /// </summary>
         public EditPetProfileViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
-            if (DeviceInfo.Platform == DevicePlatform.Android)
+            if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
             {
                 return;
             }
@@ -374,7 +374,7 @@ namespace Solvonix.Core
         /// </summary>
         void OnOptionsSelected(MultiSelectOptionsChangedMessage selectOptionsChangedMessage)
         {
-            if (DeviceInfo.Platform == DevicePlatform.Android)
+            if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
             {
                 return;
             }
@@ -558,7 +558,7 @@ namespace Solvonix.Core
         /// </summary>
         protected async override Task Init(PetParameter parameter)
         {
-            if (DeviceInfo.Platform == DevicePlatform.Android)
+            if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
             {
                 return;
             }
@@ -594,7 +594,7 @@ namespace Solvonix.Core
         Task DoSkip()
         { if (Parameter.ShouldShowMainViewModel)
             {
-                return NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.PetProfiles));
+                return NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Account));
             }
             else 
             {
@@ -727,7 +727,7 @@ namespace Solvonix.Core
 
                     if (Parameter.ShouldShowMainViewModel)
                     {
-                        await NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.PetProfiles));
+                        await NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Account));
                     }
                     else
                     {

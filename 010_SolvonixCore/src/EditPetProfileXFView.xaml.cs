@@ -1,7 +1,6 @@
 using Color = Xamarin.Forms.Color;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Solvonix.Core.PlatformSpecific;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -8,10 +8,8 @@ using FluentValidation;
 using Migration.Core.Attributes;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Models;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.DataObjects.Entities;
 using Acr.UserDialogs;
 using static Solvonix.Core.StaticDataSelectionListViewModel;
 using static Solvonix.Core.StaticDataSelectionListViewXFViewModel;
@@ -714,7 +712,7 @@ namespace Solvonix.Core
         private Task DoSkip()
         {
             return Parameter.ShouldShowMainViewModel
-                ? NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Profile))
+                ? NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Account))
                 : NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ProfileViewModel)));
         }
 
@@ -742,7 +740,7 @@ namespace Solvonix.Core
             if (!ViewModelExtensions.HasValidEntries(this, new List<EntryCellViewModel> { ExactWeightEntry })
                 || PetType == "Select Animal"
                 || PetType == null
-                || PetBreedStaticData == null
+                || string.IsNullOrEmpty(BreedText)
                 || (Gender == Gender.Unknown)
                 || (string.IsNullOrEmpty(BirthdayText)))
             {
@@ -810,7 +808,7 @@ namespace Solvonix.Core
                             if (Parameter.ShouldShowMainViewModel)
                             {
                                 Messenger.Publish(message);
-                                await NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Profile));
+                                await NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Account));
                             }
                             else if (IsOnboarding)
                             {

@@ -179,15 +179,15 @@ namespace Solvonix.Core
                 // instance.
                 var user = _user = await AccountService.GetUserAccountAsync();
                 var authType = await AccessManagementService.LoggedInUserTokenType();
-                // Credential editing is allowed only for the Logged token type and is false for
+                // Credential editing is allowed only for the Password token type and is false for
                 // every other type.
-                CanEditCredentials = authType == AuthTokenType.Logged;
+                CanEditCredentials = authType == AuthTokenType.Password;
                 // The list is normalised to empty so later lookups and OnAddressSelected's Add
                 // work on a real list.
                 user.ListOfShippingAddresses = user.ListOfShippingAddresses ?? new List<Address>();
                 ConfigureProfileInfo(user);
-            }, RefreshViewAsync, handleExceptions: true,
-                methodName: nameof(RefreshViewAsync), disableInteractions: true);
+            }, RefreshViewAsync,
+                memberName: nameof(RefreshViewAsync));
         }
 
         private void ConfigureProfileInfo(User user)
@@ -243,7 +243,7 @@ namespace Solvonix.Core
                         .SetOkText(strings.OK);
                     await UserDialogs.AlertAsync(alertConfig);
                 }
-            }, DoSaveAsync, handleExceptions: true, methodName: nameof(DoSaveAsync), disableInteractions: false);
+            }, DoSaveAsync, memberName: nameof(DoSaveAsync));
         }
 
         private IRuleBuilder<EntryCellViewModel, string> NotNullRule(IRuleBuilder<EntryCellViewModel, string> arg)
@@ -285,7 +285,7 @@ namespace Solvonix.Core
                     CanEditLastName = _user.CanEditLastName,
                     ExtraInfoText = _user.EditableNameHelpText,
                 });
-            }, DoSelectAddress, handleExceptions: true, methodName: nameof(DoSelectAddress), disableInteractions: false);
+            }, DoSelectAddress, memberName: nameof(DoSelectAddress));
         }
 
         private void HandlePalsAddressChange(AddressUpdatedMessage msg) => RefreshViewAsync();

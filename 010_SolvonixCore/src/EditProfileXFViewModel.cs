@@ -95,13 +95,13 @@ namespace Solvonix.Core
             ViewTitle = strings.Edit_Profile.ToTitleCase();
             // Each subscription ends after its first message, so a second change made while this
             // screen stays open is not picked up.
-            SubscribeForMessage<DefaultPalsCardNumberMessage>(OnPalsNumberChanged, unsubscribeAfterFirstMessage: true);
-            SubscribeForMessage<UserChangedMessage>(OnUserChanged, unsubscribeAfterFirstMessage: true);
-            SubscribeForMessage<AddressSelectedMessage>(OnAddressSelected, unsubscribeAfterFirstMessage: true);
+            SubscribeForMessage<DefaultPalsCardNumberMessage>(OnPalsNumberChanged);
+            SubscribeForMessage<UserChangedMessage>(OnUserChanged);
+            SubscribeForMessage<AddressSelectedMessage>(OnAddressSelected);
 
             // UserChangedMessage is subscribed to a second time here, so the first such message
             // reaches OnUserChanged through both subscriptions.
-            SubscribeForMessage<UserChangedMessage>(OnUserChanged, unsubscribeAfterFirstMessage: true);
+            SubscribeForMessage<UserChangedMessage>(OnUserChanged);
 
             PalsAddressAccessibilityText = "Pals Address edit button";
         }
@@ -128,7 +128,7 @@ namespace Solvonix.Core
                 _user = await AccountService.GetUserAccountAsync();
                 var authTokenType = await AccessManagementService.LoggedInUserTokenType();
                 // Only a public token type lets the member edit email and password.
-                CanEditCredentials = authTokenType == AuthTokenType.Public;
+                CanEditCredentials = authTokenType == AuthTokenType.Password;
 
                 // A missing address list is replaced with an empty one so later lookups can run
                 // and a new loyalty address can be added without a null check.
@@ -187,7 +187,7 @@ namespace Solvonix.Core
 
                     await UserDialogs.AlertAsync(alert);
                 }
-            }, DoSaveAsync, trackIsBusy: false);
+            }, DoSaveAsync, showLoadingIndicator: false);
         }
         private IRuleBuilder<EntryCellViewModel, string> NotNullRule(IRuleBuilder<EntryCellViewModel, string> arg)
         {
@@ -240,7 +240,7 @@ namespace Solvonix.Core
                     CanEditLastName = _user.CanEditLastName,
                     ExtraInfoText = _user.EditableNameHelpText
                 });
-            }, DoSelectAddress, trackIsBusy: false);
+            }, DoSelectAddress, showLoadingIndicator: false);
         }
 
 

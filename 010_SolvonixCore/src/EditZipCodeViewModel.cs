@@ -53,7 +53,7 @@ namespace Solvonix.Core
             ViewTitle = "Enter Location";
 
             ZipCodeEntry = new EntryCellViewModel("ZIP CODE*", "e.g. 90210",
-                (rules) => rules.ValidZipRule())
+                FieldValidation.ValidZipRule)
             {
                 ValidationFailureText = "Please enter a valid zip code",
                 Required = true,
@@ -76,7 +76,7 @@ namespace Solvonix.Core
             // validation messages.
             if(!entryList.IsListValid())
             {
-                await ShowInvalidEntriesAlert(entryList.GetValidationMessage("One or more of your entries appear to be invalid:"));
+                await ShowInvalidEntriesAlert(entryList.GetValidationMessage("One or more of your entries appear to be invalid:", string.Empty));
                 return;
             }
 

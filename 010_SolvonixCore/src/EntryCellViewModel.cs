@@ -6,7 +6,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using MvvmCross;
 using MvvmCross.Commands;
-using Solvonix.Core.Models.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

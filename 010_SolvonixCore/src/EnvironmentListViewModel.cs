@@ -3,8 +3,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Collections.Generic;
+using Solvonix.DataObjects;
 using Solvonix.SAL;
-using Solvonix.Core.Services;
 using static Solvonix.Core.StaticDataSelectionListViewModel;
 
 namespace Solvonix.Core
@@ -64,7 +64,7 @@ namespace Solvonix.Core
                 new ItemsHeaderViewModel(Settings.UniqueAnalyticsIdentifier.ToString(),false),
                 new MediumIconDetailNavigationCellViewModel("Cloud",null,null,
                     true, true,typeof(StaticDataSelectionListViewModel),selectionModel),
-                new IconDetailCellViewModel(Resources.Localization.strings.Sign_Out.ToLower(),null,null)
+                new IconDetailCellViewModel(Resources.Localization.strings.Sign_Out.ToLower(),null,null,false)
                 {
                     Tag = _signOutTag
                 }

@@ -1,7 +1,5 @@
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using PCL.DataObjects;
-using Vital.DataObjects;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using FluentValidation;
 using MvvmCross.Commands;
-using Solvonix.Core.Extensions;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 

@@ -33,7 +33,7 @@ namespace Solvonix.Core
 			set
 			{
 				SetProperty(ref _financingTermsVisible, value);
-				if (DeviceInfo.Platform == DevicePlatform.Android)
+				if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
 				{
 					ToggleTermsVisibilityAndroid();
 				}

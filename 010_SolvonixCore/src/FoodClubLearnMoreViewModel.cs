@@ -54,7 +54,7 @@ namespace Solvonix.Core
                 // else happens.
                 if ( result.IsLoggedIn )
                 {
-                    FoodClubRewards rewards = await AccountService.GetFoodClubRewardsAsync();
+                    FoodClubResponse rewards = await AccountService.GetFoodClubRewardsAsync();
 
                     if (rewards.IsEnrolled)
                     {
@@ -91,7 +91,7 @@ namespace Solvonix.Core
                     // dialog while it waits for the user.
                     IsBusy = false;
                     
-                    await UserDialogs.Instance.AlertAsync(message, title);
+                    await UserDialogs.AlertAsync(message, title);
                     
                     // The screen closes only after the user dismisses the alert.
                     await Close();
@@ -110,7 +110,7 @@ namespace Solvonix.Core
                 // This path never enrolls anyone; the user has to tap Unlock again.
                 if ( result.IsLoggedIn )
                 {
-                    FoodClubRewards rewards = await AccountService.GetFoodClubRewardsAsync();
+                    FoodClubResponse rewards = await AccountService.GetFoodClubRewardsAsync();
 
                     if (rewards.IsEnrolled)
                     {

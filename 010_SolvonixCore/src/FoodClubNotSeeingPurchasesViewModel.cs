@@ -112,7 +112,7 @@ namespace Solvonix.Core
             return GetFromApi(async () =>
             {
                 // Uses the cached account, so edits made elsewhere may not show yet.
-                var user = await AccountService.GetUserAccountAsync(bypassCache: false);
+                var user = await AccountService.GetUserAccountAsync(usePreviouslyCachedData: true);
 
                 // Edits the first shipping address marked as the loyalty address. If there is
                 // none, it starts a new address with that mark set.

@@ -106,7 +106,7 @@ namespace Solvonix.Core
                         {
                             cellItems.Add(new TextCellViewModel("QUALIFIED PURCHASES",
                                                                 Colors.White, Colors.SolvonixNewDarkGray,
-                                                                13, 15, 15, 10, 10, 10, true));
+                                                                13, true));
 
                             foreach (FoodClubProduct product in coupon.QualifyingProducts)
                             {

@@ -74,19 +74,19 @@ namespace Solvonix.Core
         {
             switch (_summary.LinkAction)
             {
-                case Solvonix.DataObjects.FoodClubLinkAction.OpenFoodClubDescription:
+                case Solvonix.DataObjects.FoodClubLinkAction.LEARN_MORE:
 
                     await TrackFoodclubEventAsync("learn-more");
 
                     await NavigationService.Navigate<FoodClubLearnMoreViewModel>();
                     break;
-                case Solvonix.DataObjects.FoodClubLinkAction.NavigateToRewards:
+                case Solvonix.DataObjects.FoodClubLinkAction.NUTRITION_BONUS:
 
                     await TrackFoodclubEventAsync("nutrition-bonus");
 
                     await NavigationService.Navigate<FoodClubNutritionRewardsViewModel>();
                     break;
-                case Solvonix.DataObjects.FoodClubLinkAction.NavigateToRedeem:
+                case Solvonix.DataObjects.FoodClubLinkAction.REDEEM_COUPON:
                     // The single available coupon is identified by RedeemCouponNumber from the
                     // summary.
                     if (_summary.RewardsAvailable == 1)

@@ -237,7 +237,7 @@ namespace Solvonix.Core
                     userDialogs.ShowSuccessWithTextUnderneath(strings.added_to_cart);
                     Vibration.Vibrate(TimeSpan.FromMilliseconds(100));
                 });
-            }, onBusyComplete: () => IsBusy = false);
+            });
         }
 
         public void StoreFoodCoachData(string data)

@@ -3,7 +3,6 @@ using FluentValidation;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Solvonix.Core.Resources.Localization;
-using Solvonix.DataObjects.Services;
 using Polly.Retry;
 
 namespace Solvonix.Core

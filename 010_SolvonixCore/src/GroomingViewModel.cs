@@ -79,10 +79,10 @@ namespace Solvonix.Core
             ViewTitle = "Book Grooming Appointment";
             // All four messages lead to a full reload, which closes the screen if the user is no
             // longer signed in.
-            SubscribeForMessage<AuthenticatedStatusChanged>(OnAuthStatusChanged, subscribeDuringFlow: false);
-            SubscribeForMessage<MyPetListChanged>(OnPetListChanged, subscribeDuringFlow: false);
-            SubscribeForMessage<MyPetListNeedsRefresh>(OnPetListNeedsRefresh, subscribeDuringFlow: false);
-            SubscribeForMessage<MyStoreStoreMessage>(OnStoreUpdated, subscribeDuringFlow: false);
+            SubscribeForMessage<AuthenticatedStatusChanged>(OnAuthStatusChanged);
+            SubscribeForMessage<MyPetListChanged>(OnPetListChanged);
+            SubscribeForMessage<MyPetListNeedsRefresh>(OnPetListNeedsRefresh);
+            SubscribeForMessage<MyStoreStoreMessage>(OnStoreUpdated);
         }
 
         protected override Task Init(GroomingViewModelParameter parameter)
@@ -112,7 +112,7 @@ namespace Solvonix.Core
             base.Start();
             // On Android the load is not started here, so it happens only through ReloadAsync, a
             // message or CloseGracefully.
-            if (DeviceInfo.Platform == DevicePlatform.Android)
+            if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
             {
                 return;
             }

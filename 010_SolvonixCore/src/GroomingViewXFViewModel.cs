@@ -4,7 +4,6 @@ using Migration.Core.Attributes;
 using Solvonix.Core.Resources.Localization;
 using Xamarin.Forms;
 using Solvonix.DataObjects;
-using Solvonix.DataObjects.BranchIO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +39,7 @@ namespace Solvonix.Core
         public bool IsFromNewGroomAppointmentPage { get; set; }
         public Dictionary<string, string> CookieDictionary { get; private set; }
 
-        protected override Polly.Retry.AsyncRetryPolicy Policy => RequestPolicyHelper.Retry(basicRetryCount: 3);
+        protected override Polly.Retry.AsyncRetryPolicy Policy => RequestPolicyHelper.Retry(retries: 3);
 
         public GroomingViewXFViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
@@ -195,7 +194,7 @@ namespace Solvonix.Core
                 }
 
                 await SolvonixStaticDataService?.UpdateStaticDataAsync();
-            }, onCacheRetrieved: null, reloadCacheInBackground: true);
+            });
 
             BuildWidgetUrl();
         }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using Solvonix.Core.Services;
 using Xamarin.Essentials;
 using MvvmCross.ViewModels;
 using Migration.Core.Attributes;

@@ -62,7 +62,7 @@ namespace Solvonix.Core
                     _currentUser = await AccountService.GetUserAccountAsync(false, true);
 
                     //makes sure static data is present and refreshed
-                    await SolvonixStaticDataService?.UpdateStaticDataAsync(refreshPage: false);
+                    await SolvonixStaticDataService?.UpdateStaticDataAsync();
                 });
 
                 // The URL is built only after the static data update has finished, and inside the

@@ -1,4 +1,3 @@
-using Solvonix.Core.BranchEvents;
 using Solvonix.DataObjects;
 using System.Collections.Generic;
 

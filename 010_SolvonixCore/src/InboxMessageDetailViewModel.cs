@@ -1,7 +1,6 @@
 using System;
 using MvvmCross.Commands;
 using System.Threading.Tasks;
-using Solvonix.Core.Services;
 using Solvonix.SAL;
 using ElnoNix.NETStandard;
 using Newtonsoft.Json;
@@ -37,7 +36,7 @@ namespace Solvonix.Core
                 MessageTitle = item.Title;
                 MessageSentTime = item.SentDate;
                 // On Android the page reports busy for one second before it is usable.
-                if (DeviceInfo.Platform == DevicePlatform.Android)
+                if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
                 {
                     IsBusy = true;
                     await Task.Delay(1000);

@@ -1,7 +1,6 @@
 using System;
 using MvvmCross.Commands;
 using System.Threading.Tasks;
-using Solvonix.Core.Services;
 using Solvonix.SAL;
 using ElnoNix.NETStandard;
 using Newtonsoft.Json;
@@ -41,7 +40,7 @@ namespace Solvonix.Core
                 MessageTitle = item.Title;
                 MessageSentTime = item.SentDate;
                 // Android only: a one-second busy period after loading.
-                if (DeviceInfo.Platform == DevicePlatform.Android)
+                if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
                 {
                     IsBusy = true;
                     await Task.Delay(1000);

@@ -5,8 +5,6 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Newtonsoft.Json;
 using Solvonix.SAL;
-using Solvonix.SAL.Extensions;
-using Solvonix.SAL.Service.ApiService.SolvonixServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,7 +64,7 @@ namespace Solvonix.Core
 
             // The handler runs on a background thread; LoadAirshipMessages marshals the list
             // update onto the main thread.
-            SubscribeForMessage<MessageCenterInboxNewMessage>(OnMessageCenterInboxNewMessageRecieved, withBackgroundThread: true);
+            SubscribeForMessage<MessageCenterInboxNewMessage>(OnMessageCenterInboxNewMessageRecieved);
         }
 
         protected override async Task Init(InboxCellViewModel parameter)

@@ -1,6 +1,5 @@
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Services;
 
 namespace Solvonix.Core
 {

@@ -5,8 +5,6 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Newtonsoft.Json;
 using Solvonix.SAL;
-using Solvonix.SAL.Extensions;
-using Solvonix.SAL.Service.ApiService.SolvonixServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,7 +58,7 @@ namespace Solvonix.Core
 
             // Subscribed on every platform. The handler is invoked on a background thread and
             // marshals to the main thread.
-            SubscribeForMessage<MessageCenterInboxNewMessage>(OnMessageCenterInboxNewMessageRecieved, withBackgroundThread: true);
+            SubscribeForMessage<MessageCenterInboxNewMessage>(OnMessageCenterInboxNewMessageRecieved);
         }
 
         protected override async Task Init(InboxCellViewModel parameter)

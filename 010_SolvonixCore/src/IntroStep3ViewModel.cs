@@ -395,7 +395,7 @@ namespace Solvonix.Core
         {
             if (!FormIsValid)
             {
-                await UserDialogs.Instance
+                await UserDialogs
                             .AlertAsync(FormErrorList.First()
                             , strings.whoops
                             , strings.OK);

@@ -4,8 +4,6 @@ using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Logging;
 using MvvmCross.ViewModels;
-using Solvonix.Core.CustomAttributes;
-using Solvonix.Core.Interfaces;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 using Plugin.Permissions.Abstractions;
@@ -120,7 +118,7 @@ namespace Solvonix.Core
             // The sticky subscription with retroactValue delivers the last known connectivity
             // state at once, so the no-connection screen reflects the state at the moment this
             // step opens.
-            SubscribeForMessage<ConnectivityChangedMessage>(OnConnectivityChanged, isStickyMessage: true, retroactValue: true);
+            SubscribeForMessage<ConnectivityChangedMessage>(OnConnectivityChanged);
 
             ProgressVisible = Parameter.IsOnBoarding;
             // This check also covers the case where no connectivity message has arrived yet.

@@ -8,10 +8,7 @@ using MvvmCross.Commands;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Models;
 using Solvonix.Core.Resources.Localization;
-using Solvonix.Core.Tools;
-using Solvonix.Core.Services;
 using Plugin.Permissions.Abstractions;
 
 namespace Solvonix.Core
@@ -140,37 +137,37 @@ namespace Solvonix.Core
 
             // Each required cell is created with true and each optional one with false. All cells
             // receive CreateCommand and raise their own icon-visibility request.
-            FirstName = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.FirstName, CreateCommand, true, "First Name*", showIconCommand: (string s, object o) =>
+            FirstName = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.FirstName, CreateCommand, true, "First Name*", raiseParentInteraction: (string s, object o) =>
             {
                 RaiseViewInteractionRequest(firstNameValidationIconVisible, FirstName.ValidationIconVisible);
-            }, accessibilityLabel: nameof(this.FirstName));
+            }, instanceName: nameof(this.FirstName));
 
-            LastName = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.LastName, CreateCommand, true, "Last Name*", showIconCommand: (string s, object o) =>
+            LastName = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.LastName, CreateCommand, true, "Last Name*", raiseParentInteraction: (string s, object o) =>
             {
                 RaiseViewInteractionRequest(lastNameValidationIconVisible, LastName.ValidationIconVisible);
-            }, accessibilityLabel: nameof(LastName));
+            }, instanceName: nameof(LastName));
 
-            EmailEntry = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.Email, CreateCommand, true, "Email*", showIconCommand: (string s, object o) =>
+            EmailEntry = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.Email, CreateCommand, true, "Email*", raiseParentInteraction: (string s, object o) =>
             {
                 RaiseViewInteractionRequest(emailValidationIconVisible, EmailEntry.ValidationIconVisible);
-            }, accessibilityLabel: nameof(EmailEntry));
+            }, instanceName: nameof(EmailEntry));
 
-            PasswordEntry = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.Password, CreateCommand, true, "Password*", showIconCommand: (string s, object o) =>
+            PasswordEntry = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.Password, CreateCommand, true, "Password*", raiseParentInteraction: (string s, object o) =>
             {
                 RaiseViewInteractionRequest(passwordValidationIconVisible, PasswordEntry.ValidationIconVisible);
-            }, accessibilityLabel: nameof(PasswordEntry));
+            }, instanceName: nameof(PasswordEntry));
 
-            PalsNumber = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.PalsRewardNumber, CreateCommand, false, "Pals Rewards Number", showIconCommand: (string s, object o) =>
+            PalsNumber = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.PalsRewardNumber, CreateCommand, false, "Pals Rewards Number", raiseParentInteraction: (string s, object o) =>
             {
                 RaiseViewInteractionRequest(palsNumberValidationIconVisible, PalsNumber.ValidationIconVisible);
-            }, accessibilityLabel: nameof(PalsNumber));
+            }, instanceName: nameof(PalsNumber));
 
             // PhoneNumber gets PalsNumber as its next cell. Both cells belong to the optional
             // rewards section.
-            PhoneNumber = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.PhoneNumber, CreateCommand, false, "Phone Number", next: PalsNumber, showIconCommand: (string s, object o) =>
+            PhoneNumber = SolvonixAccountHelper.GetAccountEntryCell(AccountEntryCellTypes.PhoneNumber, CreateCommand, false, "Phone Number", palsEntry: PalsNumber, raiseParentInteraction: (string s, object o) =>
             {
                 RaiseViewInteractionRequest(phoneNumberValidationIconVisible, PhoneNumber.ValidationIconVisible);
-            }, accessibilityLabel: nameof(PhoneNumber));
+            }, instanceName: nameof(PhoneNumber));
 
             // These replace the labels set by the helper. The phone label states that a phone
             // number is required once a rewards number is entered.
@@ -377,7 +374,7 @@ namespace Solvonix.Core
                         {
                             try
                             {
-                                await LoginAndMergeCartAsync(email, password);
+                                await LoginAndMergeCartAsync(email, password, DataObjects.AuthTokenType.Password);
                             }
                             catch
                             {
@@ -409,7 +406,7 @@ namespace Solvonix.Core
                 {
                     if (_RetryCount > -1)
                     {
-                        await NavigationService.Navigate<TabParameter>(typeof(MainViewModel), new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.MyApp));
+                        await NavigationService.Navigate<TabParameter>(typeof(MainViewModel), new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Shop));
                     }
                     else
                     {
@@ -535,8 +532,7 @@ namespace Solvonix.Core
                         PalsNumber.Value = result;
                         PalsNumber.Validate(false);
                     }
-                },
-                isPalsScan: false);
+                });
         }
 
         private async void OnBarcodeScanned(BarcodeScanMessage obj)

@@ -151,7 +151,7 @@ namespace Solvonix.Core
             // Registers OnConnectivityChanged again with isExclusive set to true, on top of the
             // constructor's subscription, so connectivity messages still reach the same handler
             // once the screen has started.
-            SubscribeForMessage<ConnectivityChangedMessage>(OnConnectivityChanged, isExclusive: true);
+            SubscribeForMessage<ConnectivityChangedMessage>(OnConnectivityChanged, isSingleSub: true);
 
             // Connectivity is checked once here. Later changes arrive through
             // OnConnectivityChanged. The navigation is not awaited, so Start returns before the
@@ -180,8 +180,8 @@ namespace Solvonix.Core
         #region Task Definitions
         private Task DoSkip()
         {
-            // Logged-in users land on the Discover tab and everyone else on the Account tab.
-            return NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Settings.UserHasLoggedIn? Tab.Discover : Tab.Account));
+            // Logged-in users land on the Shop tab and everyone else on the Account tab.
+            return NavigationService.Navigate<MainViewModel, TabParameter>(new TabParameter(Settings.UserHasLoggedIn? Tab.Shop : Tab.Account));
         }
 
         private Task DoHandleSignIn()
@@ -191,7 +191,7 @@ namespace Solvonix.Core
 
         private Task DoCreateAccount()
         {
-            return NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter(SignUpSource.Intro)
+            return NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter()
             {
                 ShouldShowMainViewModel = true,
                 ShouldShowAddPet = true,

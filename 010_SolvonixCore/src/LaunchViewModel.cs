@@ -7,7 +7,6 @@ using Acr.UserDialogs;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Helpers.Csv;
 using Solvonix.DataObjects;
 using Solvonix.SAL;
 using ElnoNix.NETStandard;
@@ -171,7 +170,7 @@ namespace Solvonix.Core
                     await SetupHomeScreenCache();
 
                     // Pre-load the Pet Types here
-                    SolvonixStaticDataService.GetPetTypesListAsync();
+                    SolvonixStaticDataService.GetPetTypesListAsync(null);
 
                     await NavigationService.Navigate<PetParameter>(typeof(IntroStep1ViewModel), new PetParameter
                     {
@@ -287,7 +286,7 @@ namespace Solvonix.Core
 
                 // Only a known order status opens the curbside screen; Unknown means there is
                 // nothing live to show.
-                if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.Unknown)
+                if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
                 {
                     // Avoids stacking a second curbside screen when one is already shown. A null
                     // presentation service also counts as not presented.

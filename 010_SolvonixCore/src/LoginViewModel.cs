@@ -160,7 +160,7 @@ namespace Solvonix.Core
             }
             else if (Parameter?.ShouldRaiseResultEvent ?? false)
             {
-                await CloseAndPublish(new ModalClosedMessage(this));
+                await CloseAndPublish(new ModalClosedMessage(this, ModalResult.None));
             }
             else if (Parameter?.StartOfLoginFlow == LoginSource.DeepLink)
             {
@@ -222,7 +222,7 @@ namespace Solvonix.Core
                 bool success = false;
                 // The cart is merged when sign-in began from the cart or checkout, or when
                 // checkout is pushed afterwards. A null Parameter gives false.
-                await LoginAndMergeCartAsync(EmailEntry.Value, password, AuthTokenType.Undefined, true, Parameter != null && (Parameter.StartOfLoginFlow == LoginSource.Cart || Parameter.StartOfLoginFlow == LoginSource.Checkout || Parameter.ShouldPushCheckout));
+                await LoginAndMergeCartAsync(EmailEntry.Value, password, AuthTokenType.Password, true, Parameter != null && (Parameter.StartOfLoginFlow == LoginSource.Cart || Parameter.StartOfLoginFlow == LoginSource.Checkout || Parameter.ShouldPushCheckout));
                 // This is reached only if login returned without throwing. Any exception is left
                 // to GetFromApi, and ContinueAfterLogin is not called.
                 success = true;
@@ -411,7 +411,7 @@ namespace Solvonix.Core
             }
             else if (Parameter?.ShouldRaiseResultEvent ?? false)
             {
-                await CloseAndPublish(new ModalClosedMessage(this) { DidLogin = success });
+                await CloseAndPublish(new ModalClosedMessage(this, success ? ModalResult.Success : ModalResult.None));
             }
             else if (Parameter.StartOfLoginFlow == LoginSource.FoodCoach)
             {
@@ -424,7 +424,7 @@ namespace Solvonix.Core
                         // "Dog". These are null if the static data or that type is absent. Save
                         // failures are swallowed and the screen still closes.
                         await _acctSvc.PutPetAsync(petData.ToPet(SolvonixStaticDataService.StaticData?.ListOfPetTypes?.FirstOrDefault(x => x.Text == "Dog")?.RelatedObjects), "Food Coach");
-                        Messenger.Publish<MyPetListNeedsRefresh>(new MyPetListNeedsRefresh(this, new NullParam() { ID = 1 }));
+                        Messenger.Publish<MyPetListNeedsRefresh>(new MyPetListNeedsRefresh(this, new NullParam()));
                     }
                     catch
                     {

@@ -779,7 +779,7 @@ namespace Solvonix.Core
             try
             {
                 var currentStatus = await AccountService.GetCurbsideStatusAsync();
-                if (currentStatus != null && currentStatus.CurbsideOrderStatus != CurbsideOrderStatus.None)
+                if (currentStatus != null && currentStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
                 {
                     var presentationServiceRef = MvvmCross.Mvx.IoCProvider.Resolve<IPresentationService>();
 

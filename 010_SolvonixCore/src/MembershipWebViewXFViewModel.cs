@@ -66,7 +66,7 @@ namespace Solvonix.Core
         async void OnMembershipMessageRecieve(VitalCareMembershipMessage obj)
         {
 
-            if (obj.Actionmode == VitalCareMembershipAction.UserLoginReDirect)
+            if (obj.Actionmode == VitalCareMembershipAction.UserLoginRedirect)
             {
                 await UserLoginRedirect();
             }

@@ -48,7 +48,7 @@ namespace Solvonix.Core
 
                 for (int i = 0; i < _listItems.Count(); i++)
                 {
-                    ListItems.Add(new SmallCheckBoxCellViewModel(_listItems[i].ItemId, _listItems[i].ItemTitle, _listItems[i].IsSelected));
+                    ListItems.Add(new SmallCheckBoxCellViewModel(_listItems[i].ItemId, _listItems[i].ItemTitle, _listItems[i].IsSelected, null));
                 }
 
                 // The Other entry cell is always appended last, after every checkbox cell.

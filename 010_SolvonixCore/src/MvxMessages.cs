@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using MvvmCross.Plugin.Messenger;
 using Solvonix.DataObjects;
-using Solvonix.DataObjects.DAO;
 using Xamarin.Essentials;
 
 namespace Solvonix.Core

@@ -47,7 +47,7 @@ namespace Solvonix.Core
 			{
 				// The subscription is used once and then released, so each scan attempt adds a
 				// fresh one.
-				SubscribeForMessage<BarcodeScanMessage>(OnBarcodeScanned, addNextNavigationIdString: true, releaseAfterUse: true);
+				SubscribeForMessage<BarcodeScanMessage>(OnBarcodeScanned);
 			}, async (result) =>
 			{
 				await GetFromApi(async () =>

@@ -39,7 +39,7 @@ namespace Solvonix.Core
             // Failures are swallowed; the card line just stays empty.
             try
             {
-                var user = await AccountService.GetUserAccountAsync(useCachedData: true);
+                var user = await AccountService.GetUserAccountAsync(usePreviouslyCachedData: true);
                 if (user != null &&
                     user.LoyaltyCard != null &&
                     !string.IsNullOrEmpty(user.LoyaltyCard.CardNumber))

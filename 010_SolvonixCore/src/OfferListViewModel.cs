@@ -49,7 +49,7 @@ namespace Solvonix.Core
             Category landingCategory = null;
             // A landing category is looked up only for landing-category offers; for any other
             // action, or when no offer matched, null is passed on.
-            if (offer is object && offer.ActionType == OfferAction.LandingCategory)
+            if (offer is object && offer.ActionType == OfferAction.CATEGORY)
             {
                 landingCategory = GetLandingCategory(offer.CategoryId, Parameter.Landing);
             }

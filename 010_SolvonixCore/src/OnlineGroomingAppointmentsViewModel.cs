@@ -22,7 +22,7 @@ namespace Solvonix.Core
         public string GroomingAppointmentsUrl { get => _groomingAppointmentsUrl; set => SetProperty(ref _groomingAppointmentsUrl, value); }
         public Dictionary<string, string> CookieDictionary { get; private set; }
 
-        protected override Polly.Retry.AsyncRetryPolicy Policy => RequestPolicyHelper.Retry(basicRetryCount: 3);
+        protected override Polly.Retry.AsyncRetryPolicy Policy => RequestPolicyHelper.Retry(retries: 3);
 
         public OnlineGroomingAppointmentsViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
@@ -171,7 +171,7 @@ namespace Solvonix.Core
 
                 // Passes true here, unlike the booking screen.
                 await SolvonixStaticDataService?.UpdateStaticDataAsync(true);
-            }, onCacheRetrieved: null, reloadCacheInBackground: true);
+            });
 
             BuildWidgetUrl();
         }

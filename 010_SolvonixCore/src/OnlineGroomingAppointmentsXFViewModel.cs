@@ -24,7 +24,7 @@ namespace Solvonix.Core
         public string GroomingAppointmentsUrl { get => _groomingAppointmentsUrl; set => SetProperty(ref _groomingAppointmentsUrl, value); }
         public Dictionary<string, string> CookieDictionary { get; private set; }
 
-        protected override Polly.Retry.AsyncRetryPolicy Policy => RequestPolicyHelper.Retry(basicRetryCount: 3);
+        protected override Polly.Retry.AsyncRetryPolicy Policy => RequestPolicyHelper.Retry(retries: 3);
 
         public OnlineGroomingAppointmentsXFViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
@@ -168,7 +168,7 @@ namespace Solvonix.Core
 
                 // Refreshes static data with true before the manage address is read from it.
                 await SolvonixStaticDataService?.UpdateStaticDataAsync(true);
-            }, onCacheRetrieved: null, reloadCacheInBackground: true);
+            });
 
             BuildWidgetUrl();
         }

@@ -74,7 +74,7 @@ namespace Solvonix.Core
         {
             IsApplePay = order.PaymentMethod.IsApplePay;
             PaymentType = order.PaymentMethod.PaymentMethodType;
-            bool isPaypal = order.PaymentMethod.PaymentMethodType == PaymentMethodType.PayPal;
+            bool isPaypal = order.PaymentMethod.PaymentMethodType == PaymentMethodType.paypal;
             OrderTotal = order.OrderSummary.Total.AsUSDollars();
 
             if (IsApplePay)
@@ -124,7 +124,7 @@ namespace Solvonix.Core
         {
             string paymentMethodImageName = null;
 
-            if (paymentHint == PaymentMethodType.Visa.ToString().ToLower())
+            if (paymentHint == PaymentMethodType.VISA.ToString().ToLower())
             {
                 paymentMethodImageName = ImageStrings.ic_CC_Visa_color;
             }
@@ -144,7 +144,7 @@ namespace Solvonix.Core
             {
                 paymentMethodImageName = ImageStrings.ic_GiftCard_color;
             }
-            else if (paymentHint == PaymentMethodType.PayPal.ToString().ToLower())
+            else if (paymentHint == PaymentMethodType.paypal.ToString().ToLower())
             {
                 paymentMethodImageName = ImageStrings.ic_CC_PayPal_color;
             }

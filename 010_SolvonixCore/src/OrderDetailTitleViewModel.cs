@@ -5,7 +5,7 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Solvonix.DataObjects;
-using Solvonix.DataObjects.Shipment;
+using static Solvonix.DataObjects.Shipment;
 
 namespace Solvonix.Core
 {

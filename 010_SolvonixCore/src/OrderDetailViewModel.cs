@@ -1,18 +1,15 @@
 using Migration.Core.Attributes;
 using MvvmCross;
 using MvvmCross.ViewModels;
-using Solvonix.Analytics;
-using Solvonix.Analytics.CMS;
 using Solvonix.Core.Resources.Localization;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.NetworkServices;
 using Solvonix.SAL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
-using Xamarin.Forms.Extended;
 using StringExtensions = Humanizer.StringExtensions;
 
 namespace Solvonix.Core

@@ -1,17 +1,15 @@
 using MvvmCross;
 using MvvmCross.ViewModels;
-using Solvonix.Analytics;
 using Solvonix.DataObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Xamarin.Forms.Extended;
 using StringExtensions = Humanizer.StringExtensions;
 using Migration.Core.Attributes;
 using Solvonix.Core.Resources.Localization;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.SAL;
-using Solvonix.NetworkServices;
 
 namespace Solvonix.Core
 {

@@ -58,7 +58,7 @@ namespace Solvonix.Core
 		{
 			base.Start();
 
-			if (DeviceInfo.Platform == DevicePlatform.iOS)
+			if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.iOS)
 			{
 				await LoadOrderHistoryAsync(true);
 			}

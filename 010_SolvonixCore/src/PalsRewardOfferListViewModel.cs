@@ -59,7 +59,7 @@ namespace Solvonix.Core
             {
                 _rewards = await AccountService.GetPalsRewardsOffersRedeemableAsync();
                 await LoadViewModels(_rewards);
-            }, ReloadDataAsync, allowRetry: true);
+            }, ReloadDataAsync);
         }
         private async Task LoadViewModels(RewardsInfo rewardsInfo)
         {
@@ -132,7 +132,7 @@ namespace Solvonix.Core
             string title = "Pals Rewards";
 
 
-            await UserDialogs.Instance.AlertAsync(message, title);
+            await UserDialogs.AlertAsync(message, title);
         }
         private async Task DoShowAllOffersCommand()
         {
@@ -173,7 +173,7 @@ namespace Solvonix.Core
                         IsBusy = true;
                         await SpaClubService.EnrollAsync();
                         await TrackEventAsync("spa-club-enrollment");
-                        var user = await AccountService.GetUserAccountAsync(getSavedPet: false);
+                        var user = await AccountService.GetUserAccountAsync();
                         BranchEventTrackingService.TrackEvent("Spa Club Enrolled", user, new Dictionary<string, string>
                         {
                             { "customerId", user.UserId }
@@ -183,7 +183,7 @@ namespace Solvonix.Core
                         IsBusy = false;
                         string title = "You're In!";
                         string message = "Book an appointment and get your 8th groom free.";
-                        UserDialogs.Instance.AlertAsync(message, title);
+                        UserDialogs.AlertAsync(message, title);
 
                         IsBusy = true;
 
@@ -197,7 +197,7 @@ namespace Solvonix.Core
                         // reload throws.
                         IsBusy = false;
                     }                
-                }, showAlert: false, allowRetry: false);
+                });
             }
 
             return Task.CompletedTask;
@@ -214,7 +214,7 @@ namespace Solvonix.Core
                         IsBusy = true;
                         await AccountService.FoodClubEnrollAsync();
                         await TrackEventAsync("nutrition-bonus-enrollment");
-                        var user = await AccountService.GetUserAccountAsync(getSavedPet: false);
+                        var user = await AccountService.GetUserAccountAsync();
                         BranchEventTrackingService.TrackEvent("Nutrition Perk Enrolled", user, new Dictionary<string, string>
                         {
                             { "customerId", user.UserId }
@@ -228,7 +228,7 @@ namespace Solvonix.Core
                         IsBusy = false;
                         string title = "Way to go!";
                         string message = "Keep buying your pet high-quality nutrition so they can thrive.";
-                        await UserDialogs.Instance.AlertAsync(message, title);
+                        await UserDialogs.AlertAsync(message, title);
 
 
 
@@ -238,7 +238,7 @@ namespace Solvonix.Core
                         IsBusy = false;
                     }
                     
-                }, showAlert: false, allowRetry: false);
+                });
             }
 
             return Task.CompletedTask;

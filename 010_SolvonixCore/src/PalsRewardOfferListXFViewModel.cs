@@ -135,7 +135,7 @@ namespace Solvonix.Core
             var message = _rewards?.PalsRewardsTooltip ?? "Manage your pet's health & wellness needs";
             var title = "Pals Rewards";
 
-            await UserDialogs.Instance.AlertAsync(message, title);
+            await UserDialogs.AlertAsync(message, title);
         }
 
         private async Task DoShowAllOffersCommand()
@@ -185,7 +185,7 @@ namespace Solvonix.Core
                 // The alert is not awaited, so the rewards reload below runs while the dialog is
                 // still showing. The CS4014 warning suppression at the top of the file covers this
                 // call.
-                UserDialogs.Instance.AlertAsync(message, title);
+                UserDialogs.AlertAsync(message, title);
 
                 // Rewards are reloaded after enrolling, so the grooming cell reflects the new
                 // membership.
@@ -224,7 +224,7 @@ namespace Solvonix.Core
 
                 var title = "Way to go!";
                 var message = "Keep buying your pet high-quality nutrition so they can thrive.";
-                await UserDialogs.Instance.AlertAsync(message, title);
+                await UserDialogs.AlertAsync(message, title);
             }
             finally
             {

@@ -101,7 +101,7 @@ namespace Solvonix.Core
                 case PaymentMethodType.AmericanExpress:
                     ImagePath = ImageStrings.ic_CC_AmEx_color;
                     break;
-                case PaymentMethodType.Visa:
+                case PaymentMethodType.VISA:
                     ImagePath = ImageStrings.ic_CC_Visa_color;
                     break;
                 case PaymentMethodType.Discover:
@@ -110,12 +110,12 @@ namespace Solvonix.Core
                 case PaymentMethodType.MasterCard:
                     ImagePath = ImageStrings.ic_CC_Master_color;
                     break;
-                case PaymentMethodType.PaypalAccount:
+                case PaymentMethodType.paypal:
                     // PayPal returns early, so the card lines and expiry are never set for it.
                     SetPaypalPaymentInfo(email);
                     ImagePath = ImageStrings.ic_CC_PayPal_color;
                     return;
-                case PaymentMethodType.SolvonixPay:
+                case PaymentMethodType.SolvonixCreditCard:
                     ImagePath = ImageStrings.ic_SolvonixPay_color;
                     break;
                 default:

@@ -7,12 +7,7 @@ using Humanizer;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Enums;
-using Solvonix.Core.Messages;
 using Solvonix.Core.Resources.Localization;
-using Solvonix.Core.Services.Interfaces;
-using Solvonix.Core.ViewModels.Cart;
-using Solvonix.Core.ViewModels.RepeatDelivery;
 using Solvonix.DataObjects;
 using Xamarin.Forms;
 
@@ -319,7 +314,7 @@ namespace Solvonix.Core
                 // leave copying off. Only a new card with a full address, Street1 and Zip, turns
                 // copying on, and then only when the cart is not BOPUS-only. Any other case keeps
                 // the current value.
-                if (parameter.EntryPoint == WalletEntryPoint.None)
+                if (parameter.EntryPoint == WalletEntryPoint.NotSet)
                 {
                     throw new InvalidOperationException("WalletEntryPoint is not set.");
                 }

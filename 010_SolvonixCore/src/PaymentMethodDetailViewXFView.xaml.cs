@@ -2,7 +2,6 @@ using MvvmCross;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Resx;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -8,7 +8,6 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.Validations;
 using Acr.UserDialogs;
 
 namespace Solvonix.Core
@@ -411,8 +410,8 @@ namespace Solvonix.Core
                             IsBopusOptionHidden = false;
 
                         // This throws inside GetFromApi, so every caller must set an entry point
-                        // other than Unknown.
-                        if(parameter.EntryPoint == WalletEntryPoint.Unknown)
+                        // other than NotSet.
+                        if(parameter.EntryPoint == WalletEntryPoint.NotSet)
                             throw new InvalidOperationException("WalletEntryPoint is not set.");
 
                         // Copying shipping to billing starts off from the user profile and for

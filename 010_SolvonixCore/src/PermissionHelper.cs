@@ -2,9 +2,9 @@ using System;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MvvmCross;
-using Solvonix.DataObjects.Extensions;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
+using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 using Xamarin.Essentials;
 
 namespace Solvonix.Core
@@ -198,7 +198,7 @@ namespace Solvonix.Core
 
             if (!skipStatusCheck)
             {
-                var hasBeenRequested = GetPermissionHasBeenRequested(permission);
+                var hasBeenRequested = GetPermissionHasBeenRequested((Permission)permission);
                 var status = await _locationPermissionService.CheckPermissionAsync(permission);
 
                 // With the default cancelIfPreviouslyRequested of false, only an existing grant
@@ -210,19 +210,19 @@ namespace Solvonix.Core
 
                 if (status == LocationPermissionStatus.Disabled)
                 {
-                    var locationSettingsChosen = await ShowSettingsMessage(permission, disabledPromptMessage, disabledPromptTitle, PlatformSettingSection.LocationServices);
+                    var locationSettingsChosen = await ShowSettingsMessage((Permission)permission, disabledPromptMessage, disabledPromptTitle, PlatformSettingSection.LocationServices);
                     // The flag is set only on decline; choosing Settings leaves it unset so a
                     // later call checks the status again.
                     if (!locationSettingsChosen)
                     {
-                        SetPermissionHasBeenRequested(permission, true);
+                        SetPermissionHasBeenRequested((Permission)permission, true);
                     }
                     return;
                 }
             }
 
             //requesting allow location services
-            SetPermissionHasBeenRequested(permission, true);
+            SetPermissionHasBeenRequested((Permission)permission, true);
             var confirmed = true;
 
             if (showAdditionalAlertOnAndroid && Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)

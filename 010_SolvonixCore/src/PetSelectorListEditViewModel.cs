@@ -39,7 +39,7 @@ namespace Solvonix.Core
         {
             // Reloads whenever another screen reports a change to the pet list; the handler does
             // not wait for the reload.
-            SubscribeForMessage<MyPetListNeedsRefresh>(OnPetListChanged, subscribeOnMainThread: false);
+            SubscribeForMessage<MyPetListNeedsRefresh>(OnPetListChanged, onMainThread: false);
         }
 
         private void OnPetListChanged(MyPetListNeedsRefresh message)

@@ -419,7 +419,7 @@ namespace Solvonix.Core
         {
             switch (product.StockStatus)
             {
-                case StockStatusEnum.InStoreOnly:
+                case StockStatusEnum.IN_STORE_ONLY:
                     if (!string.IsNullOrEmpty(product.StockText))
                     {
                         return product.StockText;
@@ -428,7 +428,7 @@ namespace Solvonix.Core
                     {
                         return strings.In_Stores_Only;
                     }
-                case StockStatusEnum.StorePickupAvailable:
+                case StockStatusEnum.STORE_PICKUP_AVAILABLE:
                     if (!string.IsNullOrEmpty(product.StockText))
                     {
                         return product.StockText;
@@ -452,11 +452,11 @@ namespace Solvonix.Core
             {
                 switch (stockStatus)
                 {
-                    case StockStatusEnum.InStock:
+                    case StockStatusEnum.IN_STOCK:
                         return strings.In_Stock;
-                    case StockStatusEnum.InStoreOnly:
+                    case StockStatusEnum.IN_STORE_ONLY:
                         return string.Empty;
-                    case StockStatusEnum.OutOfStock:
+                    case StockStatusEnum.OUT_OF_STOCK:
                         return strings.Out_of_Stock;
                 }
             }

@@ -81,15 +81,15 @@ namespace Solvonix.Core
                         // overwrites the filter's own bucket list.
                         filter.Buckets = filter.Buckets.Where(x => x.Count > 0).ToList();
                         switch(filter.Type) {
-                            case CategoryFilterType.RadioSingleSelection:
-                            case CategoryFilterType.RadioMultiSelection:
+                            case CategoryFilterType.SingleSelect:
+                            case CategoryFilterType.MultiSelectMutext:
                                 newGroup = CreateRadioCellGroup(filter, selectedFilters);
                                 break;
-                            case CategoryFilterType.CheckBoxAndSelection:
-                            case CategoryFilterType.CheckBoxOrSelection:
+                            case CategoryFilterType.Boolean:
+                            case CategoryFilterType.MultiSelect:
                                 newGroup = CreateCheckBoxCells(filter, selectedFilters);
                                 break;
-                            case CategoryFilterType.Rating:
+                            case CategoryFilterType.Stars:
                                 newGroup = CreateRatingCells(filter, selectedFilters);
                                 break;
                         }
@@ -106,7 +106,7 @@ namespace Solvonix.Core
                                 var builder = new StringBuilder();
                                 foreach(var selectedFilter in selectedValuesForFilter) {
                                     builder.Append(selectedFilter.Value.Title);
-                                    if(filter.Type == CategoryFilterType.Rating) {
+                                    if(filter.Type == CategoryFilterType.Stars) {
                                         builder.Append(" stars");
                                     }
                                     builder.Append(", ");
@@ -183,10 +183,10 @@ namespace Solvonix.Core
                 ProductListingSearchResponse result;
                 
                 // The request is repeated the same way the listing was first obtained: by
-                // activity, by barcode, or by text query for every other type.
+                // category, by barcode, or by text query for every other type.
                 switch (filter.FilterParameterType)
                 {
-                    case FilterParameterType.ActivityId:
+                    case FilterParameterType.Category:
                         result = await ProductService.GetProductListingAsync(filter);
                         break;
                     case FilterParameterType.Barcode:

@@ -437,8 +437,8 @@ namespace Solvonix.Core
             IsRatingContainerVisible = product.StarRecommendedRating != null;
             // Discontinued products never show the stock container; otherwise it shows only for
             // out-of-stock or in-store-only.
-            IsStockStatusContainerVisible = !product.IsDiscontinued && (stockStatus == StockStatusEnum.OutOfStock || stockStatus == StockStatusEnum.InStoreOnly);
-            IsOutOfStockVisible = stockStatus == StockStatusEnum.OutOfStock;
+            IsStockStatusContainerVisible = !product.IsDiscontinued && (stockStatus == StockStatusEnum.OUT_OF_STOCK || stockStatus == StockStatusEnum.IN_STORE_ONLY);
+            IsOutOfStockVisible = stockStatus == StockStatusEnum.OUT_OF_STOCK;
             InStoreOnlyVisible = product.IsInStoreOnly;
             // Any status other than OutOfStock gets the in-store-only text; it is only visible
             // when the container above is.

@@ -298,7 +298,7 @@ namespace Solvonix.Core
 
                                     // Only shop-image offers with a category id need the category
                                     // fetched before their action is built.
-                                    if (item?.ActionType == OfferAction.ShopImage && !string.IsNullOrEmpty(item?.CategoryId))
+                                    if (item?.ActionType == OfferAction.CATEGORY && !string.IsNullOrEmpty(item?.CategoryId))
                                         category = await ProductService.GetCategoryAsync(item.CategoryId);
 
                                     Action offerAction = GetOfferAction(item, true, "Product Listing Page", category);
@@ -410,7 +410,7 @@ namespace Solvonix.Core
 
                             // Announcement section ends here
                         }
-                    }, reset: reset, positiveButtonClicked: revertStorePickupToggleOnFailure ? new Action(() =>
+                    }, onApiError: revertStorePickupToggleOnFailure ? new Action(() =>
                         {
                             _ignoreLastStorePickupValueChange = true;
                             _inStoreFilterViewModel.IsInStoreOnly = !_inStoreFilterViewModel.IsInStoreOnly;

@@ -10,7 +10,7 @@ namespace Solvonix.Core
         /// <summary>
         /// Option must not be null; its Text is read before the body runs.
         /// </summary>
-        public ProductOptionFilledSelectionCellViewModel(StaticDataObject option) : base(option.Text)
+        public ProductOptionFilledSelectionCellViewModel(StaticDataObject option) : base(option.Text, null, null, false)
         {
             Option = option;
         }

@@ -3,7 +3,6 @@ using Solvonix.SAL;
 using System.Collections.Generic;
 using Solvonix.DataObjects;
 using System.Linq;
-using Solvonix.Resource;
 using Newtonsoft.Json;
 using System;
 

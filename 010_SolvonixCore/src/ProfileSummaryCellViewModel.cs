@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using Humanizer;
-using Migration.Core.Interfaces;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;

@@ -657,7 +657,7 @@ namespace Solvonix.Core
 
         public override bool HandleSelection => true;
 
-        private Task DoCreateAccount() => NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter(UserRegistrationType.SIGN_UP));
+        private Task DoCreateAccount() => NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter());
 
         private Task DoViewCart() => NavigationService.Navigate<CartViewModel>();
 

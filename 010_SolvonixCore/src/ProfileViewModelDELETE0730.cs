@@ -10,7 +10,6 @@ using Solvonix.SAL;
 using Solvonix.DataObjects;
 using Polly.Retry;
 using Xamarin.CommunityToolkit.Extensions;
-using Solvonix.Core.Extensions;
 
 namespace Solvonix.Core
 {
@@ -524,7 +523,7 @@ namespace Solvonix.Core
 
         private Task DoCreateAccount()
         {
-            return NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter(UserRegistrationViewModelType.Registration));
+            return NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter());
         }
 
         private Task DoViewCart()

@@ -384,7 +384,7 @@ namespace Solvonix.Core
 
         private Task DoCreateAccount()
         {
-            return NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter(UserRegistrationViewModelMode.Registration));
+            return NavigationService.Navigate<UserRequestViewModel, UserRegistrationParameter>(new UserRegistrationParameter());
         }
 
         Task DoViewCart()
@@ -509,7 +509,7 @@ namespace Solvonix.Core
         private async Task NavigateToVMAsync(ProfileParameter.Target target, bool forcePopBackToRoot = true)
         {
             IsBusy = true;
-            if (target != ProfileParameter.Target.NoTarget)
+            if (target != ProfileParameter.Target.None)
             {
                 // The delegate is only invoked if one was assigned; with none, the target is
                 // pushed on top of the current stack.

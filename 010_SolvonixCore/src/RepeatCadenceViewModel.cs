@@ -151,10 +151,10 @@ namespace Solvonix.Core
             _purchasingOptions = parameter.PurchasingOptions;
             ListItems = new MvxObservableCollection<BaseCellViewModel>(
                 parameter.StaticData.Select(p =>
-                    new StaticDataSelectionCellViewModel(p.Text, p: p,
-                        selected: parameter.SelectedItem != null && p.Id.Equals(parameter.SelectedItem.Id)))) {
+                    new StaticDataSelectionCellViewModel(p.Text, null, null, p,
+                        parameter.SelectedItem != null && p.Id.Equals(parameter.SelectedItem.Id)))) {
                 // The opt-out row is always appended last and starts unselected.
-                new StaticDataSelectionCellViewModel(strings.place_order_without_Repeat_Delivery)
+                new StaticDataSelectionCellViewModel(strings.place_order_without_Repeat_Delivery, null, null, null, false)
             };
             return Task.FromResult(0);
         }

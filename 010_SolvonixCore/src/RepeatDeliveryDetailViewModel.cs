@@ -209,7 +209,7 @@ namespace Solvonix.Core
 
             // For PayPal, the stored PayPal email is preferred. Otherwise it falls back to the
             // account email, which needs an extra call.
-            if(primaryPayment.PaymentMethodType == PaymentMethodType.PayPal)
+            if(primaryPayment.PaymentMethodType == PaymentMethodType.paypal)
             {
                 await GetFromApi(async () =>
                 {

@@ -9,6 +9,7 @@ using MvvmCross.ViewModels;
 using MvvmCross.Plugin.Messenger;
 
 using Solvonix.Core.Resources.Localization;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 
 using Polly.Retry;
@@ -196,7 +197,7 @@ namespace Solvonix.Core
 
 			// Only PayPal needs a label; when the stored PayPal email is empty, the account email
 			// is shown instead.
-			if (primaryPayment.PaymentMethodType == PaymentMethodType.PayPal)
+			if (primaryPayment.PaymentMethodType == PaymentMethodType.paypal)
 			{
 				await GetFromApi(async () =>
 				{

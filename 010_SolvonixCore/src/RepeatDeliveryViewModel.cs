@@ -6,6 +6,7 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
 using Solvonix.Core.Resources.Localization;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 using Polly.Retry;
 

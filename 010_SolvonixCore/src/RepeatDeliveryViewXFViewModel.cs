@@ -39,11 +39,11 @@ namespace Solvonix.Core
             
             // throwOnDuplicate is false, so a repeated subscription for the same message type does
             // not throw.
-            SubscribeForMessage<AuthenticatedStatusChanged>(OnUserChanged, throwOnDuplicate: false);
-            SubscribeForMessage<RepeatDeliveryChangedMessage>(OnRepeatDeliveryChanged, throwOnDuplicate: false);
-            SubscribeForMessage<RdAddOnceItemAddedMessage>(OnAddOnItemAdded, throwOnDuplicate: false);
-            SubscribeForMessage<CheckoutCompleteMessage>(OnCheckoutCompletedMessage, throwOnDuplicate: false);
-            SubscribeForMessage<CartChangedMessage>(OnCartChanged, throwOnDuplicate: false);
+            SubscribeForMessage<AuthenticatedStatusChanged>(OnUserChanged);
+            SubscribeForMessage<RepeatDeliveryChangedMessage>(OnRepeatDeliveryChanged);
+            SubscribeForMessage<RdAddOnceItemAddedMessage>(OnAddOnItemAdded);
+            SubscribeForMessage<CheckoutCompleteMessage>(OnCheckoutCompletedMessage);
+            SubscribeForMessage<CartChangedMessage>(OnCartChanged);
         }
 
         private void OnCartChanged(CartChangedMessage obj)
@@ -213,7 +213,7 @@ namespace Solvonix.Core
 
         protected async override Task DoSignIn()
         {
-            await NavigationService.Navigate<LoginViewModel, LoginParameter>(new LoginParameter(source: LoginSource.RepeatDelivery));
+            await NavigationService.Navigate<LoginViewModel, LoginParameter>(new LoginParameter(startOfLoginFlow: LoginSource.RepeatDelivery));
         }
         
     }

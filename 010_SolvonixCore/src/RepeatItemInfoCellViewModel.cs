@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MvvmCross.Commands;
 using Solvonix.Core.Resources.Localization;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Helpers;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 

@@ -1,5 +1,4 @@
 using MvvmCross.Commands;
-using Solvonix.Core.Extensions;
 using System;
 
 namespace Solvonix.Core

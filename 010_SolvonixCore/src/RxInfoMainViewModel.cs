@@ -120,7 +120,7 @@ namespace Solvonix.Core
             else
             {
                 cells.Add(new HeaderTitleCellViewModel(strings.pet_information.ToTitleCase()));
-                cells.Add(new IconDetailNavigationCellViewModel("Add your pet information", string.Empty, string.Empty, isCenterVertically: true, isCheckMarkVisible: true, viewModelDestination: typeof(EditPetProfileViewModel), parameterValue: new PetParameter { Pet = new Pet { TypeId = "-1" }, HasExactWeight = true, IsRx = true, Product = Parameter.Product }));
+                cells.Add(new IconDetailNavigationCellViewModel("Add your pet information", string.Empty, string.Empty, true, true, typeof(EditPetProfileViewModel), new PetParameter { Pet = new Pet { TypeId = "-1" }, HasExactWeight = true, IsRx = true, Product = Parameter.Product }));
             }
 
             var hasVetInformation = false;
@@ -168,11 +168,11 @@ namespace Solvonix.Core
 
                 if (AccountService.IsUserLoggedIn)
                 {
-                    cells.Add(new RxVetClinicCellViewModel(label: label, detail: sbDetail.ToString(), iconFileName: "", isCenterVertically: true, isCheckMarkVisible: true, viewModelDestination: typeof(VetListViewModel), parameterValue: new VetListParameter { Mode = VetListViewModelMode.Selection, RxInfoParameter = Parameter }));
+                    cells.Add(new RxVetClinicCellViewModel(label, sbDetail.ToString(), "", true, true, typeof(VetListViewModel), new VetListParameter { Mode = VetListViewModelMode.Selection, RxInfoParameter = Parameter }));
                 }
                 else
                 {
-                    cells.Add(new RxVetClinicCellViewModel(label: label, detail: sbDetail.ToString(), iconFileName: "", isCenterVertically: true, isCheckMarkVisible: true, viewModelDestination: typeof(RxInfoVetSearchViewModel), parameterValue: Parameter));
+                    cells.Add(new RxVetClinicCellViewModel(label, sbDetail.ToString(), "", true, true, typeof(RxInfoVetSearchViewModel), Parameter));
                 }
                 hasVetInformation = true;
             }
@@ -181,11 +181,11 @@ namespace Solvonix.Core
                 label = "Add your vet information";
                 if (AccountService.IsUserLoggedIn)
                 {
-                    cells.Add(new IconDetailNavigationCellViewModel(label: label, detail: sbDetail.ToString(), iconFileName: "", isCenterVertically: true, isCheckMarkVisible: true, viewModelDestination: typeof(VetListViewModel), parameterValue: new VetListParameter { Mode = VetListViewModelMode.Selection, RxInfoParameter = Parameter }));
+                    cells.Add(new IconDetailNavigationCellViewModel(label, sbDetail.ToString(), "", true, true, typeof(VetListViewModel), new VetListParameter { Mode = VetListViewModelMode.Selection, RxInfoParameter = Parameter }));
                 }
                 else
                 {
-                    cells.Add(new IconDetailNavigationCellViewModel(label: label, detail: sbDetail.ToString(), iconFileName: "", isCenterVertically: true, isCheckMarkVisible: true, viewModelDestination: typeof(RxInfoVetSearchViewModel), parameterValue: Parameter));
+                    cells.Add(new IconDetailNavigationCellViewModel(label, sbDetail.ToString(), "", true, true, typeof(RxInfoVetSearchViewModel), Parameter));
                 }
             }
 

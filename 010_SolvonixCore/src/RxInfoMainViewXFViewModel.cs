@@ -125,9 +125,9 @@ namespace Solvonix.Core
             {
                 cells.Add(new HeaderTitleCellViewModel(strings.pet_information.ToTitleCase()));
                 cells.Add(new IconDetailNavigationCellViewModel("Add your pet information", string.Empty, string.Empty,
-                    shouldAlwaysShowArrow: true, showSeparator: true,
-                    viewModelDestination: typeof(EditPetProfileViewModel),
-                    parameterValue: new PetParameter { Pet = new Pet { TypeId = "-1" }, HasExactWeight=true, IsRx = true, Product = Parameter.Product}));
+                    true, true,
+                    typeof(EditPetProfileViewModel),
+                    new PetParameter { Pet = new Pet { TypeId = "-1" }, HasExactWeight=true, IsRx = true, Product = Parameter.Product}));
             }
 
             var isVetComplete = false;

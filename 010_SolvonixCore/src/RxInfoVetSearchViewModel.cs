@@ -103,9 +103,9 @@ namespace Solvonix.Core
                             c.Name,
                             c.FullAddress.GetStreetCityStateZip(false, true),
                             string.Empty,
-                            shouldAlwaysShowArrow: true, showSeparator: true,
-                            viewModelDestination: typeof(RxInfoVetSelectViewModel),
-                            parameterValue: GetParameterWithClinicSet(response.VeterinarianRequired, c)
+                            true, true,
+                            typeof(RxInfoVetSelectViewModel),
+                            GetParameterWithClinicSet(response.VeterinarianRequired, c)
                         );
                         // Screen-reader text gives the position, e.g. third of 12 results: "3 of
                         // 12 in list 12 items".

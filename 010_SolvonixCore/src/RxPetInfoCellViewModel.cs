@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Solvonix.Core.Extensions;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
-using Solvonix.Core.Navigation;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.DataObjects.Messages;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 namespace Solvonix.Core

@@ -288,7 +288,7 @@ namespace Solvonix.Core
         {
             await _platformService.ScanBarcode(this, () =>
             {
-                SubscribeForMessage<BarcodeScanMessage>(OnBarcodeScanned, addNextNavigationIdString: true, releaseAfterUse: true);
+                SubscribeForMessage<BarcodeScanMessage>(OnBarcodeScanned);
             }, async (result) =>
             {
                 await RedirectoToProperViewModelAsync(new FilterParameter(FilterParameterType.Barcode) { Barcode = result });

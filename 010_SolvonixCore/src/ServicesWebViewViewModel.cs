@@ -98,7 +98,7 @@ namespace Solvonix.Core
         {
             get
             { 
-               return ServiceType == ServiceType.DogWalking || ServiceType == ServiceType.OvernightCare;
+               return ServiceType == ServiceType.Walking || ServiceType == ServiceType.OvernightCare;
             }
         }
 
@@ -151,7 +151,7 @@ namespace Solvonix.Core
                 {
                     ServiceUrl = ServiceUrl + urlSeparator + "from=overnight";
                 }
-                else if (_serviceType == ServiceType.DogWalking)
+                else if (_serviceType == ServiceType.Walking)
                 {
                     ServiceUrl = ServiceUrl + urlSeparator + "from=walking";
                 }

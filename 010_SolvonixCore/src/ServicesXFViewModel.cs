@@ -9,13 +9,10 @@ using Solvonix.DataObjects;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MvvmCross.ViewModels;
-using Solvonix.Core.DataService;
 using Migration.Core.Attributes;
 using Solvonix.SAL;
-using Solvonix.SAL.Services;
 using Acr.UserDialogs;
 using Solvonix.Core.Resources.Localization;
-using Solvonix.Core.Messages;
 
 namespace Solvonix.Core
 {
@@ -350,9 +347,9 @@ namespace Solvonix.Core
             var handler = _modalClosedHandler;
             _modalClosedHandler = null;
 
-            // CancelTaskCard drops the pending continuation without running it, so the interrupted
+            // A cancelled modal (ModalResult.None) drops the pending continuation without running it, so the interrupted
             // tile flow simply ends.
-            if (msg.Parameter == ModalClosedMessage.Reason.CancelTaskCard)
+            if (msg.Parameter == ModalResult.None)
             {
                 IsBusy = false;
                 return;
@@ -608,7 +605,7 @@ namespace Solvonix.Core
 
             if (!this.HasValidEntries(entriesToValidate))
             {
-                await base.ShowInvalidEntriesAlert(null);
+                await base.ShowInvalidEntriesAlert();
                 // Reset so that the next save attempt goes through address validation again.
                 _overrideValidation = false;
                 IsBusy = false;

@@ -79,7 +79,7 @@ namespace Solvonix.Core
         static readonly int NearestOnlineGroomingStoreIdDefault = 0;
 
         const string BuildConfigurationKey = "build_configuration_Key";
-        static readonly BuildConfiguration BuildConfigurationDefault = BuildConfiguration.PROD;
+        static readonly BuildConfiguration BuildConfigurationDefault = BuildConfiguration.Release;
 
         const string UserHasLoggedInKey = "user_has_logged_in";
         static readonly bool UserHasLoggedInDefault = false;
@@ -100,10 +100,10 @@ namespace Solvonix.Core
         static readonly bool HasLocationWhenInUsePermissionEverBeenRequestedDefault = false;
 
         const string CurrentCurbsideOrderStatusKey = "current_curbside_order_status"; //NOTE: Order Status is the tri-state value from the server, not the app's local state
-        static readonly CurbsideOrderStatus CurrentCurbsideOrderStatusDefault = CurbsideOrderStatus.None;
+        static readonly CurbsideOrderStatus CurrentCurbsideOrderStatusDefault = CurbsideOrderStatus.NONE;
 
         const string CurrentCurbsideUserStatusKey = "current_curbside_user_status"; //NOTE: User status is the app's local state
-        static readonly CurbsideUserStatus CurrentCurbsideUserStatusDefault = CurbsideUserStatus.None;
+        static readonly CurbsideUserStatus CurrentCurbsideUserStatusDefault = CurbsideUserStatus.Unknown;
 
         const string CurrentGuestBopusEmailKey = "current_guest_bopus_email_key";
         static readonly string CurrentGuestBopusEmailDefault = string.Empty;
@@ -247,7 +247,7 @@ namespace Solvonix.Core
                 myStoreStore?.SendUpdatedMessage(value);
                 if (Mvx.IoCProvider.TryResolve(out ITrackingService _trackingService) && _trackingService != null)
                 {
-                    _ = _trackingService.PostPreferredStoreData();
+                    _trackingService.PostPreferredStoreData();
                 }
             }
         }
@@ -706,8 +706,8 @@ namespace Solvonix.Core
         /// </summary>
         public static void CleanupCurbside()
         {
-            CurrentCurbsideOrderStatus = CurbsideOrderStatus.None;
-            CurrentCurbsideUserStatus = CurbsideUserStatus.None;
+            CurrentCurbsideOrderStatus = CurbsideOrderStatus.NONE;
+            CurrentCurbsideUserStatus = CurbsideUserStatus.Unknown;
             CurbsideNotifyToken = string.Empty;
             CurrentCurbsideOrderId = CurrentCurbsideOrderIdDefault;
         }

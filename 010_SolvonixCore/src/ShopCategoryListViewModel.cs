@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Helpers;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core

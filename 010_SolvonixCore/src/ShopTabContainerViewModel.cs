@@ -1,6 +1,5 @@
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Extensions;
 
 namespace Solvonix.Core
 {

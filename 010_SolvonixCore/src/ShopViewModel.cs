@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using AirshipBindings;
 using Humanizer;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -13,13 +12,10 @@ using MvvmCross.IoC;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
-using Solvonix.Core.Download.Responses;
-using Solvonix.Core.Localization;
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 using Solvonix.SAL;
 using Permission = Plugin.Permissions.Abstractions.Permission;
-using UrlHelper = Solvonix.SAL.UrlHelper;
 
 namespace Solvonix.Core
 {
@@ -134,8 +130,7 @@ namespace Solvonix.Core
         {
             base.ViewCreated();
 
-            GetFromApi(async () => SolvonixStaticDataService.UpdateStaticDataAsync(true),
-                canRetry: true, throwOnMainThread:false, delayAfterMillieseconds: 0);
+            GetFromApi(async () => SolvonixStaticDataService.UpdateStaticDataAsync(true));
 
             // Counts home-screen sessions on every view creation, before any await.
             Settings.DeviceHomeScreenSessions++;
@@ -166,7 +161,7 @@ namespace Solvonix.Core
 
                 if (showLocationPermissions)
                 {
-                    _currentLocation = await LocationService.GetCurrentLocationAsync(fallbackLocation:true, reportFailure: !didShowPrompt);
+                    _currentLocation = await LocationService.GetCurrentLocationAsync(true, !didShowPrompt);
                 }
             }
 
@@ -240,7 +235,7 @@ namespace Solvonix.Core
             }
             if (Settings.SavedStore == null && _currentLocation == null)
             {
-                _currentLocation = await LocationService.GetCurrentLocationAsync(fallbackLocation: false, reportFailure: true);
+                _currentLocation = await LocationService.GetCurrentLocationAsync(false, true);
                 if (_currentLocation != null)
                 {
                     await ReloadDataAsync();
@@ -256,7 +251,7 @@ namespace Solvonix.Core
         {
             if (Settings.SavedStore == null && _currentLocation == null)
             {
-                _currentLocation = await LocationService.GetCurrentLocationAsync(fallbackLocation: false, reportFailure: true);
+                _currentLocation = await LocationService.GetCurrentLocationAsync(false, true);
             }
             await FullRefresh();
         }
@@ -337,7 +332,7 @@ namespace Solvonix.Core
             return GetFromApi(async () =>
             {
                 var curbsideStatus = await AccountService.GetCurbsideStatusAsync();
-                if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NotInQueue)
+                if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
                 {
 
                     // Check to see if the curbside status view is presented, if not then present it. Otherwise, just leave it.
@@ -736,7 +731,7 @@ namespace Solvonix.Core
                         var parameter = new FilterParameter(FilterParameterType.Category) { Category = loadingCategory };
                         returnValue = NavigationService.Navigate<ProductListViewModel, FilterParameter>(parameter);
                     }
-                }, canRetry: true, throwOnMainThread: false);
+                });
             })();
         }
 
@@ -1232,7 +1227,7 @@ namespace Solvonix.Core
             BaseCellViewModel returnValue = null;
 
             // CellHeightTarget 40 keeps the curbside banner slim in row 1.
-            if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NotInQueue)
+            if (curbsideStatus != null && curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE)
             {
                 _isShowingCurbsideBanner = true;
                 returnValue = new BaseBannerCellViewModel("Curbside Pickup")
@@ -1283,7 +1278,7 @@ namespace Solvonix.Core
         private BaseCellViewModel SliderCellTask(HomeScreenLanding landing, bool hasUser)
         {
             var sliderOffers = landing?.Offers?
-                    .Where(x => x.Position == OfferPosition.Slider || (x.Position == OfferPosition.Dog && !hasUser))
+                    .Where(x => x.Position == OfferPosition.HOME_PAGE_TOP || (x.Position == OfferPosition.HOME_PAGE_ANON && !hasUser))
                     .OrderBy(x => x.Ordinal)
                     .ToArray();
 
@@ -1306,7 +1301,7 @@ namespace Solvonix.Core
                     foreach (Offer offer in sliderOffers)
                     {
                         Category offerCategory = null;
-                        if ((offer != null) && (offer.ActionType == OfferAction.PRODUCTLIST))
+                        if ((offer != null) && (offer.ActionType == OfferAction.CATEGORY))
                         {
                             offerCategory = GetLandingCategory(offer.CategoryId, landing);
                         }
@@ -1499,7 +1494,7 @@ namespace Solvonix.Core
         {
             var returnValue = new List<BaseCellViewModel>();
             DisplayGroup displayGroup = DisplayGroup.Row8;
-            var offerPosition = OfferPosition.Sale;
+            var offerPosition = OfferPosition.HOME_PAGE_SALE;
             var bgColor = Colors.SolvonixNewChalk;
             returnValue = (GetOfferCells(offerPosition, landing, displayGroup, bgColor)) ?? returnValue;
 
@@ -1510,7 +1505,7 @@ namespace Solvonix.Core
         {
             var returnValue = new List<BaseCellViewModel>();
             DisplayGroup displayGroup = DisplayGroup.Row10;
-            var offerPosition = OfferPosition.Other;
+            var offerPosition = OfferPosition.HOME_PAGE_BOTTOM;
             var bgColor = hasUser ? Colors.White : Colors.SolvonixNewChalk;
             returnValue = (GetOfferCells(offerPosition, landing, displayGroup, bgColor)) ?? returnValue;
 
@@ -1576,7 +1571,7 @@ namespace Solvonix.Core
         private NavigatingBannerImageCellViewModel GetOfferCell(Offer offer, DisplayGroup displayGroup, int rowGroupIndex, Color bgColor)
         {
             Category offerCategory = null;
-            if ((offer != null) && (offer.ActionType == OfferAction.PRODUCTLIST))
+            if ((offer != null) && (offer.ActionType == OfferAction.CATEGORY))
             {
                 offerCategory = GetLandingCategory(offer.CategoryId, _landing);
             }
@@ -1805,7 +1800,7 @@ namespace Solvonix.Core
 
                         cells.Add(SliderCellTask(_landing, hasUser));
 
-                        var groomingOffer = _landing?.Offers?.Where(x => x.Position == OfferPosition.Grooming && x.ActionType == OfferAction.GROOMING).FirstOrDefault();
+                        var groomingOffer = _landing?.Offers?.Where(x => x.Position == OfferPosition.HOME_PAGE_AUTH && x.ActionType == OfferAction.GROOMING).FirstOrDefault();
                         if (groomingOffer != null)
                         {
                             if (!string.IsNullOrEmpty(SolvonixStaticDataService.StaticData?.GroomingUrl))
@@ -1908,7 +1903,7 @@ namespace Solvonix.Core
             var topRatedResult = await ProductService.GetProductListingAsync(filter, null);
 
             FilterParameter topRatedSearchForQuery = ConfigTopRatedFilterForQuery(filter, topRatedResult,
-                currentPet.GetDogCatSizeCategoryBucketTitles(SolvonixStaticDataService.StaticData.ListOfPetTypes, dogsOnly: true));
+                currentPet.GetDogCatSizeCategoryBucketTitles(SolvonixStaticDataService.StaticData.ListOfPetTypes));
 
             rootToyProducts = await ProductService.GetProductListingAsync(topRatedSearchForQuery, null);
 
@@ -2036,13 +2031,13 @@ namespace Solvonix.Core
                     // active order without a curbside banner, or no active order while the
                     // curbside banner is showing. Matching states publish nothing.
                     if ((curbsideStatus != null) &&
-                        curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NotInQueue
+                        curbsideStatus.CurbsideOrderStatus != CurbsideOrderStatus.NONE
                         && !_isShowingCurbsideBanner)
                     {
                         // force a refresh so that the banner gets updated
                         Messenger.Publish(new MyPetListNeedsRefresh(this, new NullParam()));
                     }
-                    else if (curbsideStatus == null || (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.NotInQueue))
+                    else if (curbsideStatus == null || (curbsideStatus.CurbsideOrderStatus == CurbsideOrderStatus.NONE))
                     {
                         if (_isShowingCurbsideBanner)
                         {

@@ -38,7 +38,7 @@ namespace Solvonix.Core
         private Task Register()
         {
             // Registration opens as a modal root and does not show the main view model afterwards.
-            var navParam = new UserRegistrationParameter(RegistrationSource.None)
+            var navParam = new UserRegistrationParameter()
             {
                 ShouldShowMainViewModel = false,
                 IsModalRoot = true

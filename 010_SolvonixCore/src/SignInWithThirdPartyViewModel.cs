@@ -79,7 +79,7 @@ namespace Solvonix.Core
                 // Any action type not listed leaves the shopper on this screen.
                 switch (signInType)
                 {
-                    case SignInWithAppleActionType.NewAccount:
+                    case SignInWithAppleActionType.CreateAccount:
                         await NavigationService.Navigate<ThirdPartyCreateAccountViewModel, ThirdPartyCreateAccountParameter>(new ThirdPartyCreateAccountParameter
                         {
                             FirstName = userInfo.FirstName,
@@ -87,7 +87,7 @@ namespace Solvonix.Core
                             DisplayName = userInfo.DisplayName,
                             Email = userInfo.Email,
                             Token = userInfo.Token,
-                            AccountType = AuthTokenType.ClientToken,
+                            AccountType = AuthTokenType.Apple,
                             ShouldRaiseResultEvent = ShouldRaiseResultEvent,
                             StartOfLoginFlow = StartOfLoginFlow
                         });
@@ -97,17 +97,17 @@ namespace Solvonix.Core
                         {
                             Token = userInfo.Token,
                             Email = userInfo.Email,
-                            AccountType = AuthTokenType.ClientToken,
+                            AccountType = AuthTokenType.Apple,
                             ShouldRaiseResultEvent = ShouldRaiseResultEvent,
                             StartOfLoginFlow = StartOfLoginFlow
                         });
                         break;
                     case SignInWithAppleActionType.DirectLogin:
-                        await _directLoginWithThirdParty(userInfo.Email, userInfo.Token, AuthTokenType.ClientToken);
+                        await _directLoginWithThirdParty(userInfo.Email, userInfo.Token, AuthTokenType.Apple);
                         break;
                 }
 
-            }, retryMethodAsync: null, showAlert: true, nameof(DoSignInWithAppleAsync), allowRetry: false);
+            }, onTryAgain: null, memberName: nameof(DoSignInWithAppleAsync));
         }
 
         private async Task DoSignInWithGoogleAsync()
@@ -120,7 +120,7 @@ namespace Solvonix.Core
                 var signInType = await _googleSignInSvc.CheckGoogleUserAsync(userInfo.IdToken, _googleAuthSvc.IsFromIOS());
                 switch (signInType)
                 {
-                    case GoogleActionType.NewAccount:
+                    case GoogleActionType.CreateAccount:
                         await NavigationService.Navigate<ThirdPartyCreateAccountViewModel, ThirdPartyCreateAccountParameter>(new ThirdPartyCreateAccountParameter
                         {
                             FirstName = userInfo.FirstName,
@@ -128,7 +128,7 @@ namespace Solvonix.Core
                             DisplayName = userInfo.DisplayName,
                             Email = userInfo.Email,
                             Token = userInfo.IdToken,
-                            AccountType = AuthTokenType.SecondaryToken,
+                            AccountType = AuthTokenType.Google,
                             ShouldRaiseResultEvent = ShouldRaiseResultEvent,
                             StartOfLoginFlow = StartOfLoginFlow
                         });
@@ -138,16 +138,16 @@ namespace Solvonix.Core
                         {
                             Token = userInfo.IdToken,
                             Email = userInfo.Email,
-                            AccountType = AuthTokenType.SecondaryToken,
+                            AccountType = AuthTokenType.Google,
                             ShouldRaiseResultEvent = ShouldRaiseResultEvent,
                             StartOfLoginFlow = StartOfLoginFlow
                         });
                         break;
                     case GoogleActionType.DirectLogin:
-                        await _directLoginWithThirdParty(userInfo.Email, userInfo.IdToken, AuthTokenType.SecondaryToken);
+                        await _directLoginWithThirdParty(userInfo.Email, userInfo.IdToken, AuthTokenType.Google);
                         break;
                 }
-            }, retryMethodAsync: null, showAlert: true, nameof(DoSignInWithGoogleAsync), allowRetry: false);
+            }, onTryAgain: null, memberName: nameof(DoSignInWithGoogleAsync));
         }
 
         /// <summary>

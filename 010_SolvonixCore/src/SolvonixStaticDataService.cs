@@ -5,7 +5,6 @@ using Akavache;
 using MvvmCross;
 using MvvmCross.IoC;
 using Solvonix.DataObjects;
-using Solvonix.Resource;
 using Solvonix.SAL;
 
 namespace Solvonix.Core

@@ -167,7 +167,7 @@ namespace Solvonix.Core
 
             // Search results lose the SortOrder, the images and the pre-selection of the first
             // list, and leave SaveEnabled unchanged.
-            ListItems = new MvxObservableCollection<BaseCellViewModel>(list.Select(p => new StaticDataSelectionCellViewModel(p.Text, null, null, p)));
+            ListItems = new MvxObservableCollection<BaseCellViewModel>(list.Select(p => new StaticDataSelectionCellViewModel(p.Text, null, null, p, false)));
         }
 
         private async Task DoSaveAsync()

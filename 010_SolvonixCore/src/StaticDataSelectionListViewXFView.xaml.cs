@@ -1,6 +1,5 @@
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Solvonix.Core.PlatformSpecific;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -187,7 +187,7 @@ namespace Solvonix.Core
             // Cells are sorted by SortOrder, but CurrentItemIndex comes from the unsorted source
             // order, so the spoken "n of total" can differ from the on-screen position. The item
             // matching SelectedItem by Id starts out selected.
-            ListItems = new MvxObservableCollection<BaseCellViewModel>(parameter.StaticData.OrderBy(x => x.SortOrder).Select(p => new StaticDataSelectionCellViewModel(p.Text, image: null, imageUrl: p.ImageUrl, dataObject: p, selected: parameter.SelectedItem != null && p.Id.Equals(parameter.SelectedItem.Id)) { CurrentItemIndex = parameter.StaticData.ToList().IndexOf(p) + 1, TotalListItems = totalCount }));
+            ListItems = new MvxObservableCollection<BaseCellViewModel>(parameter.StaticData.OrderBy(x => x.SortOrder).Select(p => new StaticDataSelectionCellViewModel(p.Text, null, p.ImageUrl, p, parameter.SelectedItem != null && p.Id.Equals(parameter.SelectedItem.Id)) { CurrentItemIndex = parameter.StaticData.ToList().IndexOf(p) + 1, TotalListItems = totalCount }));
 
             return Task.FromResult(0);
         }
@@ -259,7 +259,7 @@ namespace Solvonix.Core
             }
             // Search results drop their images and all start unselected. Position uses the
             // filtered list, e.g. the 2nd of 5 matches reads as 2 of 5.
-            ListItems = new MvxObservableCollection<BaseCellViewModel>(filteredList.Select(p => new StaticDataSelectionCellViewModel(p.Text, image: null, imageUrl: null, dataObject: p, selected: false) { CurrentItemIndex = filteredList.ToList().IndexOf(p) + 1, TotalListItems = totalCount }));
+            ListItems = new MvxObservableCollection<BaseCellViewModel>(filteredList.Select(p => new StaticDataSelectionCellViewModel(p.Text, null, null, p, false) { CurrentItemIndex = filteredList.ToList().IndexOf(p) + 1, TotalListItems = totalCount }));
         }
 
         /// <summary>

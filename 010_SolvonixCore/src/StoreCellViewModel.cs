@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using MvvmCross.Commands;
-using Solvonix.Core.Resources;
+using Localization = Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core

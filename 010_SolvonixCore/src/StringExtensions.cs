@@ -70,21 +70,21 @@ namespace Solvonix.Core
             switch (name.ToLower())
             {
                 case "americanexpress":
-                    return PaymentMethodType.AMERICANEXPRESS;
+                    return PaymentMethodType.AmericanExpress;
                 case "giftcard":
-                    return PaymentMethodType.GIFTCARD;
+                    return PaymentMethodType.GiftCard;
                 case "discover":
-                    return PaymentMethodType.DISCOVER;
+                    return PaymentMethodType.Discover;
                 case "mastercard":
-                    return PaymentMethodType.MASTERCARD;
+                    return PaymentMethodType.MasterCard;
                 case "paypal":
-                    return PaymentMethodType.PAYPAL;
+                    return PaymentMethodType.paypal;
                 case "petcocreditcard":
-                    return PaymentMethodType.PETCOCREDITCARD;
+                    return PaymentMethodType.SolvonixCreditCard;
                 case "solvonix mastercard":
-                    return PaymentMethodType.PETCOMASTERCARD;
+                    return PaymentMethodType.Solvonix_MasterCard;
                 case "solvonix uplcc":
-                    return PaymentMethodType.PETCOUPLUCC;
+                    return PaymentMethodType.Solvonix_uPLCC;
                 default:
                     return PaymentMethodType.VISA;
             }

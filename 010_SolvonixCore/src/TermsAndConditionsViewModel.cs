@@ -3,15 +3,6 @@ using Solvonix.Core.Resources.Localization;
 
 namespace Solvonix.Core
 {
-    /// <summary>
-    /// Navigation parameter that carries the page title and the address to display.
-    /// </summary>
-    public class TermsAndConditionsParameter
-    {
-        public string Title { get; set; }
-        public string Url { get; set; }
-    }
-    
     public class TermsAndConditionsViewModel : BaseViewModel<TermsAndConditionsParameter>
     {
         private string _url;

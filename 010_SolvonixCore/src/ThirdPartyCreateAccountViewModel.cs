@@ -168,7 +168,7 @@ namespace Solvonix.Core
 			}
 			else if (Parameter?.ShouldRaiseResultEvent ?? false)
 			{
-				await CloseAndPublish(new ModalClosedMessage(this, success ? ModalResult.OK : ModalResult.Cancel));
+				await CloseAndPublish(new ModalClosedMessage(this, success ? ModalResult.Success : ModalResult.None));
 			}
 			else
 			{

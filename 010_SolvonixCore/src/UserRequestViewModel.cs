@@ -307,7 +307,8 @@ namespace Solvonix.Core
                                                                             PasswordEntry.Value,
                                                                             PalsEntry?.Value,
                                                                             PhoneEntry?.Value,
-                                                                            IsPalsExpanded);
+                                                                            IsPalsExpanded,
+                                                                            "UserRequestViewModel");
 
                 // Built before the API call so it can be handed to the conflict prompt. It picks a
                 // login start point from the parameter, and ShouldPushCheckoutViewModel wins over
@@ -356,7 +357,7 @@ namespace Solvonix.Core
                     // Runs only after a successful registration: a 409 Conflict response returns
                     // early from this lambda and any other server error is rethrown, so sign-in
                     // and navigation are skipped in both of those cases.
-                    await LoginAndMergeCartAsync(email, password);
+                    await LoginAndMergeCartAsync(email, password, AuthTokenType.Password);
                     // These clear only the local copies. The entry cells still hold the typed
                     // values.
                     email = string.Empty;
@@ -375,7 +376,7 @@ namespace Solvonix.Core
                 {
                     try
                     {
-                        await LoginAndMergeCartAsync(email, token, authTokenType, isSocial: true);
+                        await LoginAndMergeCartAsync(email, token, authTokenType);
                         success = true;
                     }
                     catch (SALException ex)
@@ -418,7 +419,7 @@ namespace Solvonix.Core
                     try
                     {
                         await AccountService.PutPetAsync(petData.ToPet(SolvonixStaticDataService.StaticData?.ListOfPetTypes?.FirstOrDefault(x => x.Text == "Dog")?.RelatedObjects), "Food Coach");
-                        Messenger.Publish(new MyPetListNeedsRefresh(this));
+                        Messenger.Publish(new MyPetListNeedsRefresh(this, NullParam.New));
                     }
                     catch { }
                 }
@@ -526,7 +527,7 @@ namespace Solvonix.Core
             }
             else if (Parameter?.ShouldRaiseResultEvent ?? false)
             {
-                await CloseAndPublish(new ModalClosedMessage(this, success ? ModalResult.OK : ModalResult.Cancel));
+                await CloseAndPublish(new ModalClosedMessage(this, success ? ModalResult.Success : ModalResult.None));
             }
             else if (Parameter.StartOfLoginFlow == LoginSource.FoodClub)
             {
@@ -550,7 +551,7 @@ namespace Solvonix.Core
 
         UserRegistrationRequest CreateUserRequest()
         {
-            return new UserRegistrationRequest().CreateSignupRequest(EmailEntry.Value, PasswordEntry.Value);
+            return new UserRegistrationRequest().CreateSignupRequest(EmailEntry.Value, PasswordEntry.Value, null);
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using MvvmCross.Base;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Solvonix.Core.Resources.Localization;
-using Solvonix.Core.Tools;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core
@@ -73,7 +72,7 @@ namespace Solvonix.Core
             {
                 switch (navigationType)
                 {
-                    case SearchNavigationType.Health:
+                    case SearchNavigationType.VitalCare:
                         // Health content needs a signed-in user, so login runs first and the tab
                         // only switches if login succeeds.
                         if (viewModel?.AccountService?.IsUserLoggedIn != true)
@@ -327,16 +326,16 @@ namespace Solvonix.Core
                         cardNameToReturn = "American Express";
                         break;
 
-                    case PaymentMethodType.Gift:
-                    case PaymentMethodType.GiftGiftCard:
+                    case PaymentMethodType.GiftCard:
+                    case PaymentMethodType.SolvonixGiftCard:
                         cardNameToReturn = "Gift Card";
                         break;
 
-                    case PaymentMethodType.Visa:
+                    case PaymentMethodType.VISA:
                         cardNameToReturn = "Visa";
                         break;
 
-                    case PaymentMethodType.Mastercard:
+                    case PaymentMethodType.MasterCard:
                         cardNameToReturn = "Mastercard";
                         break;
 
@@ -344,16 +343,16 @@ namespace Solvonix.Core
                         cardNameToReturn = "Discover";
                         break;
 
-                    case PaymentMethodType.Paypal:
+                    case PaymentMethodType.paypal:
                         {
                             includeMask = false;
                             cardNameToReturn = "PayPal";
                         }
                         break;
 
-                    case PaymentMethodType.SolvonixPayCreditCard:
-                    case PaymentMethodType.SolvonixPayChargeNow:
-                    case PaymentMethodType.GiftSolvonixPay:
+                    case PaymentMethodType.SolvonixCreditCard:
+                    case PaymentMethodType.Solvonix_uPLCC:
+                    case PaymentMethodType.Solvonix_MasterCard:
                         cardNameToReturn = "Solvonix Pay Credit Card";
                         break;
                 }

@@ -7,8 +7,6 @@ using MvvmCross.ViewModels;
 
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.SAL.Services;
-using Solvonix.SAL.Services.Account;
 
 namespace Solvonix.Core
 {
@@ -60,7 +58,7 @@ namespace Solvonix.Core
                 {
                     ListItems = new MvxObservableCollection<BaseCellViewModel>();
                 }
-            }, RefreshViewAsync, showOfflineModal: true);
+            }, RefreshViewAsync);
         }
 
         Task DoAddNewCard()
@@ -104,7 +102,7 @@ namespace Solvonix.Core
                     // trigger this screen's own refresh while it closes.
                     UnsubscribeFromMessage(_paymentMethodUpdatedMessageTag);
 
-                    await CloseAndPublish(new PaymentMethodUpdatedMessage(this, paymentMethod)
+                    await CloseAndPublish(new PaymentMethodUpdatedMessage(this, paymentMethod, null)
                     {
                         ExistingPaymentSelected = true
                     });

@@ -8,8 +8,6 @@ using MvvmCross.ViewModels;
 
 using Solvonix.Core.Resources.Localization;
 using Solvonix.DataObjects;
-using Solvonix.SAL.Services;
-using Solvonix.SAL.Services.Account;
 
 namespace Solvonix.Core
 {
@@ -66,7 +64,7 @@ namespace Solvonix.Core
                 {
                     ListItems = new MvxObservableCollection<BaseCellViewModel>();
                 }
-            }, RefreshViewAsync, showOfflineModal: true);
+            }, RefreshViewAsync);
         }
 
         Task DoAddNewCard()
@@ -110,7 +108,7 @@ namespace Solvonix.Core
                     // message and refresh while closing.
                     UnsubscribeFromMessage(_paymentMethodUpdatedMessageTag);
 
-                    await CloseAndPublish(new PaymentMethodUpdatedMessage(this, paymentMethod)
+                    await CloseAndPublish(new PaymentMethodUpdatedMessage(this, paymentMethod, null)
                     {
                         ExistingPaymentSelected = true
                     });

@@ -56,7 +56,7 @@ namespace Solvonix.Core
 
             var sessionKeyResult = new SessionKeyResult();
             sessionKeyResult.PublicSessionKey = publicSessionKey;
-            sessionKeyResult.PublicSessionKeyFormat = SessionKeyFormatEnum.ECDHKeyValue.ToString();
+            sessionKeyResult.PublicSessionKeyFormat = SessionKeyFormatEnum.RFC4050XML.ToString();
 
             // The pair is stored only after the result is built. If key generation throws, the
             // previous session key stays in place.
@@ -127,7 +127,7 @@ namespace Solvonix.Core
         {
             var encryptionInfo = new EncryptionInfo()
             {
-                EncryptionType = EncryptionTypeEnum.SessionBasedAES.ToString(),
+                EncryptionType = EncryptionTypeEnum.SessionKey.ToString(),
                 EncryptionAlgorithm = "AES128",
                 EncryptionKeyId = serverPublicSessionKeyId,
                 EncryptionInitializationVector = Convert.ToBase64String(iv),

@@ -57,17 +57,17 @@ namespace Solvonix.Core
         }
 
         /// <summary>
-        /// Only Low and Reccomendations statuses get an icon; every other status gets an empty
+        /// Only FAILED and SKIPPED statuses get an icon; every other status gets an empty
         /// name.
         /// </summary>
         private string GetIconName(CheckStatus status)
         {
             switch (status)
             {
-                case CheckStatus.Low:
+                case CheckStatus.FAILED:
                     return ImageStrings.ic_weight_underweight;
 
-                case CheckStatus.Reccomendations:
+                case CheckStatus.SKIPPED:
                     return ImageStrings.ic_whole_health_check;
 
                 default:

@@ -41,7 +41,7 @@ namespace Solvonix.Core
                     {
                         // Shown when the response, its checks or a matching category is missing;
                         // the list is then left unchanged.
-                        await UserDialogs.Instance.AlertAsync("We could't find the page you requested. Please try again.", "Ruh-oh!");
+                        await UserDialogs.AlertAsync("We could't find the page you requested. Please try again.", "Ruh-oh!");
                     }
                 });
             }

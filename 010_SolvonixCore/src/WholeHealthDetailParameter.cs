@@ -1,4 +1,3 @@
-using static Solvonix.Core.AppConstants;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core {

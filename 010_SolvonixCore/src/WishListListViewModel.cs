@@ -1,6 +1,5 @@
 using MvvmCross.Commands;
 using Solvonix.DataObjects;
-using Solvonix.SAL.Services;
 using Solvonix.Core.Resources.Localization;
 
 namespace Solvonix.Core

@@ -12,7 +12,7 @@ namespace Solvonix.Core
         {
             // Android always turns the flag on, whatever the caller passed. Other platforms keep
             // the argument.
-            if (DeviceInfo.Platform == DevicePlatform.Android)
+            if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android)
                 enableXamarinForms = true;
 
             _xamarinFormsFeatureFlagEnabled = enableXamarinForms;

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_complete_care_carousel.xaml")]
     public partial class cell_complete_care_carousel : BaseContentView
     {
         /// <summary>

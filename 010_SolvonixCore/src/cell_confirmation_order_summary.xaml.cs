@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_confirmation_order_summary.xaml")]
     public partial class cell_confirmation_order_summary : BaseContentView
     {
 		

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_curbside_banner.xaml")]
     public partial class cell_curbside_banner : BaseContentView
     {
 		

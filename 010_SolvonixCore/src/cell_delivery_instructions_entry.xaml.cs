@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_delivery_instructions_entry.xaml")]
     public partial class cell_delivery_instructions_entry : BaseContentView
     {
 		

@@ -3,16 +3,11 @@ using Newtonsoft.Json.Linq;
 using MvvmCross;
 using MvvmCross.ViewModels;
 
-using Solvonix.Core.Constants;
 using Solvonix.DataObjects;
 using Solvonix.SAL;
-using Solvonix.SAL.ViewModels;
-using static Solvonix.Core.Constants.SystemConstants;
-using static Solvonix.SAL.AccountManager;
 
 using Form = Xamarin.Forms;
 using Microsoft.AppCenter.Analytics;
-using Solvonix.SAL.Models;
 
 namespace Solvonix.Core {
     public partial class cell_expand_pals_rewards : BaseContentView {

@@ -6,7 +6,6 @@ using FFImageLoading.Svg.Forms;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_expiration_date.xaml")]
     public partial class cell_expiration_date : BaseContentView
     {
         /// <summary>

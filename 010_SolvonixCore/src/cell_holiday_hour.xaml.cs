@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_holiday_hour.xaml")]
     public partial class cell_holiday_hour : BaseContentView
     {
         /// <summary>

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace Solvonix.Core
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Pages/ContentViews/cell_in_store_pickup_and_same_day_delivery_filter.xaml")]
 	public partial class cell_in_store_pickup_and_same_day_delivery_filter : BaseContentView
 	{
 		/// <summary>

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_my_pet.xaml")]
     public partial class cell_my_pet : BaseContentView
     {
         /// <summary>

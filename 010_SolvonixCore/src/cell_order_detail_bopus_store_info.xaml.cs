@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_order_detail_bopus_store_info.xaml")]
     public partial class cell_order_detail_bopus_store_info : BaseContentView
     {
         /// <summary>

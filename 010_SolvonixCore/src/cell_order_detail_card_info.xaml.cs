@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-  [XamlFilePath("Pages/ContentViews/cell_order_detail_card_info.xaml")]
   public partial class cell_order_detail_card_info : BaseContentView
   {
     public cell_order_detail_card_info()

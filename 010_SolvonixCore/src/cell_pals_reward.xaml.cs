@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-	[XamlFilePath("Pages/ContentViews/cell_pals_reward.xaml")]
 	public partial class cell_pals_reward : BaseContentView
 	{
 		/// <summary>

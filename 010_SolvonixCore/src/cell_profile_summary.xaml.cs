@@ -1,11 +1,7 @@
-using Solvonix.DataObjects.AppModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using FFImageLoading;
-using Solvonix.Core.Validations;
-using static Solvonix.DataObjects.Globals.ApiConstants;
-using static Solvonix.DataObjects.Globals.HandledException;
 
 namespace Solvonix.Core
 {

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_rd_apply_all_check.xaml")]
     public partial class cell_rd_apply_all_check : BaseContentView
     {
         /// <summary>

@@ -1,8 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solvonix.SAL.Root;
-using Solvonix.SAL.Root.ViewModels.CoreServices;
-using Solvonix.SAL.Shared.ViewModels;
 
 namespace Solvonix.Core
 {

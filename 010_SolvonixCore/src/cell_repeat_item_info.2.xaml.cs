@@ -7,7 +7,7 @@ using Xamarin.Forms.Xaml;
 namespace Solvonix.Core
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [Preserve(AllMembers = true)]
+    [Xamarin.Forms.Internals.Preserve(AllMembers = true)]
     public partial class cell_repeat_item_info: BaseContentView
     {       
         private StackLayout ScheduleLayout;

@@ -1,7 +1,6 @@
 using Solvonix.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solvonix.Core.Shop;
 using Solvonix.DataObjects;
 
 namespace Solvonix.Core

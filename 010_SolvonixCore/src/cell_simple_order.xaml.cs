@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/cell_simple_order.xaml")]
     public partial class cell_simple_order : BaseContentView
     {
         /// <summary>

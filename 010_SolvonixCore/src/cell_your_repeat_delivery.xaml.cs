@@ -3,8 +3,6 @@ using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Solvonix.DataObjects;
 using Solvonix.SAL;
-using Solvonix.SAL.Requests;
-using Solvonix.SAL.Responses;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
@@ -13,7 +11,6 @@ using Xamarin.Forms.Xaml;
 namespace Solvonix.Core
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Pages/ContentViews/cell_your_repeat_delivery.xaml")]
 
     public partial class cell_your_repeat_delivery : BaseContentView
     {

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core
 {
-    [XamlFilePath("Pages/ContentViews/fragment_buy_again.xaml")]
     public partial class fragment_buy_again : BaseContentView
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using Solvonix.Core.ViewModels;
 
 namespace Solvonix.Core
 {

@@ -17,12 +17,12 @@ namespace Solvonix.Core
             IValueConverter invertedBool = (IValueConverter)resources["InvertedBool"];
 
             ScrollView lastScrollView = new ScrollView();
-            lastScrollView.SetValue(Layout.PaddingProperty, new Thickness(0, 0, 0, 20));
+            lastScrollView.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0, 0, 0, 20));
             lastScrollView.SetValue(AutomationProperties.IsInAccessibleTreeProperty, false);
 
             StackLayout paymentLayout = new StackLayout();
             paymentLayout.SetValue(StackLayout.SpacingProperty, 0.0);
-            paymentLayout.SetValue(Layout.PaddingProperty, new Thickness(0.0, 20.0, 0.0, 0.0));
+            paymentLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0.0, 20.0, 0.0, 0.0));
             paymentLayout.SetValue(AutomationProperties.IsInAccessibleTreeProperty, false);
 
             entry_layout NameEntryLayout = new entry_layout();
@@ -64,7 +64,7 @@ namespace Solvonix.Core
 
             RelativeLayout relative = new RelativeLayout();
             relative.SetValue(View.MarginProperty, new Thickness(0.0));
-            relative.SetValue(Layout.PaddingProperty, new Thickness(0.0));
+            relative.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0.0));
             relative.SetValue(VisualElement.BackgroundColorProperty, Color.White);
 
             entry_layout CvvEntryLayout = new entry_layout();
@@ -73,7 +73,7 @@ namespace Solvonix.Core
             CvvEntryLayout.SetValue(AutomationProperties.IsInAccessibleTreeProperty, true);
             CvvEntryLayout.SetValue(SemanticEffect.DescriptionProperty, "CVV is Mandatory");
             CvvEntryLayout.SetValue(RelativeLayout.WidthConstraintProperty, Constraint.RelativeToParent(parent => parent.Width * 1.0));
-            relative.Children.Add(CvvEntryLayout);
+            relative.Children.Add(CvvEntryLayout, (Constraint)null);
 
             Label CVVTextViewResource = new Label();
             CVVTextViewResource.Text = "What's this?";
@@ -89,7 +89,7 @@ namespace Solvonix.Core
             TapGestureRecognizer CVVTextViewResourceTapGestureRecognizer = new TapGestureRecognizer();
             CVVTextViewResourceTapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, "ShowCvvInstructionsCommand");
             CVVTextViewResource.GestureRecognizers.Add(CVVTextViewResourceTapGestureRecognizer);
-            relative.Children.Add(CVVTextViewResource);
+            relative.Children.Add(CVVTextViewResource, (Constraint)null);
             paymentLayout.Children.Add(relative);
 
             BoxView cvvLineView = new BoxView();
@@ -271,7 +271,7 @@ namespace Solvonix.Core
             stateLayout.Children.Add(stateNameLayout);
 
             Frame pullDownLayout = new Frame();
-            pullDownLayout.SetValue(Layout.PaddingProperty, new Thickness(0.0));
+            pullDownLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0.0));
             pullDownLayout.SetValue(VisualElement.WidthRequestProperty, 15.0);
             pullDownLayout.SetValue(VisualElement.BackgroundColorProperty, Color.Transparent);
             pullDownLayout.SetValue(VisualElement.HeightRequestProperty, 15.0);

@@ -1,5 +1,6 @@
 namespace Solvonix.Core.Entities.Constants
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     /// <summary>
     /// Every member is a const, so each string is copied into the calling code when it compiles.
     /// Changing a value only reaches other assemblies after they are rebuilt. The strings are the

@@ -11,6 +11,7 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.Entities.Implementations.Configuration
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
     /// <summary>
     /// Static holder for configuration read once from the embedded settings file; Init must run
     /// before any of the static properties are read, or they stay null or zero.

@@ -4,12 +4,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Enums.Data;
 using Solvonix.Core.Entities.Events.Data;
-using Solvonix.Core.Entities.Implementations.Logging;
 using Solvonix.Core.Entities.Interfaces.Data;
 using Solvonix.Core.Entities.Interfaces.Services;
 
 namespace Solvonix.Core.Entities.Implementations.Data
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
+    using StoreEventType = Solvonix.Core.Entities.Enums.Data.StoreEventType;
+    using Solvonix.Core.Entities.Events.Data;
     /// <summary>
     /// Caches ICachedEntity values through ILocalDBProxy and raises EntityChangeStatus after each
     /// successful delete, upsert or cache clear.

@@ -1,6 +1,5 @@
 using System;
 using Solvonix.Core.Entities.Extensions;
-using Solvonix.Core.Entities.Implementations.Logging;
 using Solvonix.Core.Entities.Interfaces.Data;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Newtonsoft.Json;
@@ -8,6 +7,7 @@ using Xamarin.Essentials;
 
 namespace Solvonix.Core.Entities.Implementations.Data
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
     public partial class PreferencesProxy : IPreferencesProxy
     {
         /// <summary>

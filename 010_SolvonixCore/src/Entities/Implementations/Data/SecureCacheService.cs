@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Solvonix.Core.Entities.Implementations.Logging;
 using Solvonix.Core.Entities.Interfaces.Data;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Newtonsoft.Json;
@@ -8,6 +7,7 @@ using Xamarin.Essentials;
 
 namespace Solvonix.Core.Entities.Implementations.Data
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
     /// <summary>
     /// Secrets are written both to the secure local DB store and to SecureStorage, but reads come
     /// only from the DB store.

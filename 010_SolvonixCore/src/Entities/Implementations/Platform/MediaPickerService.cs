@@ -14,6 +14,8 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.Entities.Implementations.Platform
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     public class MediaPickerService : ILocalMediaService
     {
         private const int ThreeMegaBytes = 3000000;

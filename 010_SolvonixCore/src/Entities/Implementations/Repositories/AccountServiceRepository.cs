@@ -11,6 +11,7 @@ using Solvonix.Core.Entities.Models.Shared;
 
 namespace Solvonix.Core.Entities.Implementations.Repositories
 {
+    using IAccountService = Solvonix.Core.Entities.Interfaces.Services.IAccountService;
     /// <summary>
     /// Puts a local cache in front of the account service for the user profile and decides how
     /// curbside status is looked up. All other members forward their call unchanged.

@@ -26,11 +26,14 @@ using Solvonix.Core.Entities.Models.Auth.Apple;
 using Solvonix.Core.Entities.Models.Auth.Google;
 using Solvonix.Core.Entities.Models.Http;
 using Solvonix.Core.Entities.Models.Tracking;
-using Solvonix.Core.Entities.Utils;
 using Solvonix.Core.UI.Entities.Enums;
 
 namespace Solvonix.Core.Entities.Implementations.Repositories
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
+    using IAppleSignInService = Solvonix.Core.Entities.Interfaces.Services.Auth.IAppleSignInService;
+    using IGoogleSignInService = Solvonix.Core.Entities.Interfaces.Services.Auth.IGoogleSignInService;
+    using ITrackingService = Solvonix.Core.Entities.Interfaces.Services.ITrackingService;
     public class AuthServiceRepository : IAuthServiceRepository
     {
         private readonly IAuthService _authService;

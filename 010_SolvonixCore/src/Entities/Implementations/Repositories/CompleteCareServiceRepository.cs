@@ -2,9 +2,11 @@ using System.Threading.Tasks;
 using Solvonix.Core.Entities.Interfaces.Repositories;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.CompleteCare;
+using CompleteCareResponse = Solvonix.DataObjects.CompleteCareResponse;
 
 namespace Solvonix.Core.Entities.Implementations.Repositories
 {
+    using ICompleteCareService = Solvonix.Core.Entities.Interfaces.Services.ICompleteCareService;
     /// <summary>
     /// Repository over ICompleteCareService. The url and caching flags on its methods are accepted
     /// but never used, so every call goes to the service.

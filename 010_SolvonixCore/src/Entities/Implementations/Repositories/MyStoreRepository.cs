@@ -9,6 +9,8 @@ using StringExtensions = Solvonix.Core.Entities.Extensions.StringExtensions;
 
 namespace Solvonix.Core.Entities.Implementations.Repositories
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
+    using StringExtensions = Solvonix.Core.Entities.Extensions.StringExtensions;
     /// <summary>
     /// Keeps the user's chosen store in the local cache under "MyStoreKey" and mirrors its Id into
     /// MyStoreId in the cached settings.

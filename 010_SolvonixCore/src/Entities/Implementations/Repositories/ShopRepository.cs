@@ -14,6 +14,7 @@ using Solvonix.Core.Entities.Models.Shop.Search;
 
 namespace Solvonix.Core.Entities.Implementations.Repositories
 {
+    using IContentService = Solvonix.Core.Entities.Interfaces.Services.IContentService;
     /// <summary>
     /// Landing data is cached for one day. Recently viewed products live in the cache and in a JSON
     /// copy in settings.

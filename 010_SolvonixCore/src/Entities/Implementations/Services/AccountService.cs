@@ -13,8 +13,11 @@ using Solvonix.Core.Entities.Models.Prescriptions;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Payment;
 using Solvonix.Core.Entities.Models.Shop.Vet;
+using Veterinarian = Solvonix.DataObjects.Veterinarian;
+using VetInfo = Solvonix.DataObjects.VetInfo;
 
 namespace Solvonix.Core.Entities.Implementations.Services;
+using IAccountService = Solvonix.Core.Entities.Interfaces.Services.IAccountService;
 
 /// <summary>
 /// Thin wrapper over IRestClient. Each method builds one HttpRequestMessage from a UrlConstants

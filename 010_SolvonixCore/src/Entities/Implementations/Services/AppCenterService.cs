@@ -12,6 +12,7 @@ using Solvonix.Core.Entities.Extensions;
 
 namespace Solvonix.Core.Entities.Implementations.Services
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
     public class AppCenterService : IAnalyticsService
     {
         private const string ConnectionType = "Connection Type";
@@ -127,6 +128,22 @@ namespace Solvonix.Core.Entities.Implementations.Services
         public void SetUserId(string userId)
         {
             AppCenter.SetUserId(userId);
+        }
+
+        public void TrackNetworkFailure(string url, string httpMethod, long startTime, bool isTimeout)
+        {
+            LogEvent("Network Failure", new Dictionary<string, string>
+            {
+                { "Url", url }, { "Method", httpMethod }, { "Start Time", startTime.ToString() }, { "Timeout", isTimeout.ToString() }
+            });
+        }
+
+        public void TrackHttpTransaction(string url, string httpMethod, int statusCode, long startTime)
+        {
+            LogEvent("Http Transaction", new Dictionary<string, string>
+            {
+                { "Url", url }, { "Method", httpMethod }, { "Status Code", statusCode.ToString() }, { "Start Time", startTime.ToString() }
+            });
         }
 
         #region private methods

@@ -13,6 +13,7 @@ using Solvonix.Core.Entities.Models.RepeatDelivery;
 
 namespace Solvonix.Core.Entities.Implementations.Services
 {
+    using IRepeatDeliveryService = Solvonix.Core.Entities.Interfaces.Services.IRepeatDeliveryService;
     /// <summary>
     /// Thin wrapper over the store's web API: every method builds a URL, sends one request through
     /// the shared rest client and returns the deserialized data without further checks.

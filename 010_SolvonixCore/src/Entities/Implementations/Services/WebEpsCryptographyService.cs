@@ -16,6 +16,7 @@ using Org.BouncyCastle.Asn1.Sec;
 using Org.BouncyCastle.Math.EC;
 using Solvonix.Core.Entities.Models.Payment;
 using Solvonix.Core.Entities.Enums.Payment;
+using SessionKeyResult = Solvonix.DataObjects.SessionKeyResult;
 
 namespace Solvonix.Core.Entities.Implementations.Services
 {

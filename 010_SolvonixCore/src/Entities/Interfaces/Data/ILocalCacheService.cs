@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 
 namespace Solvonix.Core.Entities.Interfaces.Data
 {
+    using Solvonix.Core.Entities.Events.Data;
 	/// <summary>
 	/// Typed cache over ICachedEntity; writes and deletes raise EntityChangeStatus with a
 	/// StoreEventType.

@@ -6,6 +6,8 @@ using Xamarin.Essentials;
 
 namespace Solvonix.Core.Entities.Interfaces.Platform
 {
+    using NavigationResult = Solvonix.Core.UI.Entities.Enums.NavigationResult;
+    using PlatformSettingSection = Solvonix.Core.Entities.Enums.Shared.PlatformSettingSection;
     /// <summary>
     /// Platform hooks the shared core cannot reach itself: OS settings, maps, camera,
     /// accessibility, push and tracking permission.

@@ -8,6 +8,7 @@ using Solvonix.Core.Entities.Models.Prescriptions;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Payment;
 using Solvonix.Core.Entities.Models.Shop.Vet;
+using VetInfo = Solvonix.DataObjects.VetInfo;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

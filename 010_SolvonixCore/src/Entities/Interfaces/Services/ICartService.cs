@@ -7,6 +7,8 @@ using System.Threading.Tasks;
 using Solvonix.Core.Entities.Models.Klarna;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Product;
+using PalsRewardOfferRedeemable = Solvonix.DataObjects.PalsRewardOfferRedeemable;
+using ProductOptionFilled = Solvonix.DataObjects.ProductOptionFilled;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

@@ -1,6 +1,8 @@
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Models.Engagement;
 using System.Collections.Generic;
+using FeedbackComment = Solvonix.DataObjects.FeedbackComment;
+using UserNotificationSetting = Solvonix.DataObjects.UserNotificationSetting;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

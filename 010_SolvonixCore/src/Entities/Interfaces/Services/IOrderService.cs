@@ -1,5 +1,6 @@
-using Solvonix.Core.Entities.Models.Order;
 using System.Threading.Tasks;
+using OrderDetail = Solvonix.DataObjects.OrderDetail;
+using OrderHistoryResponse = Solvonix.DataObjects.OrderHistoryResponse;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

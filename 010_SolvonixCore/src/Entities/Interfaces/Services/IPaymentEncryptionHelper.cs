@@ -1,4 +1,5 @@
 using Solvonix.Core.Entities.Models.Payment;
+using SessionKeyResult = Solvonix.DataObjects.SessionKeyResult;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

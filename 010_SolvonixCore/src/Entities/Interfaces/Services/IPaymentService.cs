@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Models.Payment;
 using Xamarin.Essentials;
+using ValidateEncryptedAccountResponse = Solvonix.DataObjects.ValidateEncryptedAccountResponse;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

@@ -7,6 +7,7 @@ using Solvonix.Core.Entities.Models.Shop.Search;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     /// <summary>
     /// Contract for catalog calls: product listings, categories, product details, reviews,
     /// recommendations and ad tracking. The two category lookups take different ids.

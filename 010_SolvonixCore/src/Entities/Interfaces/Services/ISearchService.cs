@@ -1,9 +1,12 @@
 using Solvonix.Core.Entities.Models.Shop.Search;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using ProductListingSearchResponse = Solvonix.DataObjects.ProductListingSearchResponse;
+using SearchSuggestionResponse = Solvonix.DataObjects.SearchSuggestionResponse;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {
+    using FilterParameter = Solvonix.Core.Entities.Models.Shop.Search.FilterParameter;
     /// <summary>
     /// Encapsulates behaviors related to querying and caching searches for the Solvonix Shop
     ///

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
-using Solvonix.Core.Entities.Utils;
 using System;
+using RequestExpirationDateTimeConverter = Solvonix.DataObjects.FENVIVIARequestDateTimeConverter;
 
 namespace Solvonix.Core.Entities.Models.Payment
 {

@@ -1,4 +1,3 @@
-using Solvonix.Core.Entities.Models.Profile;
 using Newtonsoft.Json;
 
 namespace Solvonix.Core.Entities.Models.Shared

@@ -80,5 +80,11 @@ namespace Solvonix.Core.Entities.Models.Shared
             // If several types share an id, the first one wins.
             return listOfPetTypes?.FirstOrDefault(x => x.Id == TypeId);
         }
+
+        /// <summary>A copy to edit; lists and other objects it holds are shared with this pet.</summary>
+        public Pet Clone()
+        {
+            return (Pet)MemberwiseClone();
+        }
     }
 }

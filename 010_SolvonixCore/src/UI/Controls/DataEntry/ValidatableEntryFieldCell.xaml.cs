@@ -13,6 +13,7 @@ using Keyboard = Xamarin.Forms.Keyboard;
 
 namespace Solvonix.Core.UI.Controls.DataEntry
 {
+    using StringExtensions = Solvonix.Core.Entities.Extensions.StringExtensions;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ValidatableEntryFieldCell : ContentView
     {

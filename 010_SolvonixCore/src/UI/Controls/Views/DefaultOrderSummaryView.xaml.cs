@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using Solvonix.Core.UI.Entities.Models.Cart;
 
 namespace Solvonix.Core.UI.Controls.Views

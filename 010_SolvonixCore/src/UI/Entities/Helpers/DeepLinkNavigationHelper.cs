@@ -24,6 +24,10 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.Helpers
 {
+    using ITrackingService = Solvonix.Core.Entities.Interfaces.Services.ITrackingService;
+    using LoginSource = Solvonix.Core.UI.Entities.Enums.LoginSource;
+    using FilterParameter = Solvonix.Core.Entities.Models.Shop.Search.FilterParameter;
+    using FilterParameterType = Solvonix.Core.Entities.Models.Shop.Search.FilterParameterType;
     /// <summary>
     /// Opens app pages for incoming deep links and logs an "app-deeplinked" event after each
     /// successful navigation.
@@ -143,7 +147,7 @@ namespace Solvonix.Core.UI.Entities.Helpers
         {
             InboxItemDisplayModel model = new InboxItemDisplayModel { MessageId = slug };
 
-            await _navigationHelper.NavigateModalAsync<InboxDetailPageViewModel>(_navigation, model);
+            await _navigationHelper.NavigateModalAsync<InboxDetailPageViewModel>(_navigation, model, true);
             // Tracking runs after navigation completes; if navigation throws, no event is posted.
             PostDeepLinkEvents(routePath, "Inbox", slug);
         }
@@ -153,7 +157,7 @@ namespace Solvonix.Core.UI.Entities.Helpers
             ShopCategory category = new ShopCategory { Id = slug };
             FilterParameter parameter = new FilterParameter(FilterParameterType.Category) { Category = category };
 
-            await _navigationHelper.NavigateModalAsync<ProductListPageViewModel>(_navigation, parameter);
+            await _navigationHelper.NavigateModalAsync<ProductListPageViewModel>(_navigation, parameter, true);
             PostDeepLinkEvents(routePath, "PLP", slug);
         }
 
@@ -203,13 +207,13 @@ namespace Solvonix.Core.UI.Entities.Helpers
         {
             if (isUserLoggedIn)
             {
-                await _navigationHelper.NavigateModalAsync<RepeatDeliveryPageViewModel>(_navigation);
+                await _navigationHelper.NavigateModalAsync<RepeatDeliveryPageViewModel>(_navigation, null, true);
                 PostDeepLinkEvents(routePath, "Account", "RepeatDeliveryPage");
             }
             else
             {
                 var loginParameter = new LoginPageTransferData { StartOfLoginFlow = LoginSource.DeepLink };
-                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, isBackButtonDisabled: false);
+                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, true);
             }
         }
 
@@ -227,13 +231,13 @@ namespace Solvonix.Core.UI.Entities.Helpers
                 // Posted before navigation, so this event is sent even if the page fails to open.
                 _eventTrackingService.PostTrackingEvent(new TrackingEvent { Name = "pals-rewards", AdditionalParameters = dict }, sendToBranch: true);
 
-                await _navigationHelper.NavigateModalAsync<PalsRewardsPageViewModel>(_navigation);
+                await _navigationHelper.NavigateModalAsync<PalsRewardsPageViewModel>(_navigation, null, true);
                 PostDeepLinkEvents(routePath, "Account", "PalsRewardPage");
             }
             else
             {
                 var loginParameter = new LoginPageTransferData { StartOfLoginFlow = LoginSource.DeepLink };
-                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, isBackButtonDisabled: false);
+                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, true);
             }
         }
 
@@ -250,7 +254,7 @@ namespace Solvonix.Core.UI.Entities.Helpers
                     WebType = Solvonix.Core.Entities.Enums.Shared.WebViewType.VitalCareMembership
                 };
 
-                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData);
+                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData, true);
                 // This logs the same page name as the rewards link, so the two routes cannot be
                 // told apart in analytics.
                 PostDeepLinkEvents(routePath, "Account", "PalsRewardPage");
@@ -258,7 +262,7 @@ namespace Solvonix.Core.UI.Entities.Helpers
             else
             {
                 var loginParameter = new LoginPageTransferData { StartOfLoginFlow = LoginSource.DeepLink };
-                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, isBackButtonDisabled: false);
+                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, true);
             }
         }
 
@@ -266,13 +270,13 @@ namespace Solvonix.Core.UI.Entities.Helpers
         {
             if (isUserLoggedIn)
             {
-                await _navigationHelper.NavigateModalAsync<GroomingPerkPunchCardPageViewModel>(_navigation);
+                await _navigationHelper.NavigateModalAsync<GroomingPerkPunchCardPageViewModel>(_navigation, null, true);
                 PostDeepLinkEvents(routePath, "Services", "Services");
             }
             else
             {
                 var loginParameter = new LoginPageTransferData { StartOfLoginFlow = LoginSource.DeepLink };
-                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, isBackButtonDisabled: false);
+                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, true);
             }
         }
 
@@ -289,13 +293,13 @@ namespace Solvonix.Core.UI.Entities.Helpers
                     WebType = Solvonix.Core.Entities.Enums.Shared.WebViewType.DogTraining
                 };
 
-                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData);
+                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData, true);
                 PostDeepLinkEvents(routePath, "Services", "Services");
             }
             else
             {
                 var loginParameter = new LoginPageTransferData { StartOfLoginFlow = LoginSource.DeepLink };
-                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, isBackButtonDisabled: false);
+                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, true);
             }
         }
 
@@ -311,13 +315,13 @@ namespace Solvonix.Core.UI.Entities.Helpers
                     WebType = Solvonix.Core.Entities.Enums.Shared.WebViewType.Zalrinix
                 };
 
-                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData);
+                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData, true);
                 PostDeepLinkEvents(routePath, "Services", "Services");
             }
             else
             {
                 var loginParameter = new LoginPageTransferData { StartOfLoginFlow = LoginSource.DeepLink };
-                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, isBackButtonDisabled: false);
+                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, true);
             }
         }
 
@@ -336,13 +340,13 @@ namespace Solvonix.Core.UI.Entities.Helpers
                 };
 
                 // Opens the food finder with its reset flag set, so the web flow starts fresh.
-                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData);
+                await _navigationHelper.NavigateModalAsync<SolvonixWebPageViewModel>(_navigation, transferData, true);
                 PostDeepLinkEvents(routePath, "Services", "Services");
             }
             else
             {
                 var loginParameter = new LoginPageTransferData { StartOfLoginFlow = LoginSource.DeepLink };
-                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, isBackButtonDisabled: false);
+                await _navigationHelper.NavigateModalAsync<LoginPageViewModel>(_navigation, loginParameter, true);
             }
         }
 
@@ -387,7 +391,7 @@ namespace Solvonix.Core.UI.Entities.Helpers
             {
                 if (!shouldNavToDetail)
                 {
-                    await _navigationHelper.NavigateAsync<WholeHealthCheckReportListPageViewModel>(_navigation, petId.ToString(), setAsRootPage: false, isBackButtonDisabled: false);
+                    await _navigationHelper.NavigateAsync<WholeHealthCheckReportListPageViewModel>(_navigation, petId.ToString());
                     pageName = "Whole Health";
                 }
                 else if (isValidQuestion)
@@ -398,7 +402,7 @@ namespace Solvonix.Core.UI.Entities.Helpers
                         Question = question
                     };
 
-                    await _navigationHelper.NavigateAsync<WholeHealthCategoryDetailListPageViewModel>(_navigation, parameter, setAsRootPage: false, isBackButtonDisabled: false);
+                    await _navigationHelper.NavigateAsync<WholeHealthCategoryDetailListPageViewModel>(_navigation, parameter);
                     pageName = "Whole Health Category Detail";
                 }
                 // Posted for every valid pet id, even when a two-part path had an invalid question

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Solvonix.Core.Entities.Models.Data;
 using Solvonix.Core.Entities.Models.Shop;
 using Xamarin.Forms;
+using Offer = Solvonix.DataObjects.Offer;
 
 namespace Solvonix.Core.UI.Entities.Interfaces
 {

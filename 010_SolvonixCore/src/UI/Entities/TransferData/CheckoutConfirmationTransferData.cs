@@ -2,6 +2,7 @@ using Solvonix.Core.Entities.Models.Shop.Cart;
 using Solvonix.Core.UI.Entities.Models;
 using System.Collections.Generic;
 using Solvonix.Core.Entities.Models.Shop;
+using Offer = Solvonix.DataObjects.Offer;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {

@@ -2,6 +2,7 @@ using Solvonix.Core.UI.Entities.Enums;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {
+    using LoginSource = Solvonix.Core.UI.Entities.Enums.LoginSource;
     /// <summary>
     /// ForgotPasswordPageTransferData.
     /// </summary>

@@ -5,6 +5,7 @@ using Solvonix.Core.Entities.Models.Shop.Product;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     /// <summary>
     /// PersonalizationTransferData.
     /// </summary>

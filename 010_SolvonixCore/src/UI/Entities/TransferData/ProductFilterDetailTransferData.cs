@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Models.Shop.Search;
+using CategoryBucket = Solvonix.DataObjects.CategoryBucket;
+using CategoryFilter = Solvonix.DataObjects.CategoryFilter;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {

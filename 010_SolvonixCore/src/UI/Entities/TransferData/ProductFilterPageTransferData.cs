@@ -3,6 +3,7 @@ using Solvonix.Core.Entities.Models.Shop.Search;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {
+    using FilterParameter = Solvonix.Core.Entities.Models.Shop.Search.FilterParameter;
     /// <summary>
     /// ProductFilterTransferData.
     /// </summary>

@@ -2,6 +2,7 @@ using Solvonix.Core.Entities.Models.Shop.Product;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     /// <summary>
     /// RDAddonOptionsTransferData.
     /// </summary>

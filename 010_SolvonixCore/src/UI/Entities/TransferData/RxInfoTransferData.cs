@@ -1,6 +1,9 @@
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Cart;
 using Solvonix.Core.Entities.Models.Shop.Vet;
+using VetInfo = Solvonix.DataObjects.VetInfo;
+using Veterinarian = Solvonix.DataObjects.Veterinarian;
+using VeterinarianClinic = Solvonix.DataObjects.VeterinarianClinic;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {

@@ -7,6 +7,7 @@ using Solvonix.Core.UI.Entities.Models;
 
 namespace Solvonix.Core.UI.Entities.TransferData
 {
+    using StaticDataSelectionType = Solvonix.Core.Entities.Enums.Shared.StaticDataSelectionType;
     /// <summary>
     /// StaticTransferData.
     /// </summary>

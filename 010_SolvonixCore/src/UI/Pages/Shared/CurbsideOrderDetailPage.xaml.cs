@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.PageModels.Shared;
-using Solvonix.Core.Utilities;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using Solvonix.Core.UI.Controls.Views;
 using Solvonix.Core.UI.Entities.Models.Shared;
 using Solvonix.Core.UI.Entities.PageModels.Shared;
-using Solvonix.Core.UI.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solvonix.Core.UI.Resources.Strings;

@@ -1,5 +1,3 @@
-using Solvonix.Core.Constants;
-using Solvonix.Core.Controls;
 using Solvonix.Core.UI.Entities.PageModels.Shared;
 using Xamarin.Essentials;
 using Xamarin.Forms;

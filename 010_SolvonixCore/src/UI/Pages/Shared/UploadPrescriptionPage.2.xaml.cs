@@ -1,5 +1,3 @@
-using Solvonix.Core.Base.BaseFunctionalities;
-using Solvonix.Core.Common.Statics.ClickActions;
 using Solvonix.Core.UI.Entities.PageModels.Shared;
 using Xamarin.Forms.Xaml;
 

@@ -16,7 +16,6 @@ using Solvonix.Core.Entities.Models.Auth;
 using Solvonix.Core.Entities.Models.Auth.Apple;
 using Solvonix.Core.Entities.Models.Auth.Google;
 using Solvonix.Core.Entities.Models.Http;
-using Solvonix.Core.Entities.Utils;
 using Xamarin.Forms;
 
 namespace Solvonix.Core.Entities.Implementations.Services.Auth

@@ -1,4 +1,5 @@
 using Solvonix.Core.Entities.Models.Shop.Product;
+using ProductOptionFilled = Solvonix.DataObjects.ProductOptionFilled;
 
 namespace Solvonix.Core.Entities.Models.Shop.Cart
 {

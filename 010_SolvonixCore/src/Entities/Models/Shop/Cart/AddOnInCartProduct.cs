@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Solvonix.Core.Entities.Enums.Shop;
 using Solvonix.Core.Entities.Models.Shop.Product;
+using ProductOptionFilled = Solvonix.DataObjects.ProductOptionFilled;
 
 namespace Solvonix.Core.Entities.Models.Shop.Cart
 {

@@ -6,6 +6,7 @@ using Solvonix.Core.Entities.Models.Membership;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Checkout;
 using Solvonix.Core.Entities.Models.Shop.Payment;
+using PalsRewardOfferRedeemable = Solvonix.DataObjects.PalsRewardOfferRedeemable;
 
 namespace Solvonix.Core.Entities.Models.Shop.Cart
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Solvonix.Core.Entities.Models.Shop.Product;
 using Solvonix.Core.Entities.Models.Shop.Vet;
+using ProductOptionFilled = Solvonix.DataObjects.ProductOptionFilled;
+using RxInfo = Solvonix.DataObjects.RxInfo;
 
 namespace Solvonix.Core.Entities.Models.Shop.Cart
 {

@@ -1,5 +1,3 @@
-using Solvonix.Core.Entities.Factories.Shop.Cart;
-using Solvonix.Core.UI.Resources.Keys;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.Essentials;
 

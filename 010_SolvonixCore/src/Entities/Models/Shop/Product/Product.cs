@@ -6,6 +6,9 @@ using Solvonix.Core.Entities.Models.PalsPerks;
 using Solvonix.Core.Entities.Models.Shared;
 using System;
 using System.Collections.Generic;
+using ProductOption = Solvonix.DataObjects.ProductOption;
+using PurchasingOption = Solvonix.DataObjects.PurchasingOption;
+using ShippingText = Solvonix.DataObjects.ShippingText;
 
 namespace Solvonix.Core.Entities.Models.Shop.Product
 {

@@ -1,5 +1,6 @@
 using Solvonix.Core.Entities.Enums.Shop;
 using System.Collections.Generic;
+using FieldOption = Solvonix.DataObjects.FieldOption;
 
 namespace Solvonix.Core.Entities.Models.Shop.Product
 {

@@ -8,6 +8,9 @@ using Solvonix.Core.UI.Entities.Interfaces.Navigation;
 
 namespace Solvonix.Core.UI.Entities.Implementations.Common
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
+    using ITrackingService = Solvonix.Core.Entities.Interfaces.Services.ITrackingService;
     /// <summary>
     /// Bundles the shared services a navigating view model needs, so its constructor takes one
     /// dependency instead of ten.

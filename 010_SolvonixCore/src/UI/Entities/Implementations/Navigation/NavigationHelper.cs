@@ -11,14 +11,17 @@ using Solvonix.Core.UI.Entities.Interfaces.Navigation;
 using Solvonix.Core.UI.Entities.Models;
 using Solvonix.Core.UI.Entities.PageModels;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs;
-using Solvonix.Core.UI.Pages.Auth;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Application = Xamarin.Forms.Application;
+using NavigationPage = Xamarin.Forms.NavigationPage;
+using Page = Xamarin.Forms.Page;
 
 namespace Solvonix.Core.UI.Entities.Implementations.Navigation
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
     /// <summary>
     /// Keeps one view model per type for the app's lifetime, maps view model types to page types,
     /// and tracks the main tab host so tab switches can reuse each tab's own navigation stack.
@@ -106,7 +109,8 @@ namespace Solvonix.Core.UI.Entities.Implementations.Navigation
 
             var navPage = new NavigationPage(viewForModel);
 
-            if (viewForModel is ExtendedSplashScreenPage)
+            // ExtendedSplashScreenPage is in no folder of this version, so it is matched by name.
+            if (viewForModel.GetType().Name == "ExtendedSplashScreenPage")
             {
                 navPage.BarBackgroundColor = ((Color)Application.Current.Resources["SolvonixPageBackground"]);
             }

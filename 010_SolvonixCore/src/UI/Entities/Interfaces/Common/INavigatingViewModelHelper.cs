@@ -7,6 +7,9 @@ using Solvonix.Core.UI.Entities.Interfaces.Navigation;
 
 namespace Solvonix.Core.UI.Entities.Interfaces.Common
 {
+    using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
+    using ITrackingService = Solvonix.Core.Entities.Interfaces.Services.ITrackingService;
     /// <summary>
     /// A Facade around common services that we embed in the NavigatingViewModel
     /// </summary>

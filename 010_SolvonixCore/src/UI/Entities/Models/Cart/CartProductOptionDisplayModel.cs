@@ -1,5 +1,6 @@
 using Solvonix.Core.Entities.Models.Shop.Product;
 using Xamarin.CommunityToolkit.ObjectModel;
+using ProductOptionFilled = Solvonix.DataObjects.ProductOptionFilled;
 
 namespace Solvonix.Core.UI.Entities.Models.Cart;
 

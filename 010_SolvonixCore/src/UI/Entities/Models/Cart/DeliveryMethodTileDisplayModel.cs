@@ -60,7 +60,7 @@ namespace Solvonix.Core.UI.Entities.Models.Cart
 			// branch.
 			switch (DeliveryMethod.IsAvailable)
 			{
-				case true when DeliveryMethod.Id == DeliveryMethodType.PICKUP_IN_STORE_PURCHASING_OPTION_ID:
+				case true when DeliveryMethod.Id == DeliveryMethodType.PRODUCT_BOPUS_PURCHASING_OPTION_ID:
 					IsStoreAvailable = true;
 					break;
 				case true:

@@ -84,7 +84,7 @@ namespace Solvonix.Core.UI.Entities.Models.Cart
             var iteration = 1;
 			// Rows with the same SKU are merged into one. Display fields come from the first row
 			// and quantities are summed, so two rows of 1 show a badge of 2.
-			var productsImages = shipment.Products.GroupBy(l => l.Sku, (x) => new
+			var productsImages = shipment.Products.GroupBy(l => l.Sku, (sku, x) => new
 			{
 				Sku = x.First().Sku,
 				BrandName = x.First().BrandName,

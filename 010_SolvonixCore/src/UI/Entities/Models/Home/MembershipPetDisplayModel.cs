@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Solvonix.Core.Entities.Models.Membership;
-using Solvonix.Core.Entities.Models.Pet;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;

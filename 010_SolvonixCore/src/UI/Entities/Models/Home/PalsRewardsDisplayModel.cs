@@ -5,6 +5,7 @@ using Solvonix.Core.Entities.Models.CompleteCare;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
+using CompleteCareSubCategory = Solvonix.DataObjects.CompleteCareSubCategory;
 
 namespace Solvonix.Core.UI.Entities.Models.Home
 {

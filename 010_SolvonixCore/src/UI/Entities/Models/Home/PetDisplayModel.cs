@@ -1,5 +1,6 @@
 using Solvonix.Core.Entities.Models.CompleteCare;
 using Xamarin.CommunityToolkit.ObjectModel;
+using CompleteCarePet = Solvonix.DataObjects.CompleteCarePet;
 
 namespace Solvonix.Core.UI.Entities.Models.Home
 {

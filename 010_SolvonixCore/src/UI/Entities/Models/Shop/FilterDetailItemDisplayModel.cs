@@ -2,10 +2,14 @@ using Solvonix.Core.Entities.Interfaces.Platform;
 using Solvonix.Core.Entities.Models.Shop.Search;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
+using CategoryBucket = Solvonix.DataObjects.CategoryBucket;
+using CategoryFilter = Solvonix.DataObjects.CategoryFilter;
 using static Solvonix.Core.UI.Resources.Strings.AppResources;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     /// <summary>
     /// Label text is rebuilt whenever a property that feeds it changes. The index and the total are
     /// plain fields, so changing them does not refresh the label until UpdateAccessibilityLabel is

@@ -1,5 +1,6 @@
 using Solvonix.Core.Entities.Models.Shop.Search;
 using Xamarin.CommunityToolkit.ObjectModel;
+using CategoryFilter = Solvonix.DataObjects.CategoryFilter;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop
 {

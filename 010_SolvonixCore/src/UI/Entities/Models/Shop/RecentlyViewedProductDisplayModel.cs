@@ -6,6 +6,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     /// <summary>
     /// Card for one recently viewed product in a swipeable carousel; every value is computed once
     /// in the constructor from the listing and its position.

@@ -1,7 +1,9 @@
 using Solvonix.Core.Entities.Models.Shop.Product;
+using ProductListing = Solvonix.DataObjects.ProductListing;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     /// <summary>
     /// Plain data holder for a recommended product tile; it raises no change notifications, so
     /// values should be set before binding.

@@ -1,5 +1,6 @@
 using Solvonix.Core.Entities.Models.Shop.Search;
 using Xamarin.CommunityToolkit.ObjectModel;
+using SearchSuggestion = Solvonix.DataObjects.SearchSuggestion;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop
 {

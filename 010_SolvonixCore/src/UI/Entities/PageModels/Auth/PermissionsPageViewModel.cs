@@ -5,7 +5,6 @@ using Solvonix.Core.Entities.Interfaces.Platform;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.UI.Entities.Enums;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
-using Solvonix.Core.UI.Entities.PageModels.Base;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
@@ -13,6 +12,7 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.Auth
 {
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     /// <summary>
     /// Drives onboarding from the cached OnBoardingState: push notifications, then activity
     /// tracking, then Done, which opens the main tabs. The stored state is the only progress
@@ -162,7 +162,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Auth
                     // Releases this page's subscription before the main page replaces it, so
                     // Android permission change messages no longer reach this view model.
                     MessagingCenter.Instance.Unsubscribe<object>(this, "AndroidPnPermissionChanged");
-                    NavigationHelper.SetMainPage<MainTabPageViewModel>();
+                    NavigationHelper.SetMainPage<MainTabPageViewModel>(Application.Current);
                     break;
                 }
             }

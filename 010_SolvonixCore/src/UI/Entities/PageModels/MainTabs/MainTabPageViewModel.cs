@@ -26,6 +26,10 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
+    using IEngagementService = Solvonix.Core.Entities.Interfaces.Services.IEngagementService;
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
+    using ITrackingService = Solvonix.Core.Entities.Interfaces.Services.ITrackingService;
     public class MainTabPageViewModel : NavigatingViewModel
     {
         private int _defaultPosition;

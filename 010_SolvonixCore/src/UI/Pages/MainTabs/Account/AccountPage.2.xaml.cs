@@ -1,4 +1,3 @@
-using Solvonix.Core.Services.Interfaces;
 using Solvonix.Core.UI.Controls.Views;
 using Solvonix.Core.UI.Entities.Models;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;

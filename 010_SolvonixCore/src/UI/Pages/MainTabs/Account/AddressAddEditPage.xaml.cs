@@ -1,16 +1,5 @@
-using Solvonix.Core.Persistence;
 using Solvonix.Core.UI.Entities.PageModels;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Core.UI.Entities.PageModels.MainTabs.LP;
-using Solvonix.Core.UI.Entities.PageModels.MainTabs.PetSelection;
-using Solvonix.Core.UI.Entities.PageModels.MainTabs.PLP;
-using Solvonix.Core.UI.Entities.PageModels.MainTabs.Product;
-using Solvonix.Core.UI.Entities.PageModels.NonTabPages;
-using Solvonix.Core.UI.Pages.MainTabs.PetSelection;
-using Solvonix.Core.UI.Pages.MainTabs.PLP;
-using Solvonix.Core.UI.Pages.NonTabPages;
-using Solvonix.Core.Utilities;
-using Solvonix.Entity.Contracts;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;

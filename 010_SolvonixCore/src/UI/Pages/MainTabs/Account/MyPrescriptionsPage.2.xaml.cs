@@ -1,8 +1,5 @@
 using System.ComponentModel;
-using Solvonix.Core.Entities.Models.InformationSearch;
-using Solvonix.Core.Managers.EventManager;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Core.UI.Pages.MainTabs.Account.Orders;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Reactive.Linq;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Core.UI.Pages.MainTabs.Account.UserActions;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.CommunityToolkit.Effects.Core.Types;
 using Xamarin.CommunityToolkit.Effects.Semantic;

@@ -1,4 +1,3 @@
-using Solvonix.Core.Models;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

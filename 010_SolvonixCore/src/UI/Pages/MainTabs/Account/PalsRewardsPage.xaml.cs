@@ -1,5 +1,3 @@
-using Solvonix.Core.Helpers;
-using Solvonix.Core.UI.Entities.PageArguments.Account;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,10 +1,4 @@
 using Newtonsoft.Json;
-using Solvonix.Core.API;
-using Solvonix.Core.Enums;
-using Solvonix.Core.Helpers;
-using Solvonix.Core.Interfaces.Services;
-using Solvonix.Core.Services;
-using Solvonix.Core.Store.Actions;
 using Solvonix.Core.UI.Entities.Models.Account.PalsRewards;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
 using Xamarin.CommunityToolkit.ObjectModel;

@@ -1,15 +1,13 @@
 using System;
 using System.Linq;
-using Solvonix.Core.Interfaces;
 using Solvonix.Core.UI.Entities.Models.Account.PalsRewards;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Core.UI.Extensions;
-using Solvonix.Core.UI.Pages.LinkAndPay;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Account
 {
+    using AccountService = Solvonix.Core.Entities.Implementations.Services.AccountService;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PerksRewardsPage : BaseAppPage<PerksRewardsPageViewModel>
     {

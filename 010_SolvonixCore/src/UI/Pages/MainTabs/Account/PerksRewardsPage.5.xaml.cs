@@ -1,7 +1,6 @@
 using Xamarin.Forms.Xaml;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
 using Xamarin.Essentials;
-using Solvonix.Core.UI.Shared;
 using Newtonsoft.Json;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Account

@@ -1,6 +1,3 @@
-using Solvonix.Core.Models;
-using Solvonix.Core.UI.Entities.MvvmExtensions;
-using Solvonix.Core.UI.Entities.MvvmExtensions.XamarinForms;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
 using Solvonix.Core.UI.Entities.Models.Account.PalsRewards;
 using Xamarin.Forms;

@@ -1,9 +1,6 @@
 using System.Threading.Tasks;
-using Solvonix.Core.Components.Monitoring.Interfaces;
-using Solvonix.Core.Components.Navigation.Interfaces;
 using Solvonix.Core.UI.Entities.Models.Account.PalsRewards;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Core.UI.Entities.PageModels.RootPopUps;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using Solvonix.Core.Data.Services.Context.State.Data.User;
 using Solvonix.Core.UI.Entities.Constants;
 using Solvonix.Core.UI.Entities.Enums;
 using Solvonix.Core.UI.Entities.Models.Account.PalsRewards;

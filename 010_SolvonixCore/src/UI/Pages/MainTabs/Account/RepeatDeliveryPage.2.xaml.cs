@@ -1,7 +1,4 @@
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Data.Constants;
-using Solvonix.Data.Constants.Events;
-using Solvonix.Data.Entities.Odata;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;

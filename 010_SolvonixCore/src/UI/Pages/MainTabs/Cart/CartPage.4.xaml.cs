@@ -1,10 +1,6 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using Solvonix.Core.Analytics;
-using Solvonix.Core.Logger.Abstractions;
-using Solvonix.Core.Models.ViewParams.Orders;
 using Solvonix.Core.UI.Controls;
-using Solvonix.Core.UI.ControlViewModels.MainTabs.Buyback;
 using Solvonix.Core.UI.Controls.Views;
 using Solvonix.Core.UI.Entities.Models.Cart;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;

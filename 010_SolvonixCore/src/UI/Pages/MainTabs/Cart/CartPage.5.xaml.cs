@@ -1,23 +1,14 @@
 using Solvonix.Core.Entities.Models.Shop;
 using Solvonix.Core.Entities.Models.Shop.Cart;
 using Solvonix.Core.UI.Entities.Models.Cart;
-using Solvonix.Core.UI.Entities.Models.Shop.Products;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
-using Solvonix.Core.UI.Entities.PageModels.Shop;
-using Solvonix.Core.UI.Extensions;
-using Solvonix.Core.UI.Localization;
 using System;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solvonix.Core.UI.Effects;
-using Solvonix.Core.UI.CustomControl.Tabs;
 using Newtonsoft.Json;
-using Solvonix.Core.UI.Services;
-using Solvonix.Core.Entities.Models.Shop.Cart.Response;
-using Solvonix.Core.Entities.Models.Services.Payment.Response;
-using Solvonix.Core.CustomControl;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Cart;
 

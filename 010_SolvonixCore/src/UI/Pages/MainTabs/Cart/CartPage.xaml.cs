@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using FFImageLoading.Transformations;
-using Solvonix.Core.UI.Entities.MessageObjects;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Solvonix.Core.UI.Entities.Models.Cart;
-using Solvonix.Core.UI.Entities.Models.Cart.OrderConfirmations;
-using Solvonix.Core.UI.Entities.Models.Common;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,11 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using Solvonix.Core.UI.ContentViews.Views;
 using Solvonix.Core.UI.Entities.Models;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
-using Solvonix.Core.UI.Helpers.Accessibility;
-using Solvonix.Core.UI.Helpers.Cache;
 using System.Collections.Generic;
 using System.Linq;
 using Solvonix.Core.UI.Pages.MainTabs.Cart.Controls;
@@ -13,10 +10,6 @@ using Solvonix.Core.UI.Entities.Models.Cart;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
-using Solvonix.Core.UI.Entities.Models.ApiModels.Request;
-using Solvonix.Core.UI.Helpers.NewRelicHelper;
-using Solvonix.Core.UI.Entities.Models.ApiModels.Request.CheckoutPageAnalyticsModels;
-using Solvonix.Core.UI.Entities.Models.ApiModels.Request.OrderPageAnalyticsModels;
 using Xamarin.CommunityToolkit.Effects;
 using Acr.UserDialogs;
 using FFImageLoading.Forms;
@@ -24,6 +17,7 @@ using FFImageLoading.Svg.Forms;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Cart
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     public partial class CheckoutPage : BaseAppPage<CheckoutPageViewModel>
     {
         public CheckoutPage()

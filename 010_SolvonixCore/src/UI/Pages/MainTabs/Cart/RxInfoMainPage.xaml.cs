@@ -1,5 +1,4 @@
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
-using Solvonix.Core.UI.Services.Tag;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Cart
 {

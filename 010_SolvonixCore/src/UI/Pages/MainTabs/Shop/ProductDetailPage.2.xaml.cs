@@ -1,20 +1,17 @@
 using System;
 using System.Linq;
 using Xamarin.Forms;
-using Solvonix.Core.UI.Common;
 using Solvonix.Core.UI.Entities;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
-using Solvonix.Core.UI.Entities.UI;
-using Solvonix.Core.UI.Managers;
 using Solvonix.Core.UI.Pages.MainTabs.Cart;
 using Solvonix.Core.UI.Pages.MainTabs.Shop.Cells;
-using Solvonix.Core.Utilities;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Essentials;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Shop
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
 	public partial class ProductDetailPage : BaseAppPage<ProductDetailPageViewModel>
 	{
 		private readonly DataTemplate productEntryTemplate = new DataTemplate(() => new ProductEntryContentView());

@@ -1,16 +1,8 @@
 using FFImageLoading.Svg.Forms;
-using Solvonix.Core.Shared;
-using Solvonix.Core.UI.ContentViews.Shop;
-using Solvonix.Core.UI.Controls.Views.Shop;
 using Solvonix.Core.UI.Effects;
-using Solvonix.Core.UI.Entities.Inputs.Shop;
-using Solvonix.Core.UI.Entities.Models.KlarnaValueObjects.Modal;
-using Solvonix.Core.UI.Entities.Models.Pharmacy.Prescriptions.OrderPrescriptions;
 using Solvonix.Core.UI.Entities.Models.Shop;
 using Solvonix.Core.UI.Entities.Models.Shop.ProductDetail;
-using Solvonix.Core.UI.Entities.Models.Shop.Products;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
-using Solvonix.Core.UI.Pages.MainTabs.Shop.Controls.KlarnaGuidance;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.CommunityToolkit.Effects.Semantic;

@@ -2,13 +2,10 @@ using System;
 using System.Threading.Tasks;
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using Solvonix.Core.Events;
-using Solvonix.Core.UI.Assets.Enums;
 using Solvonix.Core.UI.ContentViews;
 using Solvonix.Core.UI.Controls;
 using Solvonix.Core.UI.Controls.Views;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
-using Solvonix.Core.UI.Pages.MainTabs.Shop.TemplateSelectors;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
@@ -16,6 +13,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Shop
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductListPage : BaseAppPage<ProductListPageViewModel>
     {

@@ -1,8 +1,6 @@
 using FFImageLoading;
 using FFImageLoading.Forms;
-using Solvonix.Core.UI.Entities.PageModels.Accounts;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
-using Solvonix.Core.UI.Entities.PageModels.Store;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,10 +1,7 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using Solvonix.Core.UI.Behaviors;
-using Solvonix.Core.UI.DataTemplates.Cells.MainTabs.Shop;
 using Solvonix.Core.UI.Effects;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
-using Solvonix.Core.UI.Helpers;
 using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Shop

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FFImageLoading.Svg.Forms;
-using Solvonix.Core.UI.Entities.EventArguments.Shared.Views;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
-using Solvonix.Core.UI.Factories;
-using Solvonix.Core.UI.Utils.Extensions.Controls.CollectionView;
-using Solvonix.Core.UI.Utils.Extensions.Controls.Slider;
-using Solvonix.Core.UI.Utils.Extensions.Controls.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

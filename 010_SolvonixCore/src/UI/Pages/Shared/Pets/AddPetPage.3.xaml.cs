@@ -1,4 +1,3 @@
-using Solvonix.Core.Analytics.Records;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

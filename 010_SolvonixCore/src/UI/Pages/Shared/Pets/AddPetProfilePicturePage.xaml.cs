@@ -1,4 +1,3 @@
-using Solvonix.Core.DependencyServices;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,5 @@
 using System;
 using Solvonix.Core.UI.Controls.DataEntry;
-using Solvonix.Core.UI.CustomResources.AlertModals;
-using Solvonix.Core.UI.Entities.Enums.Shared;
-using Solvonix.Core.UI.Entities.Models.Common;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

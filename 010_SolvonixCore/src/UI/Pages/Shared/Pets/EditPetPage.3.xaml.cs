@@ -1,9 +1,6 @@
 using System;
-using Solvonix.Core.Extensions;
 using Solvonix.Core.UI.Entities.Constants;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
-using Solvonix.Core.UI.Helpers.Pets;
-using Solvonix.LogicManager.Abstract.Pets;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;

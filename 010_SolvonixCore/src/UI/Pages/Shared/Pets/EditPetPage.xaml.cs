@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
-using Solvonix.Core.UI.Pages.Base;
 using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Pages.Shared.Pets

@@ -1,8 +1,5 @@
 using Solvonix.Core.UI.Entities;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
-using Solvonix.Core.UI.Helpers;
-using Solvonix.Core.UI.Providers;
-using Solvonix.Core.UI.Repository;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms.Xaml;
 

@@ -1,10 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Solvonix.Core.Resources;
-using Solvonix.Core.UI.Entities.BindingContexts;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
-using Solvonix.Core.Utilities.ExtensionMethods;
-using Solvonix.Core.Utilities.Helpers;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

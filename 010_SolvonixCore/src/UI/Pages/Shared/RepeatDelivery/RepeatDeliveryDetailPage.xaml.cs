@@ -1,4 +1,3 @@
-using Solvonix.Core.UI.Controls.Shared.RepeatDelivery;
 using Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery;
 using Xamarin.Forms;
 

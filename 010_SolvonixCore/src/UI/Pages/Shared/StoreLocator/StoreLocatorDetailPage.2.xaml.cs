@@ -5,7 +5,6 @@ using Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Essentials;
-using Solvonix.Core.UI.Extensions;
 
 namespace Solvonix.Core.UI.Pages.Shared.StoreLocator
 {

@@ -1,5 +1,4 @@
 using Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator;
-using Solvonix.Core.UI.Entities.EventParameters.Shared;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

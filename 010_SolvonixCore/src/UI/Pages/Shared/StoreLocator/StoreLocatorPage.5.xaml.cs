@@ -1,9 +1,6 @@
 using Solvonix.Core.Entities.Constants;
 using Solvonix.Core.UI.Entities.Models;
 using Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator;
-using Solvonix.Core.UI.Interfaces;
-using Solvonix.Core.UI.Views.CellContents;
-using Solvonix.Core.UI.Views.DynamicPlaceholderListviews;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

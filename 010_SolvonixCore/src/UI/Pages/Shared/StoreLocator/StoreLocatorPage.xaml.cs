@@ -1,8 +1,5 @@
 using FFImageLoading.Svg.Forms;
 using Solvonix.Core.UI.Controls.Map;
-using Solvonix.Core.UI.Controls.Views.BaseViews;
-using Solvonix.Core.UI.Entities.Models.Pins;
-using Solvonix.Core.UI.Entities.Models.Shared.StoreLocator;
 using Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Essentials;
@@ -12,6 +9,7 @@ using DeviceInfo = Xamarin.Essentials.DeviceInfo;
 
 namespace Solvonix.Core.UI.Pages.Shared.StoreLocator
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
     [XamlFilePath("UI/Pages/Shared/StoreLocator/StoreLocatorPage.xaml")]
     public partial class StoreLocatorPage : BaseAppPage<StoreLocatorPageViewModel>
     {

@@ -241,7 +241,7 @@ namespace Solvonix.Core.UI.Entities.Models.Home.Cells
 			Line4TextColor = (Color)Application.Current.Resources["SolvonixCharcoal"];
 
 			// The link needs a known action type and text. Otherwise ActionCommand stays null.
-			if (dashboardItem.ActionLinkActionType != CompleteCareButtonActionTypes.Unknown && !dashboardItem.ActionLinkText.IsBlank() && !IsDismissed)
+			if (dashboardItem.ActionLinkActionType != CompleteCareButtonActionTypes.NONE && !dashboardItem.ActionLinkText.IsBlank() && !IsDismissed)
 			{
 				ActionLinkText = dashboardItem.ActionLinkText;
 				IsActionLinkVisible = true;

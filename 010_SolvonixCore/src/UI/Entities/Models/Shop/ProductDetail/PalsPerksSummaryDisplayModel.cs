@@ -17,6 +17,7 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop.ProductDetail
 {
+    using ITrackingService = Solvonix.Core.Entities.Interfaces.Services.ITrackingService;
     /// <summary>
     /// Perks card that stays hidden until SetSummary is called; the link command reads the stored
     /// summary, so it must not run before that.

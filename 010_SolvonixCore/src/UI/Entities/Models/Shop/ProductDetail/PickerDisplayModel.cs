@@ -6,12 +6,14 @@ using Solvonix.Core.Entities.Extensions;
 using Solvonix.Core.Entities.Models.Shop.Product;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.Interfaces.Navigation;
-using Solvonix.Core.UI.Entities.PageModels.Modals.Shop.ProductDetail;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
+using FieldOption = Solvonix.DataObjects.FieldOption;
+using ProductOption = Solvonix.DataObjects.ProductOption;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop.ProductDetail
 {
+    using ObjectExtensions = Solvonix.Core.Entities.Extensions.ObjectExtensions;
     /// <summary>
     /// Drop-down for one product option; it shows an action sheet and reports the chosen option
     /// through a callback.

@@ -4,10 +4,8 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Resources.Strings;
-using Solvonix.Core.UI.Entities.PageModels.Base;
 using Solvonix.Core.Entities.Interfaces.Data;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Core.UI.ServiceHandler.Behaviours;
 using Solvonix.Core.UI.Entities.PageModels.Auth;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account

@@ -17,6 +17,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
 {
+    using IAccountService = Solvonix.Core.Entities.Interfaces.Services.IAccountService;
     public class AddressListPageViewModel : NavigatingViewModel
     {
         #region Private members

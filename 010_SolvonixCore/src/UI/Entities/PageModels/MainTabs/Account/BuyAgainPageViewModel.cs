@@ -18,6 +18,8 @@ using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
 {
+    using IContentService = Solvonix.Core.Entities.Interfaces.Services.IContentService;
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     public class BuyAgainPageViewModel : NavigatingViewModel
     {
         #region Fields

@@ -12,6 +12,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
 {
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     public class ChangePasswordPageViewModel : NavigatingViewModel
     {
         #region Fileds

@@ -15,6 +15,7 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
 	/// <summary>
 	/// Lists the customer's Airship inbox messages, opens one to mark it read, removes them all and
 	/// keeps the account tab's unread badge in step.

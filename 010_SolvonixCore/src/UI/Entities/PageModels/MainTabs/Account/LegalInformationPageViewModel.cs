@@ -14,6 +14,7 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
 {
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
 	/// <summary>
 	/// Lists the legal document links in SortOrder as tappable rows and shows the app version.
 	/// </summary>

@@ -9,11 +9,9 @@ using Solvonix.Core.Entities.Implementations.Configuration;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.UI.Entities.Constants;
-using Solvonix.Core.UI.Entities.Constants.LocalSettings;
 using Solvonix.Core.UI.Entities.Enums;
 using Solvonix.Core.UI.Entities.Implementations.Validation;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
-using Solvonix.Core.UI.Entities.Interfaces.Services;
 using Solvonix.Core.UI.Entities.Interfaces.Validation;
 using Solvonix.Core.UI.Entities.TransferData;
 using Solvonix.Core.UI.Resources.Strings;
@@ -22,6 +20,7 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart
 {
+    using IAccountService = Solvonix.Core.Entities.Interfaces.Services.IAccountService;
     /// <summary>
     /// View model for the checkout screen that gathers the pet, vet clinic, pet weight and approval
     /// method for a prescription or Rx diet item in the cart.
@@ -40,7 +39,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart
 
         private RxInfoTransferData _rxInfo;
         private List<Pet> _pets;
-        private List<Core.Entities.Models.Shop.Vet.VetInfo> _vets;
+        private List<VetInfo> _vets;
         private Core.Entities.Models.Shop.Checkout.RxRefill _refill;
         private string _petSelectionText;
         private bool _isWeightVisible;
@@ -553,7 +552,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart
 
                 LastRefreshTime = DateTime.MinValue; //to refresh the page because we need to refresh page before we navigate back to this page
             }
-            else if (dataToReceive is Core.Entities.Models.Shop.Vet.VetInfo vet)
+            else if (dataToReceive is VetInfo vet)
             {
                 _rxInfo.Vet = vet;
                 _rxInfo.Veterinarian = vet.Veterinarian;

@@ -4,32 +4,16 @@ using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Constants.Http;
 using Solvonix.Core.Entities.Enums.Shared;
-using Solvonix.Core.Entities.Models.Account;
-using Solvonix.Core.Entities.Models.AdTracking;
 using Solvonix.Core.Entities.Models.CompleteCare;
 using Solvonix.Core.Entities.Models.Membership;
-using Solvonix.Core.Entities.Services.Account;
-using Solvonix.Core.Entities.Services.Ads;
-using Solvonix.Core.Entities.Services.CompleteCare;
-using Solvonix.Core.Entities.Utils;
 using Solvonix.Core.UI.Entities.Constants;
-using Solvonix.Core.UI.Entities.Constants.Navigation;
-using Solvonix.Core.UI.Entities.Models.CompleteCare;
 using Solvonix.Core.UI.Entities.Models.Home;
-using Solvonix.Core.UI.Entities.Models.Rewards;
-using Solvonix.Core.UI.Entities.PageModels.OrdersAndAppts.AppointmentsFeed;
-using Solvonix.Core.UI.Entities.PageModels.PetAndVet;
 using Solvonix.Core.UI.Entities.TransferData;
-using Solvonix.Core.UI.Interfaces.PageModels.MainTabs.Home;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using NewRelic.Analytics;
-using Solvonix.Core.Entities.Services.CompleteCare.VitalCareMembership;
-using Solvonix.Core.Entities.Services.Rewards;
-using Solvonix.Core.UI.Entities.Enums.Home;
 using Solvonix.Core.UI.Entities.PageModels.Shared;
-using Solvonix.Core.UI.Entities.TransferData.Operations.Messages;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Home
 {

@@ -7,39 +7,27 @@ using System.Runtime.CompilerServices;
 using Solvonix.Core.Entities.Enums.CompleteCare;
 using Solvonix.Core.Entities.Enums.Shared;
 using Solvonix.Core.Entities.Extensions;
-using Solvonix.Core.Entities.Models.BranchIo;
-using Solvonix.Core.Entities.Models.Configuration;
-using Solvonix.Core.Entities.Models.Cookie;
 using Solvonix.Core.Entities.Models.CompleteCare;
-using Solvonix.Core.Entities.Models.Home;
 using Solvonix.Core.Entities.Models.Shared;
-using Solvonix.Core.Entities.Models.WebPages;
 using Solvonix.Core.Entities.Models.WholeHealth;
-using Solvonix.Core.Entities.Models.WholeHealthPet;
 using Solvonix.Core.UI.Entities.Models;
 using Solvonix.Core.UI.Entities.Models.Home;
 using Solvonix.Core.UI.Entities.Models.WholeHealth;
-using Solvonix.Core.UI.Entities.Navigation;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Account;
-using Solvonix.Core.UI.Entities.PageModels.MainTabs.Grooming;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Home.WholeHealth;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Services;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
 using Solvonix.Core.UI.Entities.PageModels.Shared;
-using Solvonix.Core.UI.Entities.PageModels.Shared.DogPicker;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
 using Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery;
 using Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator;
-using Solvonix.Core.UI.Entities.PageModels.Shared.WebPage;
 using Solvonix.Core.UI.Entities.TransferData;
 using Solvonix.Core.UI.Resources.Strings;
-using Solvonix.Core.UI.Views.MainTabs.Home;
-using Solvonix.Core.UI.Views.MainTabs.Shop;
 using Xamarin.Essentials;
-using MobileAppVersion = Solvonix.Core.UI.Entities.Settings.Version;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Home
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
     public partial class HomePageViewModel : NavigatingViewModel
     {
         public async Task CompleteCareButtonTextRedirectionNavigateActionType(

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Extensions;
 using Solvonix.Core.Entities.Models.Services;
-using Solvonix.Core.UI.Entities.Extensions;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.Models.Services;
 using Solvonix.Core.UI.Resources.Strings;

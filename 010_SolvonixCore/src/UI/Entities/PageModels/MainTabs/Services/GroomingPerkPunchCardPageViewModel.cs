@@ -11,7 +11,6 @@ using Solvonix.Core.Entities.Interfaces.Repositories;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.Services;
 using Solvonix.Core.Entities.Models.Shared;
-using Solvonix.Core.UI.Entities.Extensions;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.Models.Services;
 using Solvonix.Core.UI.Entities.TransferData;
@@ -24,6 +23,8 @@ using Xamarin.Forms.Internals;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Services
 {
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
+    using ISpaClubService = Solvonix.Core.Entities.Interfaces.Services.ISpaClubService;
     /// <summary>
     /// Loyalty punch card screen: loads punches, enrollment state and previous coupons, and drives
     /// the two server-configured appointment buttons, tooltips, enrollment and terms.

@@ -15,6 +15,7 @@ using Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
     /// <summary>
     /// Shows one loyalty coupon, fetched again by coupon number, and applies it to the cart or a
     /// repeat delivery. Each apply posts a tracking event and notifies the other page models.

@@ -17,6 +17,8 @@ using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
 {
+    using IAccountService = Solvonix.Core.Entities.Interfaces.Services.IAccountService;
+    using LoginSource = Solvonix.Core.UI.Entities.Enums.LoginSource;
     /// <summary>
     /// Explains a loyalty perk chosen by the transferred PerkType and lets a signed-in member
     /// enroll in it, or sends a guest to the login page first.

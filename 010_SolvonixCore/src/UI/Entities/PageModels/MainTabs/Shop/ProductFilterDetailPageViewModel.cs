@@ -14,6 +14,7 @@ using Xamarin.Forms.Internals;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
 {
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     /// <summary>
     /// Shows one filter's buckets as selectable items and returns the chosen buckets, keyed by that
     /// filter, to the caller's callback on apply.

@@ -17,6 +17,9 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
+using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
+using IRepeatDeliveryService = Solvonix.Core.Entities.Interfaces.Services.IRepeatDeliveryService;
+using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
 
 public class RepeatDeliveryAddOnOptionsPageViewModel : NavigatingViewModel
 {

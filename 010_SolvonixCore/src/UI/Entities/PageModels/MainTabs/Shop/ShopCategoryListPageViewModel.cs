@@ -5,8 +5,6 @@ using Solvonix.Core.Entities.Models.Shop;
 using Solvonix.Core.Entities.Models.Shop.Search;
 using Solvonix.Core.UI.Entities.Helpers;
 using Solvonix.Core.UI.Entities.Interfaces.Navigation;
-using Solvonix.Core.UI.Entities.Interfaces.Services;
-using Solvonix.Core.UI.Entities.Interfaces.Shop;
 using Solvonix.Core.UI.Entities.Models.Shop;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
@@ -14,6 +12,8 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
 {
+    using FilterParameter = Solvonix.Core.Entities.Models.Shop.Search.FilterParameter;
+    using FilterParameterType = Solvonix.Core.Entities.Models.Shop.Search.FilterParameterType;
     public class ShopCategoryListPageViewModel : ObservableObject
     {
         private ObservableCollection<ShopCategoryDisplayModel> _categories;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using DryIoc.ImTools;
 using Solvonix.Core.Entities.Enums.Auth;
 using Solvonix.Core.Entities.Enums.Shared;
 using Solvonix.Core.Entities.Extensions;
@@ -29,6 +28,7 @@ using Xamarin.Essentials;
 
 namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
 {
+    using StaticDataSelectionType = Solvonix.Core.Entities.Enums.Shared.StaticDataSelectionType;
     public class MainPetPageViewModel : NavigatingViewModel
     {
         private Pet _currentPet;

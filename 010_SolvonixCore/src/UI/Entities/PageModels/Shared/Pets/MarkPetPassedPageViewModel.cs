@@ -1,18 +1,17 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Solvonix.Core.Entities.Helpers;
 using Solvonix.Core.Entities.Interfaces.Platform;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
-using Solvonix.Core.UI.Entities.Navigation.Shared.Pets;
 using Solvonix.Core.UI.Entities.TransferData;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
 {
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     /// <summary>
     /// Screen that marks a pet as passed away; the pet arrives through TransferredData and must be
     /// set before the save command runs.

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Exceptions;
 using Solvonix.Core.Entities.Extensions;
-using Solvonix.Core.Entities.Helpers;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Cart;

@@ -10,10 +10,8 @@ using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.UI.Entities.Helpers;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.Models.Pets;
-using Solvonix.Core.UI.Entities.Transfermodels.Home;
 using Solvonix.Core.UI.Entities.TransferData;
 using Solvonix.Core.UI.Resources.Strings;
-using Solvonix.Core.UI.Views.Pets;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.ObjectModel;
 

@@ -8,7 +8,6 @@ using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.Models.Pets;
 using Solvonix.Core.UI.Resources.Strings;
-using Solvonix.Core.UI.Views.Pets;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 

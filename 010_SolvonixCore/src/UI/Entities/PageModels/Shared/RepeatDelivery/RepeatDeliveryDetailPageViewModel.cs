@@ -22,6 +22,8 @@ using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
 {
+    using IRepeatDeliveryService = Solvonix.Core.Entities.Interfaces.Services.IRepeatDeliveryService;
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
 	/// <summary>
 	/// View model for the repeat delivery detail screen. It loads one repeat delivery by the order
 	/// id from the transferred listing. Every change the user makes is sent to the service, other

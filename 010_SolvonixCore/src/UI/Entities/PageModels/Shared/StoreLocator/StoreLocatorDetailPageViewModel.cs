@@ -19,6 +19,7 @@ using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator
 {
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
     public class StoreLocatorDetailPageViewModel : NavigatingViewModel
     {
         private int _myStoreId;

@@ -25,6 +25,10 @@ using Location = Xamarin.Essentials.Location;
 
 namespace Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
+    using ILocationService = Solvonix.Core.Entities.Interfaces.Services.ILocationService;
+    using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;
+    using MapViewRegionChangedArgs = Solvonix.Core.UI.Controls.Map.MapViewRegionChangedArgs;
     public class StoreLocatorPageViewModel : NavigatingViewModel
     {
         /// <summary>

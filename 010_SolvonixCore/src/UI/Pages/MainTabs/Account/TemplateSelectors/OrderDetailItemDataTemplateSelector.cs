@@ -1,5 +1,4 @@
 using System;
-using Solvonix.Core.UI.Entities.Models.Order;
 using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Account.TemplateSelectors

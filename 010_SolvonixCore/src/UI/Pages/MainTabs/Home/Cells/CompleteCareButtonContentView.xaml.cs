@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Home.Cells
 {
-    [XamlFilePath("UI/Pages/MainTabs/Home/Cells/CompleteCareButtonContentView.xaml")]
     public partial class CompleteCareButtonContentView : ContentView
     {
         public CompleteCareButtonContentView()

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Home.Cells
 {
-    [XamlFilePath("UI/Pages/MainTabs/Home/Cells/CompleteCareRepeatDeliveryContentView.xaml")]
     public partial class CompleteCareRepeatDeliveryContentView
     {
         public CompleteCareRepeatDeliveryContentView()

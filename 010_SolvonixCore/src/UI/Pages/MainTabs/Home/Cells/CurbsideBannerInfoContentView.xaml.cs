@@ -1,5 +1,4 @@
 using Solvonix.Core.UI.Resources.Strings;
-using Solvonix.Core.UI.ViewModels.MainTabs.Home.Cells;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

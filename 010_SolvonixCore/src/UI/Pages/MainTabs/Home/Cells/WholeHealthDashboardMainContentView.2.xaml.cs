@@ -1,9 +1,7 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
 using FFImageLoading.Transformations;
-using Solvonix.Core.UI.Controls.ProgressBars;
 using Solvonix.Core.UI.Effects;
-using Solvonix.Core.UI.Pages.MainTabs.Home.TemplateSelectors;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;

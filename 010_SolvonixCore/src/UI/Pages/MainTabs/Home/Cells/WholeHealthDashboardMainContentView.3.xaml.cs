@@ -1,4 +1,3 @@
-using Solvonix.Core.UI.Controls.ProgressBars;
 using Xamarin.Forms;
 using Xamarin.Forms.Shapes;
 using Xamarin.Forms.Xaml;

@@ -1,7 +1,6 @@
 using System.ComponentModel.Design.Serialization;
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using Solvonix.Core.UI.Extensions;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,13 +1,10 @@
-using Solvonix.Core.Entities.Models.Cart;
 using Solvonix.Core.Entities.Models.Shop.Product;
-using Solvonix.Core.UI.Controls.ContextMenu;
 using Solvonix.Core.UI.Entities.Models.Shop;
-using Solvonix.Core.UI.Helpers.Extensions;
-using Solvonix.Core.UI.Pages.MainTabs.Shop.ProductDetail;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace Solvonix.Core.UI.Pages.MainTabs.Shop.Cells
 {
+    using Product = Solvonix.Core.Entities.Models.Shop.Product.Product;
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProductListingItemContentView : ContentView
     {

@@ -1,10 +1,6 @@
 using System.Reactive.Linq;
 using Solvonix.Core.UI.Entities.Models.Shop;
-using Solvonix.Core.UI.Infra;
-using Solvonix.Core.UI.Pages.MainTabs.Shop.Modals;
 using Akavache;
-using Solvonix.Core.UI.Enums;
-using Solvonix.Core.UI.Services.API;
 using Xamarin.Essentials;
 using Xamarin.Essentials.Implementation;
 using Xamarin.Forms;

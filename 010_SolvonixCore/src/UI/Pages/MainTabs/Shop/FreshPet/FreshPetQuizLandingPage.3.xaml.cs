@@ -1,8 +1,6 @@
 #region
 
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet;
-using Solvonix.Core.UI.Helpers;
-using Solvonix.Core.UI.Utils.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,6 +1,5 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using Solvonix.Core.Base;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

@@ -1,7 +1,6 @@
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solvonix.Core.UI.Entities.Constants.MainTabs.Shop;
 using Solvonix.Core.UI.Entities.Enums;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Shop.FreshPet

@@ -1,6 +1,3 @@
-using Solvonix.Core.UI.Components.Extensions;
-using Solvonix.Core.UI.Controls.TemplatedControls;
-using Solvonix.Core.UI.Entities.Events;
 using Solvonix.Core.UI.Entities.Models.Pets;
 using Solvonix.Core.UI.Entities.Models.Pets.FreshPet;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet;

@@ -1,7 +1,5 @@
-using Solvonix.Core.UI.Components;
 using Solvonix.Core.UI.Entities.Constants;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet;
-using Solvonix.Core.UI.Pages.MainTabs.Shop.Common;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;

@@ -2,7 +2,6 @@ using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using Solvonix.Core.UI.Controls.Views;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet;
-using Solvonix.Core.UI.Entities.SourceGenLists;
 using SkiaSharp;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

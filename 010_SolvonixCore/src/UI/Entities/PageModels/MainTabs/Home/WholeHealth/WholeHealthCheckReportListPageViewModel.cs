@@ -4,7 +4,6 @@ using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.WholeHealth;
 using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.Models.WholeHealth;
-using Solvonix.Core.UI.Entities.ViewModels;
 using Solvonix.Core.UI.Resources.Strings;
 using System;
 using System.Collections.Generic;

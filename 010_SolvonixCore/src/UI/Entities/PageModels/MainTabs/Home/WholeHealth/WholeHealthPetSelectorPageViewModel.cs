@@ -7,7 +7,6 @@ using Solvonix.Core.UI.Entities.Interfaces.Common;
 using Solvonix.Core.UI.Entities.Models.WholeHealth;
 using Solvonix.Core.UI.Entities.PageModels.Shared.Pets;
 using Solvonix.Core.UI.Entities.TransferData;
-using Solvonix.Core.UI.Entities.ViewModels;
 using Solvonix.Core.UI.Resources.Strings;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml.Diagnostics;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Home.Controls.Membership
 {
-	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("UI/Pages/MainTabs/Home/Controls/Membership/HomeVitalCareMemberContentView.xaml")]
 	public partial class HomeVitalCareMemberContentView : global::Xamarin.Forms.ContentView
 	{
 		/// <summary>

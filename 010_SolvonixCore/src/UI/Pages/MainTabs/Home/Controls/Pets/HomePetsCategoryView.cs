@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Home;
-using Solvonix.Core.UI.Extensions;
 using Xamarin.Forms;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Home.Controls.Pets

@@ -12,15 +12,11 @@ using Xamarin.Essentials;
 using FFImageLoading.Work;
 using FFImageLoading.Forms;
 using Solvonix.Core.UI.Controls;
-using Solvonix.Core.UI.Entities.Models.CompleteCare;
-using Solvonix.Core.UI.Entities.Enumerations.Home.ErrorTypes;
-using Solvonix.Core.UI.Entities.PageModels.MainTabs.Home.Controls.Pets;
-using Solvonix.Core.UI.Entities.PageModels.MainTabs.CompleteCare.Sections.CompleteCareDashboard;
 using Solvonix.Core.UI.Resources.Strings;
-using Solvonix.Core.UI.Services.System.Abstractions;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Home.Controls.Pets
 {
+    using DeviceInfo = Xamarin.Essentials.DeviceInfo;
 	public partial class HomePetsSliderContentView: ContentView
 	{
 		#region Fields

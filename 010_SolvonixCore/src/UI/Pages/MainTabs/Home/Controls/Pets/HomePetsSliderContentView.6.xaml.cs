@@ -6,7 +6,6 @@ using Solvonix.Core.UI.Entities.Constants;
 using Solvonix.Core.UI.Entities.Models.Pets;
 using Solvonix.Core.UI.Entities.Models.Home;
 using Solvonix.Core.UI;
-using Solvonix.Core.UI.Helpers;
 using Solvonix.Core.UI.Pages.MainTabs.Home;
 using Solvonix.Core.UI.Resources.Strings;
 

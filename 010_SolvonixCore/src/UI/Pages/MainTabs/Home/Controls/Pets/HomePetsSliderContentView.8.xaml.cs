@@ -1,7 +1,5 @@
 using Xamarin.CommunityToolkit.Extensions;
 using Solvonix.Core.UI.Entities.Models.Home;
-using Solvonix.Core.UI.Pages.PetCare;
-using Solvonix.Core.UI.Pages.PetCare.CompleteCare;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,9 +1,7 @@
 using System;
-using Solvonix.Core.Extensions;
 using Solvonix.Core.UI.ContentViews;
 using Solvonix.Core.UI.Controls.Views;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet.Quiz;
-using Solvonix.Core.UI.Entities.QuizProgressTypes;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

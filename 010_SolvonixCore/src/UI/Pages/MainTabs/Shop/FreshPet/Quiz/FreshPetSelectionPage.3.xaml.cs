@@ -1,7 +1,6 @@
 using FFImageLoading.Svg.Forms;
 using FFImageLoading.Transformations;
 using Solvonix.Core.UI.Controls.Views;
-using Solvonix.Core.UI.DataTemplates.FreshPet.Quiz;
 using Solvonix.Core.UI.Entities.Models.Pets.FreshPet;
 using Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop.FreshPet.Quiz;
 using Solvonix.Core.UI.Resources.Strings;
