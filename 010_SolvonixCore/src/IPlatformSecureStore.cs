@@ -1,15 +1,10 @@
-using System.Threading.Tasks;
-
 namespace Solvonix.Core
 {
     /// <summary>
     /// The platform's own secure storage (the Android key store), read by SecureStoreService to move
     /// older values into the secure cache.
     /// </summary>
-    public interface IPlatformSecureStore
+    public interface IPlatformSecureStore : Solvonix.SAL.ISecureStore
     {
-        Task<T> RetrieveAsync<T>(string key) where T : new();
-
-        Task RemoveAsync(string key);
     }
 }
