@@ -11,6 +11,8 @@ namespace Solvonix.Core
         Default,
         Done,
         Next,
-        Previous
+        Previous,
+        Go,
+        Send
     }
 }

@@ -21,6 +21,8 @@ namespace Solvonix.Core
         [Description("completed")]
         Completed,
         [Description("departed")]
-        Departed
+        Departed,
+        // No order carries the partner id; never sent.
+        None
     }
 }

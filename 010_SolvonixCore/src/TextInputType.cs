@@ -16,6 +16,11 @@ namespace Solvonix.Core
         Weight,
         CapWords,
         CapWordsNoCorrection,
-        TextArea
+        TextArea,
+        // Keyboards the Android entry renderer also offers for a KeyboardType given by name.
+        TextCapitalizedCharacter,
+        TextCapitalizedSentence,
+        NumericPassword,
+        Url
     }
 }

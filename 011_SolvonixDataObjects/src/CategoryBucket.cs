@@ -10,5 +10,6 @@ namespace Solvonix.DataObjects
         public string Title { get; set; }
         public int Count { get; set; }
         public string Value { get; set; }
+        public bool IsSelected { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace Solvonix.DataObjects
         public string Name { get; set; }
         public string Id { get; set; }
         public string Dropdown { get; set; }
+        public string Description { get; set; }
     }
 }

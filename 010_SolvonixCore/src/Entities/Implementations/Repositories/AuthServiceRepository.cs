@@ -30,6 +30,8 @@ using Solvonix.Core.UI.Entities.Enums;
 
 namespace Solvonix.Core.Entities.Implementations.Repositories
 {
+    using GoogleAccountInfo = Solvonix.Core.Entities.Models.Auth.Google.GoogleAccountInfo;
+    using LoginResult = IdentityModel.OidcClient.LoginResult;
     using IAnalyticsService = Solvonix.Core.Entities.Interfaces.Services.IAnalyticsService;
     using IAppleSignInService = Solvonix.Core.Entities.Interfaces.Services.Auth.IAppleSignInService;
     using IGoogleSignInService = Solvonix.Core.Entities.Interfaces.Services.Auth.IGoogleSignInService;
@@ -245,7 +247,7 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
             
             // This is to coordinate with WC for their registration purposes
             var googleAccountInfo = await _authService.CheckGoogleUserAsync(signInInfo.IdToken);
-            signInInfo.ActionType = googleAccountInfo.ActionType ?? SocialSignInActionType.ExternalLinkUpdate;
+            signInInfo.ActionType = googleAccountInfo.ActionType.GetValueOrDefault();
 
             return signInInfo;
         }
@@ -354,7 +356,7 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
 
             var auth0UserId = GetAuth0Username(result.User.Claims);
             
-            var cachedUserSession = await _authService.ExchangeAuth0TokenAsync(result.AccessToken, email, isPerformingLogin: true, verifyTokenBeforePersist: true, auth0UserId: auth0UserId);
+            var cachedUserSession = await _authService.ExchangeAuth0TokenAsync(result.AccessToken, email, isManualLogin: true, auth0userId: auth0UserId);
             cachedUserSession.RefreshToken = result.RefreshToken;
             cachedUserSession.IsSocialSignIn = IsAuth0ViaSocialSignIn(auth0UserId);
             cachedUserSession.SocialSignInType = GetAuth0SocialSignInType(auth0UserId);
@@ -486,9 +488,8 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
                 
                 var newSessions = await _authService.ExchangeAuth0TokenAsync(result.AccessToken,
                     cachedUserSession.Username,
-                    verifyTokenBeforePersist: false,
-                    isPerformingLogin: false,
-                    auth0UserId: migrationRequired ? auth0UserId : string.Empty);
+                    isManualLogin: false,
+                    auth0userId: migrationRequired ? auth0UserId : string.Empty);
                 
                 newSessions.RefreshToken = result.RefreshToken.IsBlank() ? cachedUserSession.RefreshToken : result.RefreshToken;
                 newSessions.IsSocialSignIn = IsAuth0ViaSocialSignIn(auth0UserId);
@@ -673,7 +674,7 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
             if (auth0UserId.Contains("google"))
                 return Auth0SocialSignInType.Google;
 
-            return auth0UserId.Contains("apple") ? Auth0SocialSignInType.Apple : Auth0SocialSignInType.None;
+            return auth0UserId.Contains("apple") ? Auth0SocialSignInType.Apple : Auth0SocialSignInType.Password;
         }
         
         private void TrackRefreshTokenError(Exception ex, UserSession userSession)

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Solvonix.Core.Entities.Interfaces.Repositories;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.CompleteCare;
-using CompleteCareResponse = Solvonix.DataObjects.CompleteCareResponse;
 
 namespace Solvonix.Core.Entities.Implementations.Repositories
 {

@@ -35,7 +35,7 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
             // Not awaited. Its body runs synchronously before the first await, so the settings are
             // updated before the DB insert starts.
             CacheToPreferencesAsync(search);
-            return _db.InsertObject<SearchTerm>(search.CacheKey, search);
+            return _db.InsertObject<SearchTerm>(search.Id, search);
         }
 
         public Task ClearRecentSearches()
@@ -54,9 +54,9 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
                 if (!existingSearchTerms.IsBlank())
                 {
                     searchTermsToCache = JsonConvert.DeserializeObject<List<SearchTerm>>(_cachedSettingsHelper.RecentSearchTerms);
-                    // A term whose CacheKey is already listed is not re-added or moved, so the
+                    // A term whose Id is already listed is not re-added or moved, so the
                     // settings list keeps first-seen order.
-                    if (searchTermsToCache.Any(i => i.CacheKey == search.CacheKey))
+                    if (searchTermsToCache.Any(i => i.Id == search.Id))
                         return;
                     searchTermsToCache.Add(search);
                 }

@@ -31,7 +31,7 @@ public class WholeHealthService : IWholeHealthService
 		uriBuilder.AppendUrlSegment(string.Format("{0}/whole-health-check", petMasterId));
 		var message = new HttpRequestMessage(HttpMethod.Get, uriBuilder.Uri);
 
-		var resp = await _restClient.RequestAsync<WholeHealthResponse>(message, cacheResults: true);
+		var resp = await _restClient.RequestAsync<WholeHealthResponse>(message);
 
 		// Only the payload is returned; no status is checked in this method.
 		return resp.Data;
@@ -43,7 +43,7 @@ public class WholeHealthService : IWholeHealthService
 		uriBuilder.AppendUrlSegment(string.Format("whole-health-dashboard/{0}", petId));
 		var message = new HttpRequestMessage(HttpMethod.Get, uriBuilder.Uri);
 
-		var resp = await _restClient.RequestAsync<WholeHealthDashboardResponse>(message, cacheResults: true);
+		var resp = await _restClient.RequestAsync<WholeHealthDashboardResponse>(message);
 
 		return resp.Data;
 	}
@@ -56,7 +56,7 @@ public class WholeHealthService : IWholeHealthService
 		// The whole list is sent as one body, so the list's order is the order being saved.
 		message.AddJsonContent(items, true);
 
-		await _restClient.RequestAsync(message, cacheResults: true);
+		await _restClient.RequestAsync(message);
 	}
 
 	public async Task PostWholeHealthDismissAsync(WholeHealthDashboardItem item)
@@ -66,7 +66,7 @@ public class WholeHealthService : IWholeHealthService
 		var message = new HttpRequestMessage(HttpMethod.Post, uriBuilder.Uri);
 		message.AddJsonContent(item, true);
 
-		await _restClient.RequestAsync(message, cacheResults: true);
+		await _restClient.RequestAsync(message);
 	}
 
 	public async Task UndoWholeHealthDismissAsync(WholeHealthDashboardItem item)
@@ -78,6 +78,6 @@ public class WholeHealthService : IWholeHealthService
 		var message = new HttpRequestMessage(HttpMethod.Put, uriBuilder.Uri);
 		message.AddJsonContent(item, true);
 
-		await _restClient.RequestAsync(message, cacheResults: true);
+		await _restClient.RequestAsync(message);
 	}
 }

@@ -7,6 +7,8 @@ using Solvonix.Core.Entities.Models.Auth.Google;
 
 namespace Solvonix.Core.Entities.Interfaces.Repositories
 {
+    using GoogleAccountInfo = Solvonix.Core.Entities.Models.Auth.Google.GoogleAccountInfo;
+    using LoginResult = IdentityModel.OidcClient.LoginResult;
     /// <summary>
     /// Session and token handling for password, Apple, Google and OidcClient sign-in.
     /// </summary>

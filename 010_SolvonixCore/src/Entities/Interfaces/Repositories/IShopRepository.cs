@@ -4,7 +4,6 @@ using Solvonix.Core.Entities.Models.Data;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Product;
 using Solvonix.Core.Entities.Models.Shop.Search;
-using ProductListing = Solvonix.DataObjects.ProductListing;
 
 namespace Solvonix.Core.Entities.Interfaces.Repositories
 {

@@ -1,6 +1,5 @@
 using Solvonix.Core.Entities.Models.CompleteCare;
 using System.Threading.Tasks;
-using CompleteCareResponse = Solvonix.DataObjects.CompleteCareResponse;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

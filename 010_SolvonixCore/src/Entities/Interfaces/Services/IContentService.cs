@@ -6,7 +6,6 @@ using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop.Product;
 using Solvonix.Core.Entities.Models.Shop.Search;
 using Offer = Solvonix.DataObjects.Offer;
-using ProductListing = Solvonix.DataObjects.ProductListing;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

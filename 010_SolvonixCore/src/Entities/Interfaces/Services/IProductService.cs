@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Solvonix.Core.Entities.Models.Data;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.Entities.Models.Shop;
 using Solvonix.Core.Entities.Models.Shop.Product;
 using Solvonix.Core.Entities.Models.Shop.Search;
+using ProductListingSearchResponse = Solvonix.DataObjects.ProductListingSearchResponse;
 
 namespace Solvonix.Core.Entities.Interfaces.Services
 {

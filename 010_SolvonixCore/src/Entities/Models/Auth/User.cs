@@ -18,6 +18,8 @@ namespace Solvonix.Core.Entities.Models.Auth
 
         public string Email { get; set; }
 
-        public List<ShippingAddress> ListOfShippingAddresses { get; set; }
+        public Name Name { get; set; }
+
+        public List<Address> ListOfShippingAddresses { get; set; }
     }
 }

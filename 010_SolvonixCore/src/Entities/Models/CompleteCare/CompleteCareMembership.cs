@@ -1,11 +1,19 @@
+using System;
+using Solvonix.Core.Entities.Interfaces.Data;
+
 namespace Solvonix.Core.Entities.Models.CompleteCare
 {
     /// <summary>
     /// The member's rewards progress: grooming and nutrition counts toward their rewards, the
     /// points still needed and the rewards available.
     /// </summary>
-    public class CompleteCareMembership
+    public class CompleteCareMembership : ICachedEntity
     {
+        /// <summary>Kept in the local cache under one fixed key.</summary>
+        public string CacheKey => "MembershipData";
+
+        public DateTime DateLastCached { get; set; }
+
         public bool IsVitalCareMember { get; set; }
 
         public int GroomingCompleted { get; set; }

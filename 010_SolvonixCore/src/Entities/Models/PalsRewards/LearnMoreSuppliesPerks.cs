@@ -1,9 +1,16 @@
+using System.Collections.Generic;
+
 namespace Solvonix.Core.Entities.Models.PalsRewards
 {
     /// <summary>
-    /// Named by this version's signatures and models; none of its members is read here.
+    /// The supplies perk's learn-more copy: image, title, body lines and the offer's date range.
     /// </summary>
     public class LearnMoreSuppliesPerks
     {
+        public string SpLearnMoreImageUrl { get; set; }
+        public string SpPdpLearnMoreTitle { get; set; }
+        public List<string> SpPdpLearnMoreBodyText1 { get; set; }
+        public string SpPdpLearnMoreBodyText2 { get; set; }
+        public string SpLearnMoreDateRange { get; set; }
     }
 }

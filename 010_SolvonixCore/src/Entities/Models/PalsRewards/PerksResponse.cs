@@ -1,9 +1,10 @@
 namespace Solvonix.Core.Entities.Models.PalsRewards
 {
     /// <summary>
-    /// Named by this version's signatures and models; none of its members is read here.
+    /// A perk's rewards reply; the supplies perk carries its learn-more copy.
     /// </summary>
     public class PerksResponse
     {
+        public LearnMoreSuppliesPerks LearnMoreSuppliesPerk { get; set; }
     }
 }

@@ -7,6 +7,8 @@ namespace Solvonix.Core.Entities.Models.Shared
     /// </summary>
     public class RepeatDeliverySummary
     {
+        public string RepeatDeliveryOrderId { get; set; }
+
         public string NextRepeatDeliveryShipDate { get; set; }
 
         public string RepeatDeliveryFrequency { get; set; }

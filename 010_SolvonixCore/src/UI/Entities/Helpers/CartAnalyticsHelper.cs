@@ -86,7 +86,7 @@ namespace Solvonix.Core.UI.Entities.Helpers
                         rdAdded += product.Quantity;
                         // Repeat-delivery items are priced with the repeat-delivery flag, so this
                         // value can differ from the same items' one-time price.
-                        rdValue += product.UserPrice.GetActualPrice(isRepeatDelivery: true) * product.Quantity;
+                        rdValue += product.UserPrice.GetActualPrice(checkRepeatDeliveryPrice: true) * product.Quantity;
                         rdItemsList.Add(product.Sku);
                         isRdShipment = true;
                     }

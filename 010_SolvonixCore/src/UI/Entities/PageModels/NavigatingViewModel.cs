@@ -39,6 +39,7 @@ namespace Solvonix.Core.UI.Entities.PageModels
         private string _errorText;
         private bool _loadCompleted;
         private bool _showErrorScreen;
+        private bool _isGuestUserViewVisible;
         private object _transferredData;
 
         protected NavigatingViewModel(INavigatingViewModelHelper navigatingViewModelHelper)
@@ -121,6 +122,13 @@ namespace Solvonix.Core.UI.Entities.PageModels
             set => SetProperty(ref _showErrorScreen, value);
         }
 
+        /// <summary>Whether the page shows its signed-out (guest) view.</summary>
+        public bool IsGuestUserViewVisible
+        {
+            get => _isGuestUserViewVisible;
+            set => SetProperty(ref _isGuestUserViewVisible, value);
+        }
+
         public bool IsModal { get; set; }
 
         /// <summary>Set before opening another screen so the next appearing skips one load.</summary>
@@ -198,14 +206,19 @@ namespace Solvonix.Core.UI.Entities.PageModels
             ShowErrorScreen = true;
         }
 
-        protected Task DisplayMessage(string title, string message)
+        /// <summary>A message with an OK button; with no title and message it is the generic error.</summary>
+        protected Task DisplayMessage(string title = null, string message = null, string confirmationButtonText = null)
         {
-            return DialogHelper.ShowMessage(title, message);
+            return DialogHelper.ShowMessage(title ?? AppResources.ErrorText, message ?? AppResources.SomethingWentWrongErrorMessageText, confirmationButtonText);
         }
 
-        protected Task<bool> ConfirmAsync(string title, string message, string confirmationButtonText, string cancelText)
+        /// <summary>True when the user confirms; then confirmAction, when given, runs.</summary>
+        protected async Task<bool> ConfirmAsync(string title, string message, string confirmationButtonText, string cancelText, Func<Task> confirmAction = null)
         {
-            return DialogHelper.ConfirmAsync(title, message, confirmationButtonText, cancelText);
+            var confirmed = await DialogHelper.ConfirmAsync(title, message, confirmationButtonText, cancelText);
+            if (confirmed && confirmAction != null)
+                await confirmAction();
+            return confirmed;
         }
 
         protected Task<string> DisplayActionSheet(string title, params string[] options)

@@ -5,15 +5,129 @@ namespace Solvonix.Core.UI.Resources.Strings {
     /// </summary>
     public partial class AppResources {
         
+        public static string AccountSettingsText {
+            get {
+                return ResourceManager.GetString("AccountSettingsText", resourceCulture);
+            }
+        }
+        
         public static string ActionNeededText {
             get {
                 return ResourceManager.GetString("ActionNeededText", resourceCulture);
             }
         }
         
+        public static string ActionRequiredText {
+            get {
+                return ResourceManager.GetString("ActionRequiredText", resourceCulture);
+            }
+        }
+        
+        public static string AddAnAddressText {
+            get {
+                return ResourceManager.GetString("AddAnAddressText", resourceCulture);
+            }
+        }
+        
         public static string AddItBackText {
             get {
                 return ResourceManager.GetString("AddItBackText", resourceCulture);
+            }
+        }
+        
+        public static string AddNewShippingAddressText {
+            get {
+                return ResourceManager.GetString("AddNewShippingAddressText", resourceCulture);
+            }
+        }
+        
+        public static string AddOnsText {
+            get {
+                return ResourceManager.GetString("AddOnsText", resourceCulture);
+            }
+        }
+        
+        public static string AddPetText {
+            get {
+                return ResourceManager.GetString("AddPetText", resourceCulture);
+            }
+        }
+        
+        public static string AddText {
+            get {
+                return ResourceManager.GetString("AddText", resourceCulture);
+            }
+        }
+        
+        public static string AddToText {
+            get {
+                return ResourceManager.GetString("AddToText", resourceCulture);
+            }
+        }
+        
+        public static string AdditionalInformationText {
+            get {
+                return ResourceManager.GetString("AdditionalInformationText", resourceCulture);
+            }
+        }
+        
+        public static string AddressBookDisplayText {
+            get {
+                return ResourceManager.GetString("AddressBookDisplayText", resourceCulture);
+            }
+        }
+        
+        public static string AllergiesText {
+            get {
+                return ResourceManager.GetString("AllergiesText", resourceCulture);
+            }
+        }
+        
+        public static string And {
+            get {
+                return ResourceManager.GetString("And", resourceCulture);
+            }
+        }
+        
+        public static string AppInformation {
+            get {
+                return ResourceManager.GetString("AppInformation", resourceCulture);
+            }
+        }
+        
+        public static string AppliedText {
+            get {
+                return ResourceManager.GetString("AppliedText", resourceCulture);
+            }
+        }
+        
+        public static string ApplyPromoCodeToCartText {
+            get {
+                return ResourceManager.GetString("ApplyPromoCodeToCartText", resourceCulture);
+            }
+        }
+        
+        public static string ApplyText {
+            get {
+                return ResourceManager.GetString("ApplyText", resourceCulture);
+            }
+        }
+        
+        public static string AquaticsDepartment {
+            get {
+                return ResourceManager.GetString("AquaticsDepartment", resourceCulture);
+            }
+        }
+        
+        public static string BackText {
+            get {
+                return ResourceManager.GetString("BackText", resourceCulture);
+            }
+        }
+        
+        public static string BagsAwayFromAFreeBagOfFoodText {
+            get {
+                return ResourceManager.GetString("BagsAwayFromAFreeBagOfFoodText", resourceCulture);
             }
         }
         
@@ -53,9 +167,21 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string BirthdayText {
+            get {
+                return ResourceManager.GetString("BirthdayText", resourceCulture);
+            }
+        }
+        
         public static string BookAGroomingAppointmentText {
             get {
                 return ResourceManager.GetString("BookAGroomingAppointmentText", resourceCulture);
+            }
+        }
+        
+        public static string BookGroomingOnline {
+            get {
+                return ResourceManager.GetString("BookGroomingOnline", resourceCulture);
             }
         }
         
@@ -71,9 +197,39 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string BuyBagsOfFoodReceive10Text {
+            get {
+                return ResourceManager.GetString("BuyBagsOfFoodReceive10Text", resourceCulture);
+            }
+        }
+        
+        public static string BuyBagsOfFoodReceive8Text {
+            get {
+                return ResourceManager.GetString("BuyBagsOfFoodReceive8Text", resourceCulture);
+            }
+        }
+        
+        public static string BuyItAgainText {
+            get {
+                return ResourceManager.GetString("BuyItAgainText", resourceCulture);
+            }
+        }
+        
+        public static string CameFromText {
+            get {
+                return ResourceManager.GetString("CameFromText", resourceCulture);
+            }
+        }
+        
         public static string CancelText {
             get {
                 return ResourceManager.GetString("CancelText", resourceCulture);
+            }
+        }
+        
+        public static string CatText {
+            get {
+                return ResourceManager.GetString("CatText", resourceCulture);
             }
         }
         
@@ -92,6 +248,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string Cell {
             get {
                 return ResourceManager.GetString("Cell", resourceCulture);
+            }
+        }
+        
+        public static string ChangePasswordHelpText {
+            get {
+                return ResourceManager.GetString("ChangePasswordHelpText", resourceCulture);
             }
         }
         
@@ -146,6 +308,18 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string CheckoutRDToggleOnAccessibilityText {
             get {
                 return ResourceManager.GetString("CheckoutRDToggleOnAccessibilityText", resourceCulture);
+            }
+        }
+        
+        public static string ChoosePickupLocationText {
+            get {
+                return ResourceManager.GetString("ChoosePickupLocationText", resourceCulture);
+            }
+        }
+        
+        public static string CityStateZip {
+            get {
+                return ResourceManager.GetString("CityStateZip", resourceCulture);
             }
         }
         
@@ -209,6 +383,18 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string FreshPetCustomMealsText {
+            get {
+                return ResourceManager.GetString("FreshPetCustomMealsText", resourceCulture);
+            }
+        }
+        
+        public static string FreshPetDefaultDogText {
+            get {
+                return ResourceManager.GetString("FreshPetDefaultDogText", resourceCulture);
+            }
+        }
+        
         public static string FreshPetItemRemovedText {
             get {
                 return ResourceManager.GetString("FreshPetItemRemovedText", resourceCulture);
@@ -227,6 +413,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string GetStartedText {
+            get {
+                return ResourceManager.GetString("GetStartedText", resourceCulture);
+            }
+        }
+        
         public static string GroomingText {
             get {
                 return ResourceManager.GetString("GroomingText", resourceCulture);
@@ -236,6 +428,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string GuaranteedDeliveryText {
             get {
                 return ResourceManager.GetString("GuaranteedDeliveryText", resourceCulture);
+            }
+        }
+        
+        public static string HasRepeatDeliveryText {
+            get {
+                return ResourceManager.GetString("HasRepeatDeliveryText", resourceCulture);
             }
         }
         
@@ -263,6 +461,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string IfYouStillHaveActiveMembershipsText {
+            get {
+                return ResourceManager.GetString("IfYouStillHaveActiveMembershipsText", resourceCulture);
+            }
+        }
+        
         public static string ImMovingText {
             get {
                 return ResourceManager.GetString("ImMovingText", resourceCulture);
@@ -272,6 +476,18 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string ImageText {
             get {
                 return ResourceManager.GetString("ImageText", resourceCulture);
+            }
+        }
+        
+        public static string InLovingMemory {
+            get {
+                return ResourceManager.GetString("InLovingMemory", resourceCulture);
+            }
+        }
+        
+        public static string InLovingMemoryDescription {
+            get {
+                return ResourceManager.GetString("InLovingMemoryDescription", resourceCulture);
             }
         }
         
@@ -311,6 +527,24 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string InventoryCallMsgText {
+            get {
+                return ResourceManager.GetString("InventoryCallMsgText", resourceCulture);
+            }
+        }
+        
+        public static string IssuedOn {
+            get {
+                return ResourceManager.GetString("IssuedOn", resourceCulture);
+            }
+        }
+        
+        public static string ItemAddedText {
+            get {
+                return ResourceManager.GetString("ItemAddedText", resourceCulture);
+            }
+        }
+        
         public static string ItemDismissedText {
             get {
                 return ResourceManager.GetString("ItemDismissedText", resourceCulture);
@@ -320,6 +554,18 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string ItemText {
             get {
                 return ResourceManager.GetString("ItemText", resourceCulture);
+            }
+        }
+        
+        public static string KeepBuyingHighQualityNutritionText {
+            get {
+                return ResourceManager.GetString("KeepBuyingHighQualityNutritionText", resourceCulture);
+            }
+        }
+        
+        public static string KeepBuyingPetNutrition {
+            get {
+                return ResourceManager.GetString("KeepBuyingPetNutrition", resourceCulture);
             }
         }
         
@@ -335,6 +581,36 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string LastNinetyDaysText {
+            get {
+                return ResourceManager.GetString("LastNinetyDaysText", resourceCulture);
+            }
+        }
+        
+        public static string LastPurchasedFilterText {
+            get {
+                return ResourceManager.GetString("LastPurchasedFilterText", resourceCulture);
+            }
+        }
+        
+        public static string LastSixtyDaysText {
+            get {
+                return ResourceManager.GetString("LastSixtyDaysText", resourceCulture);
+            }
+        }
+        
+        public static string LastThirtyDaysText {
+            get {
+                return ResourceManager.GetString("LastThirtyDaysText", resourceCulture);
+            }
+        }
+        
+        public static string LegalInformation {
+            get {
+                return ResourceManager.GetString("LegalInformation", resourceCulture);
+            }
+        }
+        
         public static string LinkActionAccessibilityText {
             get {
                 return ResourceManager.GetString("LinkActionAccessibilityText", resourceCulture);
@@ -347,9 +623,57 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string List {
+            get {
+                return ResourceManager.GetString("List", resourceCulture);
+            }
+        }
+        
         public static string ListItemsText {
             get {
                 return ResourceManager.GetString("ListItemsText", resourceCulture);
+            }
+        }
+        
+        public static string ListTabSelectedAccessibility {
+            get {
+                return ResourceManager.GetString("ListTabSelectedAccessibility", resourceCulture);
+            }
+        }
+        
+        public static string LowAvailabilityText {
+            get {
+                return ResourceManager.GetString("LowAvailabilityText", resourceCulture);
+            }
+        }
+        
+        public static string MakeFeedingHighQualityText {
+            get {
+                return ResourceManager.GetString("MakeFeedingHighQualityText", resourceCulture);
+            }
+        }
+        
+        public static string MaleText {
+            get {
+                return ResourceManager.GetString("MaleText", resourceCulture);
+            }
+        }
+        
+        public static string ManageRepeatDeliveryText {
+            get {
+                return ResourceManager.GetString("ManageRepeatDeliveryText", resourceCulture);
+            }
+        }
+        
+        public static string Map {
+            get {
+                return ResourceManager.GetString("Map", resourceCulture);
+            }
+        }
+        
+        public static string MapTabSelectedAccessibility {
+            get {
+                return ResourceManager.GetString("MapTabSelectedAccessibility", resourceCulture);
             }
         }
         
@@ -359,9 +683,27 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string MayNotBeInStockText {
+            get {
+                return ResourceManager.GetString("MayNotBeInStockText", resourceCulture);
+            }
+        }
+        
+        public static string MedicalConditionsText {
+            get {
+                return ResourceManager.GetString("MedicalConditionsText", resourceCulture);
+            }
+        }
+        
         public static string MedicalPrescriptionText {
             get {
                 return ResourceManager.GetString("MedicalPrescriptionText", resourceCulture);
+            }
+        }
+        
+        public static string MedicationsText {
+            get {
+                return ResourceManager.GetString("MedicationsText", resourceCulture);
             }
         }
         
@@ -377,15 +719,45 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string More {
+            get {
+                return ResourceManager.GetString("More", resourceCulture);
+            }
+        }
+        
         public static string MyPetsText {
             get {
                 return ResourceManager.GetString("MyPetsText", resourceCulture);
             }
         }
         
+        public static string MyStore {
+            get {
+                return ResourceManager.GetString("MyStore", resourceCulture);
+            }
+        }
+        
+        public static string NewAddressText {
+            get {
+                return ResourceManager.GetString("NewAddressText", resourceCulture);
+            }
+        }
+        
         public static string NewPasswordAllCapsText {
             get {
                 return ResourceManager.GetString("NewPasswordAllCapsText", resourceCulture);
+            }
+        }
+        
+        public static string NextText {
+            get {
+                return ResourceManager.GetString("NextText", resourceCulture);
+            }
+        }
+        
+        public static string NoAddressSavedYetText {
+            get {
+                return ResourceManager.GetString("NoAddressSavedYetText", resourceCulture);
             }
         }
         
@@ -407,6 +779,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string NoPurchasesFoundInText {
+            get {
+                return ResourceManager.GetString("NoPurchasesFoundInText", resourceCulture);
+            }
+        }
+        
         public static string NoTipText {
             get {
                 return ResourceManager.GetString("NoTipText", resourceCulture);
@@ -416,6 +794,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string NotGettingEnoughProductText {
             get {
                 return ResourceManager.GetString("NotGettingEnoughProductText", resourceCulture);
+            }
+        }
+        
+        public static string NotSeeingAllYourPunchesText {
+            get {
+                return ResourceManager.GetString("NotSeeingAllYourPunchesText", resourceCulture);
             }
         }
         
@@ -437,6 +821,18 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string NutritionPerkText {
+            get {
+                return ResourceManager.GetString("NutritionPerkText", resourceCulture);
+            }
+        }
+        
+        public static string NutritionText {
+            get {
+                return ResourceManager.GetString("NutritionText", resourceCulture);
+            }
+        }
+        
         public static string OfText {
             get {
                 return ResourceManager.GetString("OfText", resourceCulture);
@@ -449,9 +845,21 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string OnceText {
+            get {
+                return ResourceManager.GetString("OnceText", resourceCulture);
+            }
+        }
+        
         public static string OptionText {
             get {
                 return ResourceManager.GetString("OptionText", resourceCulture);
+            }
+        }
+        
+        public static string OrText {
+            get {
+                return ResourceManager.GetString("OrText", resourceCulture);
             }
         }
         
@@ -497,9 +905,33 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string PartnerAccountDescText {
+            get {
+                return ResourceManager.GetString("PartnerAccountDescText", resourceCulture);
+            }
+        }
+        
+        public static string PartnerAccountText {
+            get {
+                return ResourceManager.GetString("PartnerAccountText", resourceCulture);
+            }
+        }
+        
         public static string PasswordChangedSuccessfullyText {
             get {
                 return ResourceManager.GetString("PasswordChangedSuccessfullyText", resourceCulture);
+            }
+        }
+        
+        public static string PauseRepeatDeliveryMessageText {
+            get {
+                return ResourceManager.GetString("PauseRepeatDeliveryMessageText", resourceCulture);
+            }
+        }
+        
+        public static string PauseRepeatDeliveryText {
+            get {
+                return ResourceManager.GetString("PauseRepeatDeliveryText", resourceCulture);
             }
         }
         
@@ -527,9 +959,21 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string PaypalText {
+            get {
+                return ResourceManager.GetString("PaypalText", resourceCulture);
+            }
+        }
+        
         public static string PendingText {
             get {
                 return ResourceManager.GetString("PendingText", resourceCulture);
+            }
+        }
+        
+        public static string PetDetailsUpdatedSuccessfullyText {
+            get {
+                return ResourceManager.GetString("PetDetailsUpdatedSuccessfullyText", resourceCulture);
             }
         }
         
@@ -545,6 +989,54 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string PetListItemsAccessibilityText {
+            get {
+                return ResourceManager.GetString("PetListItemsAccessibilityText", resourceCulture);
+            }
+        }
+        
+        public static string PetMemorialHideConfirmationText {
+            get {
+                return ResourceManager.GetString("PetMemorialHideConfirmationText", resourceCulture);
+            }
+        }
+        
+        public static string PetNameAsteriskText {
+            get {
+                return ResourceManager.GetString("PetNameAsteriskText", resourceCulture);
+            }
+        }
+        
+        public static string PetNameText {
+            get {
+                return ResourceManager.GetString("PetNameText", resourceCulture);
+            }
+        }
+        
+        public static string PetProfilePictureSaveErrorText {
+            get {
+                return ResourceManager.GetString("PetProfilePictureSaveErrorText", resourceCulture);
+            }
+        }
+        
+        public static string PetText {
+            get {
+                return ResourceManager.GetString("PetText", resourceCulture);
+            }
+        }
+        
+        public static string PetTypeAccessibilityText {
+            get {
+                return ResourceManager.GetString("PetTypeAccessibilityText", resourceCulture);
+            }
+        }
+        
+        public static string PharmacyText {
+            get {
+                return ResourceManager.GetString("PharmacyText", resourceCulture);
+            }
+        }
+        
         public static string PhoneNumberText {
             get {
                 return ResourceManager.GetString("PhoneNumberText", resourceCulture);
@@ -554,6 +1046,42 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string PhoneNumberValidInfoText {
             get {
                 return ResourceManager.GetString("PhoneNumberValidInfoText", resourceCulture);
+            }
+        }
+        
+        public static string PickQuantityText {
+            get {
+                return ResourceManager.GetString("PickQuantityText", resourceCulture);
+            }
+        }
+        
+        public static string PickupServiceUnavailableText {
+            get {
+                return ResourceManager.GetString("PickupServiceUnavailableText", resourceCulture);
+            }
+        }
+        
+        public static string PlaceOrderDateText {
+            get {
+                return ResourceManager.GetString("PlaceOrderDateText", resourceCulture);
+            }
+        }
+        
+        public static string PlaceOrderTodayText {
+            get {
+                return ResourceManager.GetString("PlaceOrderTodayText", resourceCulture);
+            }
+        }
+        
+        public static string PleaseEnterConfirmPasswordText {
+            get {
+                return ResourceManager.GetString("PleaseEnterConfirmPasswordText", resourceCulture);
+            }
+        }
+        
+        public static string PleaseEnterNewPasswordText {
+            get {
+                return ResourceManager.GetString("PleaseEnterNewPasswordText", resourceCulture);
             }
         }
         
@@ -581,6 +1109,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string PreviousText {
+            get {
+                return ResourceManager.GetString("PreviousText", resourceCulture);
+            }
+        }
+        
         public static string ProblemsUpdatingCreditCardText {
             get {
                 return ResourceManager.GetString("ProblemsUpdatingCreditCardText", resourceCulture);
@@ -590,6 +1124,12 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string ProductArrivedDamagedText {
             get {
                 return ResourceManager.GetString("ProductArrivedDamagedText", resourceCulture);
+            }
+        }
+        
+        public static string ProductDemosAndFreeSamples {
+            get {
+                return ResourceManager.GetString("ProductDemosAndFreeSamples", resourceCulture);
             }
         }
         
@@ -611,6 +1151,36 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string PromoCodeText {
+            get {
+                return ResourceManager.GetString("PromoCodeText", resourceCulture);
+            }
+        }
+        
+        public static string PromoText {
+            get {
+                return ResourceManager.GetString("PromoText", resourceCulture);
+            }
+        }
+        
+        public static string PurchasedInText {
+            get {
+                return ResourceManager.GetString("PurchasedInText", resourceCulture);
+            }
+        }
+        
+        public static string QTYText {
+            get {
+                return ResourceManager.GetString("QTYText", resourceCulture);
+            }
+        }
+        
+        public static string QualifiedPurchasesText {
+            get {
+                return ResourceManager.GetString("QualifiedPurchasesText", resourceCulture);
+            }
+        }
+        
         public static string QuantityScheduleText {
             get {
                 return ResourceManager.GetString("QuantityScheduleText", resourceCulture);
@@ -620,6 +1190,18 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string QuantityText {
             get {
                 return ResourceManager.GetString("QuantityText", resourceCulture);
+            }
+        }
+        
+        public static string RDAddOnOptionsTitleText {
+            get {
+                return ResourceManager.GetString("RDAddOnOptionsTitleText", resourceCulture);
+            }
+        }
+        
+        public static string RDFrequencyText {
+            get {
+                return ResourceManager.GetString("RDFrequencyText", resourceCulture);
             }
         }
         
@@ -650,6 +1232,30 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string ReceivedWrongItemText {
             get {
                 return ResourceManager.GetString("ReceivedWrongItemText", resourceCulture);
+            }
+        }
+        
+        public static string RecenterLocation {
+            get {
+                return ResourceManager.GetString("RecenterLocation", resourceCulture);
+            }
+        }
+        
+        public static string RedeemText {
+            get {
+                return ResourceManager.GetString("RedeemText", resourceCulture);
+            }
+        }
+        
+        public static string RedeemYourFreeBagOfFoodInStoreOrOnlineText {
+            get {
+                return ResourceManager.GetString("RedeemYourFreeBagOfFoodInStoreOrOnlineText", resourceCulture);
+            }
+        }
+        
+        public static string RemoveAddOnMessageText {
+            get {
+                return ResourceManager.GetString("RemoveAddOnMessageText", resourceCulture);
             }
         }
         
@@ -686,6 +1292,24 @@ namespace Solvonix.Core.UI.Resources.Strings {
         public static string RewardsAvailableText {
             get {
                 return ResourceManager.GetString("RewardsAvailableText", resourceCulture);
+            }
+        }
+        
+        public static string RuhOhText {
+            get {
+                return ResourceManager.GetString("RuhOhText", resourceCulture);
+            }
+        }
+        
+        public static string RxMedicinePetMedicalConditionsText {
+            get {
+                return ResourceManager.GetString("RxMedicinePetMedicalConditionsText", resourceCulture);
+            }
+        }
+        
+        public static string RxMedicinePetMedicationsText {
+            get {
+                return ResourceManager.GetString("RxMedicinePetMedicationsText", resourceCulture);
             }
         }
         
@@ -731,9 +1355,27 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string SearchStoreField {
+            get {
+                return ResourceManager.GetString("SearchStoreField", resourceCulture);
+            }
+        }
+        
+        public static string SearchStoreFieldExampleInput {
+            get {
+                return ResourceManager.GetString("SearchStoreFieldExampleInput", resourceCulture);
+            }
+        }
+        
         public static string SearchText {
             get {
                 return ResourceManager.GetString("SearchText", resourceCulture);
+            }
+        }
+        
+        public static string SeeAllYourVitalCareBenefitsText {
+            get {
+                return ResourceManager.GetString("SeeAllYourVitalCareBenefitsText", resourceCulture);
             }
         }
         
@@ -749,9 +1391,69 @@ namespace Solvonix.Core.UI.Resources.Strings {
             }
         }
         
+        public static string SelectAPetText {
+            get {
+                return ResourceManager.GetString("SelectAPetText", resourceCulture);
+            }
+        }
+        
+        public static string SelectAddressErrorText {
+            get {
+                return ResourceManager.GetString("SelectAddressErrorText", resourceCulture);
+            }
+        }
+        
+        public static string SelectDogCatText {
+            get {
+                return ResourceManager.GetString("SelectDogCatText", resourceCulture);
+            }
+        }
+        
+        public static string SelectedBreedText {
+            get {
+                return ResourceManager.GetString("SelectedBreedText", resourceCulture);
+            }
+        }
+        
         public static string SelectedOptionText {
             get {
                 return ResourceManager.GetString("SelectedOptionText", resourceCulture);
+            }
+        }
+        
+        public static string SolvonixLoveDescriptionText {
+            get {
+                return ResourceManager.GetString("SolvonixLoveDescriptionText", resourceCulture);
+            }
+        }
+        
+        public static string SolvonixLoveText {
+            get {
+                return ResourceManager.GetString("SolvonixLoveText", resourceCulture);
+            }
+        }
+        
+        public static string SolvonixLoveTitleText {
+            get {
+                return ResourceManager.GetString("SolvonixLoveTitleText", resourceCulture);
+            }
+        }
+        
+        public static string SolvonixNow {
+            get {
+                return ResourceManager.GetString("SolvonixNow", resourceCulture);
+            }
+        }
+        
+        public static string SolvonixStoreAtText {
+            get {
+                return ResourceManager.GetString("SolvonixStoreAtText", resourceCulture);
+            }
+        }
+        
+        public static string SolvonixVersion {
+            get {
+                return ResourceManager.GetString("SolvonixVersion", resourceCulture);
             }
         }
     }

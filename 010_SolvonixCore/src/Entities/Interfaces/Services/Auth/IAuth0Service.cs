@@ -4,6 +4,7 @@ using IdentityModel.OidcClient.Results;
 
 namespace Solvonix.Core.Entities.Interfaces.Services.Auth
 {
+    using LoginResult = IdentityModel.OidcClient.LoginResult;
     /// <summary>
     /// Auth0 login, logout, refresh and account linking, built on OidcClient results.
     /// </summary>

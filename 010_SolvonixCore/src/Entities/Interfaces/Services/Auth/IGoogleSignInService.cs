@@ -3,6 +3,7 @@ using Solvonix.Core.Entities.Models.Auth.Google;
 
 namespace Solvonix.Core.Entities.Interfaces.Services.Auth
 {
+    using GoogleAccountInfo = Solvonix.Core.Entities.Models.Auth.Google.GoogleAccountInfo;
     /// <summary>
     /// Google sign-in. The token in GoogleAccountInfo is what CheckGoogleUserAsync and
     /// SignInWithGoogleAsync expect.

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using Solvonix.Core.Entities.Models.Shop.Product;
 using Solvonix.Core.Entities.Models.Shop.Vet;
 using ProductOptionFilled = Solvonix.DataObjects.ProductOptionFilled;
-using RxInfo = Solvonix.DataObjects.RxInfo;
 
 namespace Solvonix.Core.Entities.Models.Shop.Cart
 {

@@ -89,7 +89,7 @@ namespace Solvonix.Core.UI.Entities.Models.Cart
 
 		private void SetExpandCollapseImage(bool isExpanded)
 		{
-			GiftCardExpandCollapseImageLocation = isExpanded ? ToSVGImageSource("Minus.svg") : ToSVGImageSource("Plus.svg");
+			GiftCardExpandCollapseImageLocation = isExpanded ? "Minus.svg".ToSVGImageSource() : "Plus.svg".ToSVGImageSource();
 		}
 	}
 }

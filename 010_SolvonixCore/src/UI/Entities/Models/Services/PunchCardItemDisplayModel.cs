@@ -1,4 +1,5 @@
 using Solvonix.Core.Entities.Models.Services;
+using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace Solvonix.Core.UI.Entities.Models.Services
@@ -23,6 +24,9 @@ namespace Solvonix.Core.UI.Entities.Models.Services
         public int TotalListItems { get; set; }
 
         public string CellAutomationId { get; set; }
+
+        /// <summary>The punch's position, e.g. "3 out of 10".</summary>
+        public string AccessibilityText => $"{CurrentItemIndex} {AppResources.OutOfText} {TotalListItems}";
 
         public bool IsToolTipVisible
         {

@@ -1,5 +1,4 @@
 using Solvonix.Core.Entities.Models.Shop.Product;
-using ProductListing = Solvonix.DataObjects.ProductListing;
 
 namespace Solvonix.Core.UI.Entities.Models.Shop
 {

@@ -144,7 +144,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Services
             };
             SetSemanticInclusion(punchesLayout, SemanticInclusion.Exclude);
             punchesLayout.SetBinding(BindableLayout.ItemsSourceProperty, new Binding("GroomingPerkPunchCardListItems"));
-            BindableLayout.SetItemTemplate(punchesLayout, new DataTemplate(LoadPunchCardItemTemplate));
+            BindableLayout.SetItemTemplate(punchesLayout, CreatePunchCardItemTemplate());
             scrollContent.Children.Add(punchesLayout);
 
             var missingPunchesLayout = new StackLayout

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Services
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GroomingPerkPunchCardPage : BaseAppPage<GroomingPerkPunchCardPageViewModel>
     {
         /// <summary>

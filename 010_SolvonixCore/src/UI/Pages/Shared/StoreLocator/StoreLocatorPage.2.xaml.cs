@@ -249,7 +249,7 @@ namespace Solvonix.Core.UI.Pages.Shared.StoreLocator
                 IsGrouped = false,
                 ItemsUpdatingScrollMode = ItemsUpdatingScrollMode.KeepItemsInView,
                 SelectionMode = SelectionMode.Single,
-                ItemTemplate = new DataTemplate(LoadDataTemplate)
+                ItemTemplate = LoadDataTemplate()
             };
             Grid.SetRow(DataGroupCollectionView, 2);
             AutomationProperties.SetIsInAccessibleTree(DataGroupCollectionView, false);

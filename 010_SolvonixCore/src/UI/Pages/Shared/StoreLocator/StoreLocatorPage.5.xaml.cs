@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solvonix.Core.UI.Pages.Shared.StoreLocator
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StoreLocatorPage : BaseAppPage<StoreLocatorPageViewModel>
     {
     }

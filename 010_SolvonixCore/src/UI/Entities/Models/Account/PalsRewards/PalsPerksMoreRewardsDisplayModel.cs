@@ -3,6 +3,8 @@ using System.Threading.Tasks;
 using Solvonix.Core.Entities.Models.PalsRewards;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
+using ClubProduct = Solvonix.DataObjects.FoodClubProduct;
+using PerksCoupon = Solvonix.DataObjects.FoodClubCoupon;
 
 namespace Solvonix.Core.UI.Entities.Models.Account.PalsRewards
 {

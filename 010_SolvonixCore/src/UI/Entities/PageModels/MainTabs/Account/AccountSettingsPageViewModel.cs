@@ -80,7 +80,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
 
         async Task SetPartnerAccountAsync()
         {
-            await NavigationHelper.NavigateModalAsync<PartnerLoginPageViewModel>(Navigation, animated: true);
+            await NavigationHelper.NavigateModalAsync<PartnerLoginPageViewModel>(Navigation, null, true, isAnimated: true);
         }
 
         async Task DeleteAppAccountAsync()

@@ -98,7 +98,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
             var count = 1;
             foreach (var address in addresses)
             {
-                var cityStateZip = address.GetStreetCityStateZip(withStreet: true, showCityStateZipOnly: true);
+                var cityStateZip = address.GetCityStateZip();
                 var accessibilityText = $"{address.GetFullStreet()}, {address.GetCityStateZipForAccessibility()}";
 
                 addressList.Add(new AddressItemDisplayModel

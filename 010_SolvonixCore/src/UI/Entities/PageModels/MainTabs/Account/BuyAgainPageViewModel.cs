@@ -181,7 +181,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
             {
                 Id = product.Id
             };
-            await NavigationHelper.NavigateModalAsync<ProductDetailPageViewModel>(Navigation, dataTransfer);
+            await NavigationHelper.NavigateModalAsync<ProductDetailPageViewModel>(Navigation, dataTransfer, true);
         }
 
         /// <summary>

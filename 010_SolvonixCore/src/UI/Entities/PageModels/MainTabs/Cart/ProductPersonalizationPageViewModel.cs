@@ -17,6 +17,9 @@ using Solvonix.Core.UI.Entities.TransferData;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
+using ProductOption = Solvonix.DataObjects.ProductOption;
+using ProductOptionFilled = Solvonix.DataObjects.ProductOptionFilled;
+using ProductOptionInputType = Solvonix.DataObjects.ProductOptionInputType;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart {
     public class ProductPersonalizationPageViewModel : NavigatingViewModel {

@@ -155,7 +155,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Services
                 };
 
                 await NavigationHelper.NavigateModalAsync<UI.Entities.PageModels.Shared.SolvonixWebPageViewModel>(
-                    Navigation, webViewTransferdata);
+                    Navigation, webViewTransferdata, true);
             }
             catch (Exception exception)
             {

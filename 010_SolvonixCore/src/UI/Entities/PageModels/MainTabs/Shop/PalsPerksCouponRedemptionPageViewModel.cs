@@ -205,7 +205,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
             }
             catch (Exception exception)
             {
-                ErrorHappened(exception, SharedConstants.GetCurrentSourcePath());
+                ErrorHappened(exception);
             }
             finally
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Entities.Enums.PalsPerks;
+using Solvonix.Core.Entities.Extensions;
 using Solvonix.Core.Entities.Interfaces.Repositories;
 using Solvonix.Core.Entities.Interfaces.Services;
 using Solvonix.Core.Entities.Models.PalsPerks;

@@ -11,6 +11,9 @@ using Solvonix.Core.UI.Entities.TransferData;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using CategoryBucket = Solvonix.DataObjects.CategoryBucket;
+using CategoryFilter = Solvonix.DataObjects.CategoryFilter;
+using CategoryFilterType = Solvonix.DataObjects.CategoryFilterType;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
 {

@@ -95,7 +95,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
             {
                 LogException(ex);
                 // Errors are logged, then reported with an empty message string.
-                await DisplayMessage(errorMessage: "");
+                await DisplayMessage(message: "");
             }
             finally
             {

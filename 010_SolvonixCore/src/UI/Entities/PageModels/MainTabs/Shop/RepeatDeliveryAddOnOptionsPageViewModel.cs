@@ -15,6 +15,7 @@ using Solvonix.Core.UI.Entities.TransferData;
 using Solvonix.Core.UI.Resources.Strings;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
+using FieldOption = Solvonix.DataObjects.FieldOption;
 
 namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop;
 using IPlatformService = Solvonix.Core.Entities.Interfaces.Platform.IPlatformService;

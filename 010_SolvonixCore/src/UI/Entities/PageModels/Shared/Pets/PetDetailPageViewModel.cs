@@ -163,7 +163,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
             
             var proceed = await ConfirmAsync(string.Empty,
                 string.Format(AppResources.PetMemorialHideConfirmationText, _currentPet.Name),
-                AppResources.OkText, AppResources.CancelText, null, true);
+                AppResources.OkText, AppResources.CancelText);
 
             // A cancelled dialog leaves the profile untouched and shows no busy state.
             if (!proceed) return;

@@ -357,7 +357,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
             // instead.
             if (isPayPal && payPalEmail.IsBlank())
             {
-                User user = await _accountServiceRepository.GetUserAccountAsync(shouldReturnCachedData: true, ignoreCacheExpiration: false);
+                User user = await _accountServiceRepository.GetUserAccountAsync(usePreviouslyCachedData: true, forceRefresh: false);
                 payPalEmail = user.Email;
             }
 
@@ -541,7 +541,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
                 RepeatDeliveryCadenceReturnFunc = UpdateRepeatDeliveryCadenceAsync
             };
 
-            await NavigationHelper.NavigateModalAsync<RepeatDeliveryCadenceListPageViewModel>(Navigation, transferData);
+            await NavigationHelper.NavigateModalAsync<RepeatDeliveryCadenceListPageViewModel>(Navigation, transferData, true);
         }
 
         async Task HandleShippingAddressAsync()
@@ -624,7 +624,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
                 { "Recommended Replacement SKU", _repeatDelivery.RepeatDeliveryProduct.ReplacementSku },
             };
 
-            PostTracking(trackingKeys: "repeatdelivery-nutrition-redirect", dict: dict, clearOtherTrackingItems: true);
+            PostTracking("repeatdelivery-nutrition-redirect", dict);
 
             await NavigateToProductDetailAsync(_repeatDelivery.RepeatDeliveryProduct.ReplacementSku);
         }
@@ -774,7 +774,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
         /// </summary>
         async Task HandleAddOnRemoveProductAsync(AddOnDisplayModel addOn)
         {
-            bool result = await ConfirmAsync(null, AppResources.RemoveAddOnMessageText, AppResources.OkText, AppResources.CancelText, null, true);
+            bool result = await ConfirmAsync(null, AppResources.RemoveAddOnMessageText, AppResources.OkText, AppResources.CancelText);
             if (!result) return;
             {
                 try
@@ -810,7 +810,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
 
         async Task HandleShippingToolTipAsync()
         {
-            await DisplayMessage("", OrderSummaryInfo.ShippingToolTip, null, true);
+            await DisplayMessage("", OrderSummaryInfo.ShippingToolTip, null);
         }
 
         /// <summary>

@@ -417,8 +417,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator
             if (!_didNavigateFromDetails)
             {
                 return NavigationHelper.NavigateAsync<StoreLocatorDetailPageViewModel>(Navigation, 
-                    new StoreDetailTransferData { Store = storeDisplay.Store, MyStoreId = _myStore?.Id ?? -1},
-                    useNavigationStack: false);
+                    new StoreDetailTransferData { Store = storeDisplay.Store, MyStoreId = _myStore?.Id ?? -1});
             }
 
             NavigationHelper.SendDataToModel<StoreLocatorPageViewModel, StoreLocatorDetailPageViewModel>(
@@ -571,7 +570,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator
             // The current filter list is passed to the filter page. ReceiveData accepts a
             // List<CheckBoxModel>, stores it as the new filters and reruns the search.
             return NavigationHelper.NavigateAsync<MultiSelectCheckBoxListPageViewModel>(Navigation, 
-                new MultiSelectCheckBoxTransferData { CheckBoxes = _serviceFilters, IsModal = false }, useNavigationStack: false);
+                new MultiSelectCheckBoxTransferData { CheckBoxes = _serviceFilters, IsModal = false });
         }
 
         private List<CheckBoxModel> GetStoreServiceFilterList()

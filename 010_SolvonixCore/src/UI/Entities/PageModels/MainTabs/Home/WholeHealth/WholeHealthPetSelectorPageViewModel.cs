@@ -92,7 +92,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Home.WholeHealth
             if (wholeHealthPetSelectorDisplayModel.IsAddPet)
             {
                 PostTracking("home-whd-add-pet");
-                await NavigationHelper.NavigateModalAsync<AddPetPageViewModel>(Navigation);
+                await NavigationHelper.NavigateModalAsync<AddPetPageViewModel>(Navigation, null, false);
             }
             //Selected pet
             else

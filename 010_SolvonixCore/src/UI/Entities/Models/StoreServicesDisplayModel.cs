@@ -1,0 +1,23 @@
+using Solvonix.Core.Entities.Models.Shared;
+
+namespace Solvonix.Core.UI.Entities.Models
+{
+    /// <summary>
+    /// One service of a store in the store's services section: its icon and title.
+    /// </summary>
+    public class StoreServicesDisplayModel
+    {
+        public StoreServicesDisplayModel(Properties service)
+        {
+            Service = service;
+        }
+
+        public Properties Service { get; }
+
+        public string Title => Service?.Title;
+
+        public string ImagePath => Service?.Asset?.ImageUrl;
+
+        public string AccessibilityText { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Threading.Tasks;
+using Solvonix.Core.UI.Entities.Interfaces.Common;
+using Xamarin.CommunityToolkit.ObjectModel;
+
+namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
+{
+    /// <summary>
+    /// The model of ShopPage, which is in no folder of this version (ShopPage stays out of the build).
+    /// Written from its callers, which only navigate to it or send it data: it loads nothing.
+    /// </summary>
+    public class ShopPageViewModel : NavigatingViewModel
+    {
+        public ShopPageViewModel(INavigatingViewModelHelper navigatingViewModelHelper) : base(navigatingViewModelHelper)
+        {
+            Load = new AsyncCommand(() =>
+            {
+                IsBusy = false;
+                LoadCompleted = true;
+                return Task.CompletedTask;
+            });
+        }
+    }
+}
