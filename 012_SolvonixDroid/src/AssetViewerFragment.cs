@@ -45,7 +45,7 @@ namespace Solvonix.Droid
             View view = base.OnCreateView(inflater, container, savedInstanceState);
             _recyclerView = view.FindViewById<SnapRecyclerView>(Resource.Id.recyclerView);
             var indicatorContainer = view.FindViewById<Android.Widget.LinearLayout>(Resource.Id.indicatorContainer);
-            var adapter = new AssetAdapter(_recyclerView, indicatorContainer, BindingContext);
+            var adapter = new AssetAdapter(_recyclerView, indicatorContainer, (MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
             _layoutManager = new HorizontalLinearLayoutManager(Context);
             adapter.ItemTemplateSelector = new ItemTemplateSelector();
             _recyclerView.Adapter = adapter;

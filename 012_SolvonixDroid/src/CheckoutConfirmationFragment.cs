@@ -3,7 +3,6 @@ using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using Solvonix.Core;
-using Solvonix.Core.Logic.Cart;
 using static AndroidX.RecyclerView.Widget.RecyclerView;
 
 namespace Solvonix.Droid

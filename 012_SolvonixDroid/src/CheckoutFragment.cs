@@ -46,7 +46,7 @@ namespace Solvonix.Droid
             var bindingSet = this.CreateBinding(this);
             // Binding the view model's SignInVisible to this property means each change rebuilds
             // the options menu.
-            bindingSet.For(p => p.ShouldShowSignInButton).To(vm => vm.SignInVisible).Apply();
+            bindingSet.For(p => p.ShouldShowSignInButton).To<CheckoutViewModel>(vm => vm.SignInVisible).Apply();
         }
 
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)

@@ -8,7 +8,6 @@ using Android.Widget;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Command;
 using MvvmCross.DroidX;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android;
@@ -206,9 +205,9 @@ namespace Solvonix.Droid
             alert.SetMessage("Do you like the new home screen of the Solvonix app?");
             // "Yes" sits on the negative button and "No" on the positive one, so button roles
             // don't match the answers.
-            alert.SetNegativeButton("Yes", (sender, e) => { ViewModel.HandleFeedbackPrompt(CompleteCareViewModel.FeedbackPromptResponse.Yes); });
-            alert.SetPositiveButton("No", (sender, e) => { ViewModel.HandleFeedbackPrompt(CompleteCareViewModel.FeedbackPromptResponse.No); });
-            alert.SetNeutralButton("Cancel", (sender, e) => { ViewModel.HandleFeedbackPrompt(CompleteCareViewModel.FeedbackPromptResponse.Later); });
+            alert.SetNegativeButton("Yes", (sender, e) => { ViewModel.HandleFeedbackPrompt(CompleteCareViewModel.FeedbackPromptResponse.Like); });
+            alert.SetPositiveButton("No", (sender, e) => { ViewModel.HandleFeedbackPrompt(CompleteCareViewModel.FeedbackPromptResponse.DoNotLike); });
+            alert.SetNeutralButton("Cancel", (sender, e) => { ViewModel.HandleFeedbackPrompt(CompleteCareViewModel.FeedbackPromptResponse.Cancel); });
             // Not cancelable, so one of the three buttons must be chosen to dismiss it.
             alert.SetCancelable(false);
             // Stops the prompt before showing so the view model doesn't trigger it again.

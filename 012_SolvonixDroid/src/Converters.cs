@@ -155,7 +155,7 @@ namespace Solvonix.Droid
         {
             // Needs a current activity for theme resolution; a null activity throws. Both
             // drawables are loaded on every call.
-            var activity = Platform.CurrentActivity;
+            var activity = Xamarin.Essentials.Platform.CurrentActivity;
 
             Drawable unknownStatusDrawable = activity.Resources.GetDrawable(Resource.Drawable.offer_cell_claimed_background, activity.Theme);
             Drawable notUsedDrawable = activity.Resources.GetDrawable(Resource.Drawable.offer_cell_not_claimed_background, activity.Theme);
@@ -193,13 +193,13 @@ namespace Solvonix.Droid
     {
         protected override Android.Graphics.Drawables.Drawable Convert(SubCategoryCellStatus value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Any status not listed falls through to the gray background, as EnrollingAll does.
+            // Any status not listed falls through to the gray background, as Inactive does.
             switch (value) {
-                case SubCategoryCellStatus.ReachMax:
+                case SubCategoryCellStatus.Active:
                     return ContextCompat.GetDrawable(MainApplication.AppContext, Resource.Drawable.subcategory_background_green);
-                case SubCategoryCellStatus.NoGap:
+                case SubCategoryCellStatus.Alert:
                     return ContextCompat.GetDrawable(MainApplication.AppContext, Resource.Drawable.subcategory_background_daisy);
-                case SubCategoryCellStatus.EnrollingAll:
+                case SubCategoryCellStatus.Inactive:
                     return ContextCompat.GetDrawable(MainApplication.AppContext, Resource.Drawable.subcategory_background_gray);
             }
             return ContextCompat.GetDrawable(MainApplication.AppContext, Resource.Drawable.subcategory_background_gray);

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Graphics;
 using Solvonix.Core;
+using Solvonix.Core.UI.Controls.DataEntry;
 using Solvonix.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

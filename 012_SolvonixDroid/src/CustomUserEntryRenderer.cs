@@ -99,12 +99,12 @@ namespace Solvonix.Droid
                                 Control.InputType = Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberVariationPassword | InputTypes.NumberFlagSigned;
                                 break;
                             }
-                        case TextInputType.Telephone:
+                        case TextInputType.Phone:
                             {
                                 Control.InputType = Android.Text.InputTypes.ClassPhone;
                                 break;
                             }
-                        case TextInputType.Text:
+                        case TextInputType.DefaultNoCorrection:
                             {
                                 Control.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagNoSuggestions;
                                 break;
@@ -114,7 +114,7 @@ namespace Solvonix.Droid
                                 Control.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationUri;
                                 break;
                             }
-                        case TextInputType.Name:
+                        case TextInputType.CapWordsNoCorrection:
                             {
                                 Control.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagCapWords | Android.Text.InputTypes.TextFlagNoSuggestions;
                                 break;
@@ -182,7 +182,7 @@ namespace Solvonix.Droid
             }
         }
 
-        protected override void OnFocusChanged(bool gainFocus, [GeneratedEnum] FocusSearchDirection direction, Rect previouslyFocusedRect)
+        protected override void OnFocusChanged(bool gainFocus, [GeneratedEnum] FocusSearchDirection direction, Android.Graphics.Rect previouslyFocusedRect)
         {
             if (gainFocus)
             {

@@ -14,7 +14,6 @@ using MvvmCross.Commands;
 using MvvmCross.Platforms.Android;
 using Serilog;
 using Solvonix.Core;
-using Solvonix.Core.ViewModels.Account;
 
 namespace Solvonix.Droid
 {
@@ -98,8 +97,8 @@ namespace Solvonix.Droid
             set
             {
                 _actionButtonType = value;
-                // None leaves ImeOptions untouched rather than resetting them.
-                if (_actionButtonType != ActionButtonType.None)
+                // Default leaves ImeOptions untouched rather than resetting them.
+                if (_actionButtonType != ActionButtonType.Default)
                 {
                     SetActionButton(_actionButtonType);
                 }
@@ -116,7 +115,7 @@ namespace Solvonix.Droid
                 case ActionButtonType.Next:
                     ImeOptions = Android.Views.InputMethods.ImeAction.Next;
                     break;
-                case ActionButtonType.Send:
+                case ActionButtonType.Previous:
                     ImeOptions = Android.Views.InputMethods.ImeAction.Previous;
                     break;
                 default:
@@ -301,7 +300,7 @@ namespace Solvonix.Droid
             // keep the base behaviour only.
             if (actionCode == Android.Views.InputMethods.ImeAction.Done)
             {
-                Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity.DismissSoftKeyboard();
+                (Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as BaseMvxActivity)?.DismissSoftKeyboard();
                 ClearFocus();
             }
         }

@@ -10,7 +10,7 @@ namespace Solvonix.Droid
     {
         protected override int FragmentId => Resource.Layout.FragmentFoodClubNutritionRewards;
 
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         protected override bool EnablePullToRefresh => true;
 

@@ -23,7 +23,6 @@ using Solvonix.Droid;
 using Solvonix.Core;
 using Color = Android.Graphics.Color;
 using MvvmCross.Base;
-using Solvonix.Droid.Support;
 
 namespace Solvonix.Droid
 {

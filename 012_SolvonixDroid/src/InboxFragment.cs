@@ -3,7 +3,6 @@ using AndroidX.RecyclerView.Widget;
 using MvvmCross;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Presenters.Attributes;
-using Solvonix.Droid.Presentation;
 using Solvonix.DataObjects;
 using Solvonix.Core;
 using Android.OS;

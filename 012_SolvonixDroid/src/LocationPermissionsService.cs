@@ -8,7 +8,7 @@ namespace Solvonix.Droid
 	{
 		public async Task<LocationPermissionStatus> CheckPermissionAsync(LocationPermissionType locationPermissionType)
 		{
-			var result = await CrossPermissions.Current.CheckPermissionStatusAsync(locationPermissionType);
+			var result = await CrossPermissions.Current.CheckPermissionStatusAsync((Plugin.Permissions.Abstractions.Permission)locationPermissionType);
 			// Maps the plugin status to the app enum by name. A name with no match becomes
 			// Unknown.
 			return System.Enum.TryParse(result.ToString(), out LocationPermissionStatus status) ? status : LocationPermissionStatus.Unknown;
@@ -16,7 +16,7 @@ namespace Solvonix.Droid
 
 		public Task RequestPermissionAsync(LocationPermissionType locationPermissionType)
 		{
-			return CrossPermissions.Current.RequestPermissionsAsync(locationPermissionType);
+			return CrossPermissions.Current.RequestPermissionsAsync((Plugin.Permissions.Abstractions.Permission)locationPermissionType);
 		}
 	}
 }

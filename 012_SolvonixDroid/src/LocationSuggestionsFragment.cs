@@ -6,7 +6,6 @@ using MvvmCross.ViewModels;
 
 using Solvonix.Core;
 
-using SolvonixSal = Solvonix.SAL.DataObjects;
 
 namespace Solvonix.Droid
 {

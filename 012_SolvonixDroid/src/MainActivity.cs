@@ -1030,7 +1030,7 @@ namespace Solvonix.Droid
         async Task TryAndAddDeepLink(string url)
         {
             var routeUrlService = Mvx.IoCProvider.Resolve<IUrlRoutingService>();
-            await routeUrlService.SaveRoute(RoutedUrlSource.BranchURL, url);
+            await routeUrlService.SaveRoute(RoutedUrlSource.DeepLink, url);
 
             if (_tabsInitialized && Settings.HasCompletedFirstRun)
             {

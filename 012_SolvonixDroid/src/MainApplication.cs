@@ -2,7 +2,6 @@ using System;
 
 using Android.App;
 using Android.Runtime;
-using Solvonix.Droid.Presentation;
 using Solvonix.Droid.Views;
 using Serilog;
 using Android.Content;
@@ -11,11 +10,9 @@ using BranchXamarinSDK;
 using Solvonix.Core;
 using MvvmCross;
 using Android.Content.Res;
-using Branch.Enums;
 using QuaviLia.Pickup;
 using QuaviLia;
 using Com.Belderel.Quavilia.Sdk.Util;
-using QuaviLia.Core.Features.Configuration;
 using Kotlin.Jvm.Functions;
 using Kotlin;
 using Android.Content.Res;
@@ -24,7 +21,6 @@ using Android.Content;
 using Android.OS;
 using Java.Interop;
 using FFImageLoading;
-using Solvonix.Droid.Services;
 using BranchXamarinSDK;
 using AndroidX.Lifecycle;
 using AndroidX.AppCompat.App;
@@ -115,7 +111,7 @@ namespace Solvonix.Droid
             pickup.Configure(this);
 
             // Forces a config fetch on every start; the result and any error are ignored.
-            QuaviLia.Core.Instance.Config.Fetch(true, new QuaviliaFunction2<object>(pair: (value, error) =>
+            QuaviLia.Core.Instance.Config.Fetch(true, new QuaviliaFunction2<object>(onInvoked: (value, error) =>
                 {
                 }
             ));
@@ -168,7 +164,7 @@ namespace Solvonix.Droid
 							var status = await MvvmCross.Mvx.IoCProvider.Resolve<IAccountService>().GetCurbsideStatusAsync();
 							// Status is shown only for an active curbside order; None means there
 							// is nothing to show.
-							if (status != null && status.CurbsideOrderStatus != DataObjects.CurbsideOrderStatus.None)
+							if (status != null && status.CurbsideOrderStatus != DataObjects.CurbsideOrderStatus.NONE)
 							{
 								MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Publish(new ShowCurbsideStatusMessage(this, status));
 							}

@@ -7,7 +7,6 @@ using Android.Webkit;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
 using Solvonix.Core;
-using Solvonix.Core.WebViews;
 using Solvonix.DataObjects;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

@@ -6,7 +6,6 @@ using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using Solvonix.Core;
-using Solvonix.Core.Common.Logger;
 using Application = Android.App.Application;
 
 namespace Solvonix.Droid
@@ -106,7 +105,7 @@ namespace Solvonix.Droid
             // whole message.
             var dataAfterPrefix = data.Substring(data.IndexOf("querystring:") + "querystring:".Length);
 
-            _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.AddToWalletPress, dataAfterPrefix));
+            _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.AddCardToWallet, dataAfterPrefix));
         }
 
         public override bool OnShowFileChooser(WebView webView, IValueCallback filePathCallback, WebChromeClient.FileChooserParams fileChooserParams)

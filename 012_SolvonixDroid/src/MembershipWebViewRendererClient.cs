@@ -66,7 +66,7 @@ namespace Solvonix.Droid
                 _renderer.ResizeWebView();
             }
 
-            _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.PageFinished));
+            _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.WebViewLoaded));
         }
         private static bool IsSolvonixHost(string host)
         {
@@ -100,7 +100,7 @@ namespace Solvonix.Droid
             // otherwise match the Solvonix branch.
             if (urlString.Contains("stores.solvonix.com"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.StoreLocatorFromCallALocalStore));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.StoreLocatorRedirect));
                 return true;
             }
 
@@ -112,7 +112,7 @@ namespace Solvonix.Droid
 
             if (urlString.StartsWith("mailto:"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.SupportEmailFromContactUs, urlString.Replace("mailto:", "")));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.SendEmail, urlString.Replace("mailto:", "")));
                 return true;
             }
 
@@ -123,19 +123,19 @@ namespace Solvonix.Droid
             {
                 if (urlString.Contains("logonform"))
                 {
-                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.LoginButtonPressed));
+                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.UserLoginRedirect));
                 }
                 else if (urlString.Contains("dog-grooming") || urlString.Contains("petcoservicesbookgroomingview"))
                 {
-                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.OnlineGroomingFromScheduleGrooming));
+                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.GroomingRedirect));
                 }
                 else if(!host.Contains("membership"))
                 {
-                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.PhamousURL, request.Url.ToString()));
+                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.OpenUrl, request.Url.ToString()));
                 }
                 else if (urlString.Contains("palsrewardsandoffersview"))
                 {
-                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.RedeemReward));
+                    _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.AccountTabRedirect));
                 }
 
                 return true;
@@ -145,7 +145,7 @@ namespace Solvonix.Droid
             // thread after the leave message is sent.
             if (urlString.Contains("/confirmation"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.LeaveVitalCare));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.TrackingService));
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     try

@@ -46,23 +46,23 @@ namespace Solvonix.Droid
             // "dog-grooming" counts as a login.
             if(urlString.Contains("logonform"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.LoginButtonPressed));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.UserLoginRedirect));
             }
             else if(urlString.Contains("privacy-policy") || urlString.Contains("terms-of-use") || urlString.Contains("petcoinsuranceview"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.PhamousURL, request.Url.ToString()));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.OpenUrl, request.Url.ToString()));
             }
             else if (urlString.Contains("dog-grooming") || urlString.Contains("petcoservicesbookgroomingview"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.OnlineGroomingFromScheduleGrooming));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.GroomingRedirect));
             }
             else if (urlString.Contains("palsrewardsandoffersview"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.RedeemReward));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.AccountTabRedirect));
             }
             else if(urlString.StartsWith("mailto:"))
             {
-                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.SupportEmailFromContactUs, urlString.Replace("mailto:", "")));
+                _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.SendEmail, urlString.Replace("mailto:", "")));
             }
             else if (urlString.StartsWith("tel:"))
             {

@@ -14,5 +14,13 @@ namespace Solvonix.Droid
         {
 
         }
+
+        /// <summary>
+        /// The other forms the fragments are marked with; they add to the back stack as
+        /// ModalPresentation(true) does, and the flags take no part in the presentation.
+        /// </summary>
+        public ModalPresentationAttribute(bool fullscreen = false, bool isModal = true, bool useTransparentBackground = false, bool withAnimation = true) : this(addToBackStack: true)
+        {
+        }
     }
 }

@@ -9,6 +9,7 @@ using Android.OS;
 using Android.App;
 using Button = Android.Widget.Button;
 using DialogFragment = AndroidX.Fragment.App.DialogFragment;
+using MvvmCross;
 using Solvonix.Core;
 using Solvonix.Core.Resources.Localization;
 

@@ -11,11 +11,6 @@ using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.ViewModels;
 
 using Solvonix.Core;
-using Solvonix.Core.ViewModels;
-using Solvonix.Core.ViewModels.Product;
-using Solvonix.Core.ViewModels.RecycleView;
-using Solvonix.Droid.Listeners;
-using Solvonix.SAL.DataObjects;
 
 using MvvmCross.Commands;
 

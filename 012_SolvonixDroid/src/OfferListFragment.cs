@@ -14,6 +14,6 @@ namespace Solvonix.Droid
 
         protected override Color RecyclerBackgroundColor => Color.White;
 
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
     }
 }

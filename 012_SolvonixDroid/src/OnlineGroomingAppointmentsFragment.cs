@@ -8,7 +8,6 @@ using Android.Webkit;
 using AndroidX.Core.App;
 using AndroidX.Lifecycle;
 using AndroidX.RecyclerView.Widget;
-using Branch;
 using Java.Util;
 using MvvmCross;
 using MvvmCross.Base;

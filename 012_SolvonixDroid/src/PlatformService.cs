@@ -7,8 +7,6 @@ using MvvmCross;
 using MvvmCross.Navigation;
 using Solvonix.Core;
 using Solvonix.Core.Resources.Localization;
-using Solvonix.Droid.MapMarkers;
-using Solvonix.SAL.Dictionary;
 using System;
 using System.Threading.Tasks;
 using ZXing.Mobile;
@@ -154,10 +152,10 @@ namespace Solvonix.Droid
 
 			switch (settingSection)
 			{
-				case PlatformSettingSection.Location:
+				case PlatformSettingSection.LocationServices:
 					settingsIntent.SetAction(Android.Provider.Settings.ActionLocationSourceSettings);
 					break;
-				case PlatformSettingSection.General:
+				case PlatformSettingSection.ApplicationSettings:
 					settingsIntent.SetAction(Android.Provider.Settings.ActionApplicationDetailsSettings);
 					break;
 				default:
@@ -227,11 +225,11 @@ namespace Solvonix.Droid
 		/// <summary>
 		/// Tries a geo intent through a chooser first. If no app can handle it, or starting it
 		/// fails, this falls back to Google Maps. If Maps is installed the user is offered its app
-		/// settings, otherwise its store page. Declining or a failed fallback leaves UnknownError.
+		/// settings, otherwise its store page. Declining or a failed fallback leaves Failure.
 		/// </summary>
 		public async Task<NavigationResult> NavigateToLocationAsync(decimal latitude, decimal longitude, string locationName, System.Action noMapsInstalled = null)
 		{
-      NavigationResult result = NavigationResult.UnknownError;
+      NavigationResult result = NavigationResult.Failure;
 
       // For 51.5 and -0.12 this gives geo:51.5,-0.12?q=51.5,-0.12, where q marks the point itself.
       var navigationUrl = $"geo:{latitude},{longitude}?q={latitude},{longitude}";
@@ -249,10 +247,10 @@ namespace Solvonix.Droid
       }
       catch (Exception ex)
       {
-        result = NavigationResult.UnknownError;
+        result = NavigationResult.Failure;
       }
 
-      if (result == NavigationResult.UnknownError)
+      if (result == NavigationResult.Failure)
       {
         try
         {
@@ -267,7 +265,7 @@ namespace Solvonix.Droid
               if (confirm == true)
               {
                 topActivity.StartActivity(settingsIntent);
-                result = NavigationResult.RedirectToSettings;
+                result = NavigationResult.EnablingMapsApp;
               }
             }
 
@@ -278,7 +276,7 @@ namespace Solvonix.Droid
             if (confirm == true)
             {
               OpenAppStoreDetail(GoogleMapsPackageName);
-              result = NavigationResult.RedirectToStore;
+              result = NavigationResult.DownloadingMapsApp;
             }
           }
         }

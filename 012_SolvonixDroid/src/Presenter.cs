@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.Browser.CustomTabs;
 using AndroidX.Fragment.App;
 using Solvonix.Core;
-using Solvonix.Droid.QuaviLia;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.Forms.Presenters.Attributes;
@@ -353,7 +352,7 @@ namespace Solvonix.Droid
                     {
                         if (resetTab)
                         {
-                            Main.SetTab(finishHint?.TabViewModelType, finishHint?.OnDisplayParameter);
+                            Main.SetTab(finishHint?.TabViewModelType, finishHint?.OnDisplayParameter, false);
                         }
                     };
 
@@ -366,7 +365,7 @@ namespace Solvonix.Droid
                 {
                     if (resetTab)
                     {
-                        Main.SetTab(finishHint?.TabViewModelType, finishHint?.OnDisplayParameter);
+                        Main.SetTab(finishHint?.TabViewModelType, finishHint?.OnDisplayParameter, false);
                     }
                 }
 

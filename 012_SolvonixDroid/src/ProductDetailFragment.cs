@@ -19,7 +19,7 @@ namespace Solvonix.Droid
         protected override Android.Graphics.Color RecyclerBackgroundColor =>
             new Android.Graphics.Color(ContextCompat.GetColor(Activity, Resource.Color.colorBackground));
 
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {

@@ -18,7 +18,7 @@ namespace Solvonix.Droid
 
         protected override int FragmentId => Resource.Layout.ProductFilterFragment;
 
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new CellGroupingAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new CellGroupingAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         protected override bool EnablePullToRefresh => false;
 

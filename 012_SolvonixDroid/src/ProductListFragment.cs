@@ -24,7 +24,7 @@ namespace Solvonix.Droid
         /// The adapter loads more pages through the view model when it supports incremental
         /// loading; otherwise null is passed.
         /// </summary>
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new IncrementalAdapter(DataContext as ISupportIncrementalLoading, BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new IncrementalAdapter(DataContext as ISupportIncrementalLoading, (MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
         {

@@ -45,7 +45,7 @@ namespace Solvonix.Droid
             
             return view;
         }
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
         protected override bool EnablePullToRefresh => true;
         protected override Color RecyclerBackgroundColor => new Color(ContextCompat.GetColor(Activity, Resource.Color.SolvonixBackgroundGray));
 

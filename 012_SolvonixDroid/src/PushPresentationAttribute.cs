@@ -30,6 +30,28 @@ namespace Solvonix.Droid
             this.PopEnterAnimation = isRoot ? Resource.Animation.hold : 2130771997;
             this.PopExitAnimation = isRoot ? Resource.Animation.hold : 2130772002;
         }
+
+        /// <summary>
+        /// The other forms the fragments are marked with: the host and the back stack choice take
+        /// effect as above; the remaining flags take no part in the presentation.
+        /// </summary>
+        public PushPresentationAttribute(Type activityHostViewModelType, bool addToBackStack, bool addClearBackStackForRoot = false, bool addClearBackStackForRootIfChanged = false, bool animated = true) : this(activityHostViewModelType, isRoot: false, addToBackStack: addToBackStack)
+        {
+        }
+
+        public PushPresentationAttribute(Type activityHostViewModelType, bool addToBackstack, bool requiresAuthentication) : this(activityHostViewModelType, isRoot: false, addToBackStack: addToBackstack)
+        {
+        }
+
+        public PushPresentationAttribute(Type viewModelType, bool useHamburger, bool addToBackStack, bool clearBackStackBefore, bool isRoot = false, bool isCacheableFragment = true) : this(viewModelType, isRoot: isRoot, addToBackStack: addToBackStack, isCacheableFragment: isCacheableFragment)
+        {
+        }
+
+        public bool BackStackInclusive { get; set; }
+
+        public bool Animated { get; set; }
+
+        public bool WithToolbarTransition { get; set; }
     }
 
     /// <summary>

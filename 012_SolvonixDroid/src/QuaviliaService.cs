@@ -28,7 +28,7 @@ namespace Solvonix.Droid
             var siteId = $"{storeId}";
 
             var limit = new Integer(1);
-            QuaviLia.Core.Instance.Sites.Fetch(siteId, limit, new QuaviliaFunction3<JavaList>((results, pagination, error) =>
+            QuaviLia.Core.Instance.Sites.Fetch(siteId, limit, Com.Belderel.Quavilia.Sdk.Manager.SitesManager.DefaultOperationalStatus, new QuaviliaFunction3<JavaList>((results, pagination, error) =>
             {
                 if (results != null && results.Count > 0)
                 {

@@ -14,7 +14,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.WeakSubscription;
 using Solvonix.Core;
-using Solvonix.DataObjects.Domain;
 using static AndroidX.AppCompat.Widget.TooltipCompat;
 
 namespace Solvonix.Droid
@@ -27,7 +26,7 @@ namespace Solvonix.Droid
 		/// Pull-to-refresh is disabled because the options list is fixed while it is being edited.
 		/// </summary>
 		protected override bool EnablePullToRefresh => false;
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
 		protected override int FragmentId => Resource.Layout.fragment_recycler_view_standard_with_toolbar;
 

@@ -16,7 +16,7 @@ namespace Solvonix.Droid {
 			}
 		}
 		
-		public class Font {
+		public partial class Font {
 			
 			// aapt resource value: 0x7f090000
 			public const int circular_bold = 2131296256;

@@ -115,7 +115,7 @@ namespace Solvonix.Droid
 			}
 		}
 		
-		public class Layout
+		public partial class Layout
 		{
 			
 			public const int abc_action_bar_title_item = 2131558400;
@@ -1156,7 +1156,7 @@ namespace Solvonix.Droid
 			}
 		}
 		
-		public class Menu
+		public partial class Menu
 		{
 			
 			public const int menu_add = 2131623936;

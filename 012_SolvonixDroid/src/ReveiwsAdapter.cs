@@ -7,8 +7,6 @@ using AndroidX.RecyclerView.Widget;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Solvonix.Core;
-using Solvonix.Core.ViewModels.Product;
-using Solvonix.Core.ViewModels.RecycleView;
 using View = Android.Views.View;
 
 namespace Solvonix.Droid

@@ -41,7 +41,7 @@ namespace Solvonix.Droid
         /// The adapter loads more reviews through the view model when it supports incremental
         /// loading.
         /// </summary>
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new ReveiwsAdapter(DataContext as ISupportIncrementalLoading, BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new ReveiwsAdapter(DataContext as ISupportIncrementalLoading, (MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Android.OS.Bundle savedInstanceState)
         {

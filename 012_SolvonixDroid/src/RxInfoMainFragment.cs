@@ -15,7 +15,7 @@ namespace Solvonix.Droid
     public class RxInfoMainFragment : BaseRecyclerViewFragment<RxInfoMainViewModel>
 	{
 		protected override int FragmentId => Resource.Layout.fragment_recycler_view_standard_with_toolbar;
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
         protected override bool EnablePullToRefresh => false;
 
 		public override void OnCreate(Bundle savedInstanceState)

@@ -23,7 +23,7 @@ namespace Solvonix.Droid
     public class RxInfoVetSearchFragment : BaseRecyclerViewFragment<RxInfoVetSearchViewModel>
 	{
 		protected override int FragmentId => Resource.Layout.fragment_rx_info_vet_search;
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
         protected override bool EnablePullToRefresh => false;
 
         public override void OnCreate(Bundle savedInstanceState)

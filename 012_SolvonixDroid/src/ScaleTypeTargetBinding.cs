@@ -25,11 +25,11 @@ namespace Solvonix.Droid
 
         protected override void SetValueImpl(MvxCachedImageView target, Solvonix.Core.ScaleType value)
         {
-            // Only these two values change the view. CenterInside maps to Android Center, which
+            // Only these two values change the view. Center maps to Android Center, which
             // does no scaling. Any other value leaves the current scale type as it is.
             switch (value)
             {
-                case Core.ScaleType.CenterInside:
+                case Core.ScaleType.Center:
                     target.SetScaleType(ImageView.ScaleType.Center);
                     break;
                 case Core.ScaleType.Fill:

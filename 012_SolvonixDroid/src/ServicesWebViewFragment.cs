@@ -64,7 +64,7 @@ namespace Solvonix.Droid
             {
                 Dictionary<string, string> headers = new Dictionary<string, string>();
 
-                if (ViewModel.ServiceType == ServiceType.TrainingSite)
+                if (ViewModel.ServiceType == ServiceType.Training)
                 {
                     Dictionary<string, string> cookies = ViewModel.GetTrainingSiteCookies();
 
@@ -142,7 +142,7 @@ namespace Solvonix.Droid
         {
             base.OnPause();
 
-            if (ViewModel.ServiceType != ServiceType.TrainingSite)
+            if (ViewModel.ServiceType != ServiceType.Training)
             {
                 (Activity as AppCompatActivity)?.SupportActionBar?.Show();
             }
@@ -152,7 +152,7 @@ namespace Solvonix.Droid
         {
             base.OnResume();
 
-            if (ViewModel.ServiceType != ServiceType.TrainingSite)
+            if (ViewModel.ServiceType != ServiceType.Training)
             {
                 (Activity as AppCompatActivity)?.SupportActionBar?.Hide();
             }

@@ -13,7 +13,6 @@ using System.Linq;
 using System.Reflection;
 using Google.Android.Material.Navigation;
 using AndroidX.DrawerLayout.Widget;
-using Branch;
 using BranchXamarinSDK;
 using Android.Util;
 using Microsoft.Extensions.Logging;
@@ -23,7 +22,6 @@ using FFImageLoading.Svg.Platform;
 using Solvonix.Shared;
 using MvvmCross;
 using Acr.UserDialogs;
-using Solvonix.Droid.Presentation;
 using Android.App;
 using Solvonix.SAL;
 

@@ -8,8 +8,6 @@ using MvvmCross.ViewModels;
 
 using Solvonix.Core;
 using Solvonix.DataObjects;
-using Solvonix.Droid.Listeners;
-using Solvonix.SAL.DataObjects;
 
 namespace Solvonix.Droid
 {

@@ -20,10 +20,7 @@ using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.ViewModels;
 
 using Solvonix.Core;
-using Solvonix.Core.Helpers;
 using Solvonix.DataObjects;
-using Solvonix.Droid.Listeners;
-using Solvonix.SAL.DataObjects;
 
 using Resource = Solvonix.Droid.Resource;
 

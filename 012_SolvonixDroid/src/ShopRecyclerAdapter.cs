@@ -8,7 +8,6 @@ using AndroidX.RecyclerView.Widget;
 
 using MvvmCross.DroidX.RecyclerView;
 
-using Solvonix.Droid.ViewHolders;
 using View = Android.Views.View;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.ViewModels;

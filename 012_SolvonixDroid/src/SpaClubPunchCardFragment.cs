@@ -19,7 +19,6 @@ using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.ResourceHelpers;
 using Android.Text;
 using Android.Views.InputMethods;
-using TextAlignment = Android.Widget.TextAlignment;
 using MvvmCross.Platforms.Android.Binding.Views;
 using MvvmCross.Commands;
 using MvvmCross.DroidX;

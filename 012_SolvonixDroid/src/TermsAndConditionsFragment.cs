@@ -35,7 +35,7 @@ namespace Solvonix.Droid
             // this client.
             WebView.SetWebViewClient(new UrlWebViewClient());
             var bindingSet = this.CreateBinding(this);
-            bindingSet.For(p => p.Url).To(vm => vm.Url).Apply();
+            bindingSet.For(p => p.Url).To<TermsAndConditionsViewModel>(vm => vm.Url).Apply();
             return view;
         }
 

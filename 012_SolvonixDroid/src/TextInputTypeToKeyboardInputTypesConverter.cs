@@ -18,28 +18,28 @@ namespace Solvonix.Droid
         {
             switch (value) 
             {
-                case TextInputType.NameOrPasswordPad:
+                case TextInputType.CapWords:
                     return Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagCapWords | Android.Text.InputTypes.TextFlagAutoCorrect;
-                case TextInputType.PersonName: 
+                case TextInputType.CapWordsNoCorrection: 
                     return Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagCapWords;
                 // Plain text class with no autocorrect or capitalisation flags.
-                case TextInputType.NoSuggestions:
+                case TextInputType.DefaultNoCorrection:
                     return Android.Text.InputTypes.ClassText;
                 case TextInputType.Email: 
                     return Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationWebEmailAddress | Android.Text.InputTypes.TextFlagAutoComplete;
-                case TextInputType.EmailNoSuggestions:
+                case TextInputType.EmailNoCorrection:
                     return Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationWebEmailAddress;
                 case TextInputType.Numeric: 
                     // NumberFlagDecimal allows a decimal point on the number pad.
                     return Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagDecimal;
                 case TextInputType.Password:
                     return Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationPassword;
-                case TextInputType.PhonePad:
+                case TextInputType.Phone:
                     return Android.Text.InputTypes.ClassPhone;
-                // Gets the same number-only keyboard as Number, so punctuation is not offered.
-                case TextInputType.NumbersAndPunctuation:
+                // Gets the same number-only keyboard as Weight, so punctuation is not offered.
+                case TextInputType.Zip:
                     return Android.Text.InputTypes.ClassNumber;
-                case TextInputType.Number:
+                case TextInputType.Weight:
                     return Android.Text.InputTypes.ClassNumber;
                	default:
                     // Any unlisted type gets a text keyboard with autocorrect.

@@ -7,7 +7,7 @@ namespace Solvonix.Droid
     [PushPresentation(typeof(MainViewModel))]
     public class WholeHealthCategoryDetailFragment : BaseRecyclerViewFragment<WholeHealthCategoryDetailListViewModel>
     {
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         /// <summary>
         /// Pull-to-refresh is turned off for this list.

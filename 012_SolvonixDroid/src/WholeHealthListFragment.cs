@@ -7,7 +7,7 @@ namespace Solvonix.Droid
     [PushPresentation(typeof(MainViewModel))]
     public class WholeHealthListFragment : BaseRecyclerViewFragment<WholeHealthListViewModel>
     {
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         /// <summary>
         /// Unlike the category detail list, this list can be refreshed by pulling down.

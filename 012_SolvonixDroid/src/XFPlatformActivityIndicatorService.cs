@@ -19,7 +19,7 @@ namespace Solvonix.Droid
         {
             try
             {
-                var activity = (BaseMvxActivity)Platform.CurrentActivity;
+                var activity = (BaseMvxActivity)Xamarin.Essentials.Platform.CurrentActivity;
                 if (activity != null)
                 {
                     activity.ProgressDialog.Visible = bState;

@@ -67,7 +67,7 @@ namespace Solvonix.Droid
 
         protected override int FragmentId => Resource.Layout.main_controls_store_locator_view;
 
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter(BindingContext);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new MvxRecyclerAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
 
         private LatLng _centerOfUsa => new LatLng(39.5000, -98.3500);
 

@@ -100,6 +100,7 @@ namespace Acr.UserDialogs
         Task AlertAsync(AlertConfig config, CancellationToken? cancelToken = null);
         Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null, CancellationToken? cancelToken = null);
         Task<bool> ConfirmAsync(ConfirmConfig config, CancellationToken? cancelToken = null);
+        IDisposable Confirm(ConfirmConfig config);
         IDisposable ActionSheet(ActionSheetConfig config);
         Task<string> ActionSheetAsync(string title, string cancel, string destructive, CancellationToken? cancelToken = null, params string[] buttons);
         Task<PromptResult> PromptAsync(PromptConfig config, CancellationToken? cancelToken = null);
@@ -107,7 +108,7 @@ namespace Acr.UserDialogs
         Task<DatePromptResult> DatePromptAsync(string title = null, DateTime? selectedDate = null, CancellationToken? cancelToken = null);
     }
 
-    public class UserDialogs : IUserDialogs
+    public partial class UserDialogs : IUserDialogs
     {
         public static IUserDialogs Instance { get; set; } = new UserDialogs();
 
@@ -142,6 +143,12 @@ namespace Acr.UserDialogs
             var answer = ConfirmAnswer;
             config.OnAction?.Invoke(answer);
             return Task.FromResult(answer);
+        }
+
+        public IDisposable Confirm(ConfirmConfig config)
+        {
+            ConfirmAsync(config);
+            return Closed;
         }
 
         public IDisposable ActionSheet(ActionSheetConfig config)

@@ -77,7 +77,3 @@ namespace BranchXamarinSDK
 		public void AddCustomData(string key, string value) => CustomData[key] = value;
 	}
 }
-
-// The project imports these namespaces without using a member of them; an internal marker keeps each present.
-namespace Branch { internal static class Marker { } }
-namespace Branch.Enums { internal static class Marker { } }

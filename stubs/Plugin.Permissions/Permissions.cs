@@ -23,6 +23,12 @@ namespace Plugin.Permissions
 {
     public class PermissionsImplementation : IPermissions
     {
+        /// <summary>The Android plugin's instance, to which activities forward permission results.</summary>
+        public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
+
+        /// <summary>With every permission granted no request is pending, so a result changes nothing.</summary>
+        public void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
+
         public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission) => Task.FromResult(PermissionStatus.Granted);
 
         public Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions) =>

@@ -5,7 +5,6 @@ using Android.OS;
 using Solvonix.Core.Entities.Extensions;
 using Solvonix.Core.Entities.Models.Shared;
 using Solvonix.Core.UI.Controls.Map;
-using Solvonix.Droid.Extensions;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -10,7 +10,7 @@ using Android.Runtime;
 
 namespace Android.Net
 {
-	public partial class Uri : IComparable
+	public partial class Uri : IComparable, Android.OS.IParcelable
 	{
 		readonly string text;
 		Uri (string text) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) { this.text = text; }
@@ -61,5 +61,50 @@ namespace Android.Net
 			public Builder AppendQueryParameter (string? key, string? value) { text += (text.Contains ('?') ? "&" : "?") + System.Uri.EscapeDataString (key ?? "") + "=" + System.Uri.EscapeDataString (value ?? ""); return this; }
 			public Uri Build () => new Uri (text);
 		}
+	}
+}
+
+namespace Android.Net
+{
+	/// <summary>A mailto: address split into its recipient and header fields, as android.net.MailTo does.</summary>
+	public partial class MailTo : Java.Lang.Object
+	{
+		readonly Dictionary<string, string> headers = new Dictionary<string, string> (StringComparer.OrdinalIgnoreCase);
+
+		MailTo () { }
+
+		public static bool IsMailTo (string? url) => url != null && url.StartsWith ("mailto:", StringComparison.OrdinalIgnoreCase);
+
+		public static MailTo Parse (string url)
+		{
+			if (!IsMailTo (url))
+				throw new ParseException ("Not a mailto scheme");
+			var mailTo = new MailTo ();
+			var rest = url.Substring ("mailto:".Length);
+			var q = rest.IndexOf ('?');
+			var to = System.Uri.UnescapeDataString (q < 0 ? rest : rest.Substring (0, q));
+			if (q >= 0)
+				foreach (var part in rest.Substring (q + 1).Split ('&', StringSplitOptions.RemoveEmptyEntries)) {
+					var eq = part.IndexOf ('=');
+					if (eq > 0)
+						mailTo.headers [System.Uri.UnescapeDataString (part.Substring (0, eq))] = System.Uri.UnescapeDataString (part.Substring (eq + 1));
+				}
+			if (mailTo.headers.TryGetValue ("to", out var more))
+				to = string.IsNullOrEmpty (to) ? more : to + ", " + more;
+			mailTo.headers ["to"] = to;
+			return mailTo;
+		}
+
+		string? Header (string name) => headers.TryGetValue (name, out var value) ? value : null;
+		public string? To => Header ("to");
+		public string? Cc => Header ("cc");
+		public string? Subject => Header ("subject");
+		public string? Body => Header ("body");
+		public IDictionary<string, string> Headers => headers;
+	}
+
+	public partial class ParseException : Java.Lang.RuntimeException
+	{
+		public ParseException (string? message) : base (message) { }
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android (Android.Text, .Style, .Method; not served here): spannable text keeps its characters
-// and spans; Html.FromHtml drops the tags (keeping the text) and turns <a href> into URLSpans.
+// and spans; Html.FromHtml drops the tags (keeping the text), turns <a href> into URLSpans and hands tags it does not
+// know to the caller's tag handler.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +42,13 @@ namespace Android.Text
 		void Clear ();
 		IEditable? Append (Java.Lang.ICharSequence? text);
 		IEditable? Replace (int st, int en, Java.Lang.ICharSequence? text);
+	}
+
+	// The binding's string forms of the interface's char-sequence methods.
+	public static partial class IEditableExtensions
+	{
+		public static IEditable? Append (this IEditable self, string? text) => self.Append (text == null ? null : new Java.Lang.String (text));
+		public static IEditable? Replace (this IEditable self, int st, int en, string? text) => self.Replace (st, en, text == null ? null : new Java.Lang.String (text));
 	}
 
 	/// <summary>Characters and spans (what, start, end, flags); GetSpans answers the spans of a Java class in a range.</summary>
@@ -103,17 +111,48 @@ namespace Android.Text
 	{
 		public static ISpanned FromHtml (string? source) => FromHtml (source, FromHtmlOptions.ModeLegacy);
 		public static ISpanned FromHtml (string? source, [GeneratedEnum] FromHtmlOptions flags) => FromHtml (source, flags, null, null);
+		public static ISpanned FromHtml (string? source, IImageGetter? imageGetter, ITagHandler? tagHandler) => FromHtml (source, FromHtmlOptions.ModeLegacy, imageGetter, tagHandler);
 		public static ISpanned FromHtml (string? source, [GeneratedEnum] FromHtmlOptions flags, IImageGetter? imageGetter, ITagHandler? tagHandler)
 		{
+			// Text between tags is decoded and appended; br and the end of p/div break the line; <a href> spans a URLSpan
+			// over its text; tags Android handles itself (inline styles, img) are dropped; any other tag goes to the tag
+			// handler, as Android's does, with the text built so far.
 			var result = new SpannableStringBuilder ();
-			var html = Regex.Replace (source ?? "", @"<\s*(br|/p)\s*/?>", "\n", RegexOptions.IgnoreCase);
-			int pos = 0;
-			foreach (Match m in Regex.Matches (html, @"<a\s[^>]*href\s*=\s*[""']([^""']*)[""'][^>]*>(.*?)</a\s*>", RegexOptions.IgnoreCase | RegexOptions.Singleline)) {
-				result.Append (Plain (html.Substring (pos, m.Index - pos)));
-				result.Append (new Java.Lang.String (Plain (m.Groups [2].Value)), new Android.Text.Style.URLSpan (System.Net.WebUtility.HtmlDecode (m.Groups [1].Value)), SpanTypes.ExclusiveExclusive);
+			var html = source ?? "";
+			int pos = 0, linkStart = -1;
+			string? href = null;
+			foreach (Match m in Regex.Matches (html, @"<\s*(/?)\s*([a-zA-Z][a-zA-Z0-9]*)([^>]*)>")) {
+				result.Append (System.Net.WebUtility.HtmlDecode (html.Substring (pos, m.Index - pos)));
 				pos = m.Index + m.Length;
+				bool closing = m.Groups [1].Value == "/";
+				var tag = m.Groups [2].Value.ToLowerInvariant ();
+				switch (tag) {
+				case "br":
+					result.Append ("\n");
+					break;
+				case "p": case "div":
+					if (closing) result.Append ("\n");
+					break;
+				case "a":
+					if (!closing) {
+						var h = Regex.Match (m.Groups [3].Value, @"href\s*=\s*[""']([^""']*)[""']", RegexOptions.IgnoreCase);
+						href = h.Success ? System.Net.WebUtility.HtmlDecode (h.Groups [1].Value) : null;
+						linkStart = result.Length ();
+					} else if (href != null && linkStart >= 0) {
+						result.SetSpan (new Android.Text.Style.URLSpan (href), linkStart, result.Length (), SpanTypes.ExclusiveExclusive);
+						href = null; linkStart = -1;
+					}
+					break;
+				case "b": case "strong": case "i": case "em": case "u": case "span": case "font": case "big": case "small":
+				case "sub": case "sup": case "s": case "strike": case "del": case "tt": case "img": case "cite": case "dfn":
+				case "h1": case "h2": case "h3": case "h4": case "h5": case "h6": case "blockquote": case "html": case "body":
+					break;
+				default:
+					tagHandler?.HandleTag (!closing, tag, result, null);
+					break;
+				}
 			}
-			result.Append (Plain (html.Substring (pos)));
+			result.Append (System.Net.WebUtility.HtmlDecode (html.Substring (pos)));
 			return result;
 		}
 		static string Plain (string html) => System.Net.WebUtility.HtmlDecode (Regex.Replace (html, "<[^>]*>", ""));

@@ -16,6 +16,19 @@ namespace Android.Util
 		int GetAttributeResourceValue (string? namespaceUri, string? attribute, int defaultValue);
 	}
 
+	/// <summary>The attributes of a view inflated from a layout that sets none (views made on demand get this set).</summary>
+	public sealed class EmptyAttributeSet : Java.Lang.Object, IAttributeSet
+	{
+		public static EmptyAttributeSet Instance { get; } = new EmptyAttributeSet ();
+		public int AttributeCount => 0;
+		public string? GetAttributeName (int index) => null;
+		public string? GetAttributeValue (int index) => null;
+		public string? GetAttributeValue (string? namespaceUri, string? name) => null;
+		public int GetAttributeIntValue (string? namespaceUri, string? attribute, int defaultValue) => defaultValue;
+		public bool GetAttributeBooleanValue (string? namespaceUri, string? attribute, bool defaultValue) => defaultValue;
+		public int GetAttributeResourceValue (string? namespaceUri, string? attribute, int defaultValue) => defaultValue;
+	}
+
 	public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
 
 	public partial class DisplayMetrics : Java.Lang.Object

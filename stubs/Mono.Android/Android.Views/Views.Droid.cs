@@ -1,7 +1,8 @@
 // Stand-in for Mono.Android (Android.Views, not served here): plain views without drawing. A view keeps its
 // properties; FindViewById answers the child with that id and, as PLAN.md says, creates it on demand (of the type
-// asked for) when the layout has none, so activity and fragment code runs through. Inflating a layout gives an empty
-// FrameLayout; menus keep their items.
+// asked for) when the layout has none, so activity and fragment code runs through. Inflating a layout builds the
+// views its XML names, with their ids (the app embeds res/layout/<name>.xml; the name comes from its Resource.Layout),
+// else an empty FrameLayout; menus keep their items.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -180,10 +181,11 @@ namespace Android.Views
 			if (type.IsAbstract || type.IsInterface)
 				type = type.IsAssignableFrom (typeof (Android.Widget.FrameLayout)) ? typeof (Android.Widget.FrameLayout) : type.Assembly.GetType (type.FullName + "Invoker") ?? typeof (View);
 			const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			// As a layout inflates it: with the (Context, IAttributeSet) constructor and an attribute set.
+			if (type.GetConstructor (all, null, new [] { typeof (Context), typeof (IAttributeSet) }, null) is ConstructorInfo c2)
+				return (View) c2.Invoke (new object? [] { context, Android.Util.EmptyAttributeSet.Instance });
 			if (type.GetConstructor (all, null, new [] { typeof (Context) }, null) is ConstructorInfo c1)
 				return (View) c1.Invoke (new object? [] { context });
-			if (type.GetConstructor (all, null, new [] { typeof (Context), typeof (IAttributeSet) }, null) is ConstructorInfo c2)
-				return (View) c2.Invoke (new object? [] { context, null });
 			if (type.GetConstructor (all, null, new [] { typeof (IntPtr), typeof (JniHandleOwnership) }, null) is ConstructorInfo c3)
 				return (View) c3.Invoke (new object [] { Java.Interop.JniHandles.NewHandle (), JniHandleOwnership.DoNotTransfer });
 			return null;
@@ -449,7 +451,76 @@ namespace Android.Views
 		public void Cancel () { }
 	}
 
-	/// <summary>The stand-in's layouts are not read: inflating gives an empty FrameLayout whose views are created on demand.</summary>
+	/// <summary>
+	/// The app's layouts: an assembly that embeds res/layout/&lt;name&gt;.xml and has a Resource class with nested
+	/// Layout and Id classes. Each element becomes a view of the type it names (a framework view by its simple name,
+	/// others by full name; an unknown one a FrameLayout) with the id its android:id names, nested as written.
+	/// </summary>
+	static class LayoutResources
+	{
+		const string AndroidNs = "http://schemas.android.com/apk/res/android";
+		static readonly Dictionary<int, (Assembly assembly, string name)> layouts = new Dictionary<int, (Assembly, string)> ();
+		static readonly HashSet<Assembly> scanned = new HashSet<Assembly> ();
+
+		public static View? Inflate (int resource, Context? context)
+		{
+			(Assembly assembly, string name) layout;
+			lock (layouts) {
+				foreach (var a in AppDomain.CurrentDomain.GetAssemblies ())
+					if (scanned.Add (a) && !a.IsDynamic && Array.Exists (a.GetManifestResourceNames (), n => n.StartsWith ("res/layout/")))
+						foreach (var (id, name) in Constants (a, "Layout"))
+							layouts [id] = (a, name);
+				if (!layouts.TryGetValue (resource, out layout))
+					return null;
+			}
+			using var stream = layout.assembly.GetManifestResourceStream ("res/layout/" + layout.name + ".xml");
+			if (stream == null)
+				return null;
+			var ids = new Dictionary<string, int> ();
+			foreach (var (id, name) in Constants (layout.assembly, "Id"))
+				ids [name] = id;
+			return Build (System.Xml.Linq.XDocument.Load (stream).Root!, context, ids);
+		}
+
+		static IEnumerable<(int id, string name)> Constants (Assembly assembly, string kind)
+		{
+			Type []? types;
+			try { types = assembly.GetTypes (); } catch (ReflectionTypeLoadException e) { types = Array.FindAll (e.Types, t => t != null)!; }
+			foreach (var t in types)
+				if (t.Name == kind && t.DeclaringType?.Name == "Resource")
+					foreach (var f in t.GetFields (BindingFlags.Public | BindingFlags.Static))
+						if (f.IsLiteral && f.GetRawConstantValue () is int value)
+							yield return (value, f.Name);
+		}
+
+		static View Build (System.Xml.Linq.XElement element, Context? context, Dictionary<string, int> ids)
+		{
+			var view = View.Create (ViewType (element.Name.LocalName), context) ?? new Android.Widget.FrameLayout (context);
+			var id = (string?) element.Attribute (System.Xml.Linq.XName.Get ("id", AndroidNs));
+			if (id != null && ids.TryGetValue (id.Substring (id.IndexOf ('/') + 1), out var value))
+				view.Id = value;
+			foreach (var child in element.Elements ())
+				if (view is ViewGroup group)
+					group.AddView (Build (child, context, ids));
+			return view;
+		}
+
+		static Type ViewType (string name)
+		{
+			if (name.Contains ('.')) {
+				foreach (var a in AppDomain.CurrentDomain.GetAssemblies ())
+					if (a.GetType (name) is Type t && typeof (View).IsAssignableFrom (t))
+						return t;
+				return typeof (Android.Widget.FrameLayout);
+			}
+			foreach (var ns in new [] { "Android.Widget.", "Android.Views.", "Android.Webkit." })
+				if (typeof (View).Assembly.GetType (ns + name) is Type t)
+					return t;
+			return typeof (Android.Widget.FrameLayout);
+		}
+	}
+
+	/// <summary>Builds the layout's views (see LayoutResources); a layout the app does not embed gives an empty FrameLayout.</summary>
 	public partial class LayoutInflater : Java.Lang.Object
 	{
 		public LayoutInflater (Context? context) { Context = context; }
@@ -458,7 +529,7 @@ namespace Android.Views
 		public virtual View? Inflate (int resource, ViewGroup? root) => Inflate (resource, root, root != null);
 		public virtual View? Inflate (int resource, ViewGroup? root, bool attachToRoot)
 		{
-			var view = new Android.Widget.FrameLayout (Context);
+			var view = LayoutResources.Inflate (resource, Context) ?? new Android.Widget.FrameLayout (Context);
 			if (root != null && attachToRoot) {
 				root.AddView (view);
 				return root;
@@ -601,7 +672,7 @@ namespace Android.Views
 		public Context Context { get; }
 		public View DecorView => decor;
 		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams ();
-		public virtual void SetContentView (int layoutResID) => decor.AddView (new Android.Widget.FrameLayout (Context));
+		public virtual void SetContentView (int layoutResID) => decor.AddView (new LayoutInflater (Context).Inflate (layoutResID, null, false)!);
 		public virtual void SetContentView (View view) => decor.AddView (view);
 		public virtual void SetSoftInputMode ([GeneratedEnum] SoftInput mode) { }
 		public void AddFlags ([GeneratedEnum] WindowManagerFlags flags) { }

@@ -138,8 +138,8 @@ namespace Android.Widget
 		public virtual void SetFilters (IInputFilter []? filters) => this.filters = filters;
 		IInputFilter []? filters;
 
-		public virtual void SetText (string? text, BufferType type) => Text = text;
-		public virtual void SetText (Java.Lang.ICharSequence? text, BufferType type) => Text = text?.ToString ();
+		public virtual void SetText (string? text, BufferType? type) => Text = text;
+		public virtual void SetText (Java.Lang.ICharSequence? text, BufferType? type) => Text = text?.ToString ();
 		public virtual void SetText (int resid) => Text = Resources.GetString (resid);
 		public void SetText (char [] text, int start, int len) => Text = new string (text, start, len);
 		public virtual void SetTextColor (Color color) => CurrentTextColor = color;
@@ -180,7 +180,16 @@ namespace Android.Widget
 		public event EventHandler<AfterTextChangedEventArgs>? AfterTextChanged;
 		public event EventHandler<EditorActionEventArgs>? EditorAction;
 
-		public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+		// A Java enum, bound as a class: callers may pass null.
+		public sealed class BufferType : Java.Lang.Object
+		{
+			readonly string name;
+			BufferType (string name) { this.name = name; }
+			public static BufferType Normal { get; } = new BufferType ("NORMAL");
+			public static BufferType Spannable { get; } = new BufferType ("SPANNABLE");
+			public static BufferType Editable { get; } = new BufferType ("EDITABLE");
+			public override string ToString () => name;
+		}
 
 		public interface IOnEditorActionListener : IJavaObject
 		{

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android (Java.Lang, not served here): strings and runnables carry their managed values; the
 // runtime's Exit ends the process as Java's would.
+// An array of peers passes as a Java.Lang.Object holding a java.util list of its items.
 using System;
 using Android.Runtime;
 
@@ -14,6 +15,7 @@ namespace Java.Lang
 
 		public static implicit operator Object (int value) => new Integer (value);
 		public static implicit operator Object (string value) => new String (value);
+		public static implicit operator Object? (Object []? value) => value == null ? null : new Android.Runtime.JavaList (value);
 		public static explicit operator int (Object value) => ((Integer) value).IntValue ();
 		public static explicit operator string? (Object? value) => value?.ToString ();
 	}

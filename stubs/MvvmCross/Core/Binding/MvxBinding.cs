@@ -253,8 +253,35 @@ namespace MvvmCross.Binding.BindingContext
         public MvxFluentBindingDescription<TTarget, TSource> OneTime() => this;
     }
 
+    /// <summary>A binding of one target (fluent form); with no binding engine Apply does nothing.</summary>
+    public class MvxFluentBindingDescription<TTarget> where TTarget : class
+    {
+        public MvxFluentBindingDescription<TTarget> For(string targetPropertyName) => this;
+        public MvxFluentBindingDescription<TTarget> For(Expression<Func<TTarget, object>> targetProperty) => this;
+        public MvxFluentBindingDescription<TTarget> To(string sourcePropertyPath) => this;
+        public MvxFluentBindingDescription<TTarget> To<TSource>(Expression<Func<TSource, object>> sourceProperty) => this;
+        public MvxFluentBindingDescription<TTarget> WithConversion(string converterName, object converterParameter = null) => this;
+        public MvxFluentBindingDescription<TTarget> Mode(MvxBindingMode mode) => this;
+        public MvxFluentBindingDescription<TTarget> OneWay() => this;
+        public MvxFluentBindingDescription<TTarget> TwoWay() => this;
+        public MvxFluentBindingDescription<TTarget> OneTime() => this;
+        public void Apply() { }
+    }
+
     public static class MvxBindingContextOwnerExtensions
     {
+        public static MvxFluentBindingDescription<TOwner> CreateBinding<TOwner>(this TOwner owner)
+            where TOwner : class, IMvxBindingContextOwner
+            => new MvxFluentBindingDescription<TOwner>();
+
+        public static MvxFluentBindingDescription<TTarget> CreateBinding<TTarget>(this IMvxBindingContextOwner owner, TTarget target)
+            where TTarget : class
+            => new MvxFluentBindingDescription<TTarget>();
+
+        public static void ClearBindings(this IMvxBindingContextOwner owner, object target) { }
+
+        public static void ClearAllBindings(this IMvxBindingContextOwner owner) => owner.BindingContext?.ClearAllBindings();
+
         public static MvxFluentBindingDescriptionSet<TTarget, TSource> CreateBindingSet<TTarget, TSource>(this TTarget target)
             where TTarget : class, IMvxBindingContextOwner
             => new MvxFluentBindingDescriptionSet<TTarget, TSource>();

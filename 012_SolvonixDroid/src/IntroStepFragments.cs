@@ -1,0 +1,32 @@
+using Solvonix.Core;
+
+namespace Solvonix.Droid
+{
+    // Views of the onboarding steps 1 to 4 (step 5 is IntroStep5Fragment). The first step opens the
+    // modal screen; each later step is pushed on its back stack. Their layouts are the
+    // fragment_intro_step_* resources.
+
+    [ModalPresentation(false)]
+    public class IntroStep1Fragment : BaseFragment<IntroStep1ViewModel>
+    {
+        protected override int FragmentId => Resource.Layout.fragment_intro_step_1;
+    }
+
+    [ModalPresentation(true)]
+    public class IntroStep2Fragment : BaseFragment<IntroStep2ViewModel>
+    {
+        protected override int FragmentId => Resource.Layout.fragment_intro_step_2;
+    }
+
+    [ModalPresentation(true)]
+    public class IntroStep3Fragment : BaseFragment<IntroStep3ViewModel>
+    {
+        protected override int FragmentId => Resource.Layout.fragment_intro_step_3;
+    }
+
+    [ModalPresentation(true)]
+    public class IntroStep4Fragment : BaseFragment<IntroStep4ViewModel>
+    {
+        protected override int FragmentId => Resource.Layout.fragment_intro_step_4;
+    }
+}
