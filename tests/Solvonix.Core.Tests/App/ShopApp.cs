@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using MvvmCross.Base;
+using Solvonix.Host;
+using Solvonix.StubServer;
+
+namespace Solvonix.Core.Tests.App
+{
+    /// <summary>
+    /// Starts the shop API stand-in with fresh data, then the app as host/ starts it, with a fresh data folder. The
+    /// app reads the server's address once per process, so every start reuses the first port.
+    /// </summary>
+    public static class ShopApp
+    {
+        private static WebApplication _server;
+        private static string _url = "http://127.0.0.1:0";
+
+        /// <summary>What the server holds, to check what the app changed.</summary>
+        public static Db Server => ShopServer.State(_server);
+
+        public static async Task<AndroidHost> StartAsync(bool returningUser = true)
+        {
+            if (_server != null)
+                await _server.StopAsync();
+            (_server, _url) = await ShopServer.StartAsync(_url);
+            Environment.SetEnvironmentVariable("SOLVONIX_API_URL", _url);
+            Environment.SetEnvironmentVariable("SOLVONIX_DATA_DIR", Directory.CreateTempSubdirectory("solvonix").FullName);
+
+            var host = Launch();
+            if (returningUser)
+            {
+                // The first run as a user goes through it: skip the intro, answer the two permission prompts.
+                host.Find<IntroStep1ViewModel>().SkipCommand.Execute(null);
+                host.RunUntilIdle();
+                host.Find<LocationPermissionsViewModel>()?.DoCancelCommand.Execute(null);
+                host.RunUntilIdle();
+                host.Find<PushNotificationsPermissionsViewModel>()?.NotNowCommand.Execute(null);
+                host.RunUntilIdle();
+            }
+            return host;
+        }
+
+        /// <summary>Starts the app again over the same data, as a user opening it another time.</summary>
+        public static AndroidHost Launch()
+        {
+            MvxSingleton.ClearAllSingletons();
+            var host = new AndroidHost(_ => { });
+            host.Start();
+            host.RunUntilIdle();
+            return host;
+        }
+    }
+}
