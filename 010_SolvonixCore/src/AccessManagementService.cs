@@ -23,12 +23,11 @@ namespace Solvonix.Core
         }
 
         /// <summary>
-        /// This is the inverse of the lookup, so it relies on the lookup returning false when the
-        /// email is already registered. If the lookup's meaning flips, this result flips with it.
+        /// The lookup returns true when the email is already registered.
         /// </summary>
         public async Task<bool> EmailExists(string email)
         {
-            return !await LookupEmailAsync(email);
+            return await LookupEmailAsync(email);
         }
 
         public Task<bool> LookupEmailAsync(string email)

@@ -155,8 +155,10 @@ namespace Solvonix.Core
 
         public async Task<CartAggregate> ApplyPromoCodeAsync(string promocode)
         {
-            await _client.CartClient.ApplyPromoCodeAsync(promocode);
-            return await GetAggregatedCartAsync(false);
+            var result = await _client.CartClient.ApplyPromoCodeAsync(promocode);
+            var aggregate = await GetAggregatedCartAsync(false);
+            aggregate.PromoCodeNotAddedMessage = result?.Message;
+            return aggregate;
         }
 
         public async Task<CartAggregate> RemovePromoCodeAsync(string promocode)

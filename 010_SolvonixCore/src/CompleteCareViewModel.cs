@@ -345,8 +345,8 @@ namespace Solvonix.Core
                     await AccountService.GetUserAccountAsync(false, false);
                 }
 
-                // Guests skip every API call below. BuildListItemsOnReload is not invoked for them
-                // from this method, so the list keeps whatever it showed before.
+                // Guests skip every API call below; their list is rebuilt from what is already
+                // known (the guest cell, or maintenance mode).
                 IsGuestUserViewVisible = !AccountService.IsUserLoggedIn;
 
                 if (!IsGuestUserViewVisible)
@@ -390,6 +390,10 @@ namespace Solvonix.Core
                         }
                         await InvokeOnMainThreadAsync(BuildListItemsOnReload);
                     });
+                }
+                else
+                {
+                    await InvokeOnMainThreadAsync(BuildListItemsOnReload);
                 }
             });
         }

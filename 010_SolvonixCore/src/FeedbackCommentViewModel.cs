@@ -29,7 +29,7 @@ namespace Solvonix.Core
 
         public FeedbackCommentViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
-            CommentEntry = new EntryCellViewModel("Feedback Comment")
+            CommentEntry = new EntryCellViewModel("Feedback Comment", NotNullRule)
             {
                 InputType = TextInputType.TextArea,
                 HintText = "Enter feedback comments"

@@ -40,7 +40,7 @@ namespace Solvonix.Core
 		public OrderHistoryListViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
 		{
 			ViewTitle = strings.My_Orders;
-			PagingInfo = new PagingModel(DEFAULT_PAGE_SIZE);
+			PagingInfo = new PagingModel(DEFAULT_PAGE_SIZE, DEFAULT_OFFSET, USES_PAGE_NUMBER);
 		}
 
 		public Task LoadMoreItemsAsync()

@@ -73,7 +73,7 @@ namespace Solvonix.Core
 		public OrderHistoryListXFViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
 		{
 			ViewTitle = strings.My_Orders;
-			PagingInfo = new PagingModel(DEFAULT_PAGE_SIZE);
+			PagingInfo = new PagingModel(DEFAULT_PAGE_SIZE, DEFAULT_OFFSET, USES_PAGE_NUMBER);
 			LoadMoreOrdersCommand = new Command(async () => await LoadMoreAsync());
 		}
 

@@ -81,9 +81,8 @@ namespace Solvonix.Core
 
         public PetSelectorEditCellViewModel(Pet pet, Action delPetAction, Action showPetAction)
         {
-            // Parses the hex out of Color.ToString(), skipping the two characters after "#"; this
-            // depends on that string format.
-            string borderColor = Colors.LightGray.ToString().Split('#')[1].Substring(2); 
+            // The border colour as hex digits without "#" (RRGGBB).
+            string borderColor = Colors.LightGray.ToHexString().Substring(1); 
             int imageBorderSize = 24;
 
             _circleTransform = new List<ITransformation>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
@@ -64,6 +65,13 @@ namespace Solvonix.Core
                 items.Add(_quantityCell);
                 items.Add(new ProductAddToCartCellViewModel(AddToCartCommand));
                 ListItems = new MvxObservableCollection<BaseCellViewModel>(items);
+                // Feeds the shop tab's recently viewed slider.
+                await ProductService.UpdateRecentlyViewedAsync(new ViewedProductListing
+                {
+                    Id = product.Id, ProductFamilyId = product.Id, Name = product.Name, BrandName = product.BrandName,
+                    ImageUrl = product.Assets?.FirstOrDefault()?.ImageUrl, PriceSummary = product.PriceSummary,
+                    StarRecommendedRating = product.StarRecommendedRating, StockStatus = product.StockStatus
+                });
             }, LoadProductAsync);
         }
 

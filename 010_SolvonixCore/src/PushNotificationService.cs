@@ -70,13 +70,21 @@ namespace Solvonix.Core
             }
 
             var payload = JsonConvert.DeserializeObject<Dictionary<string, object>>(pushJsonData);
+            var navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+            // A tapped message centre push (the Android head's listener): its message in the inbox.
+            if (payload.TryGetValue("navigate", out var target) && target?.ToString() == "inbox")
+            {
+                payload.TryGetValue("navigate_parameter", out var messageId);
+                await navigationService.Navigate<InboxViewModel, InboxCellViewModel>(new InboxCellViewModel { MessageId = messageId?.ToString() });
+                return;
+            }
+
             var parameter = new PushNavigationParameter(payload, false);
             if (!parameter.IsValid || !parameter.HasValidTransition)
             {
                 return;
             }
 
-            var navigationService = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
             await navigationService.Navigate(parameter.ViewModelMappedType, parameter.ViewModelMappedParamValue);
         }
     }

@@ -57,7 +57,10 @@ namespace Solvonix.Core
         {
             if (resetCollection)
             {
+                // Reset also clears the sort and filter, which the reload after choosing one must send.
+                var (sort, filter) = (PagingInfo.SortText, PagingInfo.FilterText);
                 PagingInfo.Reset();
+                (PagingInfo.SortText, PagingInfo.FilterText) = (sort, filter);
             }
 
             // A reset still clears paging state before this check, even when the load itself is
@@ -84,7 +87,8 @@ namespace Solvonix.Core
                 {
                     // Paging state is advanced only when this page returned reviews; an empty or
                     // null response leaves the list, busy flag and loading animation as they were.
-                    CanLoadMoreItems = PagingInfo.UpdateOffsetModel(response.TotalNumberOfReviews, response.Reviews?.Count() ?? 0);
+                    // The page's own offset, so the next one starts after it (without it every later request repeats the second page).
+                    CanLoadMoreItems = PagingInfo.UpdateOffsetModel(response.TotalNumberOfReviews, response.Reviews?.Count() ?? 0, response.Offset);
 
                     if (resetCollection)
                     {

@@ -18,10 +18,13 @@ namespace Solvonix.Core
         IMvxCommand _setMyStoreCommand;
         IMvxCommand _changeStoreCommand;
         IMvxCommand _onlineGroomingCommand;
+        IMvxCommand _getDirectionsCommand;
 
         public StoreDetailViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
             ViewTitle = "Store Details";
+            // The store picked in the locator that "change store" opened, which then pops back here.
+            SubscribeForMessage<SelectedStoreChangedMessage>(m => LoadStoreAsync(m.Parameter?.Store));
         }
 
         public Store Store
@@ -47,7 +50,10 @@ namespace Solvonix.Core
         public IMvxCommand SetMyStoreCommand => _setMyStoreCommand ?? (_setMyStoreCommand = new MvxCommand(DoSetMyStore));
 
         public IMvxCommand ChangeStoreCommand => _changeStoreCommand ?? (_changeStoreCommand = new MvxAsyncCommand(
-            () => NavigationService.Navigate<StoreLocatorViewModel, StoreInventoryParameter>(new StoreInventoryParameter())));
+            () => NavigationService.Navigate<StoreLocatorViewModel, StoreInventoryParameter>(new StoreInventoryParameter { ReturnViewType = typeof(StoreDetailViewModel) })));
+
+        public IMvxCommand GetDirectionsCommand => _getDirectionsCommand ?? (_getDirectionsCommand = new MvxAsyncCommand(
+            () => PlatformService.NavigateToLocationAsync(System.Convert.ToDecimal(Store?.Latitude), System.Convert.ToDecimal(Store?.Longitude), Store?.StoreType.ToString())));
 
         public IMvxCommand OnlineGroomingCommand => _onlineGroomingCommand ?? (_onlineGroomingCommand = new MvxAsyncCommand(DoShowOnlineGrooming));
 
@@ -81,7 +87,7 @@ namespace Solvonix.Core
 
         System.Collections.Generic.IEnumerable<BaseCellViewModel> BuildCells(Store store)
         {
-            yield return new StoreLocationCellViewModel(store);
+            yield return new StoreLocationCellViewModel(store, ChangeStoreVisible, SetMyStoreCommand, ChangeStoreCommand, GetDirectionsCommand);
 
             var phone = store.Address?.PhoneNumber?.Number;
             if (!string.IsNullOrEmpty(phone))
@@ -119,6 +125,10 @@ namespace Solvonix.Core
 
             Settings.SavedStore = Store;
             IsMyStore = true;
+            foreach (var cell in ListItems.OfType<StoreLocationCellViewModel>())
+            {
+                cell.IsMyStore = true;
+            }
         }
 
         Task DoShowOnlineGrooming()

@@ -90,6 +90,9 @@ namespace Solvonix.Droid
             // Branch is created before any activity starts, so links that launch the app are seen.
             BranchXamarinSDK.BranchAndroid.GetAutoInstance(ApplicationContext);
 
+            // The push SDK takes off with the app's autopilot (the manifest entry that named it is not in the tree).
+            ElnoNix.UAirship.TakeOff(this, new AirshipTakeOff());
+
             SetupQuaviLia();
 
 			mContext = this;

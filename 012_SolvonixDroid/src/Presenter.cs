@@ -88,7 +88,7 @@ namespace Solvonix.Droid
         /// </summary>
         bool ModalVisible => CurrentActivity?.GetType() == typeof(FragmentContainerActivity);
 
-        protected int currentContainerId => Resource.Id.frame_container;
+        protected int currentContainerId => Resource.Id.main_view_fragment_container;
 
         public Presenter(IEnumerable<Assembly> viewAssemblies) : base(viewAssemblies)
         {
@@ -595,7 +595,7 @@ namespace Solvonix.Droid
         }
 
         /// <summary>
-        /// Only fragments in frame_container count, and non-MvvmCross fragments come back as null.
+        /// Only fragments in the main fragment container count, and non-MvvmCross fragments come back as null.
         /// </summary>
         public virtual MvxFragment GetTopFragment(FragmentManager fm)
         {

@@ -5,7 +5,7 @@ namespace Solvonix.SAL
     /// <summary>
     /// Builds the configuration of a named environment (DEV, FT1, FT2, PF2, PRD, PRO). When the
     /// environment variable SOLVONIX_API_URL is set, the API, token, place-search and image-upload
-    /// URLs point at that server instead.
+    /// URLs point at that server instead (and the payment gateway gets a shared secret of its own).
     /// </summary>
     public class EnvironmentFactory : BaseEnvironmentFactory
     {
@@ -30,8 +30,12 @@ namespace Solvonix.SAL
             if (string.IsNullOrEmpty(url))
                 return new APIConfiguration(config);
 
+            // The payment gateway there takes any shared secret; the tree holds only a placeholder, which is not hex.
+            var eps = config.FenviviaConfig;
+            var fenvivia = new WebEPSConfig(eps.WebEpsCompanyNumber, eps.WebEpsStoreNumber, eps.WebEpsApiKey,
+                Convert.ToHexString(System.Security.Cryptography.RandomNumberGenerator.GetBytes(32)));
             return new APIConfiguration(new ApiConfig(url, config.AssetBucketUrl, config.WagUrl, config.Headers,
-                config.AuthCredentials.WithOAuthUrl(url + "/token"), config.IsOnPremUrl, config.FenviviaConfig))
+                config.AuthCredentials.WithOAuthUrl(url + "/token"), config.IsOnPremUrl, fenvivia))
             {
                 GoogleApiUrl = new ApiConfig(url + "/maps/api/place/autocomplete/json", null, null, null, AuthCredentials.Empty, false, null),
                 UserGeneratedContentUrl = new ApiConfig(url + "/ugc/image", null, null, null, AuthCredentials.Empty, false, null)

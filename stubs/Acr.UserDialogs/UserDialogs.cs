@@ -1,8 +1,10 @@
 // Stand-in for Acr.UserDialogs (not served): nobody is there to read a dialog, so each one is answered at once as a user
 // who closes it: alerts close (their action runs), confirms answer UserDialogs.ConfirmAnswer (false unless a test sets it),
-// action sheets and prompts are cancelled.
+// action sheets pick UserDialogs.ActionSheetAnswer (cancelled unless a test sets it), prompts are cancelled.
+// UserDialogs.Alerts keeps each alert shown, as the screen would have shown it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -115,6 +117,12 @@ namespace Acr.UserDialogs
         /// <summary>What every confirm answers (the stand-in's only setting): false, as a user who closes it, unless a test sets it.</summary>
         public static bool ConfirmAnswer { get; set; }
 
+        /// <summary>The option every action sheet picks, by its text, as a user would; null (or no such option) cancels.</summary>
+        public static string ActionSheetAnswer { get; set; }
+
+        /// <summary>The alerts shown so far, oldest first (what a user would have read).</summary>
+        public static List<AlertConfig> Alerts { get; } = new List<AlertConfig>();
+
         static readonly IDisposable Closed = new Done();
 
         public IDisposable Alert(string message, string title = null, string okText = null) =>
@@ -122,6 +130,7 @@ namespace Acr.UserDialogs
 
         public IDisposable Alert(AlertConfig config)
         {
+            lock (Alerts) Alerts.Add(config);
             config.OnAction?.Invoke();
             return Closed;
         }
@@ -153,12 +162,13 @@ namespace Acr.UserDialogs
 
         public IDisposable ActionSheet(ActionSheetConfig config)
         {
-            config.Cancel?.Action?.Invoke();
+            var picked = config.Options.FirstOrDefault(o => o.Text == ActionSheetAnswer) ?? config.Cancel;
+            picked?.Action?.Invoke();
             return Closed;
         }
 
         public Task<string> ActionSheetAsync(string title, string cancel, string destructive, CancellationToken? cancelToken = null, params string[] buttons) =>
-            Task.FromResult(cancel);
+            Task.FromResult(buttons.Contains(ActionSheetAnswer) ? ActionSheetAnswer : cancel);
 
         public Task<PromptResult> PromptAsync(PromptConfig config, CancellationToken? cancelToken = null) =>
             Task.FromResult(new PromptResult(false, string.Empty));

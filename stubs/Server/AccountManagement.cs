@@ -71,10 +71,10 @@ namespace Solvonix.StubServer
                 return null;
             });
 
-            app.Api("GET", Base + "/users/self/pets", r => r.User.Pets);
-            app.Api("GET", Base + "/users/self/pets/{id}", r => Pet(r));
-            app.Api("POST", Base + "/users/self/pets", r => SavePet(r, null));
-            app.Api("PUT", Base + "/users/self/pets/{id}", r => SavePet(r, Pet(r)));
+            app.Api("GET", Base + "/users/self/pets", r => r.User.Pets.Select(PetJson));
+            app.Api("GET", Base + "/users/self/pets/{id}", r => PetJson(Pet(r)));
+            app.Api("POST", Base + "/users/self/pets", r => PetJson(SavePet(r, null)));
+            app.Api("PUT", Base + "/users/self/pets/{id}", r => PetJson(SavePet(r, Pet(r))));
             app.Api("DELETE", Base + "/users/self/pets/{id}", r => { r.User.Pets.Remove(Pet(r)); return null; });
             app.Api("POST", Base + "/users/self/pets/{id}/image", r =>
             {
@@ -141,7 +141,7 @@ namespace Solvonix.StubServer
             return new
             {
                 id = u.Id, userId = u.Id, userMasterId = u.MasterId, name = new { firstName = u.First, lastName = u.Last }, email = u.Email, memberSince = u.MemberSince,
-                phoneNumber = new { number = u.Phone }, pets = u.Pets, loyaltyCard = new { id = u.Id, cardNumber = u.Pals, points = u.Points, pointsTarget = 500 },
+                phoneNumber = new { number = u.Phone }, pets = u.Pets.Select(PetJson), loyaltyCard = new { id = u.Id, cardNumber = u.Pals, points = u.Points, pointsTarget = 500 },
                 profileCompleteness = parts.Count(x => x) * 100 / parts.Length, listOfShippingAddresses = u.Addresses.Where(a => a.B("isShippingAddress") || a.B("isPalsAddress")),
                 listOfBillingAddresses = u.Addresses.Where(a => a.B("isBillingAddress")), paymentMethods = u.Payments, primaryCardId = defaultPayment,
                 numberOfPalsRewardsOffersAvailable = u.PalsOffers.Count(o => o.Expires >= DateTime.UtcNow.Date), isActiveSolvonixPartner = false,
@@ -184,7 +184,16 @@ namespace Solvonix.StubServer
                 answer["suggestedAddresses"] = suggestions;
                 return answer;
             }
-            return SaveAddress(u, (JsonObject)r.Body, existing);
+            var saved = SaveAddress(u, (JsonObject)r.Body, existing);
+            // The Pals address carries the member's own name and phone: editing it edits the profile.
+            if (saved.B("isPalsAddress"))
+            {
+                u.First = saved["name"].S("firstName").Trim();
+                u.Last = saved["name"].S("lastName").Trim();
+                var phone = new string((saved["phoneNumber"].S("number") ?? "").Where(char.IsDigit).ToArray());
+                if (phone.Length == 10) u.Phone = phone;
+            }
+            return saved;
         }
 
         public static JsonObject SaveAddress(Account u, JsonObject body, JsonObject existing)
@@ -234,6 +243,17 @@ namespace Solvonix.StubServer
 
         static JsonObject Pet(Req r) => r.User.Pets.FirstOrDefault(p => p.S("id") == r.R("id")) ?? throw Http.NotFound("The pet");
 
+        // A pet as the API answers it: as kept, with a vet phone (empty when none was given) and its profile status,
+        // whose completeness is the share of the profile's fields filled in.
+        static JsonObject PetJson(JsonObject kept)
+        {
+            var pet = kept.Copy();
+            var filled = new[] { "name", "typeId", "breedId", "birthday", "gender", "weightInLbs", "imageUrl" }.Count(k => !J.Blank(pet.S(k)) && pet.S(k) != "0" && pet.S(k) != "-1");
+            pet["vetPhone"] ??= new JsonObject { ["number"] = "" };
+            pet["status"] = new JsonObject { ["completeness"] = filled * 100 / 7, ["imageUrl"] = pet.S("imageUrl") };
+            return pet;
+        }
+
         static JsonObject SavePet(Req r, JsonObject existing)
         {
             var u = r.User;
@@ -263,10 +283,10 @@ namespace Solvonix.StubServer
                 palsNumber = u.Pals, palsPointsEarned = u.Points % 500, palsPointsRemaining = 500 - u.Points % 500, palsPointsMax = 500,
                 palsRewardsTooltip = "Earn a $5 reward for every 500 points.", palsRewards = u.PalsOffers.Where(o => o.Expires >= DateTime.UtcNow.Date).Select(OfferJson),
                 spaClubLabel = "Spa Club", spaClubEnrolled = u.SpaClub, spaClubPunches = spaPunched, spaClubPunchesRemaining = u.SpaClub ? 5 - spaPunched : (int?)null,
-                spaClubPunchesRemainingText = $"{5 - spaPunched} more to earn a free bath", spaClubRewardsAvailable = u.SpaCoupons.Count(c => c.Status == "available"),
-                spaClubRewardsAvailableText = "Free bath rewards", foodClubLabel = "Food Club", foodClubEnrolled = u.FoodClub, foodClubPunches = u.FoodPunches,
+                spaClubPunchesRemainingText = $"{5 - spaPunched} more to earn a free bath", spaClubRewardsAvailable = u.SpaCoupons.Count(c => c.Status == "available" && c.Expires >= DateTime.UtcNow.Date),
+                spaClubRewardsAvailableText = "Free bath rewards", spaClubProgressBarImageUrl = $"https://images.example/spaclub/{spaPunched}.png", foodClubLabel = "Food Club", foodClubEnrolled = u.FoodClub, foodClubPunches = u.FoodPunches,
                 foodClubPunchesRemaining = u.FoodClub ? 8 - u.FoodPunches : (int?)null, foodClubPunchesRemainingText = $"Buy {8 - u.FoodPunches} more bags to earn $20",
-                foodClubRewardsAvailable = fc.Available.Count, foodClubRewardsAvailableText = fc.Available.Count > 0 ? "$20 food reward available" : null,
+                foodClubProgressBarImageUrl = $"https://images.example/foodclub/{u.FoodPunches}.png", foodClubRewardsAvailable = fc.Available.Count, foodClubRewardsAvailableText = fc.Available.Count > 0 ? "$20 food reward available" : null,
                 foodClubAvailableCoupons = fc.Available.Select(CouponJson), foodClubRedeemedCoupons = fc.Redeemed.Select(CouponJson), displayFoodClubBonus = u.PalsOffers.Any(o => o.Nutrition)
             };
         }
@@ -304,12 +324,14 @@ namespace Solvonix.StubServer
 
         static object SpaJson(Account u)
         {
-            var punches = u.SpaPunches.Select(p => (object)new { couponCode = p.Code, status = p.Status, issueDate = p.Date, appointmentDate = p.Date, expirationDate = p.Expires, couponStatus = "earned", tooltip = "Grooming visit on " + p.Date.ToString("MM/dd") }).ToList();
-            while (punches.Count < 5) punches.Add(new { couponCode = (string)null, status = "unpunched", issueDate = DateTime.MinValue, appointmentDate = DateTime.MinValue, expirationDate = DateTime.MinValue, couponStatus = (string)null, tooltip = (string)null });
+            var punches = u.SpaPunches.Select(p => (object)new { couponCode = p.Code, status = p.Status, issueDate = p.Date, appointmentDate = p.Date, expirationDate = p.Expires, couponStatus = "earned", tooltip = "Grooming visit on " + p.Date.ToString("MM/dd"), imageUrl = "https://images.example/spaclub/punched.png" }).ToList();
+            while (punches.Count < 5) punches.Add(new { couponCode = (string)null, status = "unpunched", issueDate = DateTime.MinValue, appointmentDate = DateTime.MinValue, expirationDate = DateTime.MinValue, couponStatus = (string)null, tooltip = (string)null, imageUrl = "https://images.example/spaclub/unpunched.png" });
             return new
             {
                 enrolled = u.SpaClub, punches = u.SpaClub ? punches : new List<object>(),
-                previousCoupons = u.SpaCoupons.Select(c => new { couponCode = c.Code, couponStatus = c.Status, status = c.Status, promo = c.Promo, issueDate = c.Date, expirationDate = c.Expires, couponTerms = "One free bath with a full-service grooming." })
+                // Earned rewards not yet used: each shows its barcode to redeem at the salon.
+                previousCoupons = u.SpaCoupons.Where(c => c.Status == "available" && c.Expires >= DateTime.UtcNow.Date)
+                    .Select(c => new { couponCode = c.Code, couponStatus = "valid", status = c.Status, promo = c.Promo, issueDate = c.Date, expirationDate = c.Expires, couponTerms = "One free bath with a full-service grooming." })
             };
         }
 

@@ -51,9 +51,12 @@ namespace Solvonix.StubServer
             {
                 var token = r.Str("gAuthToken");
                 if (J.Blank(token)) return new { actionType = (string)null };
-                r.Db.SocialPending[r.Device] = "google:" + token;
-                var user = r.Db.Users.FirstOrDefault(u => u.Google == token);
-                return new { actionType = user != null ? "DirectLogin" : "CreateAccount", email = user?.Email, givenName = user?.First, familyName = user?.Last, isGoogleOneTap = false, storeId = 10151, languageId = -1 };
+                var claims = GoogleClaims(token);
+                var id = GoogleId(token);
+                r.Db.SocialPending[r.Device] = "google:" + id;
+                var user = r.Db.Users.FirstOrDefault(u => u.Google == id);
+                var action = user != null ? "DirectLogin" : r.Db.UserByEmail(claims.S("email")) != null ? "ConnectAccount" : "CreateAccount";
+                return new { actionType = action, email = user?.Email ?? claims.S("email"), givenName = claims.S("given_name") ?? user?.First, familyName = claims.S("family_name") ?? user?.Last, isGoogleOneTap = false, storeId = 10151, languageId = -1 };
             });
             app.Api("POST", "/petcocheckappleuser", r =>
             {
@@ -85,6 +88,16 @@ namespace Solvonix.StubServer
             });
         }
 
+        /// <summary>A Google ID token is a JWT: its payload names the Google account (sub) and its e-mail.</summary>
+        static System.Text.Json.Nodes.JsonNode GoogleClaims(string token)
+        {
+            var part = token?.Split('.') is { Length: 3 } p ? p[1].Replace('-', '+').Replace('_', '/') : null;
+            try { return part == null ? null : System.Text.Json.Nodes.JsonNode.Parse(Convert.FromBase64String(part.PadRight((part.Length + 3) / 4 * 4, '='))); }
+            catch (Exception e) when (e is FormatException || e is System.Text.Json.JsonException) { return null; }
+        }
+
+        static string GoogleId(string token) => GoogleClaims(token).S("sub") ?? token;
+
         static string Pending(Req r) => r.Db.SocialPending.TryGetValue(r.Device, out var p) ? p : throw Http.Bad("Sign-in expired", "Please sign in with Google or Apple again.");
 
         public static void Link(Account user, string pending)
@@ -105,7 +118,7 @@ namespace Solvonix.StubServer
             }
             else
             {
-                var linked = kind == "google" ? user?.Google != null && user.Google == r.Str("gAuthToken") : user?.Apple != null && "APL-" + Hash(user.Apple) == r.Str("token");
+                var linked = kind == "google" ? user?.Google != null && user.Google == GoogleId(r.Str("gAuthToken")) : user?.Apple != null && "APL-" + Hash(user.Apple) == r.Str("token");
                 if (!linked)
                     throw Http.Bad("Sign In Failed", "This account is not connected to your " + (kind == "google" ? "Google" : "Apple") + " sign-in.");
             }
@@ -121,7 +134,7 @@ namespace Solvonix.StubServer
             };
         }
 
-        public static readonly object SocialConfig = new System.Collections.Generic.Dictionary<string, string> { ["GOOGLE_SIGNIN_ENABLED"] = "true", ["APPLE_SIGNIN_ENABLED"] = "true" };
+        public static readonly object SocialConfig = new System.Collections.Generic.Dictionary<string, string> { ["GOOGLE_SIGNIN_ENABLED"] = "ON", ["APPLE_SIGNIN_ENABLED"] = "ON" };
 
         public static Session NewSession(Db db, Account user, string device)
         {

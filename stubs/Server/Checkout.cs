@@ -368,10 +368,10 @@ namespace Solvonix.StubServer
             id = l.P.Id, orderItemId = l.Id, brandName = l.P.Brand, sku = l.P.Sku, name = l.P.Name, imageUrl = l.P.Image, userPrice = Products.Price(l.P), storeId = l.Store, quantity = l.Qty,
             purchasingOptionsFilled = new
             {
-                fieldId = l.Option, fieldName = l.IsRd ? "rdFrequency" : l.Option, fieldNameText = l.Cadence, displayInCart = true,
+                fieldId = l.IsPickup ? "PickUpInStore" : l.Option, fieldName = l.IsRd ? "rdFrequency" : l.Option, fieldNameText = l.Cadence, displayInCart = true,
                 fieldOptionSelectedId = l.Cadence == null ? null : new { id = l.Cadence, name = Content.Cadences.First(c => c.Id == l.Cadence).Text }
             },
-            customizationOptions = l.Custom, rxInfo = l.Rx, hasRepeatDeliveryOptions = l.P.Rd, isSameDayDelivery = false, isDiscontinued = false, limitQuantity = MaxQty, hasRxOptions = l.Rx != null
+            customizationOptions = l.Custom, rxInfo = l.Rx, hasRepeatDeliveryOptions = l.P.Rd, isSameDayDelivery = false, isDiscontinued = false, hasRxOptions = l.Rx != null
         };
 
         public static object ShipmentsJson(Db db, string id, List<Line> lines, string ship, decimal shipPrice) =>
@@ -395,7 +395,7 @@ namespace Solvonix.StubServer
                 shipments = ShipmentsJson(db, c.Id, c.Lines, c.Ship, t.Ship), paymentMethod = c.Payment, shippingAddress = c.Address, usersPalsRewardsId = u?.Pals,
                 palsRewardsOffersAvailable = u?.PalsOffers.Where(o => o.Expires >= DateTime.UtcNow.Date && !c.Pals.Contains(o.Id)).Select(o => new { id = o.Id, text = o.Text, expirationDate = o.Expires, loaded = o.Loaded, amount = o.Amount, issueDate = o.Issued }),
                 palsRewardsApplied = u?.PalsOffers.Where(o => c.Pals.Contains(o.Id)).Select(o => new { id = o.Id, text = o.Text, expirationDate = o.Expires, loaded = o.Loaded, amount = o.Amount, issueDate = o.Issued }),
-                orderSummary = SummaryJson(t, c.Payment, c.Promos, db), giftCard = c.Gift.Select(g => new { id = g.Card.Id, maskedCardNumber = "************" + g.Card.Account.Substring(12), amount = g.Applied }),
+                orderSummary = SummaryJson(t, c.Payment, c.Promos, db), giftCard = c.Gift.Count == 0 ? null : c.Gift.Select(g => new { id = g.Card.Id, maskedCardNumber = "************" + g.Card.Account.Substring(12), amount = g.Applied }),
                 promoCodesApplied = c.Promos.Select(code => new { code, status = "APPLIED", amount = 0m, displayInCart = true }), lastModified = c.Modified,
                 isValid = suggestions == null, suggestedAddresses = suggestions, currentTipAmount = c.Tip, showApplePayButton = false,
                 tipOptions = c.Lines.Any(l => l.IsPickup) ? new[] { 0m, 2m, 5m }.Select(v => new { label = v == 0 ? "No tip" : $"${v:0}", value = v, selectByDefault = v == 0 }) : null

@@ -1,6 +1,6 @@
 // Stand-in for the shop's HTTP API (not reachable here): complete-care — per pet type, the care categories
 // built from the user's pets, orders, repeat deliveries, vets and grooming visits, with alerts when care is
-// due; dismissing an alert is kept per user.
+// due, and buttons to shop, the food finder and the pet's whole-health check; dismissing an alert is kept per user.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +38,7 @@ namespace Solvonix.StubServer
                 var type = group.Key;
                 var bought = db.OrdersOf(u).SelectMany(o => o.Lines.Select(l => (o.Date, Line: l))).Where(x => x.Line.P.Pet == type).ToList();
                 var pet = group.First();
-                object Sub(string key, string name, int order, string categoryId, int dueDays, Func<Prod, bool> which, string missing = null, DateTime? lastOther = null)
+                object Sub(string key, string name, int order, string categoryId, int dueDays, Func<Prod, bool> which, string missing = null, DateTime? lastOther = null, (string Text, string Type, string Id) more = default)
                 {
                     var id = $"{type}-{key}";
                     var rd = u.Rds.FirstOrDefault(x => x.Status == "active" && x.Item.P.Pet == type && which(x.Item.P));
@@ -51,7 +51,7 @@ namespace Solvonix.StubServer
                         id, sortOrder = order, name, description = missing != null && last == null ? missing : $"Last care on {lastText ?? "-"}", hasAlert = alert, hasRepeatDelivery = rd != null,
                         thumbnailUrl = $"https://images.example/cc/{key}.png", careReminderText = alert ? $"Time to restock {name.ToLower()} for {pet.S("name")}" : null,
                         button1Text = "Shop " + name.ToLower(), button1ActionType = categoryId == null ? "STORE_LOCATOR" : "CATEGORY", button1ActionId = categoryId,
-                        button2Text = rd != null ? "Manage Repeat Delivery" : null, button2ActionType = rd != null ? "REPEAT_DELIVERY_DETAIL" : "NONE", button2ActionId = rd?.Id,
+                        button2Text = rd != null ? "Manage Repeat Delivery" : more.Text, button2ActionType = rd != null ? "REPEAT_DELIVERY_DETAIL" : more.Type ?? "NONE", button2ActionId = rd?.Id ?? more.Id,
                         nutritionBonusEligible = key == "food" && u.PalsOffers.Any(o => o.Nutrition),
                         completeCareItems = items.Select((x, i) => new
                         {
@@ -64,10 +64,11 @@ namespace Solvonix.StubServer
                 var root = db.Categories.FirstOrDefault(c => c.Parent == null && c.Title == type);
                 var categories = new List<object> {
                     new { name = "Nutrition", completeCareSubCategories = new[] {
-                        Sub("food", "Food", 0, db.Categories.FirstOrDefault(c => c.Parent == root?.Id && c.Title.EndsWith("Food"))?.Id, 28, p => p.Food),
+                        Sub("food", "Food", 0, db.Categories.FirstOrDefault(c => c.Parent == root?.Id && c.Title.EndsWith("Food"))?.Id, 28, p => p.Food, more: ("Find the right food", "FOOD_COACH", null)),
                         Sub("treats-toys", "Treats & toys", 1, root?.Id, 45, p => !p.Food && !p.Name.Contains("Litter")) } },
                     new { name = "Health", completeCareSubCategories = new[] {
-                        Sub("vet", "Vet care", 2, null, 365, p => false, "Add your vet so we can help with prescriptions.", u.Vets.Count > 0 ? today : (DateTime?)null) } } };
+                        Sub("vet", "Vet care", 2, null, 365, p => false, "Add your vet so we can help with prescriptions.", u.Vets.Count > 0 ? today : (DateTime?)null,
+                            ("Whole health check", "WHOLE_HEALTH_CHECK", pet.S("pet_reltio_master_id"))) } } };
                 if (type == "Dog")
                 {
                     var groomed = u.SpaPunches.Where(p => p.Status == "punched").Select(p => (DateTime?)p.Date).Max();

@@ -15,17 +15,17 @@ namespace Solvonix.StubServer
         public class Item { public string Id, Text; public List<Item> Breeds = new List<Item>(); }
 
         public static readonly List<Item> PetTypes = new List<Item> {
-            new Item { Id = "1", Text = "Dog", Breeds = Items(("101", "Labrador Retriever"), ("102", "German Shepherd"), ("103", "Golden Retriever"), ("104", "French Bulldog"), ("105", "Mixed Breed")) },
-            new Item { Id = "2", Text = "Cat", Breeds = Items(("201", "Siamese"), ("202", "Maine Coon"), ("203", "Domestic Shorthair"), ("204", "Mixed Breed")) },
-            new Item { Id = "3", Text = "Fish", Breeds = Items(("301", "Goldfish"), ("302", "Betta")) },
-            new Item { Id = "4", Text = "Bird", Breeds = Items(("401", "Parakeet"), ("402", "Cockatiel")) } };
+            new Item { Id = "1", Text = "Dog", Breeds = Items(("101", "Labrador Retriever"), ("102", "German Shepherd"), ("103", "Golden Retriever"), ("104", "French Bulldog"), ("105", "Mixed Breed"), ("106", "Unknown")) },
+            new Item { Id = "2", Text = "Cat", Breeds = Items(("201", "Siamese"), ("202", "Maine Coon"), ("203", "Domestic Shorthair"), ("204", "Mixed Breed"), ("205", "Unknown")) },
+            new Item { Id = "3", Text = "Fish", Breeds = Items(("301", "Goldfish"), ("302", "Betta"), ("303", "Unknown")) },
+            new Item { Id = "4", Text = "Bird", Breeds = Items(("401", "Parakeet"), ("402", "Cockatiel"), ("403", "Unknown")) } };
         public static readonly List<Item> Sorts = Items(("6", "Best Match"), ("1", "Price: Low to High"), ("2", "Price: High to Low"), ("3", "Top Rated"), ("4", "Name: A to Z"), ("5", "Newest"));
         public static readonly List<Item> Cadences = Items(("1W", "Every week"), ("2W", "Every 2 weeks"), ("3W", "Every 3 weeks"), ("4W", "Every 4 weeks"), ("6W", "Every 6 weeks"), ("8W", "Every 8 weeks"), ("12W", "Every 12 weeks"));
         static readonly string[] Links = { "terms", "Terms and Conditions", "privacy", "Privacy Policy", "pals-terms", "Pals Rewards Terms", "promo-terms", "Promotion Terms", "accessibility", "Accessibility" };
         static readonly Dictionary<string, string> StoreConf = new Dictionary<string, string> { ["GOOGLE_SIGNIN_ENABLED"] = "true", ["APPLE_SIGNIN_ENABLED"] = "true" };
 
         static List<Item> Items(params (string Id, string Text)[] items) => items.Select(i => new Item { Id = i.Id, Text = i.Text }).ToList();
-        static IEnumerable<object> Objects(IEnumerable<Item> items) => items.Select((i, n) => new { id = i.Id, text = i.Text, sortOrder = n, relatedObjects = i.Breeds.Count == 0 ? null : Objects(i.Breeds) });
+        static IEnumerable<object> Objects(IEnumerable<Item> items) => items.Select((i, n) => new { id = i.Id, text = i.Text, sortOrder = n, inRdm = true, relatedObjects = i.Breeds.Count == 0 ? null : Objects(i.Breeds) });
         static string Web(Db db, string page) => $"{db.BaseUrl}/web/{page}";
 
         public static void Map(WebApplication app)
@@ -96,7 +96,7 @@ namespace Solvonix.StubServer
         {
             var db = r.Db;
             var u = r.Session?.User;
-            var positions = new[] { "HOME_PAGE_TOP", "HOME_PAGE_SALE", "HOME_PAGE_BOTTOM", u == null ? "HOME_PAGE_ANON" : "HOME_PAGE_AUTH" };
+            var positions = new[] { "HOME_PAGE_TOP", "HOME_PAGE_SALE", "HOME_PAGE_BOTTOM", "OFFER_LIST_SCREEN", u == null ? "HOME_PAGE_ANON" : "HOME_PAGE_AUTH" };
             var pet = u?.Pets.FirstOrDefault(p => p.S("id") == r.Q("petId")) ?? u?.Pets.FirstOrDefault();
             var petType = PetTypes.FirstOrDefault(t => t.Id == pet?.S("typeId"))?.Text;
             var located = double.TryParse(r.Q("lat"), out var lat) & double.TryParse(r.Q("lng"), out var lng);

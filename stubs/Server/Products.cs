@@ -67,12 +67,12 @@ namespace Solvonix.StubServer
                 var words = db.Products.SelectMany(p => p.Name.ToLowerInvariant().Split(' ', ',', '&').Where(w => w.Length > 2)).Distinct().Where(w => w.StartsWith(q.Split(' ').Last()));
                 return new
                 {
-                    keywordSuggestions = words.Select(w => new { predictionType = "KEYWORD", id = w, result = w, count = db.Products.Count(p => p.Name.ToLowerInvariant().Contains(w)) }).Where(x => x.count > 0).Take(8),
+                    keywordSuggestions = words.Select(w => new { predictionType = "KEYWORD", id = (string)null, result = w, count = db.Products.Count(p => p.Name.ToLowerInvariant().Contains(w)) }).Where(x => x.count > 0).Take(8),
                     categorySuggestions = db.Categories.Where(c => c.Title.ToLowerInvariant().Contains(q)).Select(c => new
                     {
                         predictionType = "CATEGORY", id = c.Id, result = c.Title, count = db.Products.Count(p => InCategory(db, p, c.Id)), breadCrumbs = Path(db, c).Select(x => x.Title).ToList()
                     }),
-                    brandSuggestions = db.Products.Select(p => p.Brand).Distinct().Where(b => b.ToLowerInvariant().Contains(q)).Select(b => new { predictionType = "BRAND", id = b, result = b, count = db.Products.Count(p => p.Brand == b) })
+                    brandSuggestions = db.Products.Select(p => p.Brand).Distinct().Where(b => b.ToLowerInvariant().Contains(q)).Select(b => new { predictionType = "BRAND", id = "brand:" + b, result = b, count = db.Products.Count(p => p.Brand == b) })
                 };
             });
             app.Api("GET", Base + "/categories/{id}", r => CategoryJson(r.Db, r.Db.Category(r.R("id")) ?? throw Http.NotFound("The category")));
@@ -195,7 +195,7 @@ namespace Solvonix.StubServer
                 filters = new object[] {
                     new { type = "MULTI-SELECT", title = "Brand", filterName = "brand", buckets = matched.GroupBy(p => p.Brand).Select((g, i) => Bucket("brand", g.Key, g.Key, g.Count(), i)) },
                     new { type = "SINGLE_SELECT", title = "Pet Type", filterName = "pet", buckets = matched.GroupBy(p => p.Pet).Select((g, i) => Bucket("pet", g.Key, g.Key, g.Count(), i)) },
-                    new { type = "STARS", title = "Customer Rating", filterName = "rating", buckets = new[] { 4, 3 }.Select((s, i) => Bucket("rating", $"{s} stars & up", s.ToString(), matched.Count(p => p.Stars >= s), i)) },
+                    new { type = "STARS", title = "Customer Rating", filterName = "rating", buckets = new[] { 4, 3 }.Select((s, i) => Bucket("rating", s.ToString(), s.ToString(), matched.Count(p => p.Stars >= s), i)) },
                     new { type = "BOOLEAN", title = "On Sale", filterName = "sale", buckets = new[] { Bucket("sale", "On Sale", "true", matched.Count(p => p.Sale != null), 0) } } },
                 facets = new[] { new { title = "Sort By", buckets = Content.Sorts.Select((s, i) => Bucket("sort", s.Text, s.Id, 0, i)) } },
                 offers = category == null ? new List<JsonObject>() : db.Offers.Where(x => x.S("position") == "PLP" && x.S("categoryId") is string c && (c == category.Id || Path(db, db.Category(c)).Contains(category))).ToList(),

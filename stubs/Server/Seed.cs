@@ -76,7 +76,8 @@ namespace Solvonix.StubServer
                 ("HOME_PAGE_TOP", "CATEGORY", "110", "Save 10% on dog food with code SAVE10"), ("HOME_PAGE_ANON", "APP_ACTION", "CREATE_USER", "Join Pals Rewards"),
                 ("HOME_PAGE_AUTH", "PRODUCT", "1004", "Treat time: Crunchy Bacon Dog Treats"), ("HOME_PAGE_SALE", "PRODUCT", "1002", "Puppy food on sale"),
                 ("OFFER_LIST_SCREEN", "PRODUCT", "1006", "Toys from $5.99"), ("OFFER_LIST_SCREEN", "CATEGORY", "210", "Everything for your cat"),
-                ("PLP", "CATEGORY", "111", "Dry food for every life stage"), ("CONFIRMATION", "APP_ACTION", "STORE_LOCATOR", "Pick up in store") })
+                ("PLP", "CATEGORY", "111", "Dry food for every life stage"), ("CONFIRMATION", "APP_ACTION", "STORE_LOCATOR", "Pick up in store"),
+                ("HOME_PAGE_BOTTOM", "SHOW_OFFER_LIST", null, "See all offers") })
                 db.Offers.Add(J.Obj(new
                 {
                     imageUrl = $"https://images.example/offers/{db.Offers.Count + 1}.png", imageAltText = alt, position = pos, actionType = action, ordinal = db.Offers.Count + 1,
@@ -121,6 +122,7 @@ namespace Solvonix.StubServer
             foreach (var d in new[] { -90, -60, -30 })
                 jane.SpaPunches.Add(new SpaPunch { Code = "SPA-" + (100 + d), Status = "punched", Date = today.AddDays(d), Expires = today.AddDays(d + 365) });
             jane.SpaCoupons.Add(new SpaPunch { Code = "SPA-REWARD-1", Status = "redeemed", Promo = "Free bath", Date = today.AddDays(-200), Expires = today.AddDays(-20) });
+            jane.SpaCoupons.Add(new SpaPunch { Code = "SPA-REWARD-2", Status = "available", Promo = "Free bath", Date = today.AddDays(-100), Expires = today.AddDays(60) });
             db.Users.Add(jane);
             db.Users.Add(new Account { Id = "1000002", MasterId = "M1000002", Email = "john@example.com", Password = "Password2!", First = "John", Last = "Smith", Phone = "6195550102", Pals = "7012345678902", MemberSince = today.AddDays(-3) });
             foreach (var u in db.Users)

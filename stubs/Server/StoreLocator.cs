@@ -1,5 +1,6 @@
 // Stand-in for the shop's HTTP API (not reachable here): storelocator — stores near a point or a ZIP/city,
-// filtered by services and by a product's stock, and one store with its hours and the product's availability.
+// filtered by services (and, for a product, to the stores with pickup), and one store with its hours and the product's
+// availability there.
 using System;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
@@ -34,7 +35,7 @@ namespace Solvonix.StubServer
                 var product = r.Q("productSku") == null ? null : db.Product(r.Q("productSku")) ?? throw Http.NotFound("The product");
                 var qty = int.TryParse(r.Q("qty"), out var q) && q > 0 ? q : 1;
                 return db.Stores.Select(s => (Store: s, Miles: Miles(lat, lng, s.Lat, s.Lng)))
-                    .Where(x => x.Miles <= radius && services.All(x.Store.Services.Contains) && (product == null || x.Store.Bopus && Stock(db, x.Store, product) >= qty))
+                    .Where(x => x.Miles <= radius && services.All(x.Store.Services.Contains) && (product == null || x.Store.Bopus))
                     .OrderBy(x => x.Miles).Select(x => StoreJson(db, x.Store, x.Miles, product, qty));
             });
             app.Api("GET", "/storelocator/store/{id}", r =>
@@ -44,6 +45,9 @@ namespace Solvonix.StubServer
                 return StoreJson(r.Db, s, 0, product, int.TryParse(r.Q("qty"), out var q) && q > 0 ? q : 1);
             });
         }
+
+        /// <summary>Stock within this many of the quantity asked for is low: the store may not have it when the order comes.</summary>
+        const int LowStock = 2;
 
         static int Stock(Db db, StoreRec s, Prod p) => db.Inventory.TryGetValue((s.Id, p.Id), out var n) ? n : 0;
 
@@ -72,7 +76,7 @@ namespace Solvonix.StubServer
                 services = ServiceNames.Where(x => s.Services.Contains(x.Key)).Select(x => new { title = x.Title, asset = new { imageUrl = $"https://images.example/svc/{x.Key}.png" } }),
                 online_Grooming_Enabled = s.Grooming, onlineGroomingEnabled = s.Grooming, quavilia_enabled = s.Curbside, curbside_enabled = s.Curbside, bopus_capable = s.Bopus,
                 bopus_enabled = s.Bopus, bopusEnabled = s.Bopus, canOrderBopus = product != null && s.Bopus && stock >= qty, bopusProductSku = product?.Sku,
-                availability = product == null ? null : stock >= qty ? $"In stock ({stock} available)" : stock > 0 ? $"Only {stock} available" : "Out of stock",
+                availability = product == null ? null : stock < qty ? "not available" : stock < qty + LowStock ? "low available" : "available",
                 vetspire_location_type = s.Services.Contains("vetspire_enabled") ? "hospital" : null, vetspire_location_id = s.Services.Contains("vetspire_enabled") ? s.Id : 0, isMyStore = false
             };
         }

@@ -42,7 +42,7 @@ namespace Solvonix.StubServer
             app.Api("GET", "/accountmanagement/users/self/vets", r => r.User.Vets.Select(v =>
             {
                 var c = r.Db.Clinics.First(x => x.Id == v.ClinicId);
-                return new { id = v.Id, veterinarian = c.Vets.Where(x => x.Id == v.DoctorId).Select(VetJson).FirstOrDefault(), veterinarianClinic = ClinicJson(c, 0), isVetSource = !c.WrittenRxOnly };
+                return new { id = v.Id, veterinarian = DoctorJson(c, c.Vets.FirstOrDefault(x => x.Id == v.DoctorId)), veterinarianClinic = ClinicJson(c, 0), isVetSource = !c.WrittenRxOnly };
             }));
             app.Api("POST", "/accountmanagement/users/self/vets", r =>
             {
@@ -52,7 +52,7 @@ namespace Solvonix.StubServer
                 var vet = J.Blank(doctor) ? null : c.Vets.FirstOrDefault(v => v.Id == doctor) ?? throw Http.Bad("Unknown vet", "This vet does not work at the clinic chosen.");
                 if (!u.Vets.Any(v => v.ClinicId == c.Id && v.DoctorId == vet?.Id))
                     u.Vets.Add(new VetLink { Id = "UV-" + r.Db.NewId(), ClinicId = c.Id, DoctorId = vet?.Id });
-                return vet == null ? (object)new { id = (string)null, first_name = (string)null, last_name = (string)null, phone_number = c.Phone, fax_phone_number = (string)null } : VetJson(vet);
+                return DoctorJson(c, vet);
             });
             app.Api("DELETE", "/accountmanagement/users/self/vets/{id}", r =>
             {
@@ -61,6 +61,9 @@ namespace Solvonix.StubServer
                 return null;
             });
         }
+
+        // A clinic saved without a vet still answers a vet: no name, the clinic's phone.
+        static object DoctorJson(Clinic c, Vet v) => v == null ? new { id = (string)null, first_name = (string)null, last_name = (string)null, phone_number = c.Phone, fax_phone_number = (string)null } : VetJson(v);
 
         static object VetJson(Vet v) => new { id = v.Id, first_name = v.First, last_name = v.Last, phone_number = v.Phone, fax_phone_number = (string)null };
 

@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android, not served for net10): Forms.Init
-// gives Xamarin.Forms a device (Device.PlatformServices, Device.Info: a phone with the stand-in display) so Forms
-// pages and bindings work without Android; renderers are plain views that hold their Forms element and native
-// control; a page becomes a plain fragment holding it.
+// gives Xamarin.Forms a device (Device.PlatformServices, Device.Info: a phone with the stand-in display; no system
+// resources) so Forms pages and bindings work without Android; renderers are plain views that hold their Forms
+// element and native control; a page becomes a plain fragment holding it.
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -30,7 +30,14 @@ namespace Xamarin.Forms
 			Device.PlatformServices = new Xamarin.Forms.Platform.Android.AndroidPlatformServices();
 			Device.Info = new Xamarin.Forms.Platform.Android.AndroidDeviceInfo();
 			Device.SetIdiom(TargetIdiom.Phone);
+			DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
 			IsInitialized = true;
+		}
+
+		/// <summary>The system resources every Forms application reads when it is created: none here.</summary>
+		private sealed class SystemResourcesProvider : ISystemResourcesProvider
+		{
+			public IResourceDictionary GetSystemResources() => new ResourceDictionary();
 		}
 	}
 

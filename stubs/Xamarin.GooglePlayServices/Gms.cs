@@ -1,7 +1,7 @@
 // Stand-in for the Xamarin.GooglePlayServices packages (Android.Gms.Maps, .Auth, .Common, .Tasks and
 // Google.Ads.Identifier; not served here). The host has no Google Play services: maps are plain views whose map
-// object keeps markers and camera; sign-in finds no earlier account and a sign-in result is an ApiException
-// (status 17, API unavailable); the advertising id is unavailable.
+// object keeps markers and camera; the sign-in screen is answered by the account a test sets as
+// GoogleSignIn.ChosenAccount, or cancelled (not signed in) when none is set; the advertising id is unavailable.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -33,9 +33,6 @@ namespace Android.Gms.Common.Apis
 		public const int Success = 0;
 		public const int SignInRequired = 4;
 		public const int Canceled = 16;
-		public const int ApiNotConnected = 17;
-
-		internal static ApiException Unavailable() => new ApiException(new Statuses(ApiNotConnected, "Google Play services are not available on this device."));
 	}
 }
 
@@ -83,6 +80,18 @@ namespace Android.Gms.Auth.Api.SignIn
 
 	public partial class GoogleSignInAccount : Java.Lang.Object
 	{
+		/// <summary>A Google account; its ID token is a JWT (unsigned here) whose payload names the account and its e-mail.</summary>
+		public GoogleSignInAccount(string email, string givenName, string familyName)
+		{
+			Email = email;
+			GivenName = givenName;
+			FamilyName = familyName;
+			DisplayName = givenName + " " + familyName;
+			Id = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(email.ToLowerInvariant()))).Substring(0, 21);
+			string Part(object o) => Convert.ToBase64String(System.Text.Json.JsonSerializer.SerializeToUtf8Bytes(o)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+			IdToken = Part(new { alg = "none", typ = "JWT" }) + "." + Part(new { iss = "https://accounts.google.com", sub = Id, email, given_name = givenName, family_name = familyName }) + ".";
+		}
+
 		public string Id { get; }
 		public string IdToken { get; }
 		public string Email { get; }
@@ -95,18 +104,43 @@ namespace Android.Gms.Auth.Api.SignIn
 
 	public partial class GoogleSignInClient : Java.Lang.Object
 	{
-		internal GoogleSignInClient() { }
-		public Intent SignInIntent => new Intent("com.google.android.gms.auth.GOOGLE_SIGN_IN");
-		public System.Threading.Tasks.Task SignOutAsync() => System.Threading.Tasks.Task.CompletedTask;
-		public System.Threading.Tasks.Task RevokeAccessAsync() => System.Threading.Tasks.Task.CompletedTask;
-		public System.Threading.Tasks.Task<GoogleSignInAccount> SilentSignInAsync() => System.Threading.Tasks.Task.FromException<GoogleSignInAccount>(CommonStatusCodes.Unavailable());
+		private readonly Context _context;
+		internal GoogleSignInClient(Context context) { _context = context; }
+		public Intent SignInIntent => new Intent(_context, typeof(SignInHubActivity));
+		public System.Threading.Tasks.Task SignOutAsync() { GoogleSignIn.SignedIn = null; return System.Threading.Tasks.Task.CompletedTask; }
+		public System.Threading.Tasks.Task RevokeAccessAsync() => SignOutAsync();
+		public System.Threading.Tasks.Task<GoogleSignInAccount> SilentSignInAsync() => GoogleSignIn.SignedIn is GoogleSignInAccount account
+			? System.Threading.Tasks.Task.FromResult(account)
+			: System.Threading.Tasks.Task.FromException<GoogleSignInAccount>(new ApiException(new Statuses(CommonStatusCodes.SignInRequired, "Sign in required")));
 	}
 
 	public sealed partial class GoogleSignIn : Java.Lang.Object
 	{
-		public static GoogleSignInClient GetClient(Context context, GoogleSignInOptions options) => new GoogleSignInClient();
-		public static GoogleSignInAccount GetLastSignedInAccount(Context context) => null;
-		public static Android.Gms.Tasks.Task GetSignedInAccountFromIntent(Intent data) => new Android.Gms.Tasks.Task(null, CommonStatusCodes.Unavailable());
+		/// <summary>Stand-in setting: the account the user picks on Google's sign-in screen; null (the default) is a user who backs out.</summary>
+		public static GoogleSignInAccount ChosenAccount { get; set; }
+
+		internal static GoogleSignInAccount SignedIn;
+
+		public static GoogleSignInClient GetClient(Context context, GoogleSignInOptions options) => new GoogleSignInClient(context);
+		public static GoogleSignInAccount GetLastSignedInAccount(Context context) => SignedIn;
+		public static Android.Gms.Tasks.Task GetSignedInAccountFromIntent(Intent data) => SignedIn != null && data != null
+			? new Android.Gms.Tasks.Task(SignedIn, null)
+			: new Android.Gms.Tasks.Task(null, new ApiException(new Statuses(CommonStatusCodes.Canceled, "Sign in cancelled")));
+	}
+
+	/// <summary>Play services' sign-in screen: it answers at once with the chosen account, or as cancelled.</summary>
+	public class SignInHubActivity : Android.App.Activity
+	{
+		protected override void OnCreate(Bundle savedInstanceState)
+		{
+			base.OnCreate(savedInstanceState);
+			if (GoogleSignIn.ChosenAccount != null)
+			{
+				GoogleSignIn.SignedIn = GoogleSignIn.ChosenAccount;
+				SetResult(Android.App.Result.Ok, new Intent());
+			}
+			Finish();
+		}
 	}
 }
 

@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android (Android.App, not served here): the activity and application members the Android head
 // calls. The host does Android's part: it creates an activity, sets its Intent and runs PerformCreate, PerformStart,
-// PerformResume; Finish raises Finished so the host can run the rest of the lifecycle. The lifecycle methods tell
+// PerformResume; Finish raises Finished so the host can run the rest of the lifecycle, and InvalidateOptionsMenu raises
+// OptionsMenuInvalidated so the host builds the options menu. The lifecycle methods tell
 // the application's registered IActivityLifecycleCallbacks, as Android does. Views found by id are created on demand.
 using System;
 using System.Collections.Generic;
@@ -57,6 +58,10 @@ namespace Android.App
 		/// <summary>Stand-in hook: raised by Finish, so the host can pause, stop and destroy the activity.</summary>
 		public static event Action<Activity>? Finished;
 
+		/// <summary>Stand-in hook: raised when the options menu is to be built again (after a resume, or when asked), so
+		/// the host builds it later (PerformCreateOptionsMenu), as Android does once the current work is done.</summary>
+		public static event Action<Activity>? OptionsMenuInvalidated;
+
 		Window? window;
 		Intent? intent;
 
@@ -78,7 +83,8 @@ namespace Android.App
 		// Android's hidden performX calls, for the host.
 		public void PerformCreate (Bundle? savedInstanceState) => OnCreate (savedInstanceState);
 		public void PerformStart () => OnStart ();
-		public void PerformResume () => OnResume ();
+		public void PerformResume () { OnResume (); InvalidateOptionsMenu (); }
+		public void PerformCreateOptionsMenu () => CreateOptionsMenu (MenuInflater.NewMenu (this));
 		public void PerformPause () => OnPause ();
 		public void PerformStop () => OnStop ();
 		public void PerformDestroy () { OnDestroy (); IsDestroyed = true; }
@@ -118,18 +124,30 @@ namespace Android.App
 				return;
 			IsFinishing = true;
 			Finished?.Invoke (this);
+			// As Android does, an activity started for a result hands its result to the activity that started it.
+			if (Intent.resultTo is Activity caller) {
+				Intent.resultTo = null;
+				caller.PerformActivityResult (Intent.requestCode, ResultCode, ResultData);
+			}
 		}
 		public virtual void FinishAffinity () => Finish ();
 		public virtual void FinishAndRemoveTask () => Finish ();
 		public void SetResult ([GeneratedEnum] Result resultCode) => ResultCode = resultCode;
 		public void SetResult ([GeneratedEnum] Result resultCode, Intent? data) { ResultCode = resultCode; ResultData = data; }
 
-		public virtual void StartActivityForResult (Intent intent, int requestCode) => StartActivity (intent);
+		public virtual void StartActivityForResult (Intent intent, int requestCode)
+		{
+			intent.resultTo = this;
+			intent.requestCode = requestCode;
+			StartActivity (intent);
+		}
 		public virtual void StartActivityForResult (Type activityType, int requestCode) => StartActivity (new Intent (this, activityType));
 		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
-		public void RunOnUiThread (Action action) => action ();
+		public void RunOnUiThread (Action action) { if (Android.OS.Looper.MainLooper.IsCurrentThread) action (); else new Android.OS.Handler (Android.OS.Looper.MainLooper).Post (action); }
 		public void RunOnUiThread (Java.Lang.IRunnable runnable) => runnable.Run ();
-		public virtual void InvalidateOptionsMenu () { }
+		public virtual void InvalidateOptionsMenu () => OptionsMenuInvalidated?.Invoke (this);
+		/// <summary>The options menu is built: the activity's items (the fragment activity adds its fragments').</summary>
+		protected virtual void CreateOptionsMenu (IMenu menu) => OnCreateOptionsMenu (menu);
 		public void RequestPermissions (string [] permissions, int requestCode) { }
 		public virtual bool MoveTaskToBack (bool nonRoot) => true;
 		public void OverridePendingTransition (int enterAnim, int exitAnim) { }

@@ -115,6 +115,9 @@ namespace Android.Content
 		public const string ExtraCc = "android.intent.extra.CC";
 
 		readonly HashSet<string> categories = new HashSet<string> ();
+		// Set by Activity.StartActivityForResult: who gets the result of the activity this intent starts.
+		internal Android.App.Activity? resultTo;
+		internal int requestCode;
 
 		public Intent () { }
 		public Intent (string? action) { Action = action; }

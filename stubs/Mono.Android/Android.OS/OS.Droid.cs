@@ -76,16 +76,22 @@ namespace Android.OS
 		static readonly Looper main = new Looper ();
 		public static Looper MainLooper => main;
 		public static Looper? MyLooper () => main;
+
+		/// <summary>Stand-in hook: the host's thread while it runs the main looper's work (else none), and how work is queued to it.</summary>
+		public static System.Threading.Thread? HostThread { get; set; }
+		public static Action<Action>? HostQueue { get; set; }
+
+		public bool IsCurrentThread => HostThread == null || HostThread == System.Threading.Thread.CurrentThread;
 	}
 
-	/// <summary>Without a message loop, posted work runs at once on the caller's thread (delayed work after its delay).</summary>
+	/// <summary>Posted work goes to the host's main thread while the host runs one; else it runs at once on the caller's thread (delayed work after its delay).</summary>
 	public partial class Handler : Java.Lang.Object
 	{
 		public Handler () { }
 		public Handler (Looper looper) { }
-		public bool Post (Action action) { action (); return true; }
+		public bool Post (Action action) { if (Looper.HostThread != null && Looper.HostQueue != null) Looper.HostQueue (action); else action (); return true; }
 		public bool Post (Java.Lang.IRunnable r) { r.Run (); return true; }
-		public bool PostDelayed (Action action, long delayMillis) { System.Threading.Tasks.Task.Delay ((int) delayMillis).ContinueWith (_ => action ()); return true; }
+		public bool PostDelayed (Action action, long delayMillis) { System.Threading.Tasks.Task.Delay ((int) delayMillis).ContinueWith (_ => Post (action)); return true; }
 		public bool PostDelayed (Java.Lang.IRunnable r, long delayMillis) => PostDelayed (r.Run, delayMillis);
 		public void RemoveCallbacks (Java.Lang.IRunnable r) { }
 		public void RemoveCallbacksAndMessages (Java.Lang.Object? token) { }

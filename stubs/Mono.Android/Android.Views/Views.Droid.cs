@@ -2,7 +2,7 @@
 // properties; FindViewById answers the child with that id and, as PLAN.md says, creates it on demand (of the type
 // asked for) when the layout has none, so activity and fragment code runs through. Inflating a layout builds the
 // views its XML names, with their ids (the app embeds res/layout/<name>.xml; the name comes from its Resource.Layout),
-// else an empty FrameLayout; menus keep their items.
+// else an empty FrameLayout; menus keep their items, and inflating a menu adds the items of res/menu/<name>.xml.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -482,6 +482,31 @@ namespace Android.Views
 			return Build (System.Xml.Linq.XDocument.Load (stream).Root!, context, ids);
 		}
 
+		/// <summary>The ids of the items of an embedded res/menu/&lt;name&gt;.xml, in order (none for a menu the app does not embed).</summary>
+		public static IEnumerable<int> MenuItemIds (int resource)
+		{
+			foreach (var a in AppDomain.CurrentDomain.GetAssemblies ()) {
+				if (a.IsDynamic || !Array.Exists (a.GetManifestResourceNames (), n => n.StartsWith ("res/menu/")))
+					continue;
+				foreach (var (value, name) in Constants (a, "Menu")) {
+					if (value != resource)
+						continue;
+					using var stream = a.GetManifestResourceStream ("res/menu/" + name + ".xml");
+					if (stream == null)
+						yield break;
+					var ids = new Dictionary<string, int> ();
+					foreach (var (id, idName) in Constants (a, "Id"))
+						ids [idName] = id;
+					foreach (var item in System.Xml.Linq.XDocument.Load (stream).Descendants ("item")) {
+						var id = (string?) item.Attribute (System.Xml.Linq.XName.Get ("id", AndroidNs));
+						if (id != null && ids.TryGetValue (id.Substring (id.IndexOf ('/') + 1), out var itemId))
+							yield return itemId;
+					}
+					yield break;
+				}
+			}
+		}
+
 		static IEnumerable<(int id, string name)> Constants (Assembly assembly, string kind)
 		{
 			Type []? types;
@@ -637,11 +662,16 @@ namespace Android.Views
 		public event EventHandler<IMenuItemOnMenuItemClickEventArgs>? MenuItemClick;
 	}
 
-	/// <summary>Menu resources are not read: inflating adds nothing, FindItem then answers null as for an absent item.</summary>
+	/// <summary>Inflating adds the items the app's res/menu/&lt;name&gt;.xml names (see LayoutResources), with their ids.</summary>
 	public partial class MenuInflater : Java.Lang.Object
 	{
 		public MenuInflater (Context? context) { }
-		public virtual void Inflate (int menuRes, IMenu? menu) { }
+		public virtual void Inflate (int menuRes, IMenu? menu)
+		{
+			if (menu != null)
+				foreach (var id in LayoutResources.MenuItemIds (menuRes))
+					menu.Add (0, id, 0, null);
+		}
 		/// <summary>A menu for the host to pass to OnCreateOptionsMenu.</summary>
 		public static IMenu NewMenu (Context? context) => new Menu (context);
 	}

@@ -97,7 +97,25 @@ namespace MvvmCross.Platforms.Android.Core
 
 		protected override IEnumerable<Assembly> GetViewAssemblies() => AndroidViewAssemblies.Append(GetType().Assembly).Distinct();
 
+		protected override IMvxViewDispatcher CreateViewDispatcher()
+			=> new MvxAndroidViewDispatcher(() => Mvx.IoCProvider.Resolve<IMvxViewPresenter>());
+
 		protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry) { }
+	}
+
+	/// <summary>Runs main-thread work on Android's main looper: at once when already there, else posted to it.</summary>
+	public class MvxAndroidViewDispatcher : MvxViewDispatcher
+	{
+		public MvxAndroidViewDispatcher(Func<IMvxViewPresenter> presenter) : base(presenter) { }
+
+		public override bool IsOnMainThread => Looper.MainLooper.IsCurrentThread;
+
+		public override bool RequestMainThreadAction(Action action, bool maskExceptions = true)
+		{
+			if (IsOnMainThread)
+				return base.RequestMainThreadAction(action, maskExceptions);
+			return new Handler(Looper.MainLooper).Post(() => base.RequestMainThreadAction(action, maskExceptions));
+		}
 	}
 
 	/// <summary>Creates the app's Setup once per process for the application context, and runs it (EnsureInitialized).</summary>
@@ -116,13 +134,33 @@ namespace MvvmCross.Forms.Platforms.Android.Core
 {
 	using MvvmCross.Platforms.Android.Core;
 
-	/// <summary>The Android setup of a Forms app: the Forms application comes from CreateFormsApplication, once.</summary>
+	/// <summary>The Android setup of a Forms app: the Forms application comes from CreateFormsApplication, once, at the end of
+	/// the setup (Forms is initialised first if nobody has yet), and is the current Forms application, whose resources pages read.</summary>
 	public abstract class MvxFormsAndroidSetup : MvxAndroidSetup, MvvmCross.Forms.IMvxFormsSetup
 	{
 		private Xamarin.Forms.Application _formsApplication;
 
-		public Xamarin.Forms.Application FormsApplication => _formsApplication ??= CreateFormsApplication();
+		public Xamarin.Forms.Application FormsApplication
+		{
+			get
+			{
+				if (!Xamarin.Forms.Forms.IsInitialized)
+					Xamarin.Forms.Forms.Init(ApplicationContext, null);
+				_formsApplication ??= CreateFormsApplication();
+				Xamarin.Forms.Application.Current = _formsApplication;
+				return _formsApplication;
+			}
+		}
 
 		protected abstract Xamarin.Forms.Application CreateFormsApplication();
+
+		/// <summary>The Forms application's assembly holds the pages (content pages and their view models) too.</summary>
+		protected override IEnumerable<Assembly> GetViewAssemblies() => base.GetViewAssemblies().Append(FormsApplication.GetType().Assembly).Distinct();
+
+		protected override void InitializeLastChance(IMvxIoCProvider iocProvider)
+		{
+			_ = FormsApplication;
+			base.InitializeLastChance(iocProvider);
+		}
 	}
 }

@@ -2,7 +2,8 @@
 // host's part: a committed transaction adds, replaces, removes, hides or shows fragments and moves each to its host's
 // state, running the fragment lifecycle (OnAttach, OnCreate, OnCreateView, OnViewCreated, OnActivityCreated,
 // OnStart, OnResume, and back down to OnDetach). Transactions run when committed; the back stack keeps each record
-// so PopBackStack reverses it. A fragment's child manager follows the fragment's own state.
+// so PopBackStack reverses it. A fragment's child manager follows the fragment's own state. The options menu holds the
+// activity's items and those of the shown fragments that have one; it is built again when such a fragment comes or goes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,6 +37,12 @@ namespace AndroidX.Fragment.App
 				base.OnBackPressed ();
 		}
 		public virtual void SupportInvalidateOptionsMenu () => InvalidateOptionsMenu ();
+		/// <summary>As Android does: the activity's items, then those of each shown fragment that has an options menu.</summary>
+		protected override void CreateOptionsMenu (IMenu menu)
+		{
+			base.CreateOptionsMenu (menu);
+			SupportFragmentManager.DispatchCreateOptionsMenu (menu, MenuInflater);
+		}
 		public virtual void OnAttachFragment (Fragment fragment) { }
 	}
 
@@ -251,7 +258,9 @@ namespace AndroidX.Fragment.App
 
 		public FragmentTransaction BeginTransaction () => new BackStackRecord (this);
 		public Fragment? FindFragmentById (int id) => added.LastOrDefault (f => f.containerId == id && !f.IsHidden) ?? added.LastOrDefault (f => f.containerId == id);
-		public Fragment? FindFragmentByTag (string? tag) => tag == null ? null : added.LastOrDefault (f => f.Tag == tag);
+		/// <summary>As Android does: the added fragments first, then those the back stack keeps.</summary>
+		public Fragment? FindFragmentByTag (string? tag) => tag == null ? null : added.LastOrDefault (f => f.Tag == tag)
+			?? backStack.SelectMany (r => r.Ops).SelectMany (o => o.Removed.Append (o.Fragment)).LastOrDefault (f => f.Tag == tag);
 		public IBackStackEntry GetBackStackEntryAt (int index) => backStack [index];
 		public bool ExecutePendingTransactions () => false;
 
@@ -262,6 +271,26 @@ namespace AndroidX.Fragment.App
 				return null;
 			var root = ParentFragment != null ? ParentFragment.View : HostActivity?.Window.DecorView;
 			return root?.FindViewById<ViewGroup> (id);
+		}
+
+		/// <summary>Each shown fragment that has an options menu adds its items, then its children theirs.</summary>
+		internal void DispatchCreateOptionsMenu (IMenu menu, MenuInflater inflater)
+		{
+			if (hostState < FragmentState.Created)
+				return;
+			foreach (var f in added.ToList ())
+				if (!f.IsHidden) {
+					if (f.HasOptionsMenu)
+						f.OnCreateOptionsMenu (menu, inflater);
+					f.ChildFragmentManager.DispatchCreateOptionsMenu (menu, inflater);
+				}
+		}
+
+		/// <summary>As Android does when a fragment with an options menu comes or goes while the host is resumed.</summary>
+		void InvalidateMenuFor (BackStackRecord record)
+		{
+			if (hostState == FragmentState.Resumed && record.Ops.Exists (o => o.Fragment.HasOptionsMenu || o.Removed.Exists (r => r.HasOptionsMenu)))
+				HostActivity?.InvalidateOptionsMenu ();
 		}
 
 		/// <summary>The host moved to a new state: the fragments follow it.</summary>
@@ -333,6 +362,7 @@ namespace AndroidX.Fragment.App
 				backStack.Add (record);
 				RaiseBackStackChanged ();
 			}
+			InvalidateMenuFor (record);
 		}
 
 		/// <summary>Undoes a back-stack record: added fragments go, removed or replaced ones come back.</summary>
@@ -378,6 +408,7 @@ namespace AndroidX.Fragment.App
 				var record = backStack [i];
 				backStack.RemoveAt (i);
 				Reverse (record);
+				InvalidateMenuFor (record);
 			}
 			RaiseBackStackChanged ();
 			return true;

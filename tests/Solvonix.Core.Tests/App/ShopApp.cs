@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.Base;
@@ -27,11 +29,13 @@ namespace Solvonix.Core.Tests.App
             (_server, _url) = await ShopServer.StartAsync(_url);
             Environment.SetEnvironmentVariable("SOLVONIX_API_URL", _url);
             Environment.SetEnvironmentVariable("SOLVONIX_DATA_DIR", Directory.CreateTempSubdirectory("solvonix").FullName);
+            NewInstall();
 
             var host = Launch();
             if (returningUser)
             {
                 // The first run as a user goes through it: skip the intro, answer the two permission prompts.
+                host.RunUntil(() => host.Find<IntroStep1ViewModel>() != null);
                 host.Find<IntroStep1ViewModel>().SkipCommand.Execute(null);
                 host.RunUntilIdle();
                 host.Find<LocationPermissionsViewModel>()?.DoCancelCommand.Execute(null);
@@ -42,14 +46,40 @@ namespace Solvonix.Core.Tests.App
             return host;
         }
 
+        /// <summary>
+        /// What a fresh install (a new process) starts from, for the state the app keeps per process: the in-memory
+        /// blob caches, and the settings, which bind to their cache once (as Settings' static constructor does).
+        /// </summary>
+        static void NewInstall()
+        {
+            Akavache.BlobCache.LocalMachine = new Akavache.InMemoryBlobCache();
+            Akavache.BlobCache.Secure = new Akavache.InMemoryBlobCache();
+            var settings = typeof(Settings);
+            const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic;
+            settings.GetField("_cachedSettingsService", Static).SetValue(null, new CachedSettingsService());
+            settings.GetMethod("Migrate", Static).Invoke(null, null);
+        }
+
         /// <summary>Starts the app again over the same data, as a user opening it another time.</summary>
         public static AndroidHost Launch()
         {
             MvxSingleton.ClearAllSingletons();
             var host = new AndroidHost(_ => { });
             host.Start();
-            host.RunUntilIdle();
+            host.RunUntil(() => host.Shown.Any(vm => !(vm is LaunchViewModel)));
             return host;
+        }
+
+        /// <summary>
+        /// Runs the app until <paramref name="done"/> holds (it may be waiting on the server or a timer, which the host
+        /// does not see), then until idle; a minute at most.
+        /// </summary>
+        public static void RunUntil(this AndroidHost host, Func<bool> done)
+        {
+            var limit = DateTime.UtcNow.AddMinutes(1);
+            while (!done() && DateTime.UtcNow < limit)
+                host.RunUntilIdle(TimeSpan.FromMilliseconds(200));
+            host.RunUntilIdle();
         }
     }
 }

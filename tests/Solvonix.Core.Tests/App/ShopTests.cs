@@ -1,0 +1,99 @@
+using System.Linq;
+using System.Threading.Tasks;
+using MvvmCross;
+using MvvmCross.Navigation;
+using Solvonix.Core.Tests.SAL;
+using Xunit;
+
+namespace Solvonix.Core.Tests.App
+{
+    [Collection(EnvironmentCollection.Name)]
+    public class ShopTests
+    {
+        static string[] Products(BaseListViewModel list) =>
+            list.ListItems.OfType<ProductCellViewModel>().Select(p => p.BrandAndProductName.ProductName).ToArray();
+
+        [Fact]
+        public async Task CategoriesListTheirProductsAndAFilterNarrowsThem()
+        {
+            var host = await ShopApp.StartAsync();
+            var shop = host.Find<ShopViewModel>();
+            var tiles = shop.ListItems.OfType<ShopLandingCategoryImageCellViewModel>().ToList();
+            Assert.Equal(new[] { "Shop: Dog", "Shop: Cat", "Shop: Fish" }, tiles.Select(c => c.CategoryDescription));
+            shop.ItemSelectedCommand.Execute(tiles[0]);
+            host.RunUntilIdle();
+
+            var categories = host.Find<ShopCategoryListViewModel>();
+            var cells = categories.ListItems.OfType<ShopCategoryCellViewModel>().ToList();
+            Assert.Equal(new[] { "Dog Food", "Dog Treats", "Dog Toys" }, cells.Select(c => c.CategoryTitle));
+            categories.ItemSelectedCommand.Execute(cells.Last());
+            host.RunUntilIdle();
+
+            var list = host.Find<ProductListViewModel>();
+            Assert.Equal(new[] { "Tug Rope Dog Toy", "Squeaky Ball Dog Toy, 3 pack" }, Products(list));
+            list.FilterCommand.Execute(null);
+            host.RunUntilIdle();
+            var filter = host.Find<ProductFilterViewModel>();
+            filter.ItemSelectedCommand.Execute(filter.ListItems.SelectMany(g => g).OfType<CheckBoxFilterCellViewModel>().Single(b => b.Title == "On Sale"));
+            host.RunUntilIdle();
+            filter.ApplyFilterCommand.Execute(null);
+            host.RunUntilIdle();
+            Assert.Equal(new[] { "Squeaky Ball Dog Toy, 3 pack" }, Products(list));
+        }
+
+        [Fact]
+        public async Task ASearchSuggestsAndFindsProductsThatOpenWithPriceAndReviews()
+        {
+            var host = await ShopApp.StartAsync();
+            var shop = host.Find<ShopViewModel>();
+            shop.ShowSearchCommand.Execute(null);
+            host.RunUntilIdle();
+            var search = host.Find<SearchViewModel>();
+            search.SearchQuery = "acme";
+            host.RunUntilIdle();
+            var brand = search.ListItems.SelectMany(g => g).OfType<SearchSuggestionCellViewModel>().Single(s => s.Title == "Acme Pet");
+            search.ItemSelectedCommand.Execute(brand);
+            host.RunUntilIdle();
+
+            var list = host.Find<ProductListViewModel>();
+            Assert.Equal(3, Products(list).Length);
+            list.ItemSelectedCommand.Execute(list.ListItems.OfType<ProductCellViewModel>().First());
+            host.RunUntilIdle();
+            var detail = host.Find<ProductDetailViewModel>();
+            var info = detail.ListItems.OfType<ProductInfoCellViewModel>().Single();
+            Assert.Equal(("$54.99", "(2)"), (info.ActualPrice, info.NumberOfReviews));
+
+            detail.ItemSelectedCommand.Execute(detail.ListItems.OfType<ProductRatingCellViewModel>().Single());
+            host.RunUntilIdle();
+            var reviews = host.Find<ReviewsViewModel>();
+            Assert.Equal(2, reviews.ListItems.OfType<ReviewCellViewModel>().Count());
+            reviews.ListItems.OfType<ReviewBreakdownCellViewModel>().Single().FilterCommand.Execute("5");
+            host.RunUntilIdle();
+            Assert.Equal(new[] { "Love it" }, reviews.ListItems.OfType<ReviewCellViewModel>().Select(r => r.Title));
+
+            var recent = shop.ListItems.OfType<ShopRecentSliderCellViewModel>().Single();
+            Assert.Contains(recent.ListItems.OfType<ShopProductSliderCellViewModel.ShopProductCollectionViewCellViewModel>(), p => p.ProductName.Contains("Adult Chicken"));
+        }
+
+        [Fact]
+        public async Task ABarcodeTypedInOpensItsProductAndAnUnknownOneShowsNoResults()
+        {
+            var host = await ShopApp.StartAsync();
+            var shop = host.Find<ShopViewModel>();
+            foreach (var barcode in new[] { "071234511005", "000000000000" })
+            {
+                // No camera here: the scan ends at once, and the user types the code (the scanner's "enter barcode" button).
+                shop.ScanBarcodeCommand.Execute(null);
+                host.RunUntilIdle();
+                await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<BarcodeManualEntryViewModel>();
+                host.RunUntilIdle();
+                var entry = host.Find<BarcodeManualEntryViewModel>();
+                entry.BarcodeEntry.Value = barcode;
+                entry.SearchCommand.Execute(null);
+                host.RunUntilIdle();
+            }
+            Assert.Equal("Tug Rope Dog Toy", host.Find<ProductDetailViewModel>().Product.Name);
+            Assert.NotNull(host.Find<NoBarcodeResultsViewModel>());
+        }
+    }
+}
