@@ -1,3 +1,6 @@
+using Android.OS;
+using Android.Views;
+using MvvmCross;
 using Solvonix.Core;
 
 namespace Solvonix.Droid
@@ -25,8 +28,20 @@ namespace Solvonix.Droid
     }
 
     [ModalPresentation(true)]
-    public class IntroStep4Fragment : BaseFragment<IntroStep4ViewModel>
+    public class IntroStep4Fragment : BaseFragment<IntroStep4ViewModel>, IGetCroppedPhoto
     {
         protected override int FragmentId => Resource.Layout.fragment_intro_step_4;
+
+        RawImageViewWithScaler CropView => View.FindViewById<RawImageViewWithScaler>(Resource.Id.crop_view);
+
+        // The crop view shows each photo picked, and the step reads its crop through IGetCroppedPhoto.
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
+        {
+            base.OnViewCreated(view, savedInstanceState);
+            Mvx.IoCProvider.RegisterSingleton<IGetCroppedPhoto>(this);
+            ViewModel.SelectedPhotoWasSet += (sender, e) => CropView.Photo = ViewModel.SelectedPhoto;
+        }
+
+        public byte[] GetCroppedPhoto() => CropView.CroppedImage;
     }
 }

@@ -67,7 +67,8 @@ namespace Solvonix.Core.Tests.App
             breedAndWeight.SliderValue = 2;
             breedAndWeight.GoNextCommand.Execute(null);
             host.RunUntilIdle();
-            host.Find<IntroStep4ViewModel>().SkipCommand.Execute(null);
+            // The photo step goes on with the crop of what its view shows (no photo here).
+            host.Find<IntroStep4ViewModel>().GoNextCommand.Execute(null);
             host.RunUntilIdle();
             host.Find<IntroStep5ViewModel>().CreateCommand.Execute(null);
             host.RunUntilIdle();
