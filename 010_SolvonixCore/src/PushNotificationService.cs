@@ -54,7 +54,7 @@ namespace Solvonix.Core
         public static void SolvonixTokenRegistration(string token, string osType)
         {
             Mvx.IoCProvider.TryResolve(out IEngagementService engagementService);
-            engagementService?.AddPushTokenAsync(new PushToken { Id = osType, Token = token });
+            engagementService?.RegisterNotificationToken(token, osType);
         }
 
         /// <summary>

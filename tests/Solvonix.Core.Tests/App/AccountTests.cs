@@ -172,6 +172,34 @@ namespace Solvonix.Core.Tests.App
             Assert.Equal("Treats are 20% off", host.Find<InboxMessageDetailXFViewModel>().MessageTitle);
         }
 
+        [Fact]
+        public async Task LegalInformationListsTheServersLinksLessThePromotionTerms()
+        {
+            var host = await ShopApp.StartAsync();
+            host.Find<MainViewModel>().ShowAccountCommand.Execute(true);
+            host.RunUntil(() => host.Find<ProfileViewModel>()?.ListItems != null);
+            var help = Open<HelpViewXFViewModel>(host, host.Find<ProfileViewModel>(), "profile-legal-help");
+
+            var links = help.ListItems.OfType<OpenUrlCellViewModel>().ToList();
+            Assert.Equal(new[] { "Terms and Conditions", "Privacy Policy", "Pals Rewards Terms", "Accessibility" }, links.Select(l => l.Title));
+            Assert.EndsWith("/legal/accessibility", links.Last().Url);
+            Assert.Equal((5, 5), (links.Last().CurrentItemIndex, links.Last().TotalItemsCount));
+            Assert.IsType<VersionCellViewModel>(help.ListItems.Last());
+        }
+
+        [Fact]
+        public async Task ANewPushTokenIsRegisteredForTheSignedInUser()
+        {
+            var (host, _) = await SignInAsync();
+            var user = ShopApp.Server.UserByEmail("john@example.com");
+
+            // Firebase hands the head's messaging service a new token.
+            new Solvonix.Droid.SolvonixFirebaseMessagingService().OnNewToken("fcm-token-7");
+            host.RunUntil(() => user.PushTokens.Any());
+            var token = Assert.Single(user.PushTokens);
+            Assert.Equal(("fcm-token-7", "android"), (token["token"].ToString(), token["os"].ToString()));
+        }
+
         /// <summary>Signs john in from the account tab; the tab then shows his profile.</summary>
         static async Task<(AndroidHost, ProfileViewModel)> SignInAsync()
         {
