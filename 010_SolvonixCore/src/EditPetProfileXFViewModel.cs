@@ -817,7 +817,7 @@ namespace Solvonix.Core
                             }
                             else
                             {
-
+                                Messenger.Publish(message);
                                 Messenger.Publish(new MyPetListNeedsRefresh(this, NullParam.New));
                                 await CloseAndPublish(new PetProfileNeedsRefresh(this, Parameter.Pet));
                             }

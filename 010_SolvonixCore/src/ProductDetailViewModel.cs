@@ -75,14 +75,22 @@ namespace Solvonix.Core
             }, LoadProductAsync);
         }
 
-        Task DoAddToCartAsync()
+        async Task DoAddToCartAsync()
         {
             if (Product == null)
             {
-                return Task.CompletedTask;
+                return;
             }
 
-            return GetFromApi(async () =>
+            // A prescription product goes in with the pet and vet confirmed on the prescription review; leaving the
+            // review adds nothing.
+            var rx = Product.IsRx ? await NavigationService.Navigate<RxInfoMainViewModel, RxInfoParameter, RxInfoParameter>(new RxInfoParameter { Product = Product, ParameterType = RxInfoParameterType.Pdp }) : null;
+            if (Product.IsRx && rx == null)
+            {
+                return;
+            }
+
+            await GetFromApi(async () =>
             {
                 var cart = await CartService.AddItemToCartAsync(new InCartProduct
                 {
@@ -90,7 +98,9 @@ namespace Solvonix.Core
                     Sku = Product.ProductSKU,
                     Name = Product.Name,
                     BrandName = Product.BrandName,
-                    Quantity = _quantityCell?.Value ?? 1
+                    Quantity = _quantityCell?.Value ?? 1,
+                    RxInfo = rx == null ? null : new RxInfo { Pet = rx.Pet, Clinic = rx.Clinic, Veterinarian = rx.Veterinarian },
+                    AppInternalPetId = rx?.Pet?.Id
                 });
                 Messenger.Publish(new CartChangedMessage(this, cart));
             });

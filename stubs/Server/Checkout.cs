@@ -276,6 +276,7 @@ namespace Solvonix.StubServer
             var qty = int.TryParse(item.S("quantity"), out var q) && q > 0 ? q : 1;
             var option = item["purchasingOptionsFilled"].S("fieldId") ?? "one-time-delivery";
             var line = new Line { Id = db.NewId("OI-"), P = p, Qty = qty, Option = option, Custom = item["customizationOptions"]?.DeepClone(), Rx = item["rxInfo"]?.DeepClone() };
+            if (p.Rx != null && line.Rx == null) throw Http.Bad("Prescription", "Please add your pet and vet for this prescription.");
             if (option == "repeat-delivery")
             {
                 if (!p.Rd) throw Http.Bad("Repeat Delivery", "This item can't be delivered on a schedule.");
@@ -371,7 +372,7 @@ namespace Solvonix.StubServer
                 fieldId = l.IsPickup ? "PickUpInStore" : l.Option, fieldName = l.IsRd ? "rdFrequency" : l.Option, fieldNameText = l.Cadence, displayInCart = true,
                 fieldOptionSelectedId = l.Cadence == null ? null : new { id = l.Cadence, name = Content.Cadences.First(c => c.Id == l.Cadence).Text }
             },
-            customizationOptions = l.Custom, rxInfo = l.Rx, hasRepeatDeliveryOptions = l.P.Rd, isSameDayDelivery = false, isDiscontinued = false, hasRxOptions = l.Rx != null
+            customizationOptions = l.Custom, rxInfo = l.Rx, hasRepeatDeliveryOptions = l.P.Rd, isSameDayDelivery = false, isDiscontinued = false, hasRxOptions = l.P.Rx != null || l.Rx != null
         };
 
         public static object ShipmentsJson(Db db, string id, List<Line> lines, string ship, decimal shipPrice) =>

@@ -79,6 +79,8 @@ namespace Solvonix.StubServer
     public class Prod
     {
         public string Id, Sku, Upc, Name, Brand, CatId, Pet, Image, Desc, Stock = "IN_STOCK";
+        // A prescription product names its behaviour template; its cart lines carry the pet and vet it is for.
+        public string Rx;
         public decimal Price;
         public decimal? Sale;
         public bool Food, Rd = true;
@@ -105,7 +107,7 @@ namespace Solvonix.StubServer
         public int Id;
         public string Name, Street, City, State, Zip, Phone, Email;
         public double Lat, Lng;
-        public bool WrittenRxOnly;
+        public bool WrittenRxOnly, VetRequired;
         public List<Vet> Vets = new List<Vet>();
     }
 

@@ -119,6 +119,11 @@ namespace Solvonix.StubServer
             sameDayDeliveryEligible = false
         };
 
+        // What a prescription product asks about the pet: the choices for its allergies, medications and conditions.
+        static readonly object[] RxFields = new[] { ("rxMedicinePetAllergic", "Allergies", new[] { "Chicken", "Beef", "Grain" }),
+            ("rxMedicinePetMedications", "Medications", new[] { "Heartworm preventive", "Flea and tick" }), ("rxMedicinePetMedicalConditions", "Medical conditions", new[] { "Arthritis", "Kidney disease" }) }
+            .Select(f => (object)new { fieldId = f.Item1, fieldName = f.Item1, title = f.Item2, required = false, fieldOptions = f.Item3.Select(o => new { id = o, name = o }) }).ToArray();
+
         static object Detail(Db db, Prod p)
         {
             var price = Price(p);
@@ -141,6 +146,7 @@ namespace Solvonix.StubServer
                 priceSummary = price, purchasingOptions = options, shippingText = new { text = "Free standard shipping on orders of $49 or more" }, starRecommendedRating = Rating(p),
                 productDetails = new { productDescription = new { description = p.Desc, bulletList = new[] { "Brand: " + p.Brand, "For: " + p.Pet, "UPC: " + p.Upc } }, directions = p.Food ? "Feed according to your pet's weight." : null },
                 isSameDayEligible = false, isBopusOrderItem = true, promotionText = p.Sale != null ? "On sale" : null, isRxFoodItem = false,
+                rxBehaviourTemplate = p.Rx, templateFields = p.Rx == null ? null : RxFields,
                 foodClubSummary = p.Food ? new { title = "Food Club", subTitle = "Buy 8 bags, get $20 off", linkText = "Learn more", linkAction = "LEARN_MORE" } : null
             };
         }

@@ -32,7 +32,8 @@ namespace Solvonix.StubServer
                 ("1009", "ClumpFresh Unscented Cat Litter, 20 lb", "ClumpFresh", "220", "Cat", 18.99m, null, false),
                 ("1010", "Feather Wand Cat Toy", "PlayPal", "230", "Cat", 6.49m, null, false),
                 ("1011", "Tropical Flakes Fish Food, 2 oz", "AquaLife", "310", "Fish", 5.99m, null, true),
-                ("1012", "Acme Senior Chicken Dry Dog Food, 30 lb", "Acme Pet", "111", "Dog", 57.99m, null, true) })
+                ("1012", "Acme Senior Chicken Dry Dog Food, 30 lb", "Acme Pet", "111", "Dog", 57.99m, null, true),
+                ("1013", "VetCare Carprofen Chewable Tablets for Dogs, 75 mg, 60 ct", "VetCare", "100", "Dog", 42.99m, null, false) })
                 db.Products.Add(new Prod
                 {
                     Id = id, Sku = "SKU-" + id, Upc = "07123451" + id, Name = name, Brand = brand, CatId = cat, Pet = pet, Price = price, Sale = sale,
@@ -40,6 +41,7 @@ namespace Solvonix.StubServer
                     Stock = id == "1012" ? "OUT_OF_STOCK" : "IN_STOCK",
                     Desc = $"{name} by {brand}. Made for the {pet.ToLower()}s you love."
                 });
+            db.Product("1013").Rx = "RX_MEDICINE";
             var reviewers = new[] { "Sam", "Alex", "Riley", "Jordan", "Casey" };
             foreach (var p in db.Products)
                 for (var i = 0; i < int.Parse(p.Id.Substring(2)) % 4 + 1; i++)
@@ -70,7 +72,9 @@ namespace Solvonix.StubServer
                     Vets = { new Vet { Id = "V-21", First = "Chris", Last = "Young", Phone = "6195550801" } } },
                 new Clinic { Id = 3, Name = "Echo Park Pet Clinic", Street = "1200 Echo Park Ave", City = "Los Angeles", State = "CA", Zip = "90012", Phone = "2135550900", Email = "hello@epclinic.example", Lat = 34.0720, Lng = -118.2600, WrittenRxOnly = true,
                     Vets = { new Vet { Id = "V-31", First = "Dana", Last = "Kim", Phone = "2135550901" } } },
-                new Clinic { Id = 4, Name = "Austin Paws Veterinary", Street = "600 Lavaca St", City = "Austin", State = "TX", Zip = "78701", Phone = "5125551000", Email = "care@austinpaws.example", Lat = 30.2700, Lng = -97.7460 } });
+                new Clinic { Id = 4, Name = "Austin Paws Veterinary", Street = "600 Lavaca St", City = "Austin", State = "TX", Zip = "78701", Phone = "5125551000", Email = "care@austinpaws.example", Lat = 30.2700, Lng = -97.7460 },
+                new Clinic { Id = 5, Name = "Chelsea Animal Medical Center", Street = "250 W 26th St", City = "New York", State = "NY", Zip = "10001", Phone = "2125551100", Email = "rx@chelsea-amc.example", Lat = 40.7470, Lng = -73.9960, VetRequired = true,
+                    Vets = { new Vet { Id = "V-51", First = "Erin", Last = "Walsh", Phone = "2125551101" }, new Vet { Id = "V-52", First = "Frank", Last = "Ortiz", Phone = "2125551102" } } } });
 
             foreach (var (pos, action, target, alt) in new[] {
                 ("HOME_PAGE_TOP", "CATEGORY", "110", "Save 10% on dog food with code SAVE10"), ("HOME_PAGE_ANON", "APP_ACTION", "CREATE_USER", "Join Pals Rewards"),

@@ -31,7 +31,8 @@ namespace Solvonix.StubServer
                     found = found.Where(c => !c.WrittenRxOnly);
                 var all = found.OrderBy(dist).ToList();
                 var items = all.Skip((page - 1) * limit).Take(limit).Select(c => ClinicJson(c, dist(c))).ToList();
-                return new { page, limit, total_Items = all.Count, page_Items = items.Count, items, veterinarianRequired = false };
+                // The page asks for a vet to be chosen when every clinic found takes prescriptions only with a vet named.
+                return new { page, limit, total_Items = all.Count, page_Items = items.Count, items, veterinarianRequired = all.Count > 0 && all.All(c => c.VetRequired) };
             });
             app.Api("GET", "/vets/vetnames/{clinic}", r =>
             {
@@ -50,6 +51,7 @@ namespace Solvonix.StubServer
                 var c = r.Db.Clinics.FirstOrDefault(x => x.Id.ToString() == r.Str("clinicId")) ?? throw Http.Bad("Clinic required", "Please choose a vet clinic.");
                 var doctor = r.Str("doctorId");
                 var vet = J.Blank(doctor) ? null : c.Vets.FirstOrDefault(v => v.Id == doctor) ?? throw Http.Bad("Unknown vet", "This vet does not work at the clinic chosen.");
+                if (vet == null && c.VetRequired) throw Http.Bad("Vet required", "Please choose your vet at this clinic.");
                 if (!u.Vets.Any(v => v.ClinicId == c.Id && v.DoctorId == vet?.Id))
                     u.Vets.Add(new VetLink { Id = "UV-" + r.Db.NewId(), ClinicId = c.Id, DoctorId = vet?.Id });
                 return DoctorJson(c, vet);

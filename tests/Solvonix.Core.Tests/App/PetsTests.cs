@@ -151,7 +151,7 @@ namespace Solvonix.Core.Tests.App
         }
 
         /// <summary>Signs in as Jane from the Account tab, then closes the curbside notice of her order ready for pickup, if shown.</summary>
-        static void SignIn(AndroidHost host)
+        internal static void SignIn(AndroidHost host)
         {
             host.Find<MainViewModel>().ShowAccountCommand.Execute(true);
             host.RunUntilIdle();

@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Solvonix.Core.Tests.SAL;
+using Xunit;
+
+namespace Solvonix.Core.Tests.App
+{
+    [Collection(EnvironmentCollection.Name)]
+    public class PrescriptionTests
+    {
+        [Fact]
+        public async Task APrescriptionGoesInTheCartWithItsPetAndTheVetChosenAtAClinicThatNeedsOne()
+        {
+            var host = await ShopApp.StartAsync();
+            PetsTests.SignIn(host);
+            host.Find<MainViewModel>().ShowShopCommand.Execute(true);
+            host.RunUntilIdle();
+            host.Find<ShopViewModel>().OnProductListingSelectedCommand.Execute("1013");
+            host.RunUntilIdle();
+            host.Find<ProductDetailViewModel>().AddToCartCommand.Execute(null);
+            host.RunUntilIdle();
+
+            // The review starts from the current pet, whose exact weight is asked again: its row opens the pet's form.
+            var review = host.Find<RxInfoMainViewModel>();
+            Assert.False(review.IsInfoComplete);
+            review.ListItems.OfType<RxAddEditPetCellViewModel>().Single().ToggleCommand.Execute(null);
+            review.ListItems.OfType<RxSmallPetInfoCellViewModel>().First().EditCommand.Execute(null);
+            host.RunUntilIdle();
+            var pet = host.Find<EditPetProfileXFViewModel>();
+            pet.ExactWeightEntry.Value = "66";
+            pet.SaveCommand.Execute(null);
+            host.RunUntilIdle();
+
+            review.ItemSelectedCommand.Execute(review.ListItems.OfType<IconDetailNavigationCellViewModel>().Single(c => c.ViewModelDestination == typeof(VetListViewModel)));
+            host.RunUntilIdle();
+            var vets = host.Find<VetListViewModel>();
+            vets.AddCommand.Execute(null);
+            host.RunUntilIdle();
+            var search = host.Find<RxInfoVetSearchViewModel>();
+            search.SearchText = "10001";
+            search.FindClinicsCommand.Execute(null);
+            host.RunUntilIdle();
+            search.ItemSelectedCommand.Execute(search.ListItems.OfType<IconDetailNavigationCellViewModel>().Single());
+            host.RunUntilIdle();
+            var select = host.Find<RxInfoVetSelectViewModel>();
+            Assert.False(select.IsSelected);
+            UserDialogs.ActionSheetAnswer = "Frank Ortiz";
+            try { select.SelectVetCommand.Execute(null); }
+            finally { UserDialogs.ActionSheetAnswer = null; }
+            select.SaveVetCommand.Execute(null);
+            host.RunUntilIdle();
+            var jane = ShopApp.Server.UserByEmail("jane@example.com");
+            Assert.Contains(jane.Vets, v => v.ClinicId == 5 && v.DoctorId == "V-52");
+
+            vets.ItemSelectedCommand.Execute(vets.ListItems.OfType<VetCellViewModel>().Single(c => c.ClinicName == "Chelsea Animal Medical Center"));
+            host.RunUntilIdle();
+            Assert.True(review.IsInfoComplete);
+            review.SubmitCommand.Execute(null);
+            host.RunUntilIdle();
+
+            Assert.Equal("66", jane.Pets.Single(p => p["id"].ToString() == "PET-1")["weightInLbs"].ToString());
+            var rx = ShopApp.Server.Carts[jane.Id].Lines.Single().Rx;
+            Assert.Equal(("PET-1", "66", "Chelsea Animal Medical Center", "V-52"), (rx["pet"]["id"].ToString(), rx["pet"]["weightInLbs"].ToString(), rx["clinic"]["name"].ToString(), rx["veterinarian"]["id"].ToString()));
+            host.Find<MainViewModel>().ShowCartCommand.Execute(true);
+            host.RunUntilIdle();
+            Assert.True(host.Find<CartViewModel>().ListItems.OfType<CartItemCellViewModel>().Single().IsRx);
+        }
+    }
+}
