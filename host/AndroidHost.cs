@@ -53,6 +53,9 @@ namespace Solvonix.Host
                         if (running != null)
                         {
                             _started.SkipWhile(a => a != running).Skip(1).ToList().ForEach(a => a.Finish());
+                            // As Android, the activity in front is paused for its new intent.
+                            if (_started.LastOrDefault() == running)
+                                running.PerformPause();
                             running.PerformNewIntent(intent);
                             running.PerformResume();
                             return;

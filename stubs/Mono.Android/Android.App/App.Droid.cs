@@ -83,7 +83,7 @@ namespace Android.App
 		// Android's hidden performX calls, for the host.
 		public void PerformCreate (Bundle? savedInstanceState) => OnCreate (savedInstanceState);
 		public void PerformStart () => OnStart ();
-		public void PerformResume () { OnResume (); InvalidateOptionsMenu (); }
+		public void PerformResume () { OnResume (); OnPostResume (); InvalidateOptionsMenu (); }
 		public void PerformCreateOptionsMenu () => CreateOptionsMenu (MenuInflater.NewMenu (this));
 		public void PerformPause () => OnPause ();
 		public void PerformStop () => OnStop ();
@@ -95,6 +95,7 @@ namespace Android.App
 		protected virtual void OnStart () => Application.Current?.Dispatch (c => c.OnActivityStarted (this));
 		protected virtual void OnResume () => Application.Current?.Dispatch (c => c.OnActivityResumed (this));
 		protected virtual void OnPostCreate (Bundle? savedInstanceState) { }
+		protected virtual void OnPostResume () { }
 		protected virtual void OnRestart () { }
 		protected virtual void OnPause () => Application.Current?.Dispatch (c => c.OnActivityPaused (this));
 		protected virtual void OnStop () => Application.Current?.Dispatch (c => c.OnActivityStopped (this));

@@ -25,7 +25,8 @@ namespace AndroidX.Fragment.App
 
 		protected override void OnCreate (Bundle? savedInstanceState) { base.OnCreate (savedInstanceState); SupportFragmentManager.MoveHost (FragmentState.Created); }
 		protected override void OnStart () { base.OnStart (); AndroidX.Lifecycle.ProcessLifecycleOwner.ActivityStarted (); SupportFragmentManager.MoveHost (FragmentState.ViewCreated); SupportFragmentManager.MoveHost (FragmentState.Started); }
-		protected override void OnResume () { base.OnResume (); SupportFragmentManager.MoveHost (FragmentState.Resumed); }
+		// As AndroidX, the fragments resume once the activity's OnResume has returned.
+		protected override void OnPostResume () { base.OnPostResume (); SupportFragmentManager.MoveHost (FragmentState.Resumed); }
 		protected override void OnPause () { SupportFragmentManager.MoveHost (FragmentState.Started); base.OnPause (); }
 		protected override void OnStop () { SupportFragmentManager.MoveHost (FragmentState.ViewCreated); base.OnStop (); AndroidX.Lifecycle.ProcessLifecycleOwner.ActivityStopped (); }
 		protected override void OnDestroy () { SupportFragmentManager.MoveHost (FragmentState.Initializing); base.OnDestroy (); }
