@@ -32,15 +32,9 @@ namespace Solvonix.Core
         }
 
         /// <summary>
-        /// Start is async void, so an exception that ReloadDataAsync does not catch cannot reach
-        /// the caller.
+        /// The page loads here, once the chosen location is known: Start runs before the parameter
+        /// is prepared.
         /// </summary>
-        public override async void Start()
-        {
-            base.Start();
-            await ReloadDataAsync();
-        }
-
         protected override async Task Init(ZalrinixWebParameter parameter)
         {
             // A null parameter leaves all three selections null. The URL then carries an empty
@@ -48,6 +42,7 @@ namespace Solvonix.Core
             _selectedStoreNumber = parameter?.StoreNumber;
             _selectedVetspireLocationType = parameter?.VetspireLocationType;
             _selectedVetspireLocationId = parameter?.VetspireLocationId;
+            await ReloadDataAsync();
         }
 
         private async Task ReloadDataAsync()

@@ -35,9 +35,12 @@ namespace Android.Content
 		public virtual Res.AssetManager Assets => new Res.AssetManager ();
 		public virtual Res.Resources.Theme Theme => new Res.Resources.Theme ();
 		public virtual PM.ApplicationInfo ApplicationInfo => new PM.ApplicationInfo ();
-		public virtual Java.IO.File FilesDir => new Java.IO.File (System.IO.Path.Combine (System.IO.Path.GetTempPath (), "solvonix", "files"));
-		public virtual Java.IO.File CacheDir => new Java.IO.File (System.IO.Path.Combine (System.IO.Path.GetTempPath (), "solvonix", "cache"));
-		public virtual Java.IO.File? GetExternalFilesDir (string? type) => new Java.IO.File (System.IO.Path.Combine (System.IO.Path.GetTempPath (), "solvonix", "external", type ?? ""));
+		/// <summary>Stand-in: the device's storage, a folder under $SOLVONIX_DATA_DIR, else under &lt;temp&gt;/solvonix.</summary>
+		internal static string DataRoot => System.Environment.GetEnvironmentVariable ("SOLVONIX_DATA_DIR") is string d && d.Length > 0
+			? d : System.IO.Path.Combine (System.IO.Path.GetTempPath (), "solvonix");
+		public virtual Java.IO.File FilesDir => new Java.IO.File (System.IO.Path.Combine (DataRoot, "files"));
+		public virtual Java.IO.File CacheDir => new Java.IO.File (System.IO.Path.Combine (DataRoot, "cache"));
+		public virtual Java.IO.File? GetExternalFilesDir (string? type) => new Java.IO.File (System.IO.Path.Combine (DataRoot, "external", type ?? ""));
 
 		public string GetString (int resId) => Resources.GetString (resId);
 		public Java.Lang.ICharSequence GetTextFormatted (int resId) => Resources.GetText (resId);

@@ -142,7 +142,7 @@ namespace Android.OS
 	{
 		public static string DirectoryPictures => "Pictures";
 		public static string DirectoryDownloads => "Download";
-		public static Java.IO.File ExternalStorageDirectory => new Java.IO.File (System.IO.Path.Combine (System.IO.Path.GetTempPath (), "solvonix", "external"));
+		public static Java.IO.File ExternalStorageDirectory => new Java.IO.File (System.IO.Path.Combine (Android.Content.Context.DataRoot, "external"));
 		public static Java.IO.File GetExternalStoragePublicDirectory (string type) => new Java.IO.File (System.IO.Path.Combine (ExternalStorageDirectory.AbsolutePath, type));
 	}
 
