@@ -58,19 +58,15 @@ namespace Solvonix.Core
             ViewTitle = "Book Zalrinix Appointment";
         }
 
-        public override async void Start()
-        {
-            base.Start();
-            await ReloadDataAsync();
-        }
-
         /// <summary>
         /// A null parameter leaves the store number null, and the URL then gets empty store_number
-        /// and locationId values.
+        /// and locationId values. The page loads here, once the store is known: Start runs before
+        /// the parameter is prepared.
         /// </summary>
         protected override async Task Init(ZalrinixWebParameter parameter)
         {
             _selectedStoreNumber = parameter?.StoreNumber;
+            await ReloadDataAsync();
         }
 
         /// <summary>
