@@ -7,8 +7,7 @@ namespace Xamarin.Essentials
 {
     public static class FileSystem
     {
-        internal static string Root => Environment.GetEnvironmentVariable("SOLVONIX_DATA_DIR") is string d && d.Length > 0
-            ? d : Path.Combine(Path.GetTempPath(), "solvonix");
+        internal static string Root => global::Android.Content.Context.DataRoot;
 
         static string Dir(string name) => Directory.CreateDirectory(Path.Combine(Root, name)).FullName;
 

@@ -101,7 +101,7 @@ namespace Xamarin.Forms.Platform.Android
 		/// <summary>The app's isolated storage: a folder under $SOLVONIX_DATA_DIR, else under the temporary directory.</summary>
 		private sealed class StandinStorage : IIsolatedStorageFile
 		{
-			private static string Root => Path.Combine(System.Environment.GetEnvironmentVariable("SOLVONIX_DATA_DIR") is string d && d.Length > 0 ? d : Path.Combine(Path.GetTempPath(), "solvonix"), "isolated");
+			private static string Root => Path.Combine(Context.DataRoot, "isolated");
 			private static string Full(string path) => Path.Combine(Root, path);
 			public Task CreateDirectoryAsync(string path) { Directory.CreateDirectory(Full(path)); return Task.CompletedTask; }
 			public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
