@@ -454,7 +454,8 @@ namespace Android.Views
 	/// <summary>
 	/// The app's layouts: an assembly that embeds res/layout/&lt;name&gt;.xml and has a Resource class with nested
 	/// Layout and Id classes. Each element becomes a view of the type it names (a framework view by its simple name,
-	/// others by full name; an unknown one a FrameLayout) with the id its android:id names, nested as written.
+	/// others by full name, in any case, so a Java class name finds its managed type; an unknown one a FrameLayout) with
+	/// the id its android:id names, nested as written.
 	/// </summary>
 	static class LayoutResources
 	{
@@ -482,8 +483,9 @@ namespace Android.Views
 			return Build (System.Xml.Linq.XDocument.Load (stream).Root!, context, ids);
 		}
 
-		/// <summary>The ids of the items of an embedded res/menu/&lt;name&gt;.xml, in order (none for a menu the app does not embed).</summary>
-		public static IEnumerable<int> MenuItemIds (int resource)
+		/// <summary>The items of an embedded res/menu/&lt;name&gt;.xml, in order: each id and the class its android:actionViewClass
+		/// names, if any (none for a menu the app does not embed).</summary>
+		public static IEnumerable<(int id, string? actionViewClass)> MenuItems (int resource)
 		{
 			foreach (var a in AppDomain.CurrentDomain.GetAssemblies ()) {
 				if (a.IsDynamic || !Array.Exists (a.GetManifestResourceNames (), n => n.StartsWith ("res/menu/")))
@@ -500,7 +502,7 @@ namespace Android.Views
 					foreach (var item in System.Xml.Linq.XDocument.Load (stream).Descendants ("item")) {
 						var id = (string?) item.Attribute (System.Xml.Linq.XName.Get ("id", AndroidNs));
 						if (id != null && ids.TryGetValue (id.Substring (id.IndexOf ('/') + 1), out var itemId))
-							yield return itemId;
+							yield return (itemId, (string?) item.Attribute (System.Xml.Linq.XName.Get ("actionViewClass", AndroidNs)));
 					}
 					yield break;
 				}
@@ -530,11 +532,11 @@ namespace Android.Views
 			return view;
 		}
 
-		static Type ViewType (string name)
+		public static Type ViewType (string name)
 		{
 			if (name.Contains ('.')) {
 				foreach (var a in AppDomain.CurrentDomain.GetAssemblies ())
-					if (a.GetType (name) is Type t && typeof (View).IsAssignableFrom (t))
+					if (a.GetType (name, false, true) is Type t && typeof (View).IsAssignableFrom (t))
 						return t;
 				return typeof (Android.Widget.FrameLayout);
 			}
@@ -662,15 +664,20 @@ namespace Android.Views
 		public event EventHandler<IMenuItemOnMenuItemClickEventArgs>? MenuItemClick;
 	}
 
-	/// <summary>Inflating adds the items the app's res/menu/&lt;name&gt;.xml names (see LayoutResources), with their ids.</summary>
+	/// <summary>Inflating adds the items the app's res/menu/&lt;name&gt;.xml names (see LayoutResources), with their ids and
+	/// an action view of the class an item declares.</summary>
 	public partial class MenuInflater : Java.Lang.Object
 	{
-		public MenuInflater (Context? context) { }
+		readonly Context? context;
+		public MenuInflater (Context? context) { this.context = context; }
 		public virtual void Inflate (int menuRes, IMenu? menu)
 		{
 			if (menu != null)
-				foreach (var id in LayoutResources.MenuItemIds (menuRes))
-					menu.Add (0, id, 0, null);
+				foreach (var (id, actionViewClass) in LayoutResources.MenuItems (menuRes)) {
+					var item = menu.Add (0, id, 0, null);
+					if (actionViewClass != null)
+						item.SetActionView (View.Create (LayoutResources.ViewType (actionViewClass), context));
+				}
 		}
 		/// <summary>A menu for the host to pass to OnCreateOptionsMenu.</summary>
 		public static IMenu NewMenu (Context? context) => new Menu (context);

@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.AndroidX.AppCompat (androidx.appcompat, not served here): AppCompatActivity with its support
 // action bar (a plain bar that keeps what is set), Toolbar, SearchView, AlertDialog and the compat widgets.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.OS;
@@ -37,12 +38,17 @@ namespace AndroidX.AppCompat.Widget
 		public class MenuItemClickEventArgs : EventArgs { public IMenuItem? Item { get; set; } public bool Handled { get; set; } }
 	}
 
-	/// <summary>A search field that keeps its query; setting it with submit tells the listener as the keyboard would.</summary>
+	/// <summary>A search field that keeps its query; setting it with submit tells the listener as the keyboard would. It holds
+	/// its text field as AppCompat's layout does, with the id the app's resources give search_src_text.</summary>
 	public partial class SearchView : Android.Widget.LinearLayout
 	{
 		IOnQueryTextListener? listener;
-		public SearchView (Context? context) : base (context) { }
-		public SearchView (Context? context, IAttributeSet? attrs) : base (context, attrs) { }
+		public SearchView (Context? context) : this (context, null) { }
+		public SearchView (Context? context, IAttributeSet? attrs) : base (context, attrs)
+		{
+			var ids = context?.GetType ().Assembly.GetTypes ().FirstOrDefault (t => t.Name == "Id" && t.DeclaringType?.Name == "Resource");
+			AddView (new Android.Widget.EditText (context) { Id = (int) (ids?.GetField ("search_src_text")?.GetRawConstantValue () ?? 0) });
+		}
 		protected SearchView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public virtual string Query { get; private set; } = "";
 		public virtual string? QueryHint { get; set; }

@@ -60,6 +60,9 @@ namespace Solvonix.Core.Tests.App
             breedAndWeight.ShowPrimaryBreedOptionsCommand.Execute(null);
             host.RunUntilIdle();
             var breeds = host.Find<StaticDataSelectionListViewXFViewModel>();
+            ShopTests.SearchField<Solvonix.Droid.StaticDataSelectionListFragment>().SetQuery("retr", false);
+            host.RunUntilIdle();
+            Assert.Equal(new[] { "Golden Retriever", "Labrador Retriever" }, breeds.ListItems.OfType<StaticDataSelectionCellViewModel>().Select(c => c.Title));
             breeds.ItemSelectedCommand.Execute(breeds.ListItems.OfType<StaticDataSelectionCellViewModel>().Single(c => c.Title == "Golden Retriever"));
             breeds.DoSaveCommand.Execute(null);
             host.RunUntilIdle();

@@ -1,8 +1,14 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.Views;
+using AndroidX.AppCompat.Widget;
+using AndroidX.Fragment.App;
 using MvvmCross;
+using MvvmCross.Platforms.Android;
 using MvvmCross.Navigation;
 using Solvonix.Core.Tests.SAL;
+using Solvonix.Droid;
 using Xunit;
 
 namespace Solvonix.Core.Tests.App
@@ -12,6 +18,16 @@ namespace Solvonix.Core.Tests.App
     {
         static string[] Products(BaseListViewModel list) =>
             list.ListItems.OfType<ProductCellViewModel>().Select(p => p.BrandAndProductName.ProductName).ToArray();
+
+        /// <summary>The search field of the screen in front: its options menu built again, as Android does after an invalidate.</summary>
+        internal static SearchView SearchField<T>() where T : Fragment
+        {
+            var activity = (FragmentActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            IEnumerable<Fragment> In(FragmentManager m) => m.Fragments.SelectMany(f => In(f.ChildFragmentManager).Prepend(f));
+            var menu = MenuInflater.NewMenu(activity);
+            In(activity.SupportFragmentManager).OfType<T>().Single().OnCreateOptionsMenu(menu, activity.MenuInflater);
+            return (SearchView)menu.FindItem(Resource.Id.action_search).ActionView;
+        }
 
         [Fact]
         public async Task CategoriesListTheirProductsAndAFilterNarrowsThem()
@@ -49,10 +65,11 @@ namespace Solvonix.Core.Tests.App
             shop.ShowSearchCommand.Execute(null);
             host.RunUntilIdle();
             var search = host.Find<SearchViewModel>();
-            search.SearchQuery = "acme";
+            var field = SearchField<SearchFragment>();
+            field.SetQuery("acme", false);
             host.RunUntilIdle();
-            var brand = search.ListItems.SelectMany(g => g).OfType<SearchSuggestionCellViewModel>().Single(s => s.Title == "Acme Pet");
-            search.ItemSelectedCommand.Execute(brand);
+            Assert.Contains(search.ListItems.SelectMany(g => g).OfType<SearchSuggestionCellViewModel>(), s => s.Title == "Acme Pet");
+            field.SetQuery("acme", true);
             host.RunUntilIdle();
 
             var list = host.Find<ProductListViewModel>();
