@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -47,13 +48,11 @@ namespace Solvonix.Core.Tests.App
         }
 
         /// <summary>
-        /// What a fresh install (a new process) starts from, for the state the app keeps per process: the in-memory
-        /// blob caches, and the settings, which bind to their cache once (as Settings' static constructor does).
+        /// What a fresh install (a new process) starts from, for the state the app keeps per process: the settings,
+        /// which bind to their cache once (as Settings' static constructor does).
         /// </summary>
         static void NewInstall()
         {
-            Akavache.BlobCache.LocalMachine = new Akavache.InMemoryBlobCache();
-            Akavache.BlobCache.Secure = new Akavache.InMemoryBlobCache();
             var settings = typeof(Settings);
             const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic;
             settings.GetField("_cachedSettingsService", Static).SetValue(null, new CachedSettingsService());
@@ -68,6 +67,19 @@ namespace Solvonix.Core.Tests.App
             host.Start();
             host.RunUntil(() => host.Shown.Any(vm => !(vm is LaunchViewModel)));
             return host;
+        }
+
+        /// <summary>
+        /// Starts the app again as a user does, in a new process of host/ (`dotnet run --project host`) over the same data
+        /// and server; gives the lines it printed.
+        /// </summary>
+        public static string LaunchProcess()
+        {
+            var project = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../host"));
+            using var run = Process.Start(new ProcessStartInfo("dotnet", $"run --no-build --project {project}") { RedirectStandardOutput = true });
+            var printed = run.StandardOutput.ReadToEnd();
+            run.WaitForExit();
+            return printed;
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Tests.SAL;
 using Xunit;
@@ -8,7 +9,7 @@ namespace Solvonix.Core.Tests.App
     public class StartTests
     {
         [Fact]
-        public async Task FirstStartShowsTheIntroAndLaterStartsTheMainTabs()
+        public async Task FirstStartShowsTheIntroAndANewProcessStartsOnTheSignedInUsersTab()
         {
             var first = await ShopApp.StartAsync(returningUser: false);
             Assert.NotNull(first.Find<LaunchViewModel>());
@@ -19,12 +20,23 @@ namespace Solvonix.Core.Tests.App
             first.RunUntilIdle();
             first.Find<LocationPermissionsViewModel>().DoCancelCommand.Execute(null);
             first.RunUntilIdle();
+            first.Find<PushNotificationsPermissionsViewModel>()?.NotNowCommand.Execute(null);
+            first.RunUntilIdle();
+            first.Find<MainViewModel>().ShowAccountCommand.Execute(true);
+            first.RunUntil(() => first.Find<ProfileViewModel>()?.ListItems != null);
+            first.Find<ProfileViewModel>().ListItems.OfType<GuestProfileCellViewModel>().Single().SignInCommand.Execute(null);
+            first.RunUntil(() => first.Find<LoginViewModel>() != null);
+            var login = first.Find<LoginViewModel>();
+            (login.EmailEntry.Value, login.PasswordEntry.Value) = ("jane@example.com", "Password1!");
+            login.LoginCommand.Execute(null);
+            first.RunUntil(() => first.Find<ProfileViewModel>().ListItems.OfType<ProfileSummaryCellViewModel>().Any());
 
-            var second = ShopApp.Launch();
-            Assert.NotNull(second.Find<LaunchViewModel>());
-            Assert.NotNull(second.Find<MainViewModel>());
-            Assert.NotNull(second.Find<ShopViewModel>());
-            Assert.Null(second.Find<IntroStep1ViewModel>());
+            // A new process of host/ over the same data folder: past the intro, jane still signed in (her CompleteCare tab;
+            // signed out it would be the Shop tab).
+            var second = ShopApp.LaunchProcess();
+            Assert.Contains("shown: MainViewModel", second);
+            Assert.Contains("shown: CompleteCareViewModel", second);
+            Assert.DoesNotContain("IntroStep1ViewModel", second);
         }
     }
 }
