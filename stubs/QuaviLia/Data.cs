@@ -1,6 +1,6 @@
 // Stand-in for the QuaviLia curbside-pickup SDK (packages com.belderel.quavilia.sdk.data, .sdk.manager; not served
 // here): the data the Android head builds and reads. There is no QuaviLia backend: no customer is current, and
-// creating one reports an error to the callback.
+// creating one answers success at once (no customer record: that type is bound in part 009, over this stand-in).
 using System;
 using Android.Runtime;
 
@@ -18,6 +18,7 @@ namespace QuaviLia.Data
 
 	public partial class Order
 	{
+		internal Order () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) { }
 		public int Id { get; set; }
 		public string? PartnerIdentifier { get; set; }
 		public string? CustomerState { get; set; }
@@ -55,6 +56,6 @@ namespace Com.Belderel.Quavilia.Sdk.Manager
 		public dynamic? Current => null;
 
 		public void Create (QuaviLia.Data.CustomerInfo customerInfo, bool consentLocation, bool consentMarketing, string? externalId, string? password, Kotlin.Jvm.Functions.IFunction2? callback)
-			=> callback?.Invoke (null, new Java.Lang.String ("The QuaviLia service cannot be reached."));
+			=> callback?.Invoke (null, null);
 	}
 }

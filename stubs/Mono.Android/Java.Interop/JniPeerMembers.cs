@@ -1,7 +1,9 @@
 // Stand-in for Mono.Android (Java.Interop, not served here): member access of a bound Java type, without a JVM.
 // A call that returns an object answers a new handle (GetObject<T> then makes a peer of the type asked for),
-// void calls do nothing, numbers are 0 and booleans false; fields keep no values.
+// void calls do nothing (unless a stand-in of the bound class gave the method a body, VoidMethods), numbers are 0 and
+// booleans false; fields keep no values.
 using System;
+using System.Collections.Generic;
 
 namespace Java.Interop
 {
@@ -36,6 +38,10 @@ namespace Java.Interop
 
 		static JniObjectReference NewObject () => new JniObjectReference (JniHandles.NewHandle ());
 
+		/// <summary>Bodies that a stand-in of a bound Java class gives its void methods, by JNI class name and member id.</summary>
+		public static readonly Dictionary<(string Type, string Member), VoidMethod> VoidMethods = new ();
+		public unsafe delegate void VoidMethod (JniArgumentValue* parameters);
+
 		public sealed unsafe class JniInstanceMethods
 		{
 			internal JniInstanceMethods (JniPeerMembers members) { Members = members; }
@@ -50,7 +56,11 @@ namespace Java.Interop
 			public long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
 			public JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => NewObject ();
 
-			public void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
+			public void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+			{
+				if (VoidMethods.TryGetValue ((Members.JniPeerTypeName, encodedMember), out var body))
+					body (parameters);
+			}
 			public bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
 			public int InvokeNonvirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
 			public float InvokeNonvirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;

@@ -118,12 +118,32 @@ namespace Solvonix.Core.Tests.App
         }
 
         /// <summary>
-        /// Jane signs in from the Account tab and opens the app again; her pick-up order that is ready shows its
-        /// curbside status over the main tabs.
+        /// "I'm On My Way": at her curbside store, which the server marks for the curbside SDK, it goes to the SDK (the server
+        /// hears nothing) and the screen moves on to "I'm here"; with the order at a store not marked (Mission Valley), to the server.
         /// </summary>
-        static async Task<AndroidHost> SignedInAsync()
+        [Fact]
+        public async Task ImOnMyWayGoesToTheCurbsideSdkAtAMarkedStoreAndToTheServerElsewhere()
+        {
+            foreach (var (store, next, onServer) in new[] { (1001, "I'm Parked and Waiting", "READY_FOR_PICKUP"), (1002, "Call Store", "IN_PROGRESS_USER_ON_MY_WAY") })
+            {
+                var host = await SignedInAsync(store);
+                var status = host.Find<CurbsideStatusViewModel>();
+                status.ActionButtonCommand.Execute(null);
+                host.RunUntil(() => status.ActionButtonText == next);
+                Assert.Equal(next, status.ActionButtonText);
+                Assert.Equal(Solvonix.DataObjects.CurbsideOrderStatus.IN_PROGRESS_USER_ON_MY_WAY, Settings.CurrentCurbsideOrderStatus);
+                Assert.Equal(onServer, ShopApp.Server.Orders.Single(o => o.Id == "78000103").Curbside);
+            }
+        }
+
+        /// <summary>
+        /// Jane signs in from the Account tab and opens the app again; her pick-up order that is ready (at
+        /// <paramref name="store"/>) shows its curbside status over the main tabs.
+        /// </summary>
+        static async Task<AndroidHost> SignedInAsync(int store = 1001)
         {
             var host = await ShopApp.StartAsync();
+            ShopApp.Server.Orders.Single(o => o.Id == "78000103").Store = store;
             OpenAccountTab(host).ListItems.OfType<GuestProfileCellViewModel>().Single().SignInCommand.Execute(null);
             host.RunUntilIdle();
             var login = host.Find<LoginViewModel>();
