@@ -42,7 +42,7 @@ namespace Solvonix.StubServer
             {
                 payPalSettings = new { payPalClientId = "sandbox-client", payPalPolicyUrl = Web(r.Db, "paypal-policy"), payPalMerchantAgreementUrl = Web(r.Db, "paypal-agreement") },
                 groomingUrl = Web(r.Db, "grooming"), fenviviaUrl = WebEps.Url(r.Db), dogTrainingUrl = Web(r.Db, "training"), inHomeDogTrainingUrl = Web(r.Db, "in-home-training"),
-                zalrinixUrl = Web(r.Db, "zalrinix"), vetspireUrl = Web(r.Db, "vetspire"), foodCoachUrl = Web(r.Db, "food-coach"), membershipUrl = Web(r.Db, "membership")
+                zalrinixUrl = Web(r.Db, "zalrinix"), vetspireUrl = Web(r.Db, "vetspire"), foodCoachUrl = Web(r.Db, "food-coach"), membershipUrl = Web(r.Db, "membership?channel=app")
             });
 
             app.Api("GET", "/content/offers", r => r.Db.Offers);

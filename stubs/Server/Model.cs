@@ -44,7 +44,7 @@ namespace Solvonix.StubServer
         public string NewId(string prefix = "") => prefix + Interlocked.Increment(ref _next);
         public Account UserByEmail(string email) => Users.FirstOrDefault(u => string.Equals(u.Email, email?.Trim(), StringComparison.OrdinalIgnoreCase));
         public Prod Product(string idOrSku) => Products.FirstOrDefault(p => p.Id == idOrSku || string.Equals(p.Sku, idOrSku, StringComparison.OrdinalIgnoreCase));
-        public Cat Category(string id) => Categories.FirstOrDefault(c => c.Id == id);
+        public Cat Category(string id) => Categories.FirstOrDefault(c => c.Id == id || c.Title.ToLowerInvariant().Replace(' ', '-') == id);
         public IEnumerable<Order> OrdersOf(Account u) => Orders.Where(o => o.UserId == u.Id).OrderByDescending(o => o.Date);
     }
 

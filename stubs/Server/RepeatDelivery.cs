@@ -99,7 +99,7 @@ namespace Solvonix.StubServer
             app.Api("PUT", V1 + "/{rd}/add-on-products/{child}", r =>
             {
                 var rd = Rd(r);
-                var line = rd.AddOns.FirstOrDefault(l => l.Id == r.R("child")) ?? throw Http.NotFound("The add-on");
+                var line = rd.AddOns.FirstOrDefault(l => rd.Id + "-" + l.Id == r.R("child")) ?? throw Http.NotFound("The add-on");
                 if (!int.TryParse(r.Q("qty"), out var qty) || qty < 1 || qty > 24) throw Http.Bad("Invalid quantity", "Please choose a quantity from 1 to 24.");
                 line.Qty = qty;
                 return Json(r.User, rd);
@@ -107,7 +107,7 @@ namespace Solvonix.StubServer
             app.Api("DELETE", V1 + "/{rd}/add-on-products/{child}", r =>
             {
                 var rd = Rd(r);
-                if (rd.AddOns.RemoveAll(l => l.Id == r.R("child")) == 0) throw Http.NotFound("The add-on");
+                if (rd.AddOns.RemoveAll(l => rd.Id + "-" + l.Id == r.R("child")) == 0) throw Http.NotFound("The add-on");
                 return Json(r.User, rd);
             });
             app.Api("GET", V1 + "/{rd}/shipment-address", r => Rd(r).Address);

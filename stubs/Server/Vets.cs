@@ -21,8 +21,9 @@ namespace Solvonix.StubServer
                 Func<Clinic, double> dist = c => 0;
                 if (!J.Blank(r.Q("zip_code")))
                 {
-                    if (!r.Db.Zips.TryGetValue(r.Q("zip_code").Trim(), out var z)) found = Enumerable.Empty<Clinic>();
-                    dist = c => StoreLocator.Miles(z.Lat, z.Lng, c.Lat, c.Lng);
+                    // The app sends what was typed in "Clinic Name or Zip Code" as zip_code: what is no known ZIP is a name.
+                    if (!r.Db.Zips.TryGetValue(r.Q("zip_code").Trim(), out var z)) found = found.Where(c => c.Name.Contains(r.Q("zip_code").Trim(), StringComparison.OrdinalIgnoreCase));
+                    else dist = c => StoreLocator.Miles(z.Lat, z.Lng, c.Lat, c.Lng);
                     found = found.Where(c => dist(c) <= radius);
                 }
                 if (!J.Blank(r.Q("name")))

@@ -38,7 +38,7 @@ namespace Solvonix.Core.Tests.App
             vets.AddCommand.Execute(null);
             host.RunUntilIdle();
             var search = host.Find<RxInfoVetSearchViewModel>();
-            search.SearchText = "10001";
+            search.SearchText = "Chelsea Animal";
             search.FindClinicsCommand.Execute(null);
             host.RunUntilIdle();
             search.ItemSelectedCommand.Execute(search.ListItems.OfType<IconDetailNavigationCellViewModel>().Single());

@@ -140,7 +140,8 @@ namespace Solvonix.Core.Tests.App
             host.RunUntil(() => host.Find<MembershipWebViewXFViewModel>()?.MembershipUrl != null);
 
             var page = host.Find<MembershipWebViewXFViewModel>();
-            Assert.Contains("/web/membership", page.MembershipUrl);
+            var url = new System.Uri(page.MembershipUrl);
+            Assert.Equal(("/web/membership", "wallet"), (url.AbsolutePath, System.Web.HttpUtility.ParseQueryString(url.Query)["mobilefeature"]));
             var session = ShopApp.Server.Sessions.Values.Single(s => s.User?.Email == "jane@example.com");
             Assert.Equal(session.Auth, page.CookieDictionary["WC_AUTHENTICATION_1000001"]);
         }

@@ -207,18 +207,25 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
-        public async Task ALinkOpensTheServiceItNames()
+        public async Task LinksOpenTheServiceAndTheCategoryTheyName()
         {
             var host = await ShopApp.StartAsync();
             // Android hands a link matching one of MainActivity's intent filters to the running MainActivity.
             var context = Android.App.Application.Context;
-            context.StartActivity(new Android.Content.Intent(context, typeof(Solvonix.Droid.MainActivity))
-                { Action = Android.Content.Intent.ActionView, Data = Android.Net.Uri.Parse("https://www.solvonix.com/shop/PetcoServicesBookDogTrainingView") });
+            void Link(string url) => context.StartActivity(new Android.Content.Intent(context, typeof(Solvonix.Droid.MainActivity))
+                { Action = Android.Content.Intent.ActionView, Data = Android.Net.Uri.Parse(url) });
+            Link("https://www.solvonix.com/shop/PetcoServicesBookDogTrainingView");
             host.RunUntil(() => host.Find<LoginViewModel>() != null);
             Assert.Equal(LoginSource.Services, host.Find<LoginViewModel>().Parameter.StartOfLoginFlow);
             SignIn(host, "jane@example.com", "Password1!");
             host.RunUntil(() => host.Find<ServicesWebViewViewModel>() != null);
             Assert.Equal(ServiceType.Training, host.Find<ServicesWebViewViewModel>().ServiceType);
+
+            // A category link names the category by its slug.
+            Link("https://www.solvonix.com/shop/en/petcostore/category/cat/cat-food");
+            host.RunUntil(() => host.Find<ProductListViewModel>()?.ListItems?.OfType<ProductCellViewModel>().Any() == true);
+            Assert.Equal(new[] { "Whisker Indoor Adult Dry Cat Food, 7 lb", "Whisker Salmon Pate Wet Cat Food, 3 oz" },
+                host.Find<ProductListViewModel>().ListItems.OfType<ProductCellViewModel>().Select(p => p.BrandAndProductName.ProductName));
         }
 
         // Firebase hands the app a message of the push SDK.
