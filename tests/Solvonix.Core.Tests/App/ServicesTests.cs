@@ -222,7 +222,7 @@ namespace Solvonix.Core.Tests.App
             Assert.Equal(ServiceType.Training, host.Find<ServicesWebViewViewModel>().ServiceType);
 
             // A category link names the category by its slug.
-            Link("https://www.solvonix.com/shop/en/petcostore/category/cat/cat-food");
+            Link("https://www.solvonix.com/category/cat/cat-food");
             host.RunUntil(() => host.Find<ProductListViewModel>()?.ListItems?.OfType<ProductCellViewModel>().Any() == true);
             Assert.Equal(new[] { "Whisker Indoor Adult Dry Cat Food, 7 lb", "Whisker Salmon Pate Wet Cat Food, 3 oz" },
                 host.Find<ProductListViewModel>().ListItems.OfType<ProductCellViewModel>().Select(p => p.BrandAndProductName.ProductName));
