@@ -9,17 +9,22 @@ namespace Solvonix.Core
 {
     /// <summary>
     /// One product (ProductDetailSetup.Id): its images (opening the asset viewer), information,
-    /// rating, shipping text and quantity, and adding it to the cart.
+    /// rating, shipping text, its purchasing options (repeat delivery preselected when the setup asks, with a cadence;
+    /// pick up at a store chosen in the store inventory locator), quantity and adding it to the cart with the chosen
+    /// option; a discontinued or out-of-stock product shows its cell instead; then its detail sections.
     /// </summary>
     public class ProductDetailViewModel : BaseListViewModel<ProductDetailSetup>
     {
         Product _product;
         ProductQuantityCellViewModel _quantityCell;
+        PickerCellViewModel _cadenceCell;
+        ProductStoreLocatorCellViewModel _storeCell;
         IMvxCommand _addToCartCommand;
 
         public ProductDetailViewModel(IAggregatedServices aggregatedServices) : base(aggregatedServices)
         {
             ViewTitle = Resources.Localization.strings.product_detail;
+            SubscribeForMessage<BopusStoreChangedMessage>(m => { if (_storeCell != null) _storeCell.Store = m.Parameter; });
         }
 
         public Product Product
@@ -29,6 +34,17 @@ namespace Solvonix.Core
         }
 
         public IMvxCommand AddToCartCommand => _addToCartCommand ?? (_addToCartCommand = new MvxAsyncCommand(DoAddToCartAsync));
+
+        public override bool HandleSelection => true;
+
+        /// <summary>A purchasing option's row, when tapped, becomes the one selected.</summary>
+        public override Task ItemSelectedAsync(BaseCellViewModel item)
+        {
+            if (item is StaticDataSelectionCellViewModel)
+                foreach (var cell in ListItems.OfType<StaticDataSelectionCellViewModel>())
+                    cell.Selected = cell == item;
+            return base.ItemSelectedAsync(item);
+        }
 
         protected override Task Init(ProductDetailSetup parameter) => LoadProductAsync();
 
@@ -53,6 +69,10 @@ namespace Solvonix.Core
                         typeof(AssetViewerViewModel), new AssetViewerParameter(product.Assets, asset))));
                 }
                 items.Add(new ProductInfoCellViewModel(product, null));
+                if (!string.IsNullOrEmpty(product.RxFulfillmentImageUrl))
+                {
+                    items.Add(new RxFulfillmentCellViewModel(product.RxFulfillmentImageUrl));
+                }
                 if (product.StarRecommendedRating != null)
                 {
                     items.Add(new ProductRatingCellViewModel(product.StarRecommendedRating, Parameter));
@@ -61,9 +81,37 @@ namespace Solvonix.Core
                 {
                     items.Add(new ProductShippingCellViewModel(product.ShippingText.Text));
                 }
-                _quantityCell = new ProductQuantityCellViewModel(1);
-                items.Add(_quantityCell);
-                items.Add(new ProductAddToCartCellViewModel(AddToCartCommand));
+                if (product.IsDiscontinued)
+                {
+                    items.Add(new ProductDiscontinuedViewModel("This product has been discontinued.", product.ReplacementSku,
+                        sku => NavigationService.Navigate<ProductDetailViewModel, ProductDetailSetup>(new ProductDetailSetup { Id = sku })));
+                }
+                else if (product.StockStatus == StockStatusEnum.OUT_OF_STOCK)
+                {
+                    items.Add(new ProductOutOfStockCellViewModel(null));
+                }
+                else
+                {
+                    var options = product.PurchasingOptions ?? new List<PurchasingOption>();
+                    var selected = options.FirstOrDefault(o => Parameter.IsRepeatDeliveryPreSelected && o.Id == PurchasingOption.RepeatDelivery) ?? options.FirstOrDefault();
+                    items.AddRange(options.Select(o => new StaticDataSelectionCellViewModel(o.Text, o.SubText, null, new StaticDataObject { Id = o.Id, Text = o.Text }, o == selected)));
+                    var cadences = options.FirstOrDefault(o => o.Id == PurchasingOption.RepeatDelivery)?.RepeatDeliveryOptions;
+                    _cadenceCell = cadences == null ? null : new PickerCellViewModel(cadences, cadences.Title, null, null);
+                    _storeCell = options.Any(o => o.Id == PurchasingOption.BopusDelivery) ? new ProductStoreLocatorCellViewModel(new MvxAsyncCommand(() =>
+                        NavigationService.Navigate(typeof(StoreInventoryLocatorViewModel), new StoreInventoryParameter { Sku = product.ProductSKU, Quantity = _quantityCell.Quantity }))) : null;
+                    items.AddRange(new BaseCellViewModel[] { _cadenceCell, _storeCell }.Where(c => c != null));
+                    _quantityCell = new ProductQuantityCellViewModel(1);
+                    items.Add(_quantityCell);
+                    items.Add(new ProductAddToCartCellViewModel(AddToCartCommand));
+                }
+                var details = product.ProductDetails;
+                var sections = new[]
+                {
+                    (Resources.Localization.strings.Description, string.Join("\n", (details?.ProductDescription?.BulletList ?? new List<string>()).Prepend(details?.ProductDescription?.Description))),
+                    ("Ingredients", string.Join("\n", (details?.IngredientsAndGuarenteedAnalysis ?? new List<ProductDetailRow>()).Select(r => $"{r.Label}: {r.Text}"))),
+                    ("Directions", details?.Directions), ("Additional Details", details?.AdditionalDetails), ("Warranty", details?.Warranty)
+                };
+                items.AddRange(sections.Where(s => !string.IsNullOrWhiteSpace(s.Item2)).Select(s => new ProductAttributeCellViewModel(s.Item1, s.Item2.Trim())));
                 ListItems = new MvxObservableCollection<BaseCellViewModel>(items);
                 // Feeds the shop tab's recently viewed slider.
                 await ProductService.UpdateRecentlyViewedAsync(new ViewedProductListing
@@ -90,6 +138,9 @@ namespace Solvonix.Core
                 return;
             }
 
+            // The option goes as the cart reads it back: its id, the cadence chosen for a repeat delivery, and the store
+            // for a pickup.
+            var option = ListItems.OfType<StaticDataSelectionCellViewModel>().FirstOrDefault(c => c.Selected)?.DataObject.Id;
             await GetFromApi(async () =>
             {
                 var cart = await CartService.AddItemToCartAsync(new InCartProduct
@@ -99,6 +150,11 @@ namespace Solvonix.Core
                     Name = Product.Name,
                     BrandName = Product.BrandName,
                     Quantity = _quantityCell?.Value ?? 1,
+                    PurchasingOptionsFilled = option == null ? null : new ProductOptionFilled
+                    {
+                        FieldId = option, FieldOptionSelectedId = option == PurchasingOption.RepeatDelivery ? _cadenceCell?.SelectedFieldOption : null
+                    },
+                    StoreId = option == PurchasingOption.BopusDelivery ? _storeCell.Store?.Id ?? 0 : 0,
                     RxInfo = rx == null ? null : new RxInfo { Pet = rx.Pet, Clinic = rx.Clinic, Veterinarian = rx.Veterinarian },
                     AppInternalPetId = rx?.Pet?.Id
                 });
