@@ -1,6 +1,7 @@
 // Stand-in for Acr.UserDialogs (not served): nobody is there to read a dialog, so each one is answered at once as a user
 // who closes it: alerts close (their action runs), confirms answer UserDialogs.ConfirmAnswer (false unless a test sets it),
-// action sheets pick UserDialogs.ActionSheetAnswer (cancelled unless a test sets it), prompts are cancelled.
+// action sheets pick UserDialogs.ActionSheetAnswer (cancelled unless a test sets it), date prompts answer
+// UserDialogs.DatePromptAnswer (cancelled unless a test sets it), other prompts are cancelled.
 // UserDialogs.Alerts keeps each alert shown, as the screen would have shown it.
 using System;
 using System.Collections.Generic;
@@ -120,6 +121,9 @@ namespace Acr.UserDialogs
         /// <summary>The option every action sheet picks, by its text, as a user would; null (or no such option) cancels.</summary>
         public static string ActionSheetAnswer { get; set; }
 
+        /// <summary>The date every date prompt answers, as a user who picks it; null cancels.</summary>
+        public static DateTime? DatePromptAnswer { get; set; }
+
         /// <summary>The alerts shown so far, oldest first (what a user would have read).</summary>
         public static List<AlertConfig> Alerts { get; } = new List<AlertConfig>();
 
@@ -174,7 +178,7 @@ namespace Acr.UserDialogs
             Task.FromResult(new PromptResult(false, string.Empty));
 
         public Task<DatePromptResult> DatePromptAsync(DatePromptConfig config, CancellationToken? cancelToken = null) =>
-            Task.FromResult(new DatePromptResult(false, config.SelectedDate ?? DateTime.Today));
+            Task.FromResult(new DatePromptResult(DatePromptAnswer != null, DatePromptAnswer ?? config.SelectedDate ?? DateTime.Today));
 
         public Task<DatePromptResult> DatePromptAsync(string title = null, DateTime? selectedDate = null, CancellationToken? cancelToken = null) =>
             DatePromptAsync(new DatePromptConfig { Title = title, SelectedDate = selectedDate });

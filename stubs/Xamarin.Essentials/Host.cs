@@ -1,6 +1,6 @@
-// Stand-in for Xamarin.Essentials device features (the served 1.8.1 throws on net10): this host has no GPS, camera,
-// browser, dialer or vibrator: a location is not known, pickers come back as cancelled, the rest does nothing;
-// permissions read as granted.
+// Stand-in for Xamarin.Essentials device features (the served 1.8.1 throws on net10): this host has no GPS, browser,
+// dialer or vibrator: a location is not known, the file picker comes back as cancelled, the rest does nothing; the
+// camera and photo library hand back MediaPicker.ChosenPhoto (cancelled unless a test sets it); permissions read as granted.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,9 +80,11 @@ namespace Xamarin.Essentials
 
     public static class MediaPicker
     {
-        public static bool IsCaptureSupported => false;
-        public static Task<FileResult> CapturePhotoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
-        public static Task<FileResult> PickPhotoAsync(MediaPickerOptions options = null) => Task.FromResult<FileResult>(null);
+        /// <summary>The photo a user takes or picks; null, as a user who cancels, unless a test sets it.</summary>
+        public static FileResult ChosenPhoto { get; set; }
+        public static bool IsCaptureSupported => true;
+        public static Task<FileResult> CapturePhotoAsync(MediaPickerOptions options = null) => Task.FromResult(ChosenPhoto);
+        public static Task<FileResult> PickPhotoAsync(MediaPickerOptions options = null) => Task.FromResult(ChosenPhoto);
     }
 
     public class FilePickerFileType

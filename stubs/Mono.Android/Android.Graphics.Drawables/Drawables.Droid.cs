@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android (Android.Graphics, Android.Graphics.Drawables; not served here): colours, rectangles
-// and matrices compute as Android's do; bitmaps hold only their size (no pixels are drawn), canvases draw nothing.
+// and matrices compute as Android's do; bitmaps hold their size and the image bytes they were decoded from (no
+// pixels): scaling or drawing one onto a canvas's bitmap hands the bytes on, compressing writes them; nothing else draws.
 using System;
 using Android.Runtime;
 
@@ -45,6 +46,7 @@ namespace Android.Graphics.Drawables
 		public BitmapDrawable (Android.Content.Res.Resources? res, Bitmap? bitmap) { Bitmap = bitmap; }
 		public BitmapDrawable (Bitmap? bitmap) { Bitmap = bitmap; }
 		public Bitmap? Bitmap { get; }
+		public override void Draw (Canvas canvas) { if (Bitmap != null) canvas.DrawBitmap (Bitmap, 0, 0, null); }
 		public override int IntrinsicWidth => Bitmap?.Width ?? -1;
 		public override int IntrinsicHeight => Bitmap?.Height ?? -1;
 	}

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android (Android.Graphics, Android.Graphics.Drawables; not served here): colours, rectangles
-// and matrices compute as Android's do; bitmaps hold only their size (no pixels are drawn), canvases draw nothing.
+// and matrices compute as Android's do; bitmaps hold their size and the image bytes they were decoded from (no
+// pixels): scaling or drawing one onto a canvas's bitmap hands the bytes on, compressing writes them; nothing else draws.
 using System;
 using Android.Runtime;
 
@@ -172,7 +173,8 @@ namespace Android.Graphics
 	public partial class Canvas : Java.Lang.Object
 	{
 		public Canvas () { }
-		public Canvas (Bitmap bitmap) { Width = bitmap.Width; Height = bitmap.Height; }
+		readonly Bitmap? bitmap;
+		public Canvas (Bitmap bitmap) { Width = bitmap.Width; Height = bitmap.Height; this.bitmap = bitmap; }
 		public int Width { get; }
 		public int Height { get; }
 		public void DrawColor (Color color) { }
@@ -188,7 +190,7 @@ namespace Android.Graphics
 		public void DrawLines (float [] pts, Paint paint) { }
 		public void DrawPath (Path path, Paint paint) { }
 		public void DrawText (string text, float x, float y, Paint paint) { }
-		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint? paint) { }
+		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint? paint) { if (this.bitmap != null) this.bitmap.Data = bitmap.Data; }
 		public void DrawBitmap (Bitmap bitmap, Rect? src, Rect dst, Paint? paint) { }
 		public void DrawBitmap (Bitmap bitmap, Rect? src, RectF dst, Paint? paint) { }
 		public void DrawBitmap (Bitmap bitmap, Matrix matrix, Paint? paint) { }
@@ -309,16 +311,17 @@ namespace Android.Graphics
 		}
 	}
 
-	/// <summary>A bitmap of a size, without pixels.</summary>
+	/// <summary>A bitmap of a size, without pixels; Data is the encoded image it came from.</summary>
 	public sealed partial class Bitmap : Java.Lang.Object, Android.OS.IParcelable
 	{
 		Bitmap (int width, int height) { Width = width; Height = height; }
 		public int Width { get; }
 		public int Height { get; }
+		internal byte []? Data;
 		public int ByteCount => Width * Height * 4;
 		public bool IsRecycled { get; private set; }
 		public void Recycle () => IsRecycled = true;
-		public bool Compress (CompressFormat format, int quality, System.IO.Stream stream) => true;
+		public bool Compress (CompressFormat format, int quality, System.IO.Stream stream) { stream.Write (Data ?? new byte [0]); return true; }
 		public System.Threading.Tasks.Task<bool> CompressAsync (CompressFormat format, int quality, System.IO.Stream stream) => System.Threading.Tasks.Task.FromResult (true);
 		public Bitmap Copy (Config config, bool isMutable) => new Bitmap (Width, Height);
 		public void EraseColor (Color c) { }
@@ -327,8 +330,8 @@ namespace Android.Graphics
 		public static Bitmap CreateBitmap (Bitmap source) => new Bitmap (source.Width, source.Height);
 		public static Bitmap CreateBitmap (Bitmap source, int x, int y, int width, int height) => new Bitmap (width, height);
 		public static Bitmap CreateBitmap (Bitmap source, int x, int y, int width, int height, Matrix? m, bool filter) => new Bitmap (width, height);
-		public static Bitmap CreateScaledBitmap (Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap (dstWidth, dstHeight);
-		internal static Bitmap Of (int width, int height) => new Bitmap (width, height);
+		public static Bitmap CreateScaledBitmap (Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap (dstWidth, dstHeight) { Data = src.Data };
+		internal static Bitmap Of (int width, int height, byte []? data = null) => new Bitmap (width, height) { Data = data };
 
 		public sealed partial class CompressFormat : Java.Lang.Enum
 		{
@@ -347,10 +350,10 @@ namespace Android.Graphics
 		}
 	}
 
-	/// <summary>Decoding reads no pixels: a bitmap comes back for bytes or a file that exists (its size unknown, 1x1).</summary>
+	/// <summary>Decoding reads no pixels: a bitmap comes back for bytes (keeping them) or a file that exists (its size unknown, 1x1).</summary>
 	public partial class BitmapFactory : Java.Lang.Object
 	{
-		public static Bitmap? DecodeByteArray (byte []? data, int offset, int length) => data == null || length == 0 ? null : Bitmap.Of (1, 1);
+		public static Bitmap? DecodeByteArray (byte []? data, int offset, int length) => data == null || length == 0 ? null : Bitmap.Of (1, 1, data [offset..(offset + length)]);
 		public static Bitmap? DecodeByteArray (byte []? data, int offset, int length, Options? opts) => opts?.InJustDecodeBounds == true ? null : DecodeByteArray (data, offset, length);
 		public static System.Threading.Tasks.Task<Bitmap?> DecodeByteArrayAsync (byte []? data, int offset, int length) => System.Threading.Tasks.Task.FromResult (DecodeByteArray (data, offset, length));
 		public static System.Threading.Tasks.Task<Bitmap?> DecodeByteArrayAsync (byte []? data, int offset, int length, Options? opts) => System.Threading.Tasks.Task.FromResult (DecodeByteArray (data, offset, length, opts));

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android (Android.Widget, not served here): plain widgets that keep what the code sets (text,
-// images, values, checked state) and raise their events when their state is changed from code; nothing is drawn.
+// images, values, checked state) and raise their events when their state is changed from code; an image view draws
+// its image onto the canvas it is given (see Android.Graphics), nothing else is drawn.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -310,6 +311,7 @@ namespace Android.Widget
 		public ImageView (Context? context, IAttributeSet? attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr, defStyleRes) { }
 		protected ImageView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public virtual Drawable? Drawable { get; private set; }
+		protected override void OnDraw (Canvas canvas) => Drawable?.Draw (canvas);
 		public virtual Matrix ImageMatrix { get; set; } = new Matrix ();
 		public virtual bool AdjustViewBounds { get; set; }
 		ScaleType? scaleType;

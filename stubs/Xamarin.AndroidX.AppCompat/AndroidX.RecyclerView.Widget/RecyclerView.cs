@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.AndroidX.RecyclerView (androidx.recyclerview.widget, not served here): a recycler that keeps
-// its adapter, layout manager, decorations and listeners. Without layout passes it makes no view holders; adapters
-// answer counts and types and create and bind holders when asked.
+// its adapter, layout manager, decorations and listeners. When its adapter is set or tells of a change, it lays out
+// every item: a view holder made and bound through the adapter's OnCreateViewHolder/OnBindViewHolder, its view a child.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -17,6 +17,7 @@ namespace AndroidX.RecyclerView.Widget
 		LayoutManager? layout;
 		readonly List<ItemDecoration> decorations = new List<ItemDecoration> ();
 		readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener> ();
+		readonly List<ViewHolder> holders = new List<ViewHolder> ();
 
 		public RecyclerView (Context context) : base (context) { }
 		public RecyclerView (Context context, IAttributeSet? attrs) : base (context, attrs) { }
@@ -33,7 +34,29 @@ namespace AndroidX.RecyclerView.Widget
 		ItemAnimator? itemAnimator;
 		public virtual void SetItemAnimator (ItemAnimator? animator) => itemAnimator = animator;
 		public virtual Adapter? GetAdapter () => adapter;
-		public virtual void SetAdapter (Adapter? adapter) { this.adapter = adapter; adapter?.OnAttachedToRecyclerView (this); }
+		public virtual void SetAdapter (Adapter? adapter)
+		{
+			if (this.adapter != null) this.adapter.Recycler = null;
+			this.adapter = adapter;
+			if (adapter != null) { adapter.Recycler = this; adapter.OnAttachedToRecyclerView (this); }
+			LayoutItems ();
+		}
+
+		internal void LayoutItems ()
+		{
+			RemoveAllViews ();
+			holders.Clear ();
+			for (var position = 0; position < (adapter?.ItemCount ?? 0); position++) {
+				var type = adapter!.GetItemViewType (position);
+				var holder = adapter.OnCreateViewHolder (this, type);
+				holder.ItemViewType = type;
+				holder.AdapterPosition = position;
+				holder.ItemId = adapter.HasStableIds ? adapter.GetItemId (position) : NoId;
+				adapter.OnBindViewHolder (holder, position);
+				holders.Add (holder);
+				AddView (holder.ItemView);
+			}
+		}
 		public virtual void SwapAdapter (Adapter? adapter, bool removeAndRecycleExistingViews) => SetAdapter (adapter);
 		public virtual LayoutManager? GetLayoutManager () => layout;
 		public virtual void SetLayoutManager (LayoutManager? layout) { this.layout = layout; if (layout != null) layout.Recycler = this; }
@@ -53,10 +76,10 @@ namespace AndroidX.RecyclerView.Widget
 		public virtual void SmoothScrollToPosition (int position) => ScrollToPosition (position);
 		public virtual void SmoothScrollBy (int dx, int dy) { }
 		public virtual void StopScroll () { }
-		public virtual int GetChildAdapterPosition (View child) => NoPosition;
-		public virtual int GetChildLayoutPosition (View child) => NoPosition;
-		public virtual ViewHolder? GetChildViewHolder (View child) => null;
-		public virtual ViewHolder? FindViewHolderForAdapterPosition (int position) => null;
+		public virtual int GetChildAdapterPosition (View child) => GetChildViewHolder (child)?.AdapterPosition ?? NoPosition;
+		public virtual int GetChildLayoutPosition (View child) => GetChildAdapterPosition (child);
+		public virtual ViewHolder? GetChildViewHolder (View child) => holders.Find (h => h.ItemView == child);
+		public virtual ViewHolder? FindViewHolderForAdapterPosition (int position) => holders.Find (h => h.AdapterPosition == position);
 		public virtual View? FindChildViewUnder (float x, float y) => null;
 		public virtual bool Fling (int velocityX, int velocityY) => false;
 		public virtual void OnScrollStateChanged (int state) { }
@@ -67,6 +90,7 @@ namespace AndroidX.RecyclerView.Widget
 		{
 			protected Adapter () { }
 			protected Adapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+			internal RecyclerView? Recycler { get; set; }
 			public abstract int ItemCount { get; }
 			public virtual bool HasStableIds { get; set; }
 			public abstract ViewHolder OnCreateViewHolder (ViewGroup parent, int viewType);
@@ -81,15 +105,15 @@ namespace AndroidX.RecyclerView.Widget
 			public virtual void OnViewRecycled (Java.Lang.Object holder) { }
 			public virtual bool OnFailedToRecycleView (Java.Lang.Object holder) => false;
 			public void SetHasStableIds (bool hasStableIds) => HasStableIds = hasStableIds;
-			public void NotifyDataSetChanged () { }
-			public void NotifyItemChanged (int position) { }
-			public void NotifyItemChanged (int position, Java.Lang.Object? payload) { }
-			public void NotifyItemInserted (int position) { }
-			public void NotifyItemRemoved (int position) { }
-			public void NotifyItemMoved (int fromPosition, int toPosition) { }
-			public void NotifyItemRangeChanged (int positionStart, int itemCount) { }
-			public void NotifyItemRangeInserted (int positionStart, int itemCount) { }
-			public void NotifyItemRangeRemoved (int positionStart, int itemCount) { }
+			public void NotifyDataSetChanged () => Recycler?.LayoutItems ();
+			public void NotifyItemChanged (int position) => Recycler?.LayoutItems ();
+			public void NotifyItemChanged (int position, Java.Lang.Object? payload) => Recycler?.LayoutItems ();
+			public void NotifyItemInserted (int position) => Recycler?.LayoutItems ();
+			public void NotifyItemRemoved (int position) => Recycler?.LayoutItems ();
+			public void NotifyItemMoved (int fromPosition, int toPosition) => Recycler?.LayoutItems ();
+			public void NotifyItemRangeChanged (int positionStart, int itemCount) => Recycler?.LayoutItems ();
+			public void NotifyItemRangeInserted (int positionStart, int itemCount) => Recycler?.LayoutItems ();
+			public void NotifyItemRangeRemoved (int positionStart, int itemCount) => Recycler?.LayoutItems ();
 			public void RegisterAdapterDataObserver (AdapterDataObserver observer) { }
 			public void UnregisterAdapterDataObserver (AdapterDataObserver observer) { }
 		}

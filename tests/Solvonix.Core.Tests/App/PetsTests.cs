@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
@@ -41,7 +42,7 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
-        public async Task APetIsAddedWithTypeBreedAndWeight()
+        public async Task APetIsAddedWithTypeBreedWeightAndAPickedPhotoThenEditedWithItsBirthday()
         {
             var host = await ShopApp.StartAsync();
             SignIn(host);
@@ -67,7 +68,22 @@ namespace Solvonix.Core.Tests.App
             breedAndWeight.SliderValue = 2;
             breedAndWeight.GoNextCommand.Execute(null);
             host.RunUntilIdle();
-            // The photo step goes on with the crop of what its view shows (no photo here).
+            // A photo picked from the library: the step goes on with the crop its view shows, which is uploaded.
+            var photo = Path.GetTempFileName();
+            var image = new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 1, 2, 3 };
+            File.WriteAllBytes(photo, image);
+            Xamarin.Essentials.MediaPicker.ChosenPhoto = new Xamarin.Essentials.FileResult(photo);
+            try
+            {
+                host.Find<IntroStep4ViewModel>().SelectPhotoFromLibrary.Execute(null);
+                host.RunUntilIdle();
+            }
+            finally
+            {
+                Xamarin.Essentials.MediaPicker.ChosenPhoto = null;
+                File.Delete(photo);
+            }
+            Assert.Equal(image, host.Find<IntroStep4ViewModel>().CroppedImageBytes);
             host.Find<IntroStep4ViewModel>().GoNextCommand.Execute(null);
             host.RunUntilIdle();
             host.Find<IntroStep5ViewModel>().CreateCommand.Execute(null);
@@ -75,7 +91,32 @@ namespace Solvonix.Core.Tests.App
 
             var buddy = Jane.Pets.Single(p => p["name"].ToString() == "Buddy");
             Assert.Equal(("1", "103", "26"), (buddy["typeId"].ToString(), buddy["breedId"].ToString(), buddy["weightInLbs"].ToString()));
+            Assert.StartsWith(ShopApp.Server.BaseUrl + "/img/pets/" + buddy["id"], buddy["imageUrl"].ToString());
             Assert.Equal(new[] { "Buddy", "Mittens", "Rex" }, host.Find<PetSelectorListViewModel>().ListItems.OfType<PetSelectorCellViewModel>().Select(c => c.Name));
+
+            // Saving Buddy again needs a gender and a birthday, which the date prompt gives.
+            host.Find<MainViewModel>().ShowAccountCommand.Execute(true);
+            host.RunUntilIdle();
+            var summary = host.Find<ProfileViewModel>().ListItems.OfType<ProfileSummaryCellViewModel>().Single();
+            summary.ItemSelectedCommand.Execute(summary.ListItems.OfType<PetThumbnailCollectionCellViewModel>().Single(c => c.Pet.Name == "Buddy"));
+            host.RunUntilIdle();
+            host.Find<PetDetailXFViewModel>().EditPetCommand.Execute(null);
+            host.RunUntilIdle();
+            var edit = host.Find<EditPetProfileXFViewModel>();
+            edit.UpdateGenderOption.Execute("Male");
+            UserDialogs.DatePromptAnswer = new System.DateTime(2021, 5, 17);
+            try
+            {
+                edit.PickDateCommand.Execute(null);
+                host.RunUntilIdle();
+            }
+            finally
+            {
+                UserDialogs.DatePromptAnswer = null;
+            }
+            edit.SaveCommand.Execute(null);
+            host.RunUntilIdle();
+            Assert.StartsWith("2021-05-17", Jane.Pets.Single(p => p["name"].ToString() == "Buddy")["birthday"].ToString());
         }
 
         [Fact]

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
+using MvvmCross;
+using MvvmCross.Platforms.Android;
 using Solvonix.Core.Tests.SAL;
 using Solvonix.Host;
 using Solvonix.StubServer;
@@ -193,6 +195,32 @@ namespace Solvonix.Core.Tests.App
             Assert.True(grooming.IsConfirmed);
             host.RunUntil(() => ShopApp.Server.Events.Any(e => e["name"].ToString() == "grooming-booked"));
             Assert.Equal("Jane Doe", ShopApp.Server.Events.Last(e => e["name"].ToString() == "grooming-booked")["additionalParams"]["Customer Name"].ToString());
+        }
+
+        [Fact]
+        public async Task ATappedSpaClubPunchShowsItsTipOnItsCellAndASecondTapHidesIt()
+        {
+            var host = await ShopApp.StartAsync();
+            host.Find<MainViewModel>().ShowServicesCommand.Execute(true);
+            host.RunUntilIdle();
+            host.Find<ServicesViewModel>().GroomingSelectedCommand.Execute(null);
+            host.RunUntilIdle();
+            SignIn(host, "jane@example.com", "Password1!");
+            host.RunUntil(() => host.Find<SpaClubPunchCardViewModel>()?.ListItems?.Count > 0);
+            var card = host.Find<SpaClubPunchCardViewModel>();
+            var punch = card.ListItems.OfType<SpaClubPunchCardCellViewModel>().First();
+            // The card's tips are shown over its tooltip root.
+            var activity = (AndroidX.Fragment.App.FragmentActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            var tips = (Android.Views.ViewGroup)activity.SupportFragmentManager.Fragments.SelectMany(f => f.ChildFragmentManager.Fragments)
+                .OfType<Solvonix.Droid.SpaClubPunchCardFragment>().Single().View.FindViewById(Solvonix.Droid.Resource.Id.toolTipViewRoot);
+
+            card.ItemSelectedCommand.Execute(punch);
+            host.RunUntilIdle();
+            var tip = Assert.IsType<Android.Widget.TextView>(tips.GetChildAt(0));
+            Assert.Equal((1, punch.ToolTipText, punch.ItemIndex + 1), (tips.ChildCount, tip.Text, tip.Id));
+            card.ItemSelectedCommand.Execute(punch);
+            host.RunUntilIdle();
+            Assert.Equal(0, tips.ChildCount);
         }
 
         [Fact]

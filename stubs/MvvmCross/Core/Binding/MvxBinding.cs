@@ -1,10 +1,12 @@
 // Stand-in for MvvmCross data binding (not served here): the cross-platform binding types the project names.
 // Binding is view-side (host) work: target bindings can be registered and set, fluent binding sets are accepted
-// and do nothing.
+// and do nothing, but for a list bound to a target's ItemsSource, which follows the data context's list.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq.Expressions;
+using System.Reflection;
 using System.Threading.Tasks;
 
 namespace MvvmCross.Binding
@@ -222,30 +224,61 @@ namespace MvvmCross.Binding.BindingContext
             }
         }
 
-        public virtual void ClearAllBindings() { }
+        internal readonly List<Action> Unbind = new List<Action>();
+
+        public virtual void ClearAllBindings() { Unbind.ForEach(a => a()); Unbind.Clear(); }
 
         public void Dispose() => ClearAllBindings();
+    }
+
+    /// <summary>The one binding applied: a target's ItemsSource takes the source's list, now and at each change of it.</summary>
+    static class MvxItemsSourceBinding
+    {
+        public static void Apply(IMvxBindingContextOwner owner, object target, LambdaExpression targetProperty, LambdaExpression sourceProperty)
+        {
+            static Expression Body(LambdaExpression e) => e?.Body is UnaryExpression u ? u.Operand : e?.Body;
+            var property = (Body(targetProperty) as MemberExpression)?.Member as PropertyInfo;
+            var context = owner?.BindingContext as MvxBindingContext;
+            if (property?.Name != "ItemsSource" || !(Body(sourceProperty) is MemberExpression path) || !(context?.DataContext is INotifyPropertyChanged source))
+                return;
+            var read = sourceProperty.Compile();
+            void Set() => property.SetValue(target, read.DynamicInvoke(source));
+            PropertyChangedEventHandler changed = (s, e) => { if (e.PropertyName == path.Member.Name) Set(); };
+            source.PropertyChanged += changed;
+            context.Unbind.Add(() => source.PropertyChanged -= changed);
+            Set();
+        }
     }
 
     public class MvxTaskBasedBindingContext : MvxBindingContext
     {
     }
 
-    /// <summary>Collects fluent binding descriptions; with no binding engine Apply does nothing.</summary>
+    /// <summary>Collects fluent binding descriptions; Apply applies those MvxItemsSourceBinding takes, the rest do nothing.</summary>
     public class MvxFluentBindingDescriptionSet<TOwningTarget, TSource> where TOwningTarget : class
     {
-        public MvxFluentBindingDescription<TTarget, TSource> Bind<TTarget>(TTarget target) where TTarget : class
-            => new MvxFluentBindingDescription<TTarget, TSource>();
+        private readonly IMvxBindingContextOwner _owner;
+        private readonly List<Action> _bindings = new List<Action>();
 
-        public void Apply() { }
+        internal MvxFluentBindingDescriptionSet(IMvxBindingContextOwner owner) { _owner = owner; }
+
+        public MvxFluentBindingDescription<TTarget, TSource> Bind<TTarget>(TTarget target) where TTarget : class
+        {
+            var binding = new MvxFluentBindingDescription<TTarget, TSource>();
+            _bindings.Add(() => MvxItemsSourceBinding.Apply(_owner, target, binding.TargetProperty, binding.SourceProperty));
+            return binding;
+        }
+
+        public void Apply() => _bindings.ForEach(b => b());
     }
 
     public class MvxFluentBindingDescription<TTarget, TSource> where TTarget : class
     {
+        internal LambdaExpression TargetProperty, SourceProperty;
         public MvxFluentBindingDescription<TTarget, TSource> For(string targetPropertyName) => this;
-        public MvxFluentBindingDescription<TTarget, TSource> For<TTargetProperty>(Expression<Func<TTarget, TTargetProperty>> targetProperty) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> For<TTargetProperty>(Expression<Func<TTarget, TTargetProperty>> targetProperty) { TargetProperty = targetProperty; return this; }
         public MvxFluentBindingDescription<TTarget, TSource> To(string sourcePropertyPath) => this;
-        public MvxFluentBindingDescription<TTarget, TSource> To<TSourceProperty>(Expression<Func<TSource, TSourceProperty>> sourceProperty) => this;
+        public MvxFluentBindingDescription<TTarget, TSource> To<TSourceProperty>(Expression<Func<TSource, TSourceProperty>> sourceProperty) { SourceProperty = sourceProperty; return this; }
         public MvxFluentBindingDescription<TTarget, TSource> WithConversion(string converterName, object converterParameter = null) => this;
         public MvxFluentBindingDescription<TTarget, TSource> Mode(MvxBindingMode mode) => this;
         public MvxFluentBindingDescription<TTarget, TSource> OneWay() => this;
@@ -253,30 +286,36 @@ namespace MvvmCross.Binding.BindingContext
         public MvxFluentBindingDescription<TTarget, TSource> OneTime() => this;
     }
 
-    /// <summary>A binding of one target (fluent form); with no binding engine Apply does nothing.</summary>
+    /// <summary>A binding of one target (fluent form); Apply applies it if MvxItemsSourceBinding takes it, else does nothing.</summary>
     public class MvxFluentBindingDescription<TTarget> where TTarget : class
     {
+        private readonly IMvxBindingContextOwner _owner;
+        private readonly TTarget _target;
+        private LambdaExpression _targetProperty, _sourceProperty;
+
+        internal MvxFluentBindingDescription(IMvxBindingContextOwner owner, TTarget target) { _owner = owner; _target = target; }
+
         public MvxFluentBindingDescription<TTarget> For(string targetPropertyName) => this;
-        public MvxFluentBindingDescription<TTarget> For(Expression<Func<TTarget, object>> targetProperty) => this;
+        public MvxFluentBindingDescription<TTarget> For(Expression<Func<TTarget, object>> targetProperty) { _targetProperty = targetProperty; return this; }
         public MvxFluentBindingDescription<TTarget> To(string sourcePropertyPath) => this;
-        public MvxFluentBindingDescription<TTarget> To<TSource>(Expression<Func<TSource, object>> sourceProperty) => this;
+        public MvxFluentBindingDescription<TTarget> To<TSource>(Expression<Func<TSource, object>> sourceProperty) { _sourceProperty = sourceProperty; return this; }
         public MvxFluentBindingDescription<TTarget> WithConversion(string converterName, object converterParameter = null) => this;
         public MvxFluentBindingDescription<TTarget> Mode(MvxBindingMode mode) => this;
         public MvxFluentBindingDescription<TTarget> OneWay() => this;
         public MvxFluentBindingDescription<TTarget> TwoWay() => this;
         public MvxFluentBindingDescription<TTarget> OneTime() => this;
-        public void Apply() { }
+        public void Apply() => MvxItemsSourceBinding.Apply(_owner, _target, _targetProperty, _sourceProperty);
     }
 
     public static class MvxBindingContextOwnerExtensions
     {
         public static MvxFluentBindingDescription<TOwner> CreateBinding<TOwner>(this TOwner owner)
             where TOwner : class, IMvxBindingContextOwner
-            => new MvxFluentBindingDescription<TOwner>();
+            => new MvxFluentBindingDescription<TOwner>(owner, owner);
 
         public static MvxFluentBindingDescription<TTarget> CreateBinding<TTarget>(this IMvxBindingContextOwner owner, TTarget target)
             where TTarget : class
-            => new MvxFluentBindingDescription<TTarget>();
+            => new MvxFluentBindingDescription<TTarget>(owner, target);
 
         public static void ClearBindings(this IMvxBindingContextOwner owner, object target) { }
 
@@ -284,6 +323,6 @@ namespace MvvmCross.Binding.BindingContext
 
         public static MvxFluentBindingDescriptionSet<TTarget, TSource> CreateBindingSet<TTarget, TSource>(this TTarget target)
             where TTarget : class, IMvxBindingContextOwner
-            => new MvxFluentBindingDescriptionSet<TTarget, TSource>();
+            => new MvxFluentBindingDescriptionSet<TTarget, TSource>(target);
     }
 }
