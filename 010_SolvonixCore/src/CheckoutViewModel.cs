@@ -300,7 +300,8 @@ namespace Solvonix.Core
         {
             base.Start();
             // The first load runs in the background and is not awaited, so Start returns before
-            // the cart arrives.
+            // the cart arrives; it is listened for first, as the view may be created after that.
+            Subscribe();
             Task.Run(async () => await ReloadDataAsync());
         }
 

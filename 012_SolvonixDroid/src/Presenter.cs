@@ -188,6 +188,14 @@ namespace Solvonix.Droid
             bool isModal = attribute is ModalPresentationAttribute;
             var topFragment = GetTopFragment(CurrentFragmentManager);
 
+            // A modal asked for while the container is finishing (its close is under way) is shown
+            // once that container is gone, in a new one.
+            if (isModal && ModalVisible && CurrentActivity.IsFinishing)
+            {
+                CurrentActivity.Closed += () => ShowFragment(view, attribute, request);
+                return Task.FromResult(true);
+            }
+
             // A modal needs a new FragmentContainerActivity when none is showing or when the
             // existing one is already destroyed.
             if ((isModal && (!ModalVisible || CurrentActivity.IsDestroyed)) || isContainer || Xamarin.Essentials.Platform.CurrentActivity is ZxingActivity)

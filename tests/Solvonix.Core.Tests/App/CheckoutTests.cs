@@ -74,5 +74,22 @@ namespace Solvonix.Core.Tests.App
             var confirmation = host.Find<CheckoutConfirmationViewModel>();
             Assert.Equal(order.Id, confirmation.ListItems.OfType<ConfirmationHeaderCellViewModel>().Single().OrderNumber);
         }
+
+        [Fact]
+        public async Task SigningInFromSecureCheckoutGoesOnToCheckoutWithTheMergedCart()
+        {
+            var host = await ShopApp.StartAsync();
+            CartTests.AddFromDetail(host, "1001").SecureCheckoutCommand.Execute(null);
+            host.RunUntilIdle();
+            var login = host.Find<LoginViewModel>();
+            login.EmailEntry.Value = "john@example.com";
+            login.PasswordEntry.Value = "Password2!";
+            login.LoginCommand.Execute(null);
+            host.RunUntil(() => host.Find<CheckoutViewModel>()?.ListItems != null);
+
+            var john = ShopApp.Server.UserByEmail("john@example.com");
+            Assert.Equal("1001", ShopApp.Server.Carts[john.Id].Lines.Single().P.Id);
+            Assert.Equal("$54.99", host.Find<CheckoutViewModel>().ListItems.OfType<CartOrderSummaryCellViewModel>().Single().Subtotal);
+        }
     }
 }

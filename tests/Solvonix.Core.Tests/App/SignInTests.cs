@@ -30,6 +30,8 @@ namespace Solvonix.Core.Tests.App
             Assert.False(Account.IsUserLoggedIn);
 
             SignIn(host, login, "jane@example.com", "Password1!");
+            // Her pick-up order is ready: its status shows once the login has closed.
+            Assert.NotNull(host.Find<CurbsideStatusViewModel>());
             var profile = host.Find<ProfileViewModel>();
             var summary = Assert.Single(profile.ListItems.OfType<ProfileSummaryCellViewModel>());
             Assert.Equal(("jane doe", "jane@example.com"), (summary.UserName, summary.UserEmail));
