@@ -54,7 +54,7 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
-        public async Task RepeatDeliveryQuantityCadenceAndStatusChangeOnTheServer()
+        public async Task RepeatDeliveryQuantityAddOnCadenceAndStatusChangeOnTheServer()
         {
             var host = await SignedInAsync();
             host.Find<CurbsideStatusViewModel>().CloseCommand.Execute(null);
@@ -71,11 +71,18 @@ namespace Solvonix.Core.Tests.App
             var rd = ShopApp.Server.UserByEmail("jane@example.com").Rds.Single();
             RepeatItemInfoCellViewModel Info() => detail.ListItems.OfType<RepeatItemInfoCellViewModel>().Single();
 
+            AddOnProductCellViewModel AddOn() => detail.ListItems.OfType<AddOnProductCellViewModel>().Single();
             UserDialogs.ActionSheetAnswer = "3";
-            try { Info().QtyCommand.Execute(null); host.RunUntilIdle(); }
+            try
+            {
+                Info().QtyCommand.Execute(null);
+                host.RunUntilIdle();
+                AddOn().PickQtyCommand.Execute(null);
+                host.RunUntilIdle();
+            }
             finally { UserDialogs.ActionSheetAnswer = null; }
-            Assert.Equal(3, rd.Item.Qty);
-            Assert.Equal("3", Info().QuantityText);
+            Assert.Equal((3, 3), (rd.Item.Qty, rd.AddOns.Single().Qty));
+            Assert.Equal(("3", "qty: 3"), (Info().QuantityText, AddOn().QtyText));
 
             Info().ScheduleCommand.Execute(null);
             host.RunUntilIdle();

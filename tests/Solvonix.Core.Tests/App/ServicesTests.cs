@@ -176,29 +176,7 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
-        public async Task GroomingIsBookedFromTheSpaClubCard()
-        {
-            var host = await ShopApp.StartAsync();
-            host.Find<MainViewModel>().ShowServicesCommand.Execute(true);
-            host.RunUntilIdle();
-            host.Find<ServicesViewModel>().GroomingSelectedCommand.Execute(null);
-            host.RunUntilIdle();
-            SignIn(host, "jane@example.com", "Password1!");
-            host.RunUntil(() => host.Find<SpaClubPunchCardViewModel>()?.ListItems?.Count > 0);
-            host.Find<SpaClubPunchCardViewModel>().AppointmentCommand.Execute(null);
-            host.RunUntilIdle();
-
-            // No store is known yet (no store chosen, no location): the booking page is asked for without one.
-            var grooming = host.Find<GroomingViewXFViewModel>();
-            Assert.Equal(ShopApp.Server.BaseUrl + "/web/grooming/book?store_number=", grooming.GroomingUrl);
-            grooming.ApptConfirmCommand.Execute(null);
-            Assert.True(grooming.IsConfirmed);
-            host.RunUntil(() => ShopApp.Server.Events.Any(e => e["name"].ToString() == "grooming-booked"));
-            Assert.Equal("Jane Doe", ShopApp.Server.Events.Last(e => e["name"].ToString() == "grooming-booked")["additionalParams"]["Customer Name"].ToString());
-        }
-
-        [Fact]
-        public async Task ATappedSpaClubPunchShowsItsTipOnItsCellAndASecondTapHidesIt()
+        public async Task GroomingIsBookedFromTheSpaClubCardWhosePunchesShowTheirTips()
         {
             var host = await ShopApp.StartAsync();
             host.Find<MainViewModel>().ShowServicesCommand.Execute(true);
@@ -209,11 +187,12 @@ namespace Solvonix.Core.Tests.App
             host.RunUntil(() => host.Find<SpaClubPunchCardViewModel>()?.ListItems?.Count > 0);
             var card = host.Find<SpaClubPunchCardViewModel>();
             var punch = card.ListItems.OfType<SpaClubPunchCardCellViewModel>().First();
-            // The card's tips are shown over its tooltip root.
+            // The card's tips are shown over its tooltip root (the card is in a tab's container or a container of its own).
             var activity = (AndroidX.Fragment.App.FragmentActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
-            var tips = (Android.Views.ViewGroup)activity.SupportFragmentManager.Fragments.SelectMany(f => f.ChildFragmentManager.Fragments)
+            var tips = (Android.Views.ViewGroup)activity.SupportFragmentManager.Fragments.SelectMany(f => f.ChildFragmentManager.Fragments.Prepend(f))
                 .OfType<Solvonix.Droid.SpaClubPunchCardFragment>().Single().View.FindViewById(Solvonix.Droid.Resource.Id.toolTipViewRoot);
 
+            // A tapped punch shows its tip on its cell; a second tap hides it.
             card.ItemSelectedCommand.Execute(punch);
             host.RunUntilIdle();
             var tip = Assert.IsType<Android.Widget.TextView>(tips.GetChildAt(0));
@@ -221,6 +200,17 @@ namespace Solvonix.Core.Tests.App
             card.ItemSelectedCommand.Execute(punch);
             host.RunUntilIdle();
             Assert.Equal(0, tips.ChildCount);
+
+            card.AppointmentCommand.Execute(null);
+            host.RunUntilIdle();
+
+            // No store is known yet (no store chosen, no location): the booking page is asked for without one.
+            var grooming = host.Find<GroomingViewXFViewModel>();
+            Assert.Equal(ShopApp.Server.BaseUrl + "/web/grooming/book?store_number=", grooming.GroomingUrl);
+            grooming.ApptConfirmCommand.Execute(null);
+            Assert.True(grooming.IsConfirmed);
+            host.RunUntil(() => ShopApp.Server.Events.Any(e => e["name"].ToString() == "grooming-booked"));
+            Assert.Equal("Jane Doe", ShopApp.Server.Events.Last(e => e["name"].ToString() == "grooming-booked")["additionalParams"]["Customer Name"].ToString());
         }
 
         [Fact]
