@@ -188,9 +188,19 @@ namespace Solvonix.Core.Tests.App
             var card = host.Find<SpaClubPunchCardViewModel>();
             var punch = card.ListItems.OfType<SpaClubPunchCardCellViewModel>().First();
             // The card's tips are shown over its tooltip root (the card is in a tab's container or a container of its own).
-            var activity = (AndroidX.Fragment.App.FragmentActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
-            var tips = (Android.Views.ViewGroup)activity.SupportFragmentManager.Fragments.SelectMany(f => f.ChildFragmentManager.Fragments.Prepend(f))
-                .OfType<Solvonix.Droid.SpaClubPunchCardFragment>().Single().View.FindViewById(Solvonix.Droid.Resource.Id.toolTipViewRoot);
+            // Jane's curbside status may come up after she signs in, over the card or under it in its own container: she
+            // closes it when it hides the card.
+            Solvonix.Droid.SpaClubPunchCardFragment Card()
+            {
+                var top = (AndroidX.Fragment.App.FragmentActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+                var fragments = top.SupportFragmentManager.Fragments.SelectMany(f => f.ChildFragmentManager.Fragments.Prepend(f)).ToList();
+                var card = fragments.OfType<Solvonix.Droid.SpaClubPunchCardFragment>().SingleOrDefault();
+                if (card == null)
+                    fragments.OfType<Solvonix.Droid.CurbsideStatusFragment>().FirstOrDefault()?.ViewModel.CloseCommand.Execute(null);
+                return card;
+            }
+            host.RunUntil(() => Card() != null);
+            var tips = (Android.Views.ViewGroup)Card().View.FindViewById(Solvonix.Droid.Resource.Id.toolTipViewRoot);
 
             // A tapped punch shows its tip on its cell; a second tap hides it.
             card.ItemSelectedCommand.Execute(punch);
@@ -276,8 +286,10 @@ namespace Solvonix.Core.Tests.App
             login.PasswordEntry.Value = password;
             login.LoginCommand.Execute(null);
             host.RunUntilIdle();
-            // Jane's order waiting at the curbside is shown to her once signed in.
-            host.Find<CurbsideStatusViewModel>()?.CloseCommand.Execute(null);
+            // Jane's order waiting at the curbside is shown to her once signed in: she closes it when it is in front (a
+            // screen the sign-in goes on to may already stand over it).
+            var top = (AndroidX.Fragment.App.FragmentActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            (top.SupportFragmentManager.Fragments.LastOrDefault() as Solvonix.Droid.CurbsideStatusFragment)?.ViewModel.CloseCommand.Execute(null);
             host.RunUntilIdle();
         }
     }
