@@ -205,14 +205,7 @@ namespace Solvonix.Core.Tests.App
         {
             lock (UserDialogs.Alerts) UserDialogs.Alerts.Clear();
             var host = await ShopApp.StartAsync();
-            host.Find<MainViewModel>().ShowAccountCommand.Execute(true);
-            host.RunUntil(() => host.Find<ProfileViewModel>()?.ListItems != null);
-            host.Find<ProfileViewModel>().ListItems.OfType<GuestProfileCellViewModel>().Single().SignInCommand.Execute(null);
-            host.RunUntil(() => host.Find<LoginViewModel>() != null);
-            var login = host.Find<LoginViewModel>();
-            (login.EmailEntry.Value, login.PasswordEntry.Value) = ("john@example.com", "Password2!");
-            login.LoginCommand.Execute(null);
-            host.RunUntil(() => host.Find<ProfileViewModel>().ListItems.OfType<ProfileSummaryCellViewModel>().Any());
+            host.SignInFromAccount("john@example.com", "Password2!");
             return (host, host.Find<ProfileViewModel>());
         }
 

@@ -93,5 +93,18 @@ namespace Solvonix.Core.Tests.App
                 host.RunUntilIdle(TimeSpan.FromMilliseconds(200));
             host.RunUntilIdle();
         }
+
+        /// <summary>Signs in from the account tab, as a user does, until the tab shows the user's profile.</summary>
+        public static void SignInFromAccount(this AndroidHost host, string email, string password)
+        {
+            host.Find<MainViewModel>().ShowAccountCommand.Execute(true);
+            host.RunUntil(() => host.Find<ProfileViewModel>()?.ListItems != null);
+            host.Find<ProfileViewModel>().ListItems.OfType<GuestProfileCellViewModel>().Single().SignInCommand.Execute(null);
+            host.RunUntil(() => host.Find<LoginViewModel>() != null);
+            var login = host.Find<LoginViewModel>();
+            (login.EmailEntry.Value, login.PasswordEntry.Value) = (email, password);
+            login.LoginCommand.Execute(null);
+            host.RunUntil(() => host.Find<ProfileViewModel>().ListItems.OfType<ProfileSummaryCellViewModel>().Any());
+        }
     }
 }

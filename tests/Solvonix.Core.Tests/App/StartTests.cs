@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Tests.SAL;
 using Xunit;
@@ -22,14 +21,7 @@ namespace Solvonix.Core.Tests.App
             first.RunUntilIdle();
             first.Find<PushNotificationsPermissionsViewModel>()?.NotNowCommand.Execute(null);
             first.RunUntilIdle();
-            first.Find<MainViewModel>().ShowAccountCommand.Execute(true);
-            first.RunUntil(() => first.Find<ProfileViewModel>()?.ListItems != null);
-            first.Find<ProfileViewModel>().ListItems.OfType<GuestProfileCellViewModel>().Single().SignInCommand.Execute(null);
-            first.RunUntil(() => first.Find<LoginViewModel>() != null);
-            var login = first.Find<LoginViewModel>();
-            (login.EmailEntry.Value, login.PasswordEntry.Value) = ("jane@example.com", "Password1!");
-            login.LoginCommand.Execute(null);
-            first.RunUntil(() => first.Find<ProfileViewModel>().ListItems.OfType<ProfileSummaryCellViewModel>().Any());
+            first.SignInFromAccount("jane@example.com", "Password1!");
 
             // A new process of host/ over the same data folder: past the intro, jane still signed in (her CompleteCare tab;
             // signed out it would be the Shop tab).
