@@ -73,9 +73,9 @@ namespace Com.Belderel.Quavilia.Api.Model {
 			// argument goes across as a zero handle, which Java receives as null.
 			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [8];
 			__args [0] = new JniArgumentValue ((upgrade == null) ? IntPtr.Zero : ((global::Java.Lang.Object) upgrade).Handle);
-			// The string's local reference is freed in finally through __args[1]. If this slot
-			// moves, that index must move with it.
-			__args [1] = new JniArgumentValue (JNIEnv.NewString (nearbySitesFeatureUrl));
+			// The string's local reference is kept in its own local and freed in finally.
+			var native_nearbySitesFeatureUrl = JNIEnv.NewString (nearbySitesFeatureUrl);
+			__args [1] = new JniArgumentValue (native_nearbySitesFeatureUrl);
 			__args [2] = new JniArgumentValue ((pickupLocationFilters == null) ? IntPtr.Zero : ((global::Java.Lang.Object) pickupLocationFilters).Handle);
 			__args [3] = new JniArgumentValue ((pickupStates == null) ? IntPtr.Zero : ((global::Java.Lang.Object) pickupStates).Handle);
 			__args [4] = new JniArgumentValue ((notifyMaxSites == null) ? IntPtr.Zero : ((global::Java.Lang.Object) notifyMaxSites).Handle);
@@ -101,7 +101,7 @@ namespace Com.Belderel.Quavilia.Api.Model {
 				global::System.GC.KeepAlive (etaSettings);
 				// Only the URL string reference was created here, so only it is released. The
 				// other handles stay owned by their wrappers.
-				JNIEnv.DeleteLocalRef (__args [1].Reference);
+				JNIEnv.DeleteLocalRef (native_nearbySitesFeatureUrl);
 			}
 		}
 
