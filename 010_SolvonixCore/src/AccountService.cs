@@ -109,15 +109,21 @@ namespace Solvonix.Core
 
                 // The fixed key is stamped on the record before it is stored, so the next cached
                 // read finds it. This also re-saves a record that came from the cache.
-                userData.Id = _UserDataId;
-                await _UserCache.UpsertAsync(userData);
+                if (userData != null)
+                {
+                    userData.Id = _UserDataId;
+                    await _UserCache.UpsertAsync(userData);
+                }
             }
             else
             {
                 userData = await _client.AccountManagementClient.GetUserAccountAsync(getPgrData);
-                userData.Id = _UserDataId;
+                if (userData != null)
+                {
+                    userData.Id = _UserDataId;
 
-                await _UserCache.UpsertAsync(userData);
+                    await _UserCache.UpsertAsync(userData);
+                }
             }
 
             if (userData != null)
@@ -141,7 +147,7 @@ namespace Solvonix.Core
             }
 
             // Update Push Notifications properties
-            PushNotificationService.SetAirshipNamedUser(userData.UserMasterId);
+            PushNotificationService.SetAirshipNamedUser(userData?.UserMasterId);
 
             return userData;
         }
