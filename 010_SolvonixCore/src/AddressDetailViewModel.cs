@@ -280,7 +280,7 @@ namespace Solvonix.Core
             {
                 if (cartAggregate.Cart.SuggestedAddresses.Any() == true)
                 {
-                    HandleAddressSuggestions(cartAggregate.Cart.SuggestedAddresses, LocationSuggestionSource.Checkout);
+                    await HandleAddressSuggestions(cartAggregate.Cart.SuggestedAddresses, LocationSuggestionSource.Checkout);
                 }
                 else
                 {
@@ -476,7 +476,7 @@ namespace Solvonix.Core
             // Waits half a second after the suggestion screen returns before acting on the choice
             // and saving again.
             await Task.Delay(500);
-            OnLocationSuggestionSelected(result);
+            await OnLocationSuggestionSelected(result);
         }
 
         private string _locationSuggestionSubTag;
