@@ -72,8 +72,7 @@ namespace Solvonix.Core
 
         /// <summary>
         /// Does nothing when the collection has not been created yet; call SetListItems or
-        /// InitializeListItemsCollection first. IsEmpty is not recomputed here, so adding to an
-        /// empty list leaves it true.
+        /// InitializeListItemsCollection first. IsEmpty is recomputed after the items are added.
         /// </summary>
         public void AddRangeToListItems(IEnumerable<BaseCellViewModel> list)
         {
@@ -83,6 +82,8 @@ namespace Solvonix.Core
                 {
                     _listItems.Add(item);
                 }
+
+                IsEmpty = !_listItems.Any();
 
                 // Each Add already raises a collection change; this extra notification makes
                 // bindings re-read the whole property.
