@@ -9,6 +9,7 @@ namespace Solvonix.Core
     public class CancelCellViewModel : BaseCellViewModel
     {
         IMvxCommand _CancelCommand;
+        readonly IMvxCommand _givenCancelCommand;
         
         /// <summary>
         /// Cancel Command
@@ -37,11 +38,12 @@ namespace Solvonix.Core
         {
             CancelBtnText = btnTitle;
             _CancelCommand = cancelCommand;
+            _givenCancelCommand = cancelCommand;
         }
         
         void DoCancel()
         {
-            CancelCommand?.Execute();
+            _givenCancelCommand?.Execute();
         }
     }
 }
