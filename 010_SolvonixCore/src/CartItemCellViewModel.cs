@@ -48,6 +48,7 @@ namespace Solvonix.Core
         private readonly Func<InCartProduct, Task> _removeItemFromCart;
         private readonly Func<InCartProduct, Task> _showPersonalizationOptions;
         private bool _lockQuantity;
+        private MvxSubscriptionToken _bopusStoreChangedToken;
 
         public IMvxCommand PickQtyCommand => _pickQtyCommand ?? (_pickQtyCommand = new MvxAsyncCommand(ShowQtyPicker));
 
@@ -146,7 +147,7 @@ namespace Solvonix.Core
 
         public CartItemCellViewModel(InCartProduct item, Func<InCartProduct, Task> addSaveItem, Func<InCartProduct, int?, Task> updateQty, Func<InCartProduct, Task> removeItemFromCart, Func<InCartProduct, Task> showRepeatCadence, bool doShowEditPersonalizationOptions, Func<InCartProduct, Task> showPersonalizationOptions, string holidayDeliveryMessage = null, bool? holidayDeliveryFlag = null, IMvxCommand showHolidayTncCommand = null, IMvxCommand changeStoreCommand = null, Store storeInfo = null) : base(item, addSaveItem)
         {
-            Mvx.IoCProvider.Resolve<IMvxMessenger>().SubscribeOnMainThread<BopusStoreChangedMessage>(BopusStoreChanged);
+            _bopusStoreChangedToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().SubscribeOnMainThread<BopusStoreChangedMessage>(BopusStoreChanged);
             CartProductSequence = item.CartProductSequence;
             SubtotalVisible = item.Quantity > 1;
             QtyText = string.Format("{0}: {1}", Resources.Localization.strings.qty.ToString(), item.Quantity);
