@@ -42,7 +42,7 @@ namespace Solvonix.Core
         /// <summary>
         /// Compared with "== true" so a null shipment, method or Id gives false rather than null.
         /// </summary>
-        public static bool IsBopusPredicate(this Shipment s) => s?.ShippingMethod?.Id.Equals("PickUpInStore", StringComparison.OrdinalIgnoreCase) == true;
+        public static bool IsBopusPredicate(this Shipment s) => s?.ShippingMethod?.Id?.Equals("PickUpInStore", StringComparison.OrdinalIgnoreCase) == true;
         public static bool IsSameDayPredicate(this Shipment s) => s?.IsSameDayDelivery ?? false;
 
         /// <summary>
