@@ -1152,7 +1152,7 @@ namespace Solvonix.Core
 					ShouldPushCheckout = true
 				});
 			}
-			else if ((await NavigationService.Navigate<LoginParameter, LoginResult>(typeof(LoginViewModel), new LoginParameter(LoginSource.ApplePay))).IsLoggedIn)
+			else if ((await NavigationService.Navigate<LoginParameter, LoginResult>(typeof(LoginViewModel), new LoginParameter(LoginSource.ApplePay)))?.IsLoggedIn == true)
 			{
 				ShowApplePay();
 			}
