@@ -1315,7 +1315,7 @@ namespace Solvonix.Core
             // up logged in.
             var response = await NavigationService.Navigate<LoginParameter, LoginResult>(typeof(LoginViewModel), new LoginParameter(LoginSource.ApplePay));
 
-            if (response.IsLoggedIn)
+            if (response?.IsLoggedIn == true)
             {
                 ShowApplePay();
             }
