@@ -441,11 +441,11 @@ namespace Solvonix.Core
                 default:
                     NavigationService.Navigate(
                         typeof(HelpViewModel));
-                    break;
+                    return;
             }
 
-            // This runs after every branch, including the default one. An unknown key therefore
-            // opens the help page and then the terms page with a null title and a null url.
+            // This runs after the three policy branches. An unknown key opens only the help page,
+            // as the default branch returns before this point.
             NavigationService.Navigate<TermsAndConditionsViewModel, TermsAndConditionsParameter>(
                 new TermsAndConditionsParameter(title, url));
         }
