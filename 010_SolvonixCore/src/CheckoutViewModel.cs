@@ -1131,9 +1131,10 @@ namespace Solvonix.Core
             newItems.Add(new ItemsHeaderViewModel(Resources.Localization.strings.order_summary.ToTitleCase(), true) { AccessibilityText = $"{Resources.Localization.strings.order_summary.ToTitleCase()} heading" });
             newItems.Add(cartSummaryVM);
 
-            // The new summary cell starts from the chosen tip, or zero when none is chosen.
+            // The new summary cell starts from the chosen tip, or the cart's current tip (the
+            // default option's) when none is chosen.
             if (HasSameDayDeliveryProducts)
-                UpdateSummaryViewModelDelegate?.Invoke(SelectedTipAmount.GetValueOrDefault());
+                UpdateSummaryViewModelDelegate?.Invoke(SelectedTipAmount ?? cart.CurrentTipAmount);
         }
 
         /// <summary>
@@ -1414,6 +1415,7 @@ namespace Solvonix.Core
         /// </summary>
         private async Task DoPlaceOrderAsync()
         {
+            var orderPlaced = false;
             await GetFromApi(async () =>
             {
                 // Analytics flags are written onto the cart before it is sent and cleared right
@@ -1421,6 +1423,7 @@ namespace Solvonix.Core
                 SetAnalytics();
 
                 var summary = await CartService.PlaceOrderAsync(_currentCart);
+                orderPlaced = true;
                 ResetAnalytics();
 
                 // The pickup email is stored only for a guest with a pickup person. Every other
@@ -1485,7 +1488,7 @@ namespace Solvonix.Core
                         Logger.Error(e, nameof(DoPlaceOrderAsync));
                     }
                 });
-            }, DoPlaceOrderAsync);
+            }, () => orderPlaced ? Task.CompletedTask : DoPlaceOrderAsync());
         }
 
 
