@@ -107,11 +107,10 @@ namespace Solvonix.Core
 
 		private Task DoSelectPetItemAsync(BaseCellViewModel item)
 		{
-			// Only family cells react; the index sent is this carousel's ItemIndex, not the tapped
-			// cell's.
+			// Only family cells react; the index sent is the tapped cell's ItemIndex.
 			if (item is CompleteCareFamilyCellViewModel)
 			{
-				((CompleteCareFamilyCellViewModel)item).ItemSelectedAction?.Invoke("SetProductsForPetKey", ItemIndex.ToString());
+				((CompleteCareFamilyCellViewModel)item).ItemSelectedAction?.Invoke("SetProductsForPetKey", item.ItemIndex.ToString());
 			}
 
 			return Task.FromResult(0);
