@@ -73,9 +73,11 @@ namespace Solvonix.Core
                 // Line 3 is read as a date, then a space, then a time: "5/3 10:00 AM" gives date
                 // "5/3" and time "10:00 AM".
                 var splitTime = item?.Line3Text?.Split(' ');
-                var calenderDate = splitTime[0];
+                var calenderDate = splitTime?[0];
                 // Replace removes every occurrence of the date text, not only the leading one.
-                var time = item?.Line3Text?.Replace(calenderDate, "")?.TrimStart();
+                var time = string.IsNullOrEmpty(calenderDate)
+                    ? item?.Line3Text?.TrimStart()
+                    : item?.Line3Text?.Replace(calenderDate, "")?.TrimStart();
 
                 DateText = calenderDate;
                 TimeText = time;
