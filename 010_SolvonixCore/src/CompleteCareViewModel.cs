@@ -367,10 +367,10 @@ namespace Solvonix.Core
                     {
                         await dependantTask;
                     }
-                    // ContinueWith returns a Task<Task>, and only the outer task is awaited.
-                    // Assigning the fields and rebuilding the list can therefore still be running
-                    // when GetFromApi finishes. When this continuation runs, all three tasks have
-                    // already completed, so the awaits inside it return at once.
+                    // ContinueWith returns a Task<Task>; Unwrap awaits the inner task too, so
+                    // assigning the fields and rebuilding the list finish before GetFromApi does.
+                    // When this continuation runs, all three tasks have already completed, so the
+                    // awaits inside it return at once.
                     await Task.WhenAll(apiTasks).ContinueWith(async t =>
                     {
                         if (completeCareTask != null)
@@ -389,7 +389,7 @@ namespace Solvonix.Core
                             _hasPendingDeepLink = dTask;
                         }
                         await InvokeOnMainThreadAsync(BuildListItemsOnReload);
-                    });
+                    }).Unwrap();
                 }
                 else
                 {
@@ -1042,14 +1042,14 @@ namespace Solvonix.Core
         }
 
         /// <summary>
-        /// This assumes a "view more" cell and at least one product cell exist, because First and
-        /// Last throw on an empty sequence. The remaining items, from the third onward, are
-        /// inserted right after the last product cell.
+        /// This assumes a "view more" cell and at least one product or grooming cell exist,
+        /// because First and Last throw on an empty sequence. The remaining items, from the third
+        /// onward, are inserted right after the last product or grooming cell.
         /// </summary>
         private void DoShowMoreItems()
         {
             ListItems.Remove(ListItems.OfType<CompleteCareViewMoreCellViewModel>().First());
-            var lastProductIndex = ListItems.IndexOf(ListItems.OfType<CompleteCareProductItemCellViewModel>().Last());
+            var lastProductIndex = ListItems.IndexOf(ListItems.Last(x => x is CompleteCareProductItemCellViewModel || x is CompleteCareGroomingDetailsCellViewModel));
             var insertIndex = lastProductIndex + 1;
             foreach (var item in _currentSubCategory.CompleteCareItems)
             {
