@@ -137,6 +137,7 @@ namespace Solvonix.Core
 			this.cell_order_detail_card_info = new DataTemplate(typeof(cell_order_detail_card_info));
 			this.cell_store_hours = new DataTemplate(typeof(cell_store_hours));
 			this.cell_store_service = new DataTemplate(typeof(cell_store_service));
+			this.cell_holiday_hour = new DataTemplate(typeof(cell_holiday_hour));
 			this.cell_pals_perks_header = new DataTemplate(typeof(cell_pals_perks_header));
 			this.cell_pals_perks_message = new DataTemplate(typeof(cell_pals_perks_message));
 			this.cell_pals_perks_nutrition = new DataTemplate(typeof(cell_pals_perks_nutrition));
