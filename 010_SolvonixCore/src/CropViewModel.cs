@@ -60,33 +60,40 @@ namespace Solvonix.Core
         }
         async Task Save()
         {
+            var saved = false;
             await GetFromApi(async () =>
             {
-                // The old image is deleted before the new upload, so a failed upload leaves the
-                // pet without a stored image.
-                if (!string.IsNullOrEmpty(Parameter.Pet.ImageUrl))
-                {
-                    var deleteFile = Path.GetFileName(Parameter.Pet.ImageUrl);
-                    // Keeps the text after the first "?"; with no "?", IndexOf gives -1 and the
-                    // whole name is kept.
-                    deleteFile = deleteFile.Substring(deleteFile.IndexOf("?") + 1);
-                    await _ugcService.DeleteImageAsync(deleteFile);
-                }
+                // The old image is deleted only after the new upload and the pet save succeed.
+                var oldImageUrl = Parameter.Pet.ImageUrl;
+                string url;
 
                 using(var stream = PathUtility.OpenFileAndGetStream(CroppedImagePath))
                 {
-                    var url = await _ugcService.UploadImage(stream, CroppedImagePath);
+                    url = await _ugcService.UploadImage(stream, CroppedImagePath);
                     // The pet is only updated when the upload returns a URL; otherwise ImageUrl
                     // keeps the old value.
                     if (!string.IsNullOrEmpty(url))
                     {
                         Parameter.Pet.ImageUrl = url;
                         Parameter.Pet = await AccountService.PutPetAsync(Parameter.Pet);
+                        saved = true;
                     }
+                }
+
+                if (saved && !string.IsNullOrEmpty(oldImageUrl) && oldImageUrl != url)
+                {
+                    var deleteFile = Path.GetFileName(oldImageUrl);
+                    // Keeps the text after the first "?"; with no "?", IndexOf gives -1 and the
+                    // whole name is kept.
+                    deleteFile = deleteFile.Substring(deleteFile.IndexOf("?") + 1);
+                    await _ugcService.DeleteImageAsync(deleteFile);
                 }
             });
 
-            // Runs even if the upload or save failed, publishing whatever Parameter.Pet holds.
+            // Runs only when the upload and save succeeded.
+            if (!saved)
+                return;
+
             await CloseAndPublish(new PetUpdatedMessage(this,
                                   Parameter.Pet,
                                   UpdateType.Edited));
