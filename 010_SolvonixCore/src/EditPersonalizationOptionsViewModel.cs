@@ -93,9 +93,10 @@ namespace Solvonix.Core
                                 StringComparison.CurrentCultureIgnoreCase));
                         var fieldName = fillOption?.FieldNameText;
 
-                        // FieldNameText is passed both as the picker's option id and as the entry
-                        // value. For pickers it is matched against FieldOptions ids.
-                        listItems.Add(GetPersonalizationOptionsCellType(fillOption?.FieldNameText, option, fieldName));
+                        // The selected option's id (or FieldNameText when none) is passed as the
+                        // picker's option id, and FieldNameText as the entry value. For pickers it
+                        // is matched against FieldOptions ids.
+                        listItems.Add(GetPersonalizationOptionsCellType(fillOption?.FieldOptionSelectedId?.Id ?? fillOption?.FieldNameText, option, fieldName));
                     }
                 }
             }
@@ -108,10 +109,18 @@ namespace Solvonix.Core
 
         private async Task OnOptionSelected(PickerCellViewModel cell)
         {
-            // Assumes the in-cart product already has an entry with this FieldId. If none exists,
-            // FirstOrDefault returns null and the next line throws.
+            // Uses the in-cart entry with this FieldId, adding a new one if none exists.
             var customizationOption = Parameter.InCartProduct.CustomizationOptions
                 .FirstOrDefault(x => x.FieldId.Equals(cell.ProductOption.FieldId, StringComparison.CurrentCultureIgnoreCase));
+            if (customizationOption == null)
+            {
+                customizationOption = new ProductOptionFilled
+                {
+                    Required = cell.ProductOption.Required,
+                    InputType = cell.ProductOption.InputType
+                };
+                Parameter.InCartProduct.CustomizationOptions.Add(customizationOption);
+            }
             customizationOption.FieldId = cell.ProductOption.FieldId;
             customizationOption.FieldName = cell.ProductOption.FieldName;
             customizationOption.FieldNameText = cell.SelectedFieldOption.Name;
