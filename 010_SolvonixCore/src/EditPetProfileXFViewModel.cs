@@ -778,9 +778,13 @@ namespace Solvonix.Core
                 {
                     await GetFromApi(async () =>
                     {
-                        // The rx path ignores PutPetAsync's result and keeps the id already on
-                        // Parameter.Pet. The plain path copies the returned id instead.
-                        await AccountService.PutPetAsync(Parameter.Pet, Parameter.CameFromParameter);
+                        // The rx path copies the id returned by PutPetAsync onto Parameter.Pet,
+                        // as the plain path does.
+                        var pet = await AccountService.PutPetAsync(Parameter.Pet, Parameter.CameFromParameter);
+                        if (pet != null)
+                        {
+                            Parameter.Pet.Id = pet.Id;
+                        }
                         if (Parameter.Pet != null)
                         {
                             if (RawPetImageData != null)
