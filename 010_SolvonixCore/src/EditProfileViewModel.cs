@@ -156,7 +156,7 @@ namespace Solvonix.Core
             SubscribeForMessage<UserChangedMessage>(OnUserChanged);
             SubscribeForMessage<AddressSelectedMessage>(OnAddressSelected);
             
-            SubscribeForMessage<UserChangedMessage>(OnUserChanged);
+            SubscribeForMessage<AddressUpdatedMessage>(HandlePalsAddressChange);
         }
 
         protected override Task Init(PatchUserContext parameter)
