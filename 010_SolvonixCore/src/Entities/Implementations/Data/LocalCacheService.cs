@@ -67,13 +67,13 @@ namespace Solvonix.Core.Entities.Implementations.Data
             }
         }
 
-        public Task<List<T>> GetAllByIdAsync<T>(string key) where T : ICachedEntity
+        public async Task<List<T>> GetAllByIdAsync<T>(string key) where T : ICachedEntity
         {
             try
             {
-                // The task is returned without awaiting, so a KeyNotFoundException raised inside
-                // it reaches the caller instead of this catch.
-                return _localDBProxy.GetObject<List<T>>(key, false);
+                // The task is awaited, so a KeyNotFoundException raised inside it reaches this
+                // catch.
+                return await _localDBProxy.GetObject<List<T>>(key, false);
             }
             catch (KeyNotFoundException)
             {
