@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IdentityModel.Tokens.Jwt;
 using System.IO;
 using System.Linq;
@@ -109,7 +110,7 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
                         {
                             var username = cachedUserSession.Username;
                             var password = cachedUserSession.Password;
-                            var hashPassword = M5HashUtils.CreateMd5Hash(username, password, DateTime.UtcNow.ToString("yyyy-MM-dd"));
+                            var hashPassword = M5HashUtils.CreateMd5Hash(username, password, DateTime.UtcNow.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
                             cachedUserSession = await _authService.RefreshPasswordTokenAsync(hashPassword, cachedUserSession.Username, cachedUserSession.Password);
                             cachedUserSession.AuthTokenType = AuthTokenType.Password;
                             cachedUserSession.Username = username;
@@ -129,7 +130,7 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
                         throw new NotImplementedException();
                 }
 
-                if (cachedUserSession.AccessToken.IsBlank())
+                if (cachedUserSession is null || cachedUserSession.AccessToken.IsBlank())
                     return default;
 
                 await PersistTokensAsync(cachedUserSession);
@@ -448,6 +449,12 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
         private async Task<UserSession> RefreshAppleTokenAsync(UserSession cachedUserSession)
         {
             var appleUser = await GetAppleAccountInfoAsync(true);
+
+            if (appleUser is null)
+            {
+                var httpResponseMessage = new HttpResponseMessage { StatusCode = HttpStatusCode.Unauthorized };
+                throw new RestException(null, null, httpResponseMessage);
+            }
             var response = await _authService.SignInWithAppleAsync(cachedUserSession.Username, appleUser.Token, false);
             cachedUserSession.AccessToken = response.WCToken + ":" + response.WCTrustedToken;
             cachedUserSession.ClientAnalyticsId = response.ClientAnalyticsId;
