@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -86,7 +87,7 @@ namespace Solvonix.Core.Entities.Implementations.Services.Auth
             // The signature combines the username, the password and the current UTC date as
             // yyyy-MM-dd. The server can only match it on that same UTC day, so a request built
             // just before midnight UTC carries the previous day's date.
-            string hash = M5HashUtils.CreateMd5Hash(username, password, DateTime.UtcNow.ToString("yyyy-MM-dd"));
+            string hash = M5HashUtils.CreateMd5Hash(username, password, DateTime.UtcNow.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             var oAuthUrl = new UriBuilder(UrlConstants.OAuthResourceUrl);
 
             HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Post, oAuthUrl.Uri);
