@@ -120,14 +120,8 @@ namespace Solvonix.Core
 
                 UpdateAccessibilityLabel();
 
-                // When the cell is driven by a Xamarin.Forms view, the formatted _value stays in
-                // place. Otherwise SetProperty writes the raw incoming value back over the
-                // truncated or formatted text.
-                if(!IsFromXFView)
-                    SetProperty(ref _value, value);
-
-                // Raised unconditionally because the direct assignment above can leave SetProperty
-                // with no change to report.
+                // Raised here because _value is assigned directly above, so the truncated or
+                // formatted text stays in place.
                 RaisePropertyChanged(() => Value);
             }
         }
@@ -442,8 +436,7 @@ namespace Solvonix.Core
 
         /// <summary>
         /// This constructor does not chain to this(title), so the title is not upper-cased,
-        /// ValidationIconPath stays null and _platformService is never resolved, which makes
-        /// BarcodeCommand fail on this cell.
+        /// ValidationIconPath stays null and _platformService is resolved here directly.
         /// </summary>
         public EntryCellViewModel(string title, string placeholder, int minLen, int maxLen,
             IMvxCommand entryValidCommand, Func<bool> onValidate = null, Action<string, object> raiseParentInteraction = null)
@@ -471,6 +464,7 @@ namespace Solvonix.Core
             _onValidate = onValidate;
             RaiseParentInteraction = raiseParentInteraction;
             UpdateAccessibilityLabel();
+            Mvx.IoCProvider.TryResolve(out _platformService);
         }
 
         public EntryCellViewModel(string title,
