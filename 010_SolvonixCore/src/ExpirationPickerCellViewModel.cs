@@ -150,12 +150,13 @@ namespace Solvonix.Core
         }
 
         /// <summary>
-        /// Only the year and month are compared. A year before the current one is not rejected
-        /// here, and neither is a month outside 1 to 12.
+        /// Only the year and month are compared. A year before the current one is rejected
+        /// here, and so is a month outside 1 to 12.
         /// </summary>
         public bool IsValidExpirationDate()
         {
             if (MonthValue == 0 || YearValue == 0 ||
+                MonthValue < 1 || MonthValue > 12 || YearValue < DateTime.Today.Year ||
                 (YearValue == DateTime.Today.Year && MonthValue < DateTime.Today.Month))
             {
                 return false;
