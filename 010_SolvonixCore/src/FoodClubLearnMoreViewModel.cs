@@ -52,7 +52,7 @@ namespace Solvonix.Core
 
                 // A logged-out user who logs in but is not enrolled stays on this screen; nothing
                 // else happens.
-                if ( result.IsLoggedIn )
+                if ( result != null && result.IsLoggedIn )
                 {
                     FoodClubResponse rewards = await AccountService.GetFoodClubRewardsAsync();
 
@@ -108,7 +108,7 @@ namespace Solvonix.Core
 
                 // After login, only a member who is already enrolled goes to the rewards screen.
                 // This path never enrolls anyone; the user has to tap Unlock again.
-                if ( result.IsLoggedIn )
+                if ( result != null && result.IsLoggedIn )
                 {
                     FoodClubResponse rewards = await AccountService.GetFoodClubRewardsAsync();
 
