@@ -228,8 +228,8 @@ namespace Solvonix.Core
                 Dictionary<string, string> queryString = HttpUtility.ParseQueryString(string.Empty);
                 queryString.Add("wcs_id", _currentUser.UserId);
                 queryString.Add("wcs_logon_id", _currentUser.Email);
-				queryString.Add("first_name", _currentUser.Name?.FirstName.Trim());
-				queryString.Add("last_name", _currentUser.Name?.LastName.Trim());
+				queryString.Add("first_name", _currentUser.Name?.FirstName?.Trim());
+				queryString.Add("last_name", _currentUser.Name?.LastName?.Trim());
                 queryString.Add("dob", "");
                 // With no loyalty card, "0" is sent in place of an id.
                 queryString.Add("pals_id", _currentUser.LoyaltyCard?.Id ?? "0");
@@ -282,7 +282,7 @@ namespace Solvonix.Core
                 }
                 else
                 {
-                    GroomingUrl = builder.ToString() + "&channel=mobile";
+                    GroomingUrl = builder.ToString() + (builder.Query.Length > 1 ? "&" : "?") + "channel=mobile";
                 }
             }
         }
