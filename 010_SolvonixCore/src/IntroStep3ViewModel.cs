@@ -160,7 +160,7 @@ namespace Solvonix.Core
             _Breeds = new MvxObservableCollection<StaticDataObject>(Breeds.OrderBy(b => b.Text));
             // The match ignores case, so any entry whose text contains "unknown" counts, and only
             // the first one is used.
-            var unknownItem = subBreeds.Where(t => t.Text.ToLower().Contains("unknown")).FirstOrDefault();
+            var unknownItem = Breeds.Where(t => t.Text.ToLower().Contains("unknown")).FirstOrDefault();
 
             // The "unknown" entry is moved to the top, ahead of the alphabetical order.
             if (unknownItem != null)
