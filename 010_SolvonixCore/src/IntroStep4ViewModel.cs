@@ -163,10 +163,16 @@ namespace Solvonix.Core
             }
 
             this.IsBusy = true;
-            // The photo is fetched at ConstrainingDimension times ScaleFactor, for example 320
-            // times 3 gives 960, so the full image matches the view's size in device pixels.
-            this.SelectedPhoto = await PhotoGalleryService.FetchPhoto((item as PhotoGalleryCollectionCellViewModel).GalleryPhoto.Identifier, (ConstrainingDimension * ScaleFactor));            
-            this.IsBusy = false;
+            try
+            {
+                // The photo is fetched at ConstrainingDimension times ScaleFactor, for example 320
+                // times 3 gives 960, so the full image matches the view's size in device pixels.
+                this.SelectedPhoto = await PhotoGalleryService.FetchPhoto((item as PhotoGalleryCollectionCellViewModel).GalleryPhoto.Identifier, (ConstrainingDimension * ScaleFactor));            
+            }
+            finally
+            {
+                this.IsBusy = false;
+            }
 
             await base.ItemSelectedAsync(item);
         }
