@@ -41,7 +41,7 @@ namespace Solvonix.Core
         /// succeeds.
         /// </summary>
         private int _RetryCount;
-        private const int _RetryLimit = 0;
+        private const int _RetryLimit = 1;
 
         public string TncHtmlText {
             get => _tncHtmlText;
@@ -404,7 +404,7 @@ namespace Solvonix.Core
                 }
                 catch (Exception e)
                 {
-                    if (_RetryCount > -1)
+                    if (_RetryCount > _RetryLimit)
                     {
                         await NavigationService.Navigate<TabParameter>(typeof(MainViewModel), new TabParameter(Parameter.IsCompleteCare ? Tab.CompleteCare : Tab.Shop));
                     }
