@@ -32,6 +32,7 @@ namespace Solvonix.Core
                     try
                     {
                         await PermissionHelper.RequestLocationWhenInUsePermission(showAdditionalAlertOnAndroid);
+                        permission = await PermissionHelper.GetLocationPermissionStatus(LocationPermissionType.LocationWhenInUse);
                     }
                     catch (Exception ex)
                     {
@@ -41,12 +42,12 @@ namespace Solvonix.Core
 
                 //On iOS, calling iPermission.CheckPermissionStatusAsync again after it was originally granted incorrectly returns a denied status
                 //https://github.com/jamesmontemagno/PermissionsPlugin/issues/107
-                if (permission != LocationPermissionStatus.WhileInUseGrantedButShouldRequestAgain)
+                if (permission != LocationPermissionStatus.Granted && permission != LocationPermissionStatus.WhileInUseGrantedButShouldRequestAgain)
                 {
                     return null;
                 }
             }
-            else
+
             {
                 // retry starts at 1 and the loop stops at 3, so there are at most two reads; the
                 // loop ends early once a location is found.
