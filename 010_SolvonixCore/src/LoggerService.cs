@@ -183,7 +183,7 @@ namespace Solvonix.Core
             }
             else
             {
-                Microsoft.AppCenter.AppCenter.SetUserId(email);
+                Microsoft.AppCenter.AppCenter.SetUserId(uniqueDeviceId);
             }
         }
 
