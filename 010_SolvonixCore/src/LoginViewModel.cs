@@ -494,7 +494,7 @@ namespace Solvonix.Core
                 if (Parameter.StartOfLoginFlow == LoginSource.FoodClub || Parameter.StartOfLoginFlow == LoginSource.Services)
                 {
                     var result = await NavigationService.Navigate<UserRegistrationParameter, UserRegistrationResult>(typeof(UserRequestViewModel), param);
-                    if (result.DidRegister)
+                    if (result?.DidRegister ?? false)
                     {
                         await Close(new LoginResult(true));
                     }
