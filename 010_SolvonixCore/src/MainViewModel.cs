@@ -296,7 +296,10 @@ namespace Solvonix.Core
             // before the id.
             if (startIndex > 1)
             {
-                var length = route.LastIndexOf(".html") - startIndex;
+                var endIndex = route.LastIndexOf(".html");
+                if (endIndex < startIndex)
+                    endIndex = route.Length;
+                var length = endIndex - startIndex;
                 var possibleId = route.Substring(startIndex, length);
 
                 if (!string.IsNullOrEmpty(possibleId))
@@ -377,7 +380,7 @@ namespace Solvonix.Core
             else
             {
                 var results = await NavigationService.Navigate<LoginParameter, LoginResult>(typeof(LoginViewModel), new LoginParameter(LoginSource.DeepLink));
-                if (results.IsLoggedIn)
+                if (results?.IsLoggedIn == true)
                 {
                     SetCurrentTab(typeof(ProfileViewModel), Tab.Account);
 
