@@ -20,6 +20,7 @@ namespace Solvonix.Core
         private StaticDataConfigInfo _staticDataConfig;
         private string _membershipUrl;
         private User _currentUser;
+        private bool _initialLoadStarted;
 
         public string MembershipUrl
         {
@@ -55,7 +56,11 @@ namespace Solvonix.Core
             if (string.IsNullOrEmpty(MembershipUrl))
             {
                 ConfigureCookies(null);
-                ReloadDataAsync();
+                if (!_initialLoadStarted)
+                {
+                    _initialLoadStarted = true;
+                    ReloadDataAsync();
+                }
             }
         }
 
@@ -109,11 +114,16 @@ namespace Solvonix.Core
             }
         }
         /// <summary>
-        /// Start and ViewCreated can both call ReloadDataAsync, so a load may run twice.
+        /// Start and ViewCreated share one initial load; whichever runs first calls ReloadDataAsync.
         /// </summary>
         public async override void Start()
         {
             base.Start();
+            if (_initialLoadStarted)
+            {
+                return;
+            }
+            _initialLoadStarted = true;
             await ReloadDataAsync();
         }
         protected override Task DoSignIn()
