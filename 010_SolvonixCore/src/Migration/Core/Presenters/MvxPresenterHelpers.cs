@@ -41,7 +41,7 @@ namespace Migration.Core.Presenters
         {
             // This placeholder is returned only if the loader throws, and it must still survive
             // the cast below.
-            Page page = new Page();
+            Page page = new ContentPage();
 
             try
             {
@@ -77,7 +77,7 @@ namespace Migration.Core.Presenters
         /// </summary>
         public static MvxContentPage Create_MvxPage(MvxViewModelRequest request)
         {
-            Page page = new Page();
+            Page page = new MvxContentPage();
 
             try
             {
