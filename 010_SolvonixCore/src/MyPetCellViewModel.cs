@@ -27,8 +27,8 @@ namespace Solvonix.Core
         public string PetName
         {
             // Adds "'s Shop", or only an apostrophe when the name ends in lowercase "s": "Rex"
-            // gives "Rex's Shop", "Boots" gives "Boots' Shop". An empty or null name throws here.
-            get { return _petName + "\'" + ((_petName.Substring(_petName.Length - 1, 1) == "s") ? "" : "s") + " Shop"; }
+            // gives "Rex's Shop", "Boots" gives "Boots' Shop". An empty or null name gives "'s Shop".
+            get { return _petName + "\'" + ((_petName != null && _petName.EndsWith("s", System.StringComparison.Ordinal)) ? "" : "s") + " Shop"; }
             set { SetProperty(ref _petName, value); }
         }
         public string ImagePath
