@@ -80,14 +80,13 @@ namespace Solvonix.Core
 
 		private async Task LoadOrderHistoryAsync(bool resetCollection = false)
 		{
-			// The reset happens before the busy check, so even a refresh that gets skipped still
-			// rewinds the paging state.
-			if (resetCollection) PagingInfo.Reset();
-
+			// The reset happens after the busy check, so a refresh that gets skipped leaves the
+			// paging state alone.
 			if (!IsBusy && !IsRefreshing)
 			{
-				// IsBusy is set back to false only after a non-empty page has been applied in
-				// ConfigueCells.
+				if (resetCollection) PagingInfo.Reset();
+
+				// IsBusy is set back to false in ConfigueCells once the page has been handled.
 				IsBusy = true;
 				await GetFromApi(refreshAction, null, resetCollection);
 			}
@@ -127,7 +126,7 @@ namespace Solvonix.Core
 				}
 			}
 
-			// Nothing is rebuilt for an empty or missing page, and IsBusy stays true.
+			// Nothing is rebuilt for an empty or missing page.
 			if (response != null && response.Results?.Count > 0)
 			{
 				CanLoadMoreItems = PagingInfo.UpdatePageModel(response.TotalResults, response.ItemCount);
@@ -167,6 +166,14 @@ namespace Solvonix.Core
 					ShowLoadingAnimation = false;
 					IsBusy = false;
                 });
+			}
+			else
+			{
+				InvokeOnMainThread(() =>
+				{
+					ShowLoadingAnimation = false;
+					IsBusy = false;
+				});
 			}
 		}
 	}
