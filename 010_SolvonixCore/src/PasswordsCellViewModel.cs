@@ -69,9 +69,9 @@ namespace Solvonix.Core
         {
             get
             {
-                // Needs !HasNullOrEmptyValues first: when the email entry is not visible
-                // EmailEntry can be null and would otherwise throw here.
-                return !HasNullOrEmptyValues && EmailEntry.IsValid && PasswordEntry.Value.Equals(ConfirmEntry.Value);
+                // Needs !HasNullOrEmptyValues first; when the email entry is not visible
+                // EmailEntry can be null, so it is checked before use.
+                return !HasNullOrEmptyValues && EmailEntry != null && EmailEntry.IsValid && PasswordEntry.Value.Equals(ConfirmEntry.Value);
             }
         }
 
