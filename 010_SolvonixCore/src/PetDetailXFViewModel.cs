@@ -83,8 +83,8 @@ namespace Solvonix.Core
 
 			BirthdayText = Parameter.Pet.Birthday != null ? "Birthdate: " + Parameter.Pet.Birthday.Value.ToString("MMMMM, yyyy") : string.Empty;
 			VetName = Parameter.Pet.VetName;
-			// VetPhone must not be null, or this line throws.
-			VetPhone = Parameter.Pet.VetPhone.Number;
+			// VetPhone may be null, in which case no number is shown.
+			VetPhone = Parameter.Pet.VetPhone?.Number;
 			PetName = Parameter.Pet.Name;
 			var c = Parameter.Pet.Status.Completeness;
 			// Completeness is on a 0–100 scale: a value of 75 gives a progress of 0.75 and the
