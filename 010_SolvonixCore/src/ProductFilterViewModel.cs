@@ -329,7 +329,7 @@ namespace Solvonix.Core
                         filter.SelectedFilters.RemoveAll(kv => kv.Key.FilterName.Equals(filterHeader.FilterName, StringComparison.OrdinalIgnoreCase) 
                                                             && kv.Value.Value.Equals(filterValue.Value, StringComparison.OrdinalIgnoreCase));
                     }
-                    if(filterValueCell.CategoryFilter.FilterName.Equals("parentCatgroup_id_search", StringComparison.CurrentCultureIgnoreCase)) {
+                    if(filterValueCell.IsSelected && filterValueCell.CategoryFilter.FilterName.Equals("parentCatgroup_id_search", StringComparison.CurrentCultureIgnoreCase)) {
                         await HandleSinglsSelctionFilter(filterValue);
                         return;
                     }
