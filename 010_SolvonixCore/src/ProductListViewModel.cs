@@ -423,6 +423,7 @@ namespace Solvonix.Core
                     // is never blocked.
                     EventTimingService.StopTimingEvent("Product Listing View Model Load");
                     _isLoading = false;
+                    tcs.TrySetResult(true);
                 }
             });
 
