@@ -55,13 +55,14 @@ namespace Solvonix.Core
 		public ProductQuantityCellViewModel(int quantity, bool lockQuantity = false)
         {
 			Value = quantity;
+			_lastQuantityBeforeLock = quantity;
 			_lockQuantity = lockQuantity;
         }
 
 		public void UnLockQuantity()
 		{
 			_lockQuantity = false;
-			// Restores the value saved by LockQuantity; without a prior lock this sets Value to 0.
+			// Restores the value saved by LockQuantity; without a prior lock this restores the constructor's quantity.
 			Value = _lastQuantityBeforeLock;
 			RaisePropertyChanged();
 		}
