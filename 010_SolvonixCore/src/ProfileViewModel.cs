@@ -150,12 +150,23 @@ namespace Solvonix.Core
         {
             if (Settings.UserHasLoggedIn)
             {
-                var user = await AccountService.GetUserAccountAsync(true);
-                SolvonixPartnerLinkAvailable = user.PartnerLoginLinkAvailable;
-                // Set before the rebuild for the same reason as in RefreshViewAsync: the list
-                // builder reads both availability flags.
-                IsPalsInfoAvailable = user?.IsLoyaltyCardValid ?? false;
-                await ReloadLoggedInUserItems(user);
+                try
+                {
+                    var user = await AccountService.GetUserAccountAsync(true);
+                    if (user == null)
+                    {
+                        return;
+                    }
+                    SolvonixPartnerLinkAvailable = user.PartnerLoginLinkAvailable;
+                    // Set before the rebuild for the same reason as in RefreshViewAsync: the list
+                    // builder reads both availability flags.
+                    IsPalsInfoAvailable = user?.IsLoyaltyCardValid ?? false;
+                    await ReloadLoggedInUserItems(user);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex, "ProfileViewModel.HandlePartnerSignedIn");
+                }
             }
         }
         
@@ -217,7 +228,7 @@ namespace Solvonix.Core
         {
             EventTimingService.StartTimingEvent("Profile View Model Load");
 
-            IsSigninCreateAccountVisible = AccountService.IsUserLoggedIn;
+            IsSigninCreateAccountVisible = !AccountService.IsUserLoggedIn;
 
             // Either the stored flag or the service's live state is enough to try loading the
             // account. Only when both are false is the guest list shown without a network call.
@@ -540,7 +551,7 @@ namespace Solvonix.Core
                     true,
                     true,
                     typeof(WalletListViewModel),
-                    new WalletParameter() { ListType = WalletListType.Edit, EntryPoint = WalletEntryPoint.UserProfile, PaymentMethods = _userInfo?.PaymentMethods },
+                    new WalletParameter() { ListType = WalletListType.Edit, EntryPoint = WalletEntryPoint.UserProfile, PaymentMethods = userInfo?.PaymentMethods },
                     "profile-wallet"));
 
             items.Add(new IconDetailNavigationCellViewModel(
@@ -553,8 +564,8 @@ namespace Solvonix.Core
                     new AddressBookListViewModelParameter()
                     {
                         Mode = AddressBookListViewModelMode.Editing,
-                        ShippingAddresses = _userInfo?.ListOfShippingAddresses,
-                        Email = _userInfo?.Email
+                        ShippingAddresses = userInfo?.ListOfShippingAddresses,
+                        Email = userInfo?.Email
                     },
                     "profile-addressbook"));
 
