@@ -160,11 +160,22 @@ namespace Solvonix.Core
         {
             if (Settings.UserHasLoggedIn)
             {
-                var user = await AccountService.GetUserAccountAsync(true, true);
-                // This reads the user without a null check, unlike RefreshViewAsync.
-                SolvonixPartnerLinkAvailable = user.PartnerLoginLinkAvailable;
+                try
+                {
+                    var user = await AccountService.GetUserAccountAsync(true, true);
+                    // A missing user leaves the list as it is.
+                    if (user == null)
+                    {
+                        return;
+                    }
+                    SolvonixPartnerLinkAvailable = user.PartnerLoginLinkAvailable;
 
-                await ReloadLoggedInUserItems(user);
+                    await ReloadLoggedInUserItems(user);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex, "HandlePartnerSignedIn");
+                }
             }
         }
 
@@ -228,8 +239,7 @@ namespace Solvonix.Core
         {
             EventTimingService.StartTimingEvent("Profile View Model Load");
 
-            // IsSigninCreateAccountVisible is set to the logged-in state itself, not its inverse.
-            IsSigninCreateAccountVisible = AccountService.IsUserLoggedIn;
+            IsSigninCreateAccountVisible = !AccountService.IsUserLoggedIn;
             // The list is cleared at once, so the screen stays empty until the guest or signed-in
             // items are assigned.
             ListItems = new MvvmCross.ViewModels.MvxObservableCollection<BaseCellViewModel>();
