@@ -93,10 +93,17 @@ namespace Solvonix.Core
         {
             if (Settings.UserHasLoggedIn)
             {
-                User userInfo = await AccountService.GetUserAccountAsync(true, true);
-                SolvonixPartnerLinkAvailable = userInfo.PartnerLoginLinkAvailable;
+                try
+                {
+                    User userInfo = await AccountService.GetUserAccountAsync(true, true);
+                    SolvonixPartnerLinkAvailable = userInfo.PartnerLoginLinkAvailable;
 
-                await ReloadLoggedInUserItems(userInfo);
+                    await ReloadLoggedInUserItems(userInfo);
+                }
+                catch (Exception e)
+                {
+                    Logger.Error(ExceptionTag.Authorization, e, "ProfileViewModel.HandlePartnerSignedIn");
+                }
             }
         }
 
@@ -135,7 +142,7 @@ namespace Solvonix.Core
         async Task RefreshViewAsync(bool showLoading = true)
         {
             EventTimingService.StartTimingEvent("Profile View Model Load");
-            IsSigninCreateAccountVisible = AccountService.IsUserLoggedIn;
+            IsSigninCreateAccountVisible = !AccountService.IsUserLoggedIn;
             // Clears the list on the main thread before the reload so the old rows are not shown
             // while the new ones are built.
             InvokeOnMainThread(() => ListItems = new MvxObservableCollection<BaseCellViewModel>());
