@@ -273,8 +273,10 @@ namespace Solvonix.Core
                     outerPayload.TryGetValue(PushNavigationParameter.ProductSkuKey, out var prodSku);
                     outerPayload.TryGetValue(PushNavigationParameter.ViewModelIdKey, out var prodId);
                     outerPayload.TryGetValue(PushNavigationParameter.MpMessageKey, out var mpMessage);
-                    outerPayload.TryGetValue(MpCampaignIdKey, out var campaign);
-                    outerPayload.TryGetValue(MpMessageIdKey, out var message);
+                    object campaign = null;
+                    object message = null;
+                    if (MpCampaignIdKey != null) outerPayload.TryGetValue(MpCampaignIdKey, out campaign);
+                    if (MpMessageIdKey != null) outerPayload.TryGetValue(MpMessageIdKey, out message);
 
                     outerPayload.TryGetValue(PushNavigationParameter.NotificationTitleKey, out var title);
                     outerPayload.TryGetValue(PushNavigationParameter.NotificationSubTitleKey, out var subtitle);
