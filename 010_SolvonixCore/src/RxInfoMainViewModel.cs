@@ -363,11 +363,15 @@ namespace Solvonix.Core
                 }
             }
 
-            // Clinic cells always navigate to VetListViewModel. For a guest the cell's parameter
-            // is an RxInfoParameter, so the "as" cast hands the list null.
+            // Clinic cells navigate to VetListViewModel for signed-in users. For a guest the cell's
+            // parameter is an RxInfoParameter, so the vet search screen is opened instead.
             if (item is RxVetClinicCellViewModel cellClinic)
             {
-                var result = await NavigationService.Navigate<VetListViewModel, VetListParameter, RxInfoParameter>(cellClinic.ParameterValue as VetListParameter);
+                RxInfoParameter result;
+                if (cellClinic.ParameterValue is RxInfoParameter rxParameter)
+                    result = await NavigationService.Navigate<RxInfoVetSearchViewModel, RxInfoParameter, RxInfoParameter>(rxParameter);
+                else
+                    result = await NavigationService.Navigate<VetListViewModel, VetListParameter, RxInfoParameter>(cellClinic.ParameterValue as VetListParameter);
                 if (result != null)
                 {
                     SetParameter(result);
