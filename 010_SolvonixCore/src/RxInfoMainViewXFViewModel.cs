@@ -356,11 +356,13 @@ namespace Solvonix.Core
                     await NavigationService.Navigate<PetParameter>(typeof(EditPetProfileViewModel), iconCell.ParameterValue as PetParameter);
                 }
             }
-            // The guest clinic cell also routes here, where its parameter is not a
-            // VetListParameter and the cast yields null.
+            // The guest clinic cell also routes here; its parameter is the order itself, so it
+            // opens the clinic search instead of the saved-vet list.
             if (item is RxVetClinicCellViewModel vetCell)
             {
-                var result = await NavigationService.Navigate<VetListViewModel, VetListParameter, RxInfoParameter>(vetCell.ParameterValue as VetListParameter);
+                var result = vetCell.ParameterValue is RxInfoParameter rxParameter
+                    ? await NavigationService.Navigate<RxInfoVetSearchViewModel, RxInfoParameter, RxInfoParameter>(rxParameter)
+                    : await NavigationService.Navigate<VetListViewModel, VetListParameter, RxInfoParameter>(vetCell.ParameterValue as VetListParameter);
                 if(result != null)
                 {
                     SetParameter(result);
