@@ -174,14 +174,24 @@ namespace Solvonix.Core
 
         private Task DoUpdateSearchSuggestionsAsync(string query)
         {
-            // Only one update runs at a time. A query typed while one is running gets no update of
-            // its own, so the list can lag behind the last few keystrokes.
+            // Only one update runs at a time. A query typed while one is running is loaded after
+            // it finishes, so the list ends on the latest query.
             if (_updatingTask?.IsCompleted ?? true)
             {
-                _updatingTask = _doUpdateSearchSuggestionsAsync(query);
+                _updatingTask = UpdateUntilCurrentAsync(query);
             }
 
             return _updatingTask;
+        }
+
+        private async Task UpdateUntilCurrentAsync(string query)
+        {
+            await _doUpdateSearchSuggestionsAsync(query);
+            while (query != _searchQuery)
+            {
+                query = _searchQuery;
+                await _doUpdateSearchSuggestionsAsync(query);
+            }
         }
 
         private async Task _doUpdateSearchSuggestionsAsync(string query)
