@@ -328,8 +328,8 @@ namespace Solvonix.Core
                 if (showAddress)
                 {
                     // Keeps the existing address so saving updates it instead of creating a new
-                    // one; user must not be null when showAddress is true.
-                    _userPalsAddress = user.GetPalsAddress();
+                    // one; a null user leaves no stored address.
+                    _userPalsAddress = user?.GetPalsAddress();
                 }
 
                 FillInContactInfo(true, showAddress, user, _userPalsAddress);
