@@ -660,7 +660,9 @@ namespace Solvonix.Core
 
             ToggleContactInfoForm(false);
 
-            _modalClosedHandler?.Invoke();
+            var handler = _modalClosedHandler;
+            _modalClosedHandler = null;
+            handler?.Invoke();
 
             IsBusy = false;
         }
