@@ -449,8 +449,7 @@ namespace Solvonix.Core
                     subCategory = FindSubCategoryIdByName(petCategory, toyParentCategory, toySubCategory);
                 }
 
-                // FindSubCategoryIdByName returns a non-null Category whenever the parent exists,
-                // even if Toys is missing, so this check only guards against a missing parent.
+                // FindSubCategoryIdByName returns null when either the parent or Toys is missing.
                 if (subCategory != null)
                 {
                     returnValue = FilterParamForCategory(subCategory, sortSearchText);
@@ -539,8 +538,7 @@ namespace Solvonix.Core
         }
 
         /// <summary>
-        /// Matches names ignoring case. A matched parent always yields a new Category, even when
-        /// the child is absent, which wraps a null child.
+        /// Matches names ignoring case. Returns null when the parent or the child is absent.
         /// </summary>
         internal Category FindSubCategoryIdByName(HomeScreenCategory petTypeCategory, string parentCategoryName, string subCategoryName)
         {
@@ -550,8 +548,12 @@ namespace Solvonix.Core
 
             if (parentCategory != null)
             {
-                returnValue = new Category(parentCategory.SubCategories
-                    .FirstOrDefault(x => x.Name.ToLower().Equals(subCategoryName.ToLower())));
+                var childCategory = parentCategory.SubCategories
+                    .FirstOrDefault(x => x.Name.ToLower().Equals(subCategoryName.ToLower()));
+                if (childCategory != null)
+                {
+                    returnValue = new Category(childCategory);
+                }
             }
 
             return returnValue;
@@ -1014,8 +1016,7 @@ namespace Solvonix.Core
 
         /// <summary>
         /// Needs a lifestage and all three of Dry Food, Wet Food and Veterinary Diets under Food;
-        /// otherwise no cell is built. The null checks pass whenever Food exists, so a missing
-        /// child does not stop the cell.
+        /// otherwise no cell is built.
         /// </summary>
         private BaseCellViewModel TopRatedCellTask(HomeScreenLanding landing)
         {
@@ -1861,7 +1862,11 @@ namespace Solvonix.Core
                         EventTimingService.StopTimingEvent("Shop View Model Load");
                     }))
                     .Concat()
-                    .Subscribe();
+                    .Subscribe(_ => { }, ex =>
+                    {
+                        // A failed load leaves the current cells in place.
+                        EventTimingService.StopTimingEvent("Shop View Model Load");
+                    });
                 return Task.CompletedTask;
             });
         }
