@@ -339,7 +339,7 @@ namespace Solvonix.Core
             // Always true at this point, because logged-in users returned above.
             if (!viewModel.AccountService.IsUserLoggedIn)
             {
-                var palsIsValid = !isPalsEntryEnabled || palsNumber.IsPalsInfoValid(phoneNumber, isPalsEntryEnabled);
+                var palsIsValid = !isCreateAccountEnabled || !isPalsEntryEnabled || palsNumber.IsPalsInfoValid(phoneNumber, isPalsEntryEnabled);
                 palsMessage = palsIsValid ? string.Empty : palsNumber.GetPalsInfoValidationMessage(phoneNumber, isPalsEntryEnabled);
             }
             // Backfills the password failure text so its error line in the alert is never blank.
