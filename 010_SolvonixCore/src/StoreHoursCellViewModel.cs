@@ -25,7 +25,7 @@ namespace Solvonix.Core
 			// Expanded is set before the image and the labels, which both read it.
 			Expanded = isExpanded;
 			SetExpandedImage();
-			ClosedLabelVisible = IsStoreClosed();
+			ClosedLabelVisible = Expanded && IsStoreClosed();
 			SetAccessibilityLabels(isExpanded);
 		}
 
