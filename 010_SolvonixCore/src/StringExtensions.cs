@@ -109,7 +109,7 @@ namespace Solvonix.Core
 
                 // Three or more digit runs make a string like "1.2.3" that fails to parse, giving
                 // the default result.
-                var didConvert = double.TryParse(string.Join(".", scrollValues), out double scrollValue);
+                var didConvert = double.TryParse(string.Join(".", scrollValues), NumberStyles.Float, CultureInfo.InvariantCulture, out double scrollValue);
                 if (didConvert)
                 {
                     return new WebEventScrollResult { ShouldScroll = true, Value = scrollValue };
