@@ -44,7 +44,7 @@ namespace Solvonix.Core
                 // Release builds always count as production. Other builds send only when the debug
                 // environment is "PRD".
                 if (Settings.BuildConfiguration != BuildConfiguration.Release)
-                    isProductionEnv = Settings.DebugEnvironment != "PRD";
+                    isProductionEnv = Settings.DebugEnvironment == "PRD";
 
                 if (!isProductionEnv)
                     return;
