@@ -350,8 +350,8 @@ namespace Solvonix.Core.UI.Entities.Implementations.Navigation
             var navigation = bottomTab.Model?.Navigation;
             if (navigation is not null && (navigation.NavigationStack.Any() || navigation.ModalStack.Any()))
             {
-                // Not awaited, so the push below can start before the pop to root has finished.
-                PopToRootAsync(bottomTab.Model.Navigation);
+                // Awaited, so the push below starts only after the pop to root has finished.
+                await PopToRootAsync(bottomTab.Model.Navigation);
                 
                 await _mainTabPageViewModelRef.UpdateDefaultPosition.ExecuteAsync(bottomTab.TabIndex);
             }
