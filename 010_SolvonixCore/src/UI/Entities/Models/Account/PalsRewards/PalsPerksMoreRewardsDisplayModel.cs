@@ -121,6 +121,7 @@ namespace Solvonix.Core.UI.Entities.Models.Account.PalsRewards
             // it in one step.
             PalsOffers.ReplaceRange(offers);
             ShouldShowProducts = !ShouldShowProducts;
+            SetAccessibilityText();
 
             return Task.CompletedTask;
         }
