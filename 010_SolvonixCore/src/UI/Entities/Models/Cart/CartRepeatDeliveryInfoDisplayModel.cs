@@ -122,6 +122,7 @@ public class CartRepeatDeliveryInfoDisplayModel : ObservableObject
         }
         else
         {
+            IsDefaultTotalSavings = false;
             // The amount is searched for as "$" plus the decimal's default string, e.g. 5.50 gives
             // "$5.50"; a toggle text that writes it differently leaves no split, and
             // TotalSavedText1/2 keep their old values.
