@@ -111,11 +111,11 @@ namespace Solvonix.Core.UI.Entities.Models.Home.Cells
             Line2Visible = !Line2Text.IsBlank();
             Line3Visible = !Line3Text.IsBlank();
             Line4Visible = !Line4Text.IsBlank();
-            // A null item colour falls back to the charcoal resource, which must be a hex string
-            // Color.FromHex can parse; line 4 always uses charcoal and ignores any item colour.
-            Line1TextColor = Color.FromHex(item.Line1TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
-            Line2TextColor = Color.FromHex(item.Line2TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
-            Line3TextColor = Color.FromHex(item.Line3TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
+            // A null item colour falls back to the charcoal resource Color; line 4 always uses
+            // charcoal and ignores any item colour.
+            Line1TextColor = item.Line1TextColor != null ? Color.FromHex(item.Line1TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
+            Line2TextColor = item.Line2TextColor != null ? Color.FromHex(item.Line2TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
+            Line3TextColor = item.Line3TextColor != null ? Color.FromHex(item.Line3TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
             Line4TextColor = (Color)Application.Current.Resources["SolvonixCharcoal"];
 
             ActionLinkText = item.ActionLinkText;
@@ -129,9 +129,9 @@ namespace Solvonix.Core.UI.Entities.Models.Home.Cells
             ExpandedLine2Visible = !ExpandedLine2Text.IsBlank();
             ExpandedLine3Visible = !ExpandedLine3Text.IsBlank();
 
-            ExpandedLine1TextColor = Color.FromHex(item.ExpandableLine1TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
-            ExpandedLine2TextColor = Color.FromHex(item.ExpandableLine2TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
-            ExpandedLine3TextColor = Color.FromHex(item.ExpandableLine3TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
+            ExpandedLine1TextColor = item.ExpandableLine1TextColor != null ? Color.FromHex(item.ExpandableLine1TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
+            ExpandedLine2TextColor = item.ExpandableLine2TextColor != null ? Color.FromHex(item.ExpandableLine2TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
+            ExpandedLine3TextColor = item.ExpandableLine3TextColor != null ? Color.FromHex(item.ExpandableLine3TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
 
 
             IsVetDiet = item.IsRxDiet;
