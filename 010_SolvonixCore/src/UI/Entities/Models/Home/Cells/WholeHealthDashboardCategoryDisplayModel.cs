@@ -211,29 +211,29 @@ namespace Solvonix.Core.UI.Entities.Models.Home.Cells
 			ImageUrl = dashboardItem.ThumbnailUrl;
 			Title = dashboardItem.Name;
 			IsTitleVisible = !Title.IsBlank();
-			// Colours are hex strings. When the item gives none, the resource value is turned into
-			// a string and parsed as hex.
-			ThumbnailColor = IsDismissed ? Color.FromHex(Application.Current.Resources["SolvonixDarkGray"].ToString()) : Color.FromHex(dashboardItem.ThumbnailColor ?? (Application.Current.Resources["SolvonixCharcoal"].ToString()));
+			// Colours are hex strings. When the item gives none, the resource Color value is used
+			// directly.
+			ThumbnailColor = IsDismissed ? (Color)Application.Current.Resources["SolvonixDarkGray"] : (dashboardItem.ThumbnailColor != null ? Color.FromHex(dashboardItem.ThumbnailColor) : (Color)Application.Current.Resources["SolvonixCharcoal"]);
 
 			if (!dashboardItem.Line1Text.IsBlank() && !IsDismissed)
 			{
 				Line1 = dashboardItem.Line1Text;
 				IsLine1Visible = true;
-				Line1TextColor = Color.FromHex(dashboardItem.Line1TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
+				Line1TextColor = dashboardItem.Line1TextColor != null ? Color.FromHex(dashboardItem.Line1TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
 			}
 
 			if (!dashboardItem.Line2Text.IsBlank() && !IsDismissed)
 			{
 				Line2 = dashboardItem.Line2Text;
 				IsLine2Visible = true;
-				Line2TextColor = Color.FromHex(dashboardItem.Line2TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
+				Line2TextColor = dashboardItem.Line2TextColor != null ? Color.FromHex(dashboardItem.Line2TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
 			}
 
 			if (!dashboardItem.Line3Text.IsBlank() && !IsDismissed)
 			{
 				Line3 = dashboardItem.Line3Text;
 				IsLine3Visible = true;
-				Line3TextColor = Color.FromHex(dashboardItem.Line3TextColor ?? Application.Current.Resources["SolvonixCharcoal"].ToString());
+				Line3TextColor = dashboardItem.Line3TextColor != null ? Color.FromHex(dashboardItem.Line3TextColor) : (Color)Application.Current.Resources["SolvonixCharcoal"];
 			}
 
 			// Line4 reads the resource as a Color directly, so the resource must hold a Color
