@@ -13,13 +13,33 @@ namespace Solvonix.Core.UI.Entities.Models.Pets.FreshPet
 
         private bool _isExpanded;
 
+        private string _primaryHeader;
+
+        private string _description;
+
         public int Index { get; set; }
 
         public int TotalIndex { get; set; }
 
-        public string PrimaryHeader { get; set; }
+        public string PrimaryHeader
+        {
+            get => _primaryHeader;
+            set
+            {
+                _primaryHeader = value;
+                UpdateReaderText();
+            }
+        }
 
-        public string Description { get; set; }
+        public string Description
+        {
+            get => _description;
+            set
+            {
+                _description = value;
+                UpdateReaderText();
+            }
+        }
 
         public string ReaderText
         {
