@@ -37,8 +37,12 @@ namespace Solvonix.Core.UI.Entities.Models.Shop
             get => _isSelected;
             set
             {
-                SetProperty(ref _isSelected, value);
+                var changed = SetProperty(ref _isSelected, value);
                 UpdateAccessibilityLabel();
+                if (changed && !IsRatings)
+                {
+                    SpeakOutCheckBoxActions();
+                }
             }
         }
 
@@ -116,7 +120,7 @@ namespace Solvonix.Core.UI.Entities.Models.Shop
             this.totalFilterCount = totalFilterCount;
             this._platformService = platformService;
             // The constructor builds the label before any flags are set, so the first label is the
-            // title alone, and on Android an announcement may already be made at this point.
+            // title alone.
             UpdateAccessibilityLabel();
 
         }
@@ -141,8 +145,7 @@ namespace Solvonix.Core.UI.Entities.Models.Shop
             }
 
             // Rating rows build their label without announcing it. Other rows announce on Android
-            // every time a property that feeds the label is set, even when its value has not
-            // changed.
+            // only when their selection changes.
             if (IsRatings)
             {
                 AccessibilityLabel = Title + ", " + StarRatingAccessibilityText + "," + accessibiltiyTextSelected;
@@ -150,7 +153,6 @@ namespace Solvonix.Core.UI.Entities.Models.Shop
             else
             {
                 AccessibilityLabel = Title + " " + accessibiltiyTextSelected;
-                SpeakOutCheckBoxActions();
             }
         }
 
