@@ -237,6 +237,11 @@ namespace Solvonix.Core.UI.Entities.PageModels.Auth
                         }
 
                         break;
+                    default:
+                        // Any other state, such as Done left behind by an earlier failure, ends
+                        // onboarding.
+                        await CheckOnBoardingStatusAsync();
+                        break;
                 }
             }
             catch (Exception ex)
