@@ -171,9 +171,9 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart
                 // we set it from the incart product rx (for both Prescription and RxDiet)
                 // in other cases when it is updating we keep that data to keep same behavior that the app had
                 var rxInfo = _rxInfo.InCartProduct.RxInfo; 
-                // A clinic equal to the cart item's own rx clinic is treated like a first visit,
-                // so pet and clinic are both taken from the cart item again.
-                if ((transferData.Clinic.IsNull() && transferData.Pet.IsNull()) || transferData.Clinic == rxInfo?.Clinic)
+                // A clinic equal to the cart item's own rx clinic, with no pet chosen, is treated like
+                // a first visit, so pet and clinic are both taken from the cart item again.
+                if ((transferData.Clinic.IsNull() && transferData.Pet.IsNull()) || (transferData.Pet.IsNull() && transferData.Clinic == rxInfo?.Clinic))
                 {
                     transferData.Pet = rxInfo?.Pet;
                     transferData.Clinic = rxInfo?.Clinic;
@@ -277,11 +277,11 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart
                 ClinicSelectionText = _rxInfo.Clinic.IsAssigned() ? _rxInfo.Clinic.Name : AppResources.AddVetClinicInformationText;
 
                 SetUpApprovalMethods();
-                ValidateSaveButtonVisibility();
 
                 // Save stays hidden until the first full load has completed, because
                 // ValidateSaveButtonVisibility requires _isEditing.
                 _isEditing = true;
+                ValidateSaveButtonVisibility();
                 LoadCompleted = true;
                 ShowErrorScreen = false;
                 LastRefreshTime = DateTime.UtcNow;
@@ -342,6 +342,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart
         {
             // No refill lookup is possible without both a pet and a clinic; _refill stays null and
             // the approval section falls through to the other branches.
+            _refill = null;
             if (_rxInfo.Pet.IsNull() || _rxInfo.Clinic.IsNull()) return;
 
             // Covers a pet list that came back empty on the load just made; a second empty result
