@@ -117,7 +117,8 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Home.WholeHealth
 
                 if (response?.Checks is null || !response.Checks.Any())
                 {
-                    // Unlike the blank-id path, LoadCompleted is left unset here.
+                    // As in the blank-id path, LoadCompleted is set before the message.
+                    LoadCompleted = true;
                     await DisplayMessage("", AppResources.NotValidWholeHealthCheckText);
                     return;
                 }
