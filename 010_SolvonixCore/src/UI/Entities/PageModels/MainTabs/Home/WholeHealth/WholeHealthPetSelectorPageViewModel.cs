@@ -106,7 +106,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Home.WholeHealth
 
                 // After the callback completes, the selector closes itself; a null callback skips
                 // straight to going back.
-                await _wholeHealthPetSelectedFunc?.Invoke(wholeHealthPetSelectorDisplayModel);
+                await (_wholeHealthPetSelectedFunc?.Invoke(wholeHealthPetSelectorDisplayModel) ?? Task.CompletedTask);
                 await GoBackAsync();
             }
 
