@@ -475,13 +475,10 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs
 
             var deepLinkHelper = new DeepLinkNavigationHelper(currentPage.Navigation, NavigationHelper, _trackingService, _staticDataRepository);
 
-            // This runs outside the try block, so a link that is not an absolute URI throws out of
-            // this method, and the finally that clears the setting is not reached for it.
-            var routeUri = new Uri(savedDeepLink);
-
             var slug = GetSlug(savedDeepLink);
 
-            var routePath = routeUri.AbsolutePath;
+            // A link that is not an absolute URI, such as "app/product/x", is matched as a whole.
+            var routePath = Uri.TryCreate(savedDeepLink, UriKind.Absolute, out var routeUri) ? routeUri.AbsolutePath : savedDeepLink;
 
             LogPushNotificationTappedEvent();
 
