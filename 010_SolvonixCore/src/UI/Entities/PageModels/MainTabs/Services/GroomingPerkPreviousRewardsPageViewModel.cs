@@ -57,6 +57,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Services
             if (_transferData.IsNull() || _transferData.Count == 0)
             {
                 PreviousRewardListItems.Clear();
+                IsBusy = false;
                 return;
             }
             PreviousRewardListItems.ReplaceRange(GetPreviousRewardMenuItemsList(_transferData));
