@@ -435,8 +435,8 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Services
 
         private IEnumerable<PunchCardItemDisplayModel> GetPunchCardMenuItemsList(IList<SpaClubPunch> punchCards)
         {
-            // Returns null for an empty or missing list, leaving the result to ReplaceRange.
-            if (punchCards.IsNull() || punchCards.Count == 0) return null;
+            // Returns an empty sequence for an empty or missing list, so ReplaceRange clears the cards.
+            if (punchCards.IsNull() || punchCards.Count == 0) return Enumerable.Empty<PunchCardItemDisplayModel>();
 
             var punchCardsList = punchCards.Select(card => new PunchCardItemDisplayModel
             {
