@@ -218,6 +218,9 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Services
         {
             try
             {
+                if (ConfigFields == null)
+                    ConfigFields = await _staticDataRepository.GetConfigFieldsAsync();
+
                 var webViewTransferdata = new TransferData.WebViewTransferData
                 {
                     Title = Resources.Strings.AppResources.DogTrainingText,
