@@ -112,7 +112,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
 
             // ToList copies the list, so the carousel never holds the sender's list itself. If
             // _transferData is null this line throws.
-            this.Assets = _transferData.Assets.ToList();
+            this.Assets = _transferData.Assets?.ToList();
             _selectedAsset = _transferData.SelectedAsset;
             if (Assets == null)
                 return Task.FromResult(0);
