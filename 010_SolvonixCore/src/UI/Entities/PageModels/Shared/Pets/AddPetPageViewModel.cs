@@ -319,12 +319,19 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
                 IsAddPetInProgress = true;
                 IsPageOneVisible = true;
 
-                // Type loading runs on a background task and is not awaited. The flag is read only
-                // after the list has loaded, and when no transfer data is passed the flag keeps
+                // Type loading runs on the main thread and is not awaited. The flag is read only
+                // after the list load has finished, and when no transfer data is passed the flag keeps
                 // its value.
-                Task.Run(async () =>
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await GetPetTypesAsync();
+                    try
+                    {
+                        await GetPetTypesAsync();
+                    }
+                    catch (Exception e)
+                    {
+                        ErrorHappened(e);
+                    }
 
                     var data = value as AddPetTransferData;
                     if (data == null)
