@@ -74,12 +74,8 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
             {
                 SetProperty(ref _searchQuery, value);
 
-                // Runs the filter off the calling thread on every change, so each keystroke starts
-                // its own search and they are not awaited or ordered.
-                Task.Run(async () =>
-                {
-                    await DoSearchAsync(value);
-                });
+                // Runs the filter on the calling thread on every change, so searches apply in order.
+                DoSearchAsync(value);
             }
         }
 
@@ -112,9 +108,9 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
         
         async Task SaveAsync()
         {
-            // Only items still in the visible list are joined, so selections hidden by an active
-            // search filter are left out of the saved list.
-            var selectedOptions = string.Join(",", PetRxConditionsListItems.Where(x => x.IsSelected).Select(x => x.ItemId));
+            // Items from the full list are joined, so selections hidden by an active search filter
+            // are kept in the saved list.
+            var selectedOptions = string.Join(",", _petRxConditionsFilterListItems.Where(x => x.IsSelected).Select(x => x.ItemId));
 
             // An unknown list type changes nothing on the pet, but the callback still runs and the
             // page still closes.
@@ -181,7 +177,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
                         {
                             ItemId = option.Id,
                             ItemTitle = option.Name.ToTitleCase(),
-                            IsSelected = selectedItemsCsv?.Contains(option.Id) ?? false
+                            IsSelected = selectedItemsCsv?.Split(',').Contains(option.Id) ?? false
                         });
                     }
                 }
