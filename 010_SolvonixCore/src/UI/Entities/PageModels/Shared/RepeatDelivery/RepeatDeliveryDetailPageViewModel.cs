@@ -432,7 +432,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
 
                 var cancellationReason = await DisplayActionSheet(title, buttons);
 
-                if (cancellationReason.Equals(AppResources.BackText, StringComparison.CurrentCultureIgnoreCase) || cancellationReason.Equals(AppResources.CancelText, StringComparison.CurrentCultureIgnoreCase))
+                if (cancellationReason is null || cancellationReason.Equals(AppResources.BackText, StringComparison.CurrentCultureIgnoreCase) || cancellationReason.Equals(AppResources.CancelText, StringComparison.CurrentCultureIgnoreCase))
                     return;
 
                 // Single requires each primary reason label to be unique within the options list.
@@ -446,7 +446,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.RepeatDelivery
                 {
                     title = AppResources.AdditionalInformationText;
                     secondaryCancellationReason = await DisplayActionSheet(title, buttons);
-                    if (secondaryCancellationReason.Equals(AppResources.BackText, StringComparison.CurrentCultureIgnoreCase) || secondaryCancellationReason.Equals(AppResources.CancelText, StringComparison.CurrentCultureIgnoreCase))
+                    if (secondaryCancellationReason is null || secondaryCancellationReason.Equals(AppResources.BackText, StringComparison.CurrentCultureIgnoreCase) || secondaryCancellationReason.Equals(AppResources.CancelText, StringComparison.CurrentCultureIgnoreCase))
                         return;
                 }
 
