@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 using WindowSoftInputModeAdjust = Xamarin.Forms.PlatformConfiguration.AndroidSpecific.WindowSoftInputModeAdjust;
 
 namespace Solvonix.Core.UI.Pages.MainTabs.Account {
-    [XamlFilePath("UI/Pages/MainTabs/Account/AddressAddEditPage.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AddressAddEditPage : BaseAppPage<AddressAddEditPageViewModel> {
         /// <summary>
