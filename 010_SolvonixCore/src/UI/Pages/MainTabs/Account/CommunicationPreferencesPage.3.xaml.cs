@@ -9,11 +9,12 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Account
     public partial class CommunicationPreferencesPage : BaseAppPage<CommunicationPreferencesPageViewModel>, IAppStateAware
     {
         /// <summary>
-        /// The constructor adds no setup of its own; the view model type comes from the generic
+        /// The constructor only loads the XAML; the view model type comes from the generic
         /// base and the XAML TypeArguments.
         /// </summary>
         public CommunicationPreferencesPage()
         {
+            InitializeComponent();
         }
     }
 }
