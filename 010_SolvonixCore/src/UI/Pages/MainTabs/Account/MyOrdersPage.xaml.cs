@@ -53,7 +53,8 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Account
                     }
                     else
                     {
-                        Device.BeginInvokeOnMainThread(() => viewModel.NavigateToDetailViewCommand.Execute(OrderListCollectionView.DetailSelectedOrder));
+                        var selectedOrder = OrderListCollectionView.DetailSelectedOrder;
+                        Device.BeginInvokeOnMainThread(() => viewModel.NavigateToDetailViewCommand.Execute(selectedOrder));
                     }
                     // Cleared so the next OnAppearing doesn't reopen this order.
                     OrderListCollectionView.DetailSelectedOrder = null;
