@@ -19,12 +19,13 @@ public partial class CartPage : BaseAppPage<CartPageViewModel>
     {
         try
         {
-            // Checkout starts with a null argument, and any exception is swallowed, so a failed
-            // checkout leaves the page unchanged with no message.
+            // Checkout starts with a null argument; a failed checkout shows the error message in
+            // an alert.
             var OrderDetails = await _cartService.CheckOut(null);
         }
         catch (Exception ex)
         {
+            await DisplayAlert(string.Empty, ex.Message, "OK");
         }
     }
 
