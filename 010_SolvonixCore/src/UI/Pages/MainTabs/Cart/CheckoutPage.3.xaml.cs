@@ -144,7 +144,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Cart
 
                             // Add-on products use the default focus even when they are fresh-pet
                             // products.
-                            if (selectedRepeatDeliveryProduct.IsAddOn)
+                            if (selectedRepeatDeliveryProduct == null || selectedRepeatDeliveryProduct.IsAddOn)
                             {
                                 ApplyAccessibilityFocus();
                                 break;
