@@ -30,9 +30,9 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Cart
                     Style = (Style)GetStaticResource("LabelSize14Style")
                 };
                 infoLabel.SetBinding(Label.TextProperty, nameof(AppliedGiftCardInfoDisplayModel.AppliedGiftCardInfoText));
-                // The label is hidden from the accessibility tree and its text is supplied as a
-                // semantic description instead, so screen readers announce the card info once.
-                AutomationProperties.SetIsInAccessibleTree(infoLabel, false);
+                // The label stays in the accessibility tree and its text is supplied as a
+                // semantic description, so screen readers announce the card info once.
+                AutomationProperties.SetIsInAccessibleTree(infoLabel, true);
                 infoLabel.SetBinding(SemanticEffect.DescriptionProperty, nameof(AppliedGiftCardInfoDisplayModel.AppliedGiftCardInfoText));
                 layout.Children.Add(infoLabel);
 
