@@ -221,8 +221,8 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Home.Controls.Pets
             {
                 if (_scrollView != null)
                 {
-                    // Stores the raw horizontal offset in the view model.
-                    vm.SubCatsScrollPosition = _scrollView?.ScrollX ?? 0;
+                    // Stores the horizontal offset in item widths, the unit of ScrollIndex.
+                    vm.SubCatsScrollPosition = (_scrollView?.ScrollX ?? 0) / ItemWidth;
                 }
             }
         }
@@ -242,13 +242,14 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Home.Controls.Pets
         }
 
         /// <summary>
-        /// Every layout pass rebuilds all children from ItemsSource, not only the first.
+        /// Only the first layout pass builds the children from ItemsSource; later rebuilds come from property changes.
         /// </summary>
         protected override void LayoutChildren(double x, double y, double width, double height)
         {
             base.LayoutChildren(x, y, width, height);
 
-            if (!_layoutRequested) _layoutRequested = true;
+            if (_layoutRequested) return;
+            _layoutRequested = true;
 
             GenerateContent();
         }
