@@ -144,11 +144,11 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.Cells
         }
 
         public static readonly BindableProperty StockStatusProperty =
-            BindableProperty.Create(nameof(MoreOptions), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: StockStatusPropertyChanged);
+            BindableProperty.Create(nameof(StockStatus), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: StockStatusPropertyChanged);
 
         private static void StockStatusPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            (bindable as ProductListingItemContentView).InitialProductListDisplayModel.MoreOptions = (string)newValue;
+            (bindable as ProductListingItemContentView).InitialProductListDisplayModel.StockStatus = (string)newValue;
         }
 
         public string StockStatus
@@ -473,10 +473,10 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.Cells
         }
 
         public static readonly BindableProperty SameDayDeliveryProperty =
-            BindableProperty.Create(nameof(StorePickupText), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: SameDayDeliveryChanged);
+            BindableProperty.Create(nameof(SameDayDelivery), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: SameDayDeliveryChanged);
         private static void SameDayDeliveryChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            (bindable as ProductListingItemContentView).InitialProductListDisplayModel.StorePickupText = newValue as string;
+            (bindable as ProductListingItemContentView).InitialProductListDisplayModel.SameDayDelivery = newValue as string;
         }
 
         public string SameDayDelivery
