@@ -33,10 +33,10 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.FreshPet
                 Header = header,
                 Content = description
             };
-            // TwoWay, so a tap on the header writes the expanded state back to the item, and
-            // setting IsExpanded on the item opens or closes the answer.
-            expander.SetBinding(Expander.IsExpandedProperty, nameof(FreshPetFAQItem.IsExpanded), BindingMode.TwoWay);
-            expander.SetBinding(Expander.CommandProperty, nameof(FreshPetFAQItem.HandleExpansion), BindingMode.OneWayToSource);
+            // OneWay, so the expander starts in the item's state; a tap toggles the expander, and
+            // HandleExpansion toggles the item and its reader text to match.
+            expander.SetBinding(Expander.IsExpandedProperty, nameof(FreshPetFAQItem.IsExpanded), BindingMode.OneWay);
+            expander.SetBinding(Expander.CommandProperty, nameof(FreshPetFAQItem.HandleExpansion), BindingMode.OneWay);
 
             return expander;
         });
