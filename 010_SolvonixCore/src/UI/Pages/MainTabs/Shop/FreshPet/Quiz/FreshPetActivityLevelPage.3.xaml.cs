@@ -34,7 +34,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.FreshPet.Quiz
                     Margin = new Thickness(12d, 16d),
                     Orientation = StackOrientation.Vertical
                 };
-                Grid.SetColumn(textStack, 1);
+                Grid.SetColumn(textStack, 0);
                 textStack.Children.Add(titleLabel);
                 textStack.Children.Add(hintLabel);
 
@@ -47,7 +47,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.FreshPet.Quiz
                     WidthRequest = 75d,
                     HeightRequest = 85d
                 };
-                Grid.SetColumn(optionImage, 2);
+                Grid.SetColumn(optionImage, 1);
                 optionImage.SetBinding(CachedImage.SourceProperty, nameof(FreshPetSelectableQuestionOption.ImageUrl));
 
                 var contentGrid = new Grid
