@@ -30,6 +30,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop
         private SvgCachedImage FilterToggleCheckbox;
         private Label LblStore;
         private SvgCachedImage SameDayDeliveryCheckbox;
+        private CollectionView CollectionView;
 
         public ProductListPage()
         {
@@ -294,8 +295,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop
                 Style = (Style)GetResource("LabelCircularBoldSize14Style"),
                 TextColor = (Color)GetResource("SolvonixNavy")
             };
-            findStoreLabel.SetBinding(Label.TextProperty,
-                new Binding(".", stringFormat: "{0}:", source: AppResources.FreeStorePickupText));
+            findStoreLabel.SetBinding(Label.TextProperty, "StoreBtnText");
             findStoreLabel.SetBinding(SemanticEffect.DescriptionProperty, "StoreLinkAccessibilityLabel");
             AutomationProperties.SetIsInAccessibleTree(findStoreLabel, true);
             var findStoreLabelTap = new TapGestureRecognizer();
@@ -459,6 +459,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop
             productsView.SetBinding(ItemsView.ItemsSourceProperty, "Models");
             productsView.SetBinding(ItemsView.RemainingItemsThresholdReachedCommandProperty, "LoadMoreCommand");
             productsView.Scrolled += CollectionView_Scrolled;
+            CollectionView = productsView;
             mainGrid.Children.Add(productsView);
 
             Content = new TemplatedContentView
