@@ -91,12 +91,12 @@ namespace Solvonix.Core.UI.Pages.Shared
 				LocationAlertView.TranslationY = -height;
 				LocationAlertView.IsVisible = true;
 
-				await LocationAlertView.TranslateTo(LocationAlertView.X, LocationAlertView.Y, 250);
+				await LocationAlertView.TranslateTo(0, 0, 250);
 			}
 			else
 			{
 				// It slides up by its own height and is hidden only once the animation ends.
-				await LocationAlertView.TranslateTo(LocationAlertView.X, -height, 250);
+				await LocationAlertView.TranslateTo(0, -height, 250);
 				LocationAlertView.IsVisible = false;
 				// Reset the offset only after hiding, so the next show starts from a known
 				// position.
