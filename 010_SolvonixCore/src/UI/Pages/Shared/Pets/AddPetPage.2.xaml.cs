@@ -90,7 +90,7 @@ namespace Solvonix.Core.UI.Pages.Shared.Pets
             AccessibilityHelper.AccessibilityAndFocusChanged(SliderWeight, isWithinSelection: false, isShowingDash: false);
         }
 
-        async void HandleSliceValueProgressChange(object sender, EventArgs e) => await Task.Run(() => HandlePetWeightInLbsSliderValueProgress());
+        async void HandleSliceValueProgressChange(object sender, EventArgs e) => await Device.InvokeOnMainThreadAsync(() => HandlePetWeightInLbsSliderValueProgress());
 
         #endregion Methods
     }
