@@ -50,7 +50,7 @@ namespace Solvonix.Core.UI.Pages.Shared.Pets
             deceasedPetsView.SetBinding(BindableLayout.ItemsSourceProperty, nameof(PetListPageViewModel.DeceasedPetList));
 
             var addPetButton = new Button();
-            addPetButton.SetBinding(VisualElement.IsVisibleProperty, nameof(PetListPageViewModel.IsEmptyViewVisible));
+            addPetButton.SetBinding(VisualElement.IsVisibleProperty, nameof(PetListPageViewModel.IsEmptyViewVisible), converter: new Xamarin.CommunityToolkit.Converters.InvertedBoolConverter());
             addPetButton.SetBinding(Button.CommandProperty, nameof(PetListPageViewModel.NavigateToAddPetAsyncCommand));
 
             var refreshView = new RefreshView
