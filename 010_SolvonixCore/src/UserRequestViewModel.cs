@@ -434,8 +434,7 @@ namespace Solvonix.Core
             string url = null;
             string pageTitle = null;
 
-            // A key that is not one of the three policy keys opens Help, and then still falls
-            // through to the terms page with a null title and a null URL.
+            // A key that is not one of the three policy keys opens Help instead of the terms page.
             switch (actionKey)
             {
                 case policy_tnc:
@@ -452,7 +451,7 @@ namespace Solvonix.Core
                     break;
                 default:
                     NavigationService.Navigate(typeof(HelpViewModel));
-                    break;
+                    return;
             }
             NavigationService.Navigate<TermsAndConditionsViewModel, TermsAndConditionsParameter>(new TermsAndConditionsParameter(pageTitle, url));
         }
