@@ -37,11 +37,14 @@ namespace Solvonix.Core
             });
         }
 
+        private static readonly SemaphoreSlim SharedCacheLocker = new SemaphoreSlim(1, 1);
+        private static readonly SemaphoreSlim SharedAsyncLocker = new SemaphoreSlim(1, 1);
+
         public static void LockOperation(this BaseViewModel model, Action action)
         {
             if (action != null)
             {
-                SemaphoreSlim cacheLocker = new SemaphoreSlim(1, 1);
+                SemaphoreSlim cacheLocker = SharedCacheLocker;
                 cacheLocker.Wait();
                 action.Invoke();
                 cacheLocker.Release();
@@ -52,7 +55,7 @@ namespace Solvonix.Core
         {
             if (action != null)
             {
-                SemaphoreSlim locker = new SemaphoreSlim(1, 1);
+                SemaphoreSlim locker = SharedAsyncLocker;
                 await locker.WaitAsync();
                 action.Invoke();
                 locker.Release();
@@ -81,7 +84,7 @@ namespace Solvonix.Core
                             // cover it.
                             viewModel.IsBusy = false;
                             var result = await viewModel?.NavigationService.Navigate<LoginParameter, LoginResult>(typeof(LoginViewModel), new LoginParameter(LoginSource.DeepLink));
-                            if (result.IsLoggedIn)
+                            if (result?.IsLoggedIn == true)
                             {
                                 viewModel?.NavigationService.ChangePresentation(new ChangeTabPresentationHint(typeof(ProfileViewModel), new ProfileParameter { TargetViewModel = ProfileParameter.Target.VitalCare }));
                             }
@@ -456,7 +459,7 @@ namespace Solvonix.Core
         {
             var threshhold = 5.00M;
             var result = new List<string>();
-            var rewardsOffersAvailable = cart.PalsRewardsOffersAvailable;
+            var rewardsOffersAvailable = cart.PalsRewardsOffersAvailable?.ToList();
 
             if (rewardsOffersAvailable is not null && rewardsOffersAvailable.Count > 0)
             {
