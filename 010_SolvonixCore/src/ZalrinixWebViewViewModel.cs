@@ -137,7 +137,7 @@ namespace Solvonix.Core
         public bool DoCustomNavigation(string targetUrl, string targetHost, Action scrollToTopDelegate, Action reloadDelegate)
         {
             var uri = targetUrl.ToLowerInvariant();
-            targetHost = targetHost.ToLowerInvariant();
+            targetHost = targetHost?.ToLowerInvariant();
 
             //No targetHost means we're loading a local asset
             if (string.IsNullOrEmpty(targetHost))
