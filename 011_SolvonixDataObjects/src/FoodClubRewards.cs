@@ -11,12 +11,15 @@ namespace Solvonix.DataObjects
     public class FoodClubRewards : Rewards
     {
         // ReSharper disable once UnusedMember.Global
+        [JsonProperty]
         public List<FoodClubCoupon> AvailableCoupons { get; private set; }
 
         // ReSharper disable once UnusedMember.Global
+        [JsonProperty]
         public List<FoodClubCoupon> RedeemedCoupons { get; private set; }
 
         // ReSharper disable once UnusedMember.Global
+        [JsonProperty]
         public bool HasCoupons { get; protected set; }
 
         // ReSharper disable once UnusedMember.Global
