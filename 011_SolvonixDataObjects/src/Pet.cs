@@ -401,17 +401,17 @@ public class Pet
     }
 
     /// <summary>
-    /// All three comma strings are written only when Allergies has items. Otherwise the previous
-    /// API values stay.
+    /// Each comma string is written only when its list has items. Otherwise the previous
+    /// API value stays.
     /// </summary>
     public void SetApiValues()
     {
         if (Allergies.Any())
-        {
             AllergiesList = AllergiesStringComma;
+        if (Medications.Any())
             MedicationsList = MedicationsStringComma;
+        if (MedicalConditions.Any())
             MedicalConditionsList = MedicalConditionsStringComma;
-        }
     }
 
     public string AllergiesList { get; set; }
