@@ -64,12 +64,12 @@ namespace Solvonix.DataObjects
         }
 
         /// <summary>
-        /// Throws when Id or Products is null. Products uses reference hashing, so two equal
-        /// shipments holding different list instances can hash differently.
+        /// Combines the Id hash with the product count, so equal shipments always hash the same;
+        /// a null Id or Products is allowed.
         /// </summary>
         public override int GetHashCode()
         {
-            return Id.GetHashCode() ^ Products.GetHashCode();
+            return (Id?.GetHashCode() ?? 0) ^ (Products?.Count ?? 0);
         }
 
         /// <summary>
