@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace Solvonix.DataObjects
@@ -231,7 +232,7 @@ namespace Solvonix.DataObjects
         {
             // Local time is compared against hours held in the StartTimeUtc and EndTimeUtc fields.
             var now = DateTime.Now;
-            foreach (var hourEntry in hours)
+            foreach (var hourEntry in hours.OrderByDescending(h => h.IsHoliday))
             {
                 if (hourEntry.IsHoliday)
                 {
@@ -246,9 +247,8 @@ namespace Solvonix.DataObjects
                                 return new Tuple<bool, StoreHours>(true, hourEntry);
                             }
 
-                            // Compares whole hours only, so with an end of 9:30 PM the store still
-                            // counts as open until 9:59 PM.
-                            return new Tuple<bool, StoreHours>((now.Hour < hourEntry.StartTimeUtc.Hour || now.Hour > hourEntry.EndTimeUtc.Hour), hourEntry);
+                            // Compares the time of day, including minutes.
+                            return new Tuple<bool, StoreHours>((now.TimeOfDay < hourEntry.StartTimeUtc.TimeOfDay || now.TimeOfDay >= hourEntry.EndTimeUtc.TimeOfDay), hourEntry);
                         }
                     }
                 }
@@ -259,7 +259,7 @@ namespace Solvonix.DataObjects
                 if ((hourEntry.StartDayAsInteger() == 1 && hourEntry.EndDayAsInteger() == 0)
                     || (day >= hourEntry.StartDayAsInteger() && day <= hourEntry.EndDayAsInteger()))
                 {
-                    return new Tuple<bool, StoreHours>((now.Hour < hourEntry.StartTimeUtc.Hour || now.Hour > hourEntry.EndTimeUtc.Hour), hourEntry);
+                    return new Tuple<bool, StoreHours>((now.TimeOfDay < hourEntry.StartTimeUtc.TimeOfDay || now.TimeOfDay >= hourEntry.EndTimeUtc.TimeOfDay), hourEntry);
                 }
             }
 
