@@ -51,9 +51,8 @@ namespace Solvonix.DataObjects
             Address = new Address(address);
             // A blank AddressId makes the address travel as a new one.
             Address.AddressId = "";
-            // Two-digit year here, e.g. "24-03-15", whereas SetPhoneNumber writes a four-digit
-            // year.
-            AddressValidationDate = DateTime.UtcNow.ToString("yy-MM-dd");
+            // Four-digit year here, e.g. "2024-03-15", the same form SetPhoneNumber writes.
+            AddressValidationDate = DateTime.UtcNow.ToString("yyyy-MM-dd");
             LoyaltyCardId = "";
             IsSocialSignOnConnected = false;
         }
