@@ -13,8 +13,8 @@ namespace Solvonix.Droid
 {
     /// <summary>
     /// Binding for MvxCachedImageView, registered as "AddDrawableOnSuccess". The bound int is a
-    /// margin in pixels. Once an image has loaded, it resizes the parent to the screen width in dp
-    /// minus 20, keeping the image's aspect ratio.
+    /// margin in pixels. Once an image has loaded, it resizes the parent to the screen width minus
+    /// 20 dp, keeping the image's aspect ratio.
     /// </summary>
     public class AddDrawableOnSuccess : MvxAndroidTargetBinding
     {
@@ -98,10 +98,14 @@ namespace Solvonix.Droid
                     var height = view.MeasuredHeightAndState;
 
                     var parentView = view.Parent as View;
-                    var newWidth = (int)PixelsToDp(FullWidthPx) - 20;
+                    var newWidth = FullWidthPx - DpToPixels(20);
                     // ImageInfo is only assigned in View_OnSuccess, so a layout change before a
-                    // successful load finds it null. Example: 1080 px at 480 dpi is 360 dp, so
-                    // newWidth is 340; an 800x600 image then gives 600/800*340 = 255.
+                    // successful load finds it null. Example: 1080 px at 480 dpi gives newWidth
+                    // 1080 - 60 = 1020 px; an 800x600 image then gives 600/800*1020 = 765.
+                    if (ImageInfo == null)
+                    {
+                        return;
+                    }
                     var newHeight = (double)ImageInfo.OriginalHeight / ImageInfo.OriginalWidth * newWidth;
                     var ph = parentView.Height;
                     // This replaces the parent's layout params with LinearLayout ones, so the
