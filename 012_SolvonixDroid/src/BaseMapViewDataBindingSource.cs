@@ -154,8 +154,7 @@ namespace Solvonix.Droid
 
         protected virtual void ReloadAllAnnotations()
         {
-            // Before the map is ready nothing is removed. AddAnnotations below still calls
-            // _mapView and would fail with null.
+            // Before the map is ready nothing is removed or added; OnMapReady reloads later.
             if (Markers != null && _mapView != null)
             {
                 // remove all child marker in mapview
@@ -171,7 +170,7 @@ namespace Solvonix.Droid
                 Markers.Clear();
             }
 
-            if (_itemsSource == null)
+            if (_itemsSource == null || _mapView == null)
                 return;
 
             AddAnnotations(_itemsSource);
@@ -185,8 +184,9 @@ namespace Solvonix.Droid
 
         protected virtual void RemoveAnnotationFor(object item)
         {
-            // Throws KeyNotFoundException if the item has no marker.
-            var marker = Markers[item];
+            // Does nothing if the item has no marker.
+            if (!Markers.TryGetValue(item, out var marker))
+                return;
             marker.Remove();
             Markers.Remove(item);
         }
