@@ -169,13 +169,18 @@ namespace Solvonix.Droid
                     return;
                 }
             }
+            else if (SupportFragmentManager.BackStackEntryCount > 1)
+            {
+                SupportFragmentManager.PopBackStack();
+                return;
+            }
 
             Finish();
         }
 
         protected virtual void OnBackStackChanged(object sender, EventArgs e)
         {
-            this.SupportActionBar.SetDisplayHomeAsUpEnabled(ShowBackButton);
+            this.SupportActionBar?.SetDisplayHomeAsUpEnabled(ShowBackButton);
         }
 
         protected virtual void SetupToolBar()
@@ -383,17 +388,18 @@ namespace Solvonix.Droid
 
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
+            base.OnActivityResult(requestCode, resultCode, data);
 
 // Payment sign-in results go to the payment handler as well as to any registered callback.
 if ( requestCode == ActivityResultCodes.PAY_PAL_PROFILE_AUTH )
             {
                 Mvx.IoCProvider.Resolve<IPayPalCallbacks>().HandlePayPalResult(requestCode, resultCode, data);
             }
-            // Each callback runs at most once and is removed after it runs.
+            // Each callback runs at most once and is removed before it runs.
             if (activityResultCallbacks.TryGetValue(requestCode, out var callback))
             {
-                callback.Invoke(resultCode, data);
                 activityResultCallbacks.Remove(requestCode);
+                callback.Invoke(resultCode, data);
             }
 
         }
