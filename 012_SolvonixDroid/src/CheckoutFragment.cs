@@ -115,6 +115,7 @@ namespace Solvonix.Droid
         /// </summary>
         public override void OnDestroy()
         {
+            MessagingCenter.Unsubscribe<CheckoutAccountCellViewModel>(this, "CreateAccountCellLayoutChanged");
             base.OnDestroy();
             Activity.Window.SetSoftInputMode(SoftInput.AdjustResize);
         }
