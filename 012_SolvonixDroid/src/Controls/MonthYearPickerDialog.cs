@@ -96,15 +96,15 @@ namespace Solvonix.Droid.Controls
         private void InitializeYearPicker(int year)
         {
             // Years run from the current year to ten years ahead, e.g. 2025 through 2035. A
-            // starting year outside this range is clamped by NumberPicker, but ParentView.Year
-            // still receives the unclamped value.
+            // starting year outside this range is clamped by NumberPicker, and ParentView.Year
+            // receives the clamped value.
             _yearPicker.MinValue = DateTime.Now.Year;
             _yearPicker.MaxValue = DateTime.Now.Year + 10;
             _yearPicker.Value = year;
             _yearPicker.ValueChanged += YearPickerValueChanged;
             _yearPicker.SetOnScrollListener(new YearPickerListener(WalletPickerType.YearPicker,ParentView));
             _yearPicker.SetOnValueChangedListener(new YearPickerListener(WalletPickerType.YearPicker,ParentView));
-            ParentView.Year = year;
+            ParentView.Year = _yearPicker.Value;
             // Without InfiniteScroll the wheels stop at their ends and child focus is blocked, so
             // the text field cannot be typed into.
             if (!InfiniteScroll)
