@@ -118,6 +118,9 @@ namespace Solvonix.Droid
                 case ActionButtonType.Previous:
                     ImeOptions = Android.Views.InputMethods.ImeAction.Previous;
                     break;
+                case ActionButtonType.Send:
+                    ImeOptions = Android.Views.InputMethods.ImeAction.Send;
+                    break;
                 default:
                     break;
             }
@@ -208,8 +211,11 @@ namespace Solvonix.Droid
                 // watcher twice.
                 RemoveTextChangedListener(_textWatcher);
                 AddTextChangedListener(_textWatcher);
-                var filters = new IInputFilter[] { new InputFilterLengthFilter(MaximumLength) };
-                SetFilters(filters);
+                if (MaximumLength > 0)
+                {
+                    var filters = new IInputFilter[] { new InputFilterLengthFilter(MaximumLength) };
+                    SetFilters(filters);
+                }
             }
             else if (InputType == InputTypes.ClassNumber)
             {
