@@ -86,7 +86,7 @@ namespace Solvonix.Droid
         private bool HasAttribute(IAttributeSet attrs, string attributeName)
         {
             // Matches by attribute name alone; an empty attribute set returns false.
-            for (int i = 0; i < attrs.AttributeCount; i++)
+            for (int i = 0; attrs != null && i < attrs.AttributeCount; i++)
             {
                 if (attrs.GetAttributeName(i) == attributeName)
                     return true;
