@@ -219,7 +219,8 @@ namespace Solvonix.Droid
 
         // Host and URL are lowercased, so every match below ignores case.
         var host = request.Url?.Host?.ToLower() ?? "";
-        string url = request.Url?.ToString().ToLower() ?? "";
+        string rawUrl = request.Url?.ToString() ?? "";
+        string url = rawUrl.ToLower();
         // Store links do not leave the WebView; the page reloads in place.
         if (url.Contains("stores.solvonix.com"))
         {
@@ -244,7 +245,7 @@ namespace Solvonix.Droid
            else if (url.Contains("/addtocart"))
               _frag.ViewModel.UpdateCart();
            else
-              _frag.ViewModel.OpenUrl(url);
+              _frag.ViewModel.OpenUrl(rawUrl);
            return true;
         }
         // Confirmation pages load in the WebView; they are tracked and scrolled to the top.
