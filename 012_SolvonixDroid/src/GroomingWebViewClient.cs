@@ -24,7 +24,8 @@ namespace Solvonix.Droid
 
         public override bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request)
         {
-            var url = request.Url.ToString().ToLower();
+            var rawUrl = request.Url.ToString();
+            var url = rawUrl.ToLower();
 
             // This test must come before the general site check, because store locator links also
             // contain "solvonix.com".
@@ -48,7 +49,7 @@ namespace Solvonix.Droid
                 if (url.Contains("logonform"))
                     _frag.CloseGracefully();
                 else
-                    _frag.OpenUrl(url);
+                    _frag.OpenUrl(rawUrl);
                 return true;
             }
 
