@@ -64,7 +64,7 @@ namespace Solvonix.Droid
 
                 // Any other shop-site link is handed to the messenger to open outside the WebView.
                 // Returning true keeps it from loading here.
-                _renderer.OpenUrl(url);
+                _renderer.OpenUrl(request.Url.ToString());
 
                 return true;
             }
