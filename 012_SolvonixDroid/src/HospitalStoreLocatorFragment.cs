@@ -118,9 +118,10 @@ namespace Solvonix.Droid
             _searchField.SetOnEditorActionListener(this);
 
             _tablLayout.AddOnTabSelectedListener(this);
-            // Selecting the remembered tab runs SelectTab, which sets which of the list and map is
+            // Selecting the remembered tab and running SelectTab sets which of the list and map is
             // visible; the first time it opens on the list.
             _tablLayout.GetTabAt(_selectedTab).Select();
+            SelectTab(_selectedTab);
             
             this.CreateBinding(this).For(p => (object)p.IsLocationEnabled).To<StoreLocatorViewModel>(vm => (object)vm.IsLocationEnabled).Apply();
             this.CreateBinding(this).For(p => p.SearchText).To<StoreLocatorViewModel>(vm => vm.SearchText).Apply();
