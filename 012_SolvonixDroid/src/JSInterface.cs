@@ -5,6 +5,7 @@ using Java.Interop;
 using Newtonsoft.Json;
 using Solvonix.Core;
 using System;
+using System.Globalization;
 
 namespace Solvonix.Droid
 {
@@ -60,14 +61,14 @@ namespace Solvonix.Droid
                 case "RESET_WEBVIEW_HEIGHT":
                     context.Activity.RunOnUiThread(() =>
                     {
-                        var requestedHeight = float.Parse(functionCall.arg1);
+                        var requestedHeight = float.Parse(functionCall.arg1, CultureInfo.InvariantCulture);
                         var density = context.Resources.DisplayMetrics.Density;
                         var scaledHeight = (int)(requestedHeight * density);
                         var newHeight = Math.Max(scaledHeight, context._webView.Height);
 
                         if (newHeight == 0)
                         {
-                            newHeight = (int)(context._containerLayout.Height / density);
+                            newHeight = context._containerLayout.Height;
                         }
 
                         if (newHeight > 0)
@@ -85,7 +86,7 @@ namespace Solvonix.Droid
                         var width = context._containerLayout.Width;
                         var height = context._containerLayout.Height;
                         var density = context.Resources.DisplayMetrics.Density;
-                        var size = string.Format("{0},{1},{2}", width, height, density);
+                        var size = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", width, height, density);
                         onResponse(functionCall.arg0, size);
                     });
                     break;
