@@ -111,9 +111,10 @@ namespace Solvonix.Droid
         {
             // Loads the store file. Without a context, or when the file can't be opened or read,
             // an empty store is used instead. The store is written back in either case.
+            KeyStore keystore = null;
             try
             {
-                _keystoreInstance = KeyStore.GetInstance(KeyStore.DefaultType);
+                keystore = KeyStore.GetInstance(KeyStore.DefaultType);
 
                 _padlock.EnterWriteLock();
 
@@ -121,20 +122,21 @@ namespace Solvonix.Droid
                 {
                     using (var input = context.OpenFileInput(STORE_NAME))
                     {
-                        _keystoreInstance.Load(input, _password);
+                        keystore.Load(input, _password);
                     }
                 }
                 else
                 {
-                    _keystoreInstance.Load(null, _password);
+                    keystore.Load(null, _password);
                 }
             }
             catch (Exception ex)
             {
-                _keystoreInstance.Load(null, _password);
+                keystore.Load(null, _password);
             }
             finally
             {
+                _keystoreInstance = keystore;
                 // Commit returns before the file is written. The write runs later on the thread
                 // pool, possibly after the write lock below is released, and is serialized only by
                 // _fileLock.
@@ -181,20 +183,26 @@ namespace Solvonix.Droid
             }
             // _fileLock is static, so commits from every instance write the file one at a time. If
             // the context has been collected, nothing is written.
-            await Task.Run(() => 
+            try
             {
-                if (_context.TryGetTarget(out var context))
+                await Task.Run(() => 
                 {
-                        lock (_fileLock)
-                        {
-                            using (var output = context.OpenFileOutput(STORE_NAME, FileCreationMode.Private))
+                    if (_context.TryGetTarget(out var context))
+                    {
+                            lock (_fileLock)
                             {
-                                _keystoreInstance.Store(output, _password);
+                                using (var output = context.OpenFileOutput(STORE_NAME, FileCreationMode.Private))
+                                {
+                                    _keystoreInstance.Store(output, _password);
+                                }
                             }
-                        }
-                  
-                }
-            });
+                      
+                    }
+                });
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
@@ -207,12 +215,10 @@ namespace Solvonix.Droid
 
         async Task SAL.ISecureStore.RemoveAsync(string key)
         {
-            // The KeyStore alias is deleted only when SecureStorage reports no removal. That
+            // The KeyStore alias is deleted as well as the SecureStorage value. That
             // delete runs on a pool thread because it takes a lock and rewrites the file.
-            if (!Xamarin.Essentials.SecureStorage.Remove(key))
-            {
-                await Task.Run(() => Remove(key));
-            }
+            Xamarin.Essentials.SecureStorage.Remove(key);
+            await Task.Run(() => Remove(key));
         }
     }
 }
