@@ -50,16 +50,18 @@ namespace Solvonix.Droid {
 			get => _photo;
 			set {
 				_photo = value;
+				var photo = value;
 
 				// Decoding runs off the UI thread. Any failure, including a null photo, is
 				// swallowed and leaves the current image in place.
 				System.Threading.Tasks.Task.Run(() =>
 				{
 					try {
-						var bmp = GetPhoto(_photo.Identifier);
+						var bmp = GetPhoto(photo.Identifier);
 
 						ThreadExtensions.InvokeOnUIThread(Context, () => {
-							SetImageBitmap(bmp);
+							if (ReferenceEquals(_photo, photo))
+								SetImageBitmap(bmp);
 						});
 					}
 					catch (Exception ex) {
