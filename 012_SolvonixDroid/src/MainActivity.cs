@@ -329,16 +329,12 @@ namespace Solvonix.Droid
                         _currentTabViewModel = _containerViewModelMap[item.ViewModelType];
                     }
 
-                    // In this check the left side is always typeof(Type), because GetType is
-                    // called on a Type.
-                    if (item.ViewModelType.GetType() == viewModelRequest.ViewModelType)
+                    // In this check the tab's container view model type is compared with the
+                    // requested view model type. EnsureTabSelectedState below selects the match; a
+                    // request that matches no tab (MainViewModel itself) leaves the tabs as they are.
+                    if (item.ViewModelType == viewModelRequest.ViewModelType)
                     {
-                        item.IsSelected = true;
                         selectedTab = item;
-                    }
-                    else
-                    {
-                        item.IsSelected = false;
                     }
                 }
 
