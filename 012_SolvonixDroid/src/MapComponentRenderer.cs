@@ -284,18 +284,18 @@ namespace Solvonix.Droid
 
         protected virtual void RemoveAnnotationFor(object item)
         {
-            // The indexer throws KeyNotFoundException when the item has no marker.
-            var pin = Markers[item];
+            // Does nothing if the item has no marker.
+            if (!Markers.TryGetValue(item, out var pin))
+            {
+                return;
+            }
             pin.Remove();
             Markers.Remove(item);
         }
 
         protected virtual void AddAnnotations(IEnumerable newItems)
         {
-            // The dictionary is cleared with no markers removed from the map, so any marker
-            // already drawn can no longer be looked up or removed.
-            Markers.Clear();
-
+            // Markers already drawn stay tracked, so they can still be looked up or removed.
             foreach (var newItem in newItems)
             {
                 AddAnnotationFor(newItem);
@@ -346,7 +346,12 @@ namespace Solvonix.Droid
         {
             var markerOptions = CreateAnnotation(item);
 
-            // _googleMap must be set first; before OnMapReady this throws.
+            // Before OnMapReady nothing is drawn; OnMapReady reloads all markers.
+            if (_googleMap == null)
+            {
+                return;
+            }
+
             Markers[item] = _googleMap.AddMarker(markerOptions);
         }
 
