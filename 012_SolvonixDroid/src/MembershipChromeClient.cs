@@ -47,7 +47,8 @@ namespace Solvonix.Droid
 
         public override bool OnConsoleMessage(ConsoleMessage consoleMessage)
         {
-            string message = consoleMessage.Message()?.ToString()?.ToLower();
+            string rawMessage = consoleMessage.Message()?.ToString();
+            string message = rawMessage?.ToLower();
             if (!string.IsNullOrEmpty(message))
             {
                 if (message.Contains("scrolling to top"))
@@ -72,7 +73,7 @@ namespace Solvonix.Droid
                 if (message.Contains("vital_care_wallet_card"))
                 {
                     // Not awaited, so any exception from adding the card is not seen here.
-                    HandleWalletRequest(message);
+                    HandleWalletRequest(rawMessage);
                 }
             }
 
@@ -83,7 +84,7 @@ namespace Solvonix.Droid
         {
             // Everything after "querystring:" is used as the pass link; the marker is assumed to
             // be present.
-            var index = data.IndexOf("querystring:") + "querystring:".Length;
+            var index = data.IndexOf("querystring:", System.StringComparison.OrdinalIgnoreCase) + "querystring:".Length;
             var passLink = data.Substring(index);
             await _frag.ViewModel.AddCardToWallet(passLink);
         }
@@ -101,11 +102,16 @@ namespace Solvonix.Droid
 
         private void OnActivityResult(Android.App.Result resultCode, Android.Content.Intent data)
         {
-            // When the result carries no intent, such as after a cancel, the callback is neither
-            // answered nor cleared.
+            // When the result carries no intent, such as after a cancel, the callback is answered
+            // with null and cleared.
             if (data != null)
             {
                 message?.OnReceiveValue(FileChooserParams.ParseResult((int)resultCode, data));
+                message = null;
+            }
+            else
+            {
+                message?.OnReceiveValue(null);
                 message = null;
             }
         }
