@@ -92,7 +92,7 @@ namespace Solvonix.Droid
                 {
                     // Not awaited; the console message is passed on whether or not the wallet
                     // request is published.
-                    HandleWalletRequest(consoleMessageString);
+                    HandleWalletRequest(consoleMessage.Message());
                 }
             }
 
@@ -103,7 +103,7 @@ namespace Solvonix.Droid
         {
             // Without "querystring:" IndexOf gives -1, so the substring starts at offset 11 of the
             // whole message.
-            var dataAfterPrefix = data.Substring(data.IndexOf("querystring:") + "querystring:".Length);
+            var dataAfterPrefix = data.Substring(data.IndexOf("querystring:", System.StringComparison.OrdinalIgnoreCase) + "querystring:".Length);
 
             _messenger?.Publish(new VitalCareMembershipMessage(this, VitalCareMembershipAction.AddCardToWallet, dataAfterPrefix));
         }
@@ -127,8 +127,8 @@ namespace Solvonix.Droid
         {
             if (data != null)
             {
-                // With no intent data the callback is never answered, so a cancelled pick leaves
-                // the page's chooser waiting.
+                // With no intent data the callback is answered with null below, so a cancelled pick
+                // does not leave the page's chooser waiting.
                 if (message == null)
                 {
                     return;
@@ -136,6 +136,11 @@ namespace Solvonix.Droid
 
                 message.OnReceiveValue(Android.Webkit.WebChromeClient.FileChooserParams.ParseResult((int)resultCode, data));
                 // Cleared after use, so the result can reach the page only once.
+                message = null;
+            }
+            else if (message != null)
+            {
+                message.OnReceiveValue(null);
                 message = null;
             }
         }
