@@ -58,6 +58,8 @@ namespace Solvonix.Droid
 
 		protected override void OnAttachedToWindow ()
 		{
+			base.OnAttachedToWindow ();
+
 			// Retrieve last scroll position
 			var lastPosition = GetLastPosition ();
 
@@ -71,7 +73,7 @@ namespace Solvonix.Droid
 
 		protected override void OnDetachedFromWindow ()
 		{
-			
+			base.OnDetachedFromWindow ();
 		}
 
 		public override void OnScrollStateChanged (int state)
