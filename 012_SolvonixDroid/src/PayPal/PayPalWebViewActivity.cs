@@ -20,7 +20,7 @@ namespace Solvonix.Droid.PayPal
         {
             base.OnCreate(savedInstanceState);
 
-            var wv = new WebView(Xamarin.Essentials.Platform.AppContext);
+            var wv = new WebView(this);
 
             SetContentView(wv);
 
