@@ -98,7 +98,7 @@ namespace Solvonix.Droid
         /// </summary>
         protected bool HandlePayPalFinalResponse(IWebResourceRequest request)
         {
-            if (!request.Url.Host.ToLower().Contains("petcoapp"))
+            if (request.Url?.Host == null || !request.Url.Host.ToLower().Contains("petcoapp"))
                 return false;
 
             var ret = new Intent();
