@@ -29,8 +29,8 @@ namespace Solvonix.Droid
 
             _saveItem = menu.FindItem(Resource.Id.save);
 
-            // A named handler is used so OnDestroy can detach it. OnDestroy assumes the menu was
-            // created.
+            // A named handler is used so OnDestroy can detach it. OnDestroy skips this if the menu
+            // was never created.
             _saveItem.ActionView.Click += SaveClicked;
         }
 
@@ -44,7 +44,8 @@ namespace Solvonix.Droid
         {
             base.OnDestroy();
 
-            _saveItem.ActionView.Click -= SaveClicked;
+            if (_saveItem != null)
+                _saveItem.ActionView.Click -= SaveClicked;
         }
     }
 }
