@@ -67,6 +67,7 @@ namespace Solvonix.Droid
         });
       }
 
+      cursor.Close();
       return Task.FromResult(androidImages as IEnumerable<GalleryPhoto>);
     }
 
