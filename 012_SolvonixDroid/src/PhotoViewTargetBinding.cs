@@ -34,10 +34,17 @@ namespace Solvonix.Droid
                 FFImageLoading.Drawables.SelfDisposingBitmapDrawable drawable;
                 // Any URL that starts with "http", in any case, is fetched remotely. Anything else
                 // is treated as a compiled resource name. A null ImageUrl throws here.
-                if (asset.ImageUrl.StartsWith("http", StringComparison.CurrentCultureIgnoreCase))
-                    drawable = await ImageService.Instance.LoadUrl(asset.ImageUrl).AsBitmapDrawableAsync();
-                else
-                    drawable = await ImageService.Instance.LoadCompiledResource(asset.ImageUrl).AsBitmapDrawableAsync();
+                try
+                {
+                    if (asset.ImageUrl.StartsWith("http", StringComparison.CurrentCultureIgnoreCase))
+                        drawable = await ImageService.Instance.LoadUrl(asset.ImageUrl).AsBitmapDrawableAsync();
+                    else
+                        drawable = await ImageService.Instance.LoadCompiledResource(asset.ImageUrl).AsBitmapDrawableAsync();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
 
                 // The bitmap is handed to the view before the drawable is disposed below.
                 _photoView.SetImageBitmap(((BitmapDrawable)drawable).Bitmap);
