@@ -123,7 +123,7 @@ namespace Solvonix.Droid.Platform
             NavigationResult result = NavigationResult.None;
             // The geo URI uses the same coordinates as both position and query so map apps drop a
             // pin there.
-            var geoUri = $"geo:{latitude},{longitude}?q={latitude},{longitude}";
+            var geoUri = FormattableString.Invariant($"geo:{latitude},{longitude}?q={latitude},{longitude}");
 
             var topActivity = Xamarin.Essentials.Platform.CurrentActivity;
 
