@@ -71,11 +71,10 @@ namespace Solvonix.Droid.Platform
             // is null, using empty strings.
             await CheckAndCreateCustomerAsync(customer);
 
-            // With a null request the source is never completed, so the returned task never
-            // finishes.
+            // With a null request no order is created and -1 is returned.
             if (request is null)
             {
-                return await tsc.Task;
+                return -1;
             }
 
             QuaviLia.Core.Instance.Orders.Create(
@@ -109,8 +108,8 @@ namespace Solvonix.Droid.Platform
 
             QuaviLia.Core.Instance.Orders.UpdateCustomerState(quaviliaOrderId, quaviliaCustomerStateAsString, new QuaviLiaFunction2<QuaviLia.Data.Order>((order, error) =>
             {
-                // Success here is judged as no order object and no error text.
-                tsc.SetResult(order is null && error.IsBlank());
+                // Success here is judged as an order object and no error text.
+                tsc.SetResult(order != null && error.IsBlank());
             }));
 
             return await tsc.Task;
@@ -124,8 +123,8 @@ namespace Solvonix.Droid.Platform
 
             QuaviLia.Core.Instance.Orders.UpdateState(quaviliaOrderId, quaviliaOrderStateAsString, new QuaviLiaFunction2<QuaviLia.Data.Order>((order, error) =>
             {
-                // Same success rule as the customer-state update: null order and blank error.
-                tsc.SetResult(order is null && error.IsBlank());
+                // Same success rule as the customer-state update: an order and blank error.
+                tsc.SetResult(order != null && error.IsBlank());
             }));
 
             return await tsc.Task;
