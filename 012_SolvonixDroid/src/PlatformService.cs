@@ -166,11 +166,12 @@ namespace Solvonix.Droid
       try
       {
         var currentActivity = Xamarin.Essentials.Platform.CurrentActivity;
-        // The package URI is attached for every action. The app details screen uses it to pick
+        // The package URI is attached only for the app details screen, which uses it to pick
         // this app.
         var intentData = Uri.FromParts("package", currentActivity.PackageName, null);
 
-        settingsIntent.SetData(intentData);
+        if (settingsIntent.Action == Android.Provider.Settings.ActionApplicationDetailsSettings)
+          settingsIntent.SetData(intentData);
         currentActivity.StartActivity(settingsIntent);
       }
       catch (Exception e)
@@ -232,7 +233,7 @@ namespace Solvonix.Droid
       NavigationResult result = NavigationResult.Failure;
 
       // For 51.5 and -0.12 this gives geo:51.5,-0.12?q=51.5,-0.12, where q marks the point itself.
-      var navigationUrl = $"geo:{latitude},{longitude}?q={latitude},{longitude}";
+      var navigationUrl = FormattableString.Invariant($"geo:{latitude},{longitude}?q={latitude},{longitude}");
       var topActivity = Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity;
 
       try
