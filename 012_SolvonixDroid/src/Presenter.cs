@@ -490,7 +490,7 @@ namespace Solvonix.Droid
                 disposedViewModel.Dispose();
             }
 
-            if (topFragment != null)
+            if (isClosed && topFragment != null)
             {
                 // Detaches the view model from the fragment captured before the pop, so the
                 // fragment no longer references the disposed view model.
@@ -598,6 +598,7 @@ namespace Solvonix.Droid
                     CurrentFragmentManager.PopBackStack();
                 }
 
+                CurrentFragmentManager.ExecutePendingTransactions();
                 BaseFragment.IsClearingBackStack = false;
             }
         }
