@@ -26,7 +26,7 @@ namespace Solvonix.Droid
 
 			info.ImportantForAccessibility = true;
 
-			for (int a = 0; a < info.ActionList.Count; a++)
+			for (int a = info.ActionList.Count - 1; a >= 0; a--)
 			{
 				info.ActionList.RemoveAt(a);
 			}
