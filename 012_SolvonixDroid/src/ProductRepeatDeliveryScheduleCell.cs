@@ -36,7 +36,7 @@ namespace Solvonix.Droid
 			// 4 weeks", where the second text is blank.
 			info.Text = "Delivery schedule: " + SelectedRepeatDeliveryFrequencyTitleText + " " + SelectedRepeatDeliveryFrequencyText;
 
-			for (int a = 0; a < info.ActionList.Count; a++)
+			for (int a = info.ActionList.Count - 1; a >= 0; a--)
 			{
 				info.ActionList.RemoveAt(a);
 			}
