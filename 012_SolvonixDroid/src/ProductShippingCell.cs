@@ -82,7 +82,7 @@ namespace Solvonix.Droid
 			info.Text = ShippingOptionDescription + " shipping option. " + AdditionalDescription + ". Price: " + Price + ".";
 			info.Selected = IsSelected;
 
-            for (int a = 0; a < info.ActionList.Count; a++)
+            for (int a = info.ActionList.Count - 1; a >= 0; a--)
             {
                 info.ActionList.RemoveAt(a);
             }
