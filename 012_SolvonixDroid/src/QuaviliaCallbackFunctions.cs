@@ -60,7 +60,7 @@ namespace Solvonix.Droid
                 T t = null;
                 if (p0 is T instanceOf)
                     t = instanceOf;
-                OnInvoked.Invoke(t, p1, p1?.ToString());
+                OnInvoked.Invoke(t, p1, p2?.ToString());
                 return null;
             }
             catch
