@@ -102,7 +102,7 @@ namespace Solvonix.Droid
 
 			QuaviLia.Core.Instance.Orders.UpdateCustomerState(quaviliaOrderId, customerState, new QuaviliaFunction2<Order>((order, error) =>
 			{
-				if (order == null && string.IsNullOrEmpty(error))
+				if (order != null && string.IsNullOrEmpty(error))
 					tsc.SetResult(true);
 				else
 					tsc.SetResult(false);
@@ -121,7 +121,7 @@ namespace Solvonix.Droid
 
             QuaviLia.Core.Instance.Orders.UpdateState(quaviliaOrderId, orderState, new QuaviliaFunction2<Order>((order, error) =>
             {
-                if (order == null && string.IsNullOrEmpty(error))
+                if (order != null && string.IsNullOrEmpty(error))
                     tsc.SetResult(true);
                 else
                     tsc.SetResult(false);
