@@ -37,7 +37,7 @@ namespace Solvonix.Droid.Renderers
 
         public bool OnDown(MotionEvent e)
         {
-            StartNestedScroll(ScrollAxis.None);
+            StartNestedScroll(ScrollAxis.Vertical | ScrollAxis.Horizontal);
             // Returning false leaves the touch to the base scroll view.
             return false;
         }
