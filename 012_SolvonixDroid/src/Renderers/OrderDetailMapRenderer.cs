@@ -23,6 +23,8 @@ namespace Solvonix.Droid.Renderers
         private readonly Context _context;
         private OrderDetailMap _mapComponent;
         private GoogleMap _nativeMap;
+        private Marker _deliveryPersonMarker;
+        private Marker _destinationMarker;
         private decimal[] _deliveryPersonLocation;
         private decimal[] _destinationLocation;
         private Coordinates _storeLocation;
@@ -60,8 +62,7 @@ namespace Solvonix.Droid.Renderers
             if (e.PropertyName == nameof(component.DeliveryPersonLocation))
             {
                 _deliveryPersonLocation = component.DeliveryPersonLocation;
-                // Each change adds fresh markers without removing the old ones, so repeated
-                // updates leave earlier markers on the map.
+                // Each change redraws the markers, replacing the earlier ones.
                 ZoomToDeliveryLocation();
             }
 
@@ -128,6 +129,8 @@ namespace Solvonix.Droid.Renderers
             try
             {
                 if (_nativeMap.IsNull()) { return; }
+                _deliveryPersonMarker?.Remove();
+                _destinationMarker?.Remove();
                 Marker deliveryPersonMarker = null;
                 Marker destinationMarker = null;
 
@@ -140,6 +143,9 @@ namespace Solvonix.Droid.Renderers
                 {
                     destinationMarker = SetMarker(_nativeMap, _destinationLocation, Resource.Drawable.map_marker_house);
                 }
+
+                _deliveryPersonMarker = deliveryPersonMarker;
+                _destinationMarker = destinationMarker;
 
                 // LatLngBounds.Builder.Build throws when nothing was included, so we return before
                 // building.
