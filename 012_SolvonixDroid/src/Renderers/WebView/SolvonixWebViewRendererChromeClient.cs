@@ -30,8 +30,9 @@ namespace Solvonix.Droid.Renderers.WebView
 
         public override bool OnShowFileChooser(Android.Webkit.WebView webView, IValueCallback filePathCallback, FileChooserParams fileChooserParams)
         {
-            // Only the latest callback is kept; a second chooser replaces the pending one.
-            _message = filePathCallback;
+            // Only the latest callback is kept; a second chooser answers and replaces the pending one.
+            _message?.OnReceiveValue(null);
+            _message = null;
             var intent = fileChooserParams.CreateIntent();
             if (intent == null) { return false; }
             intent.AddCategory(Intent.CategoryOpenable);
@@ -39,13 +40,13 @@ namespace Solvonix.Droid.Renderers.WebView
             {
                 var intentChooser = Intent.CreateChooser(intent, "File Chooser");
                 if (intentChooser == null) { return false; }
+                _message = filePathCallback;
                 mainActivity.StartActivityWithResultCallback(intentChooser, 1, (resultCode, data) =>
                 {
-                    if (data != null && _message != null)
+                    if (_message != null)
                     {
-                        // A cancelled chooser returns null data, so the callback is never answered
-                        // and _message is left set.
-                        _message.OnReceiveValue(FileChooserParams.ParseResult((int)resultCode, data));
+                        // A cancelled chooser returns null data, so the callback is answered with null.
+                        _message.OnReceiveValue(data != null ? FileChooserParams.ParseResult((int)resultCode, data) : null);
                         _message = null;
                     }
                 });
@@ -58,9 +59,10 @@ namespace Solvonix.Droid.Renderers.WebView
         {
             try
             {
-                // The message is lowercased, so every match below and the query string passed on
-                // are lowercase too.
-                var message = consoleMessage?.Message()?.ToLower();
+                // The message is lowercased, so every match below is lowercase too; the query string
+                // passed on is taken from the original text.
+                var rawMessage = consoleMessage?.Message();
+                var message = rawMessage?.ToLower();
                 if (string.IsNullOrEmpty(message)) { return base.OnConsoleMessage(consoleMessage); }
                 _rendererRef.TryGetTarget(out var renderer);
                 // Returning false here skips the base handler, unlike the other exit paths.
@@ -82,10 +84,13 @@ namespace Solvonix.Droid.Renderers.WebView
                                   || renderer.SolvonixWebPageViewModelObject.WebType == WebViewType.ManageStylist
                                   || renderer.SolvonixWebPageViewModelObject.WebType == WebViewType.ManageBoarding)
                     {
-                        // If "querystring:" is absent, IndexOf returns -1 and the substring starts
-                        // at offset 11, which is -1 plus the length of the prefix.
-                        var queryString = message.Substring(message.IndexOf("querystring:") + "querystring:".Length);
-                        renderer.SolvonixWebPageViewModelObject.AddCardToWallet(queryString);
+                        // If "querystring:" is absent, no card is added.
+                        var queryIndex = rawMessage.IndexOf("querystring:", StringComparison.OrdinalIgnoreCase);
+                        if (queryIndex >= 0)
+                        {
+                            var queryString = rawMessage.Substring(queryIndex + "querystring:".Length);
+                            renderer.SolvonixWebPageViewModelObject.AddCardToWallet(queryString);
+                        }
                     }
                 }
                 else if (message.Contains("scroll") && message.Contains("#confirmation"))
