@@ -19,6 +19,7 @@ namespace Solvonix.Droid
     {
         private ISupportIncrementalLoading _loader;
         private Task? _loadingMoreTask;
+        private readonly object _loadingMoreLock = new object();
 
         private bool _showLoadingAnimation;
 
@@ -105,12 +106,15 @@ namespace Solvonix.Droid
             {
                 // We do not want to restart the task when
                 // the task was already running.
-                if (_loadingMoreTask is null || _loadingMoreTask.IsCompleted)
+                lock (_loadingMoreLock)
                 {
-                    _loadingMoreTask = _loader.LoadMoreItemsAsync();
-                }
+                    if (_loadingMoreTask is null || _loadingMoreTask.IsCompleted)
+                    {
+                        _loadingMoreTask = _loader.LoadMoreItemsAsync();
+                    }
 
-                return _loadingMoreTask;
+                    return _loadingMoreTask;
+                }
             }
 
             // With no loader, this returns an already completed task so callers can still await
