@@ -106,7 +106,7 @@ namespace Solvonix.Droid
                     // density. Assigning LayoutParameters requests a new layout, which can fire
                     // this handler again.
                     imageViewParentParams.Height = 216;
-                    imageViewParentParams.Width = e.Left - e.Right;
+                    imageViewParentParams.Width = e.Right - e.Left;
                     
                     LayoutParameters = imageViewParentParams;
             }
