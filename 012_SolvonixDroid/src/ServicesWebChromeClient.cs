@@ -34,7 +34,7 @@ namespace Solvonix.Droid
 
             act.StartActivityWithResultCallback(Intent.CreateChooser(intent, "File Chooser"), ActivityResultCodes.FILE_CHOOSER, delegate (Android.App.Result resultCode, Intent data)
             {
-                if (data != null && message != null)
+                if (message != null)
                 {
                     message.OnReceiveValue(FileChooserParams.ParseResult((int)resultCode, data));
                     message = null;
