@@ -32,6 +32,7 @@ namespace Solvonix.Droid
         protected override bool ShouldShowLogo => true;
         protected override int FragmentId => Resource.Layout.fragment_shop;
         protected override bool EnablePullToRefresh => true;
+        private int _startGeneration;
         /// <summary>
         /// The custom adapter sets the hero image scale type whenever a view holder is created.
         /// </summary>
@@ -56,8 +57,12 @@ namespace Solvonix.Droid
         public override async void OnStart()
         {
             base.OnStart();
+            var generation = ++_startGeneration;
 
             await ViewModel.ReloadIfLocationPermissionChanged();
+
+            if (generation != _startGeneration)
+                return;
 
             ViewModel.StartPollingForStatusUpdates();
         }
@@ -69,6 +74,7 @@ namespace Solvonix.Droid
         public override void OnStop()
         {
             base.OnStop();
+            _startGeneration++;
             ViewModel.StopPollingForStatusUpdates();
         }
 
