@@ -130,6 +130,8 @@ namespace Solvonix.Droid
 
         private ViewGroup ToolTipRootView { get; set; }
 
+        private ViewTreeObserver LayoutObserver { get; set; }
+
         public bool HasPreviousCoupons { get; set; }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -269,8 +271,10 @@ namespace Solvonix.Droid
 
             this.ToolTipRootView.Click -= ToolTipRootView_Click;
             NameAndNumberCancelView.Click -= NameAndNumberCancelView_Click;
-            // This detaches the handler attached in InitProperties.
-            this.PreviousAwardsView.ViewTreeObserver.GlobalLayout -= ViewTreeObserver_GlobalLayout;
+            // This detaches the handlers attached in InitProperties.
+            this.PreviousAwardsView.ViewAttachedToWindow -= PreviousAwardsView_ViewAttachedToWindow;
+            this.PreviousAwardsView.ViewDetachedFromWindow -= PreviousAwardsView_ViewDetachedFromWindow;
+            this.PreviousAwardsView_ViewDetachedFromWindow(null, null);
             // The activity's window outlives this fragment, so pan mode is restored here for the
             // screens that follow.
             Activity.Window.SetSoftInputMode(SoftInput.AdjustPan);
@@ -310,7 +314,23 @@ namespace Solvonix.Droid
             PhoneNumberInput = view.FindViewById(Resource.Id.enrollingPhoneNumInput) as MvxFrameControl;
             NameAndNumberSubmitBtn = view.FindViewById(Resource.Id.enrollingSaveBtn) as Button;
             NameAndNumberCancelView = view.FindViewById(Resource.Id.enrollingCancelView) as FontTextView;
-            this.PreviousAwardsView.ViewTreeObserver.GlobalLayout += ViewTreeObserver_GlobalLayout;
+            this.PreviousAwardsView.ViewAttachedToWindow += PreviousAwardsView_ViewAttachedToWindow;
+            this.PreviousAwardsView.ViewDetachedFromWindow += PreviousAwardsView_ViewDetachedFromWindow;
+        }
+
+        private void PreviousAwardsView_ViewAttachedToWindow(object sender, View.ViewAttachedToWindowEventArgs e)
+        {
+            this.LayoutObserver = this.PreviousAwardsView.ViewTreeObserver;
+            this.LayoutObserver.GlobalLayout += ViewTreeObserver_GlobalLayout;
+        }
+
+        private void PreviousAwardsView_ViewDetachedFromWindow(object sender, View.ViewDetachedFromWindowEventArgs e)
+        {
+            if (this.LayoutObserver != null && this.LayoutObserver.IsAlive)
+            {
+                this.LayoutObserver.GlobalLayout -= ViewTreeObserver_GlobalLayout;
+            }
+            this.LayoutObserver = null;
         }
         // hacking swip view to end earlier
         private void ViewTreeObserver_GlobalLayout(object sender, EventArgs e)

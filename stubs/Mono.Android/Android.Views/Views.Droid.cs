@@ -132,8 +132,10 @@ namespace Android.Views
 		public event EventHandler<LayoutChangeEventArgs>? LayoutChange;
 		public event EventHandler<ScrollChangeEventArgs>? ScrollChange;
 		public event EventHandler<KeyEventArgs>? KeyPress;
-		public event EventHandler? ViewAttachedToWindow;
-		public event EventHandler? ViewDetachedFromWindow;
+		public event EventHandler<ViewAttachedToWindowEventArgs>? ViewAttachedToWindow;
+		public event EventHandler<ViewDetachedFromWindowEventArgs>? ViewDetachedFromWindow;
+		public class ViewAttachedToWindowEventArgs : EventArgs { }
+		public class ViewDetachedFromWindowEventArgs : EventArgs { }
 
 		IOnClickListener? clickListener;
 		public virtual void SetOnClickListener (IOnClickListener? l) => clickListener = l;
@@ -225,8 +227,8 @@ namespace Android.Views
 		public virtual void Draw (Canvas canvas) => OnDraw (canvas);
 		protected virtual void DispatchDraw (Canvas canvas) { }
 		protected virtual void OnSizeChanged (int w, int h, int oldw, int oldh) { }
-		protected virtual void OnAttachedToWindow () => ViewAttachedToWindow?.Invoke (this, EventArgs.Empty);
-		protected virtual void OnDetachedFromWindow () => ViewDetachedFromWindow?.Invoke (this, EventArgs.Empty);
+		protected virtual void OnAttachedToWindow () => ViewAttachedToWindow?.Invoke (this, new ViewAttachedToWindowEventArgs ());
+		protected virtual void OnDetachedFromWindow () => ViewDetachedFromWindow?.Invoke (this, new ViewDetachedFromWindowEventArgs ());
 		protected virtual void OnFocusChanged (bool gainFocus, [GeneratedEnum] FocusSearchDirection direction, Rect? previouslyFocusedRect) { }
 		protected virtual void OnVisibilityChanged (View changedView, [GeneratedEnum] ViewStates visibility) { }
 		protected virtual void OnScrollChanged (int l, int t, int oldl, int oldt) { }
