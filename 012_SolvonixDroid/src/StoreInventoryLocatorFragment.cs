@@ -157,6 +157,7 @@ namespace Solvonix.Droid
             // Tags match tab positions (map 0, list 1), so the saved tag doubles as the index.
             // This restores the last tab after the view is recreated.
             _tablLayout.GetTabAt(_selectedTab).Select();
+            SelectTab(_selectedTab);
 
             this.CreateBinding(this).For(v => v.IsLocationEnabled).To((StoreLocatorViewModel vm) => vm.IsLocationEnabled).Apply();
             this.CreateBinding(this).For(v => v.SearchText).To((StoreLocatorViewModel vm) => vm.SearchText).Apply();
@@ -311,11 +312,6 @@ namespace Solvonix.Droid
 
         public void UpdateNaveBar()
         {
-            if (!ShowsBackButton)
-            {
-                return;
-            }
-
             Activity.InvalidateOptionsMenu();
         }
 
