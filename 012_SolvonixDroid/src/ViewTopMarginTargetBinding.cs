@@ -36,7 +36,7 @@ namespace Solvonix.Droid
             // the view lay out again.
             if (view.LayoutParameters is ViewGroup.MarginLayoutParams layoutParams)
             {
-                layoutParams.TopMargin = 0;
+                layoutParams.TopMargin = (int)value;
                 view.LayoutParameters = layoutParams;
             }
             else
