@@ -48,14 +48,15 @@ namespace Solvonix.Droid
         {
             var shouldOverrideUrlLoading = base.ShouldOverrideUrlLoading(view, request);
 
-            var url = request.Url.ToString().ToLower();
+            var originalUrl = request.Url.ToString();
+            var url = originalUrl.ToLower();
 
             if (url == null) { return false; }
 
             if (url.StartsWith("mailto:"))
             {
                 var activity = MainActivity.Instance;
-                var mailTo = MailTo.Parse(url);
+                var mailTo = MailTo.Parse("mailto:" + originalUrl.Substring("mailto:".Length));
                 var i = NewEmailIntent(activity, mailTo.To, mailTo.Subject, mailTo.Body, mailTo.Cc);
                 activity.StartActivity(i);
                 return true;
@@ -69,13 +70,13 @@ namespace Solvonix.Droid
 
             if (url.StartsWith("sms:"))
             {
-                _frag.sendSMS(url);
+                _frag.sendSMS(originalUrl);
                 return true;
             }
 
             if (url.Contains("solvonix_modal=1"))
             {
-                _frag.OpenUrlExternally(url);
+                _frag.OpenUrlExternally(originalUrl);
                 return true;
             }
 
