@@ -174,7 +174,7 @@ namespace Solvonix.Droid
 
                 // Unlike the other methods this uses the current view model for the tag, which is
                 // null if the request carried no instance.
-                LoadErrorPage(mvxViewModel.ToString());
+                LoadErrorPage(mvxViewModel?.ToString());
             }
 
             return (MvxViewModel)mvxViewModel;
