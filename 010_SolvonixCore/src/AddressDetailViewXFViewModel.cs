@@ -611,7 +611,7 @@ namespace Solvonix.Core
             // Waits 500 ms after the suggestions screen returns, before the fields are refilled
             // and the save runs again.
             await Task.Delay(500);
-            OnLocationSuggestionSelected(result);
+            await OnLocationSuggestionSelected(result);
         }
 
         private Task OnAddressPickerSelected(ShippingAddrress address)
