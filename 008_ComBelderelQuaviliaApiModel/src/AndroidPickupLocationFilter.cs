@@ -67,7 +67,8 @@ namespace Com.Belderel.Quavilia.Api.Model {
 			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [4];
 			__args [0] = new JniArgumentValue (proximityToSite);
 			__args [1] = new JniArgumentValue ((intervalSeconds == null) ? IntPtr.Zero : ((global::Java.Lang.Object) intervalSeconds).Handle);
-			__args [2] = new JniArgumentValue (JNIEnv.NewString (priority));
+			var native_priority = JNIEnv.NewString (priority);
+			__args [2] = new JniArgumentValue (native_priority);
 			__args [3] = new JniArgumentValue ((smallestDisplacement == null) ? IntPtr.Zero : ((global::Java.Lang.Object) smallestDisplacement).Handle);
 			try {
 				var __r = _members.InstanceMethods.StartCreateInstance ("(ILjava/lang/Float;Ljava/lang/String;Ljava/lang/Float;)V", GetType (), __args);
@@ -83,7 +84,7 @@ namespace Com.Belderel.Quavilia.Api.Model {
 				global::System.GC.KeepAlive (smallestDisplacement);
 				// Only the string reference was created here, so only it is freed. The Float
 				// handles belong to their own wrappers.
-				JNIEnv.DeleteLocalRef (__args [2].Reference);
+				JNIEnv.DeleteLocalRef (native_priority);
 			}
 		}
 
