@@ -57,14 +57,14 @@ namespace Solvonix.DataObjects
 		/// </summary> 
 		/// <param name="fieldId">Field in shipping method to check.</param>
 		public bool HasBopusItems(string fieldId = _bopusShippingMethodName)
-			=> Shipments.Any(s => s.ShippingMethod != null && s.ShippingMethod.Id.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase));
+			=> Shipments.Any(s => s.ShippingMethod != null && s.ShippingMethod.Id?.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase) == true);
 
 		/// <summary>
 		/// Checks to see if cart has any items that aren't BOPUS
 		/// </summary>
 		/// <param name="fieldId">Field in shipping method to check.</param>
 		public bool HasAnyNonBopusItems(string fieldId = _bopusShippingMethodName)
-			=> Shipments.Any(s => s.ShippingMethod?.Id.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase) == false);
+			=> Shipments.Any(s => s.ShippingMethod?.Id?.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase) == false);
 
 		public bool HasCompleteCareOneTimePurchase { get; set; }
 
