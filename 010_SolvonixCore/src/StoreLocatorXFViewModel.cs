@@ -445,9 +445,11 @@ namespace Solvonix.Core
                         Suggestions = suggestions.ToList(),
                         Source = LocationSuggestionSource.StoreLocator
                     };
-                    // The search continues with whatever the picker returns.
+                    // The search continues with whatever the picker returns; leaving it with back
+                    // returns nothing and the search ends.
                     var selectedSuggestion = await NavigationService.Navigate<LocationSuggestionsViewModel, LocationSuggestionParamter, LocationSuggestionResult>(navigationParameter);
-                    OnLocationSuggestionSelected(selectedSuggestion);
+                    if (selectedSuggestion != null)
+                        OnLocationSuggestionSelected(selectedSuggestion);
                 }
                 else if (googleGeocodeResults?.Count == 1)
                 {
