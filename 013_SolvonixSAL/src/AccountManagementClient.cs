@@ -89,9 +89,9 @@ namespace Solvonix.SAL
 
             var response = await Client.RequestAsync<User>(request);
 
-            // Pets is never null on the returned user; an empty list takes its place. This assumes
-            // response.Data itself is not null.
-            if (response.Data.Pets == null)
+            // Pets is never null on the returned user; an empty list takes its place. No user
+            // record is returned as null.
+            if (response.Data != null && response.Data.Pets == null)
             {
                 response.Data.Pets = new List<Pet>();
             }
