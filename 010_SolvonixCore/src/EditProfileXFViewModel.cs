@@ -99,9 +99,7 @@ namespace Solvonix.Core
             SubscribeForMessage<UserChangedMessage>(OnUserChanged);
             SubscribeForMessage<AddressSelectedMessage>(OnAddressSelected);
 
-            // UserChangedMessage is subscribed to a second time here, so the first such message
-            // reaches OnUserChanged through both subscriptions.
-            SubscribeForMessage<UserChangedMessage>(OnUserChanged);
+            SubscribeForMessage<AddressUpdatedMessage>(HandlePalsAddressChange);
 
             PalsAddressAccessibilityText = "Pals Address edit button";
         }
