@@ -298,7 +298,7 @@ namespace Solvonix.Core
                     return;
                 }
 
-                GroomingUrl = uri.ToString() + "&channel=mobile";
+                GroomingUrl = uri.ToString() + (uri.Query.Length > 1 ? "&" : "?") + "channel=mobile";
             }
         }
 
