@@ -152,6 +152,17 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
+        public async Task AnAppStoreLinkWithoutAPageSuffixOpensTheStoreItNames()
+        {
+            var host = await ShopApp.StartAsync();
+            var context = Android.App.Application.Context;
+            context.StartActivity(new Android.Content.Intent(context, typeof(Solvonix.Droid.MainActivity))
+                { Action = Android.Content.Intent.ActionView, Data = Android.Net.Uri.Parse("https://www.solvonix.com/app/store/mission-valley-1002") });
+            host.RunUntil(() => host.Find<StoreDetailXFViewModel>() != null);
+            Assert.Equal("Solvonix Mission Valley", host.Find<StoreDetailXFViewModel>().ViewTitle);
+        }
+
+        [Fact]
         public async Task AHospitalVisitOpensForTheHospitalChosenInItsLocator()
         {
             var host = await ShopApp.StartAsync();
