@@ -141,8 +141,8 @@ namespace Solvonix.Core
             // March, 2020".
             BirthdayText = Parameter.Pet.Birthday != null ? "Birthdate: " + Parameter.Pet.Birthday.Value.ToString("MMMMM, yyyy") : string.Empty;
             VetName = Parameter.Pet.VetName;
-            // VetPhone must be non-null here, otherwise reading Number throws.
-            VetPhone = Parameter.Pet.VetPhone.Number;
+            // VetPhone may be null, in which case no number is shown.
+            VetPhone = Parameter.Pet.VetPhone?.Number;
 
             PetName = Parameter.Pet.Name;
             
