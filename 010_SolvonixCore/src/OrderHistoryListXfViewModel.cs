@@ -149,13 +149,12 @@ namespace Solvonix.Core
 
 				CanLoadMoreItems = PagingInfo.UpdatePageModel(response.TotalResults, response.ItemCount);
 				ShowLoadingAnimation = false;
-				// IsRetrievingOrders is cleared only here and in the empty-page branch below; a
-				// null response leaves it set.
+				// IsRetrievingOrders is cleared here and, for an empty or missing page, in the
+				// branch below.
 				IsRetrievingOrders = false;
 
 			}
-
-			if (response != null && response.Results?.Count == 0)
+			else
 			{
 				ShowLoadingAnimation = false;
 				IsRetrievingOrders = false;
