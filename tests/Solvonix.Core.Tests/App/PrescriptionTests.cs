@@ -66,5 +66,30 @@ namespace Solvonix.Core.Tests.App
             host.RunUntilIdle();
             Assert.True(host.Find<CartViewModel>().ListItems.OfType<CartItemCellViewModel>().Single().IsRx);
         }
+
+        [Fact]
+        public async Task AGuestChangesTheClinicChosenThroughTheClinicSearch()
+        {
+            var host = await ShopApp.StartAsync();
+            host.Find<ShopViewModel>().OnProductListingSelectedCommand.Execute("1013");
+            host.RunUntilIdle();
+            host.Find<ProductDetailViewModel>().AddToCartCommand.Execute(null);
+            host.RunUntilIdle();
+            var review = host.Find<RxInfoMainViewModel>();
+            review.ItemSelectedCommand.Execute(review.ListItems.OfType<IconDetailNavigationCellViewModel>().Single(c => c.ViewModelDestination == typeof(RxInfoVetSearchViewModel)));
+            host.RunUntilIdle();
+            var search = host.Find<RxInfoVetSearchViewModel>();
+            search.SearchText = "Harbor";
+            search.FindClinicsCommand.Execute(null);
+            host.RunUntilIdle();
+            search.ItemSelectedCommand.Execute(search.ListItems.OfType<IconDetailNavigationCellViewModel>().Single());
+            host.RunUntilIdle();
+
+            // The chosen clinic's row opens the clinic search again, as a guest has no saved vets.
+            review.ItemSelectedCommand.Execute(review.ListItems.OfType<RxVetClinicCellViewModel>().Single());
+            host.RunUntilIdle();
+            Assert.NotSame(search, host.Find<RxInfoVetSearchViewModel>());
+            Assert.Null(host.Find<VetListViewModel>());
+        }
     }
 }

@@ -93,6 +93,23 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
+        public async Task SuggestionsFollowTheLastLetterTypedWhileAnEarlierLookupRuns()
+        {
+            var host = await ShopApp.StartAsync();
+            host.Find<ShopViewModel>().ShowSearchCommand.Execute(null);
+            host.RunUntilIdle();
+            var search = host.Find<SearchViewModel>();
+            var field = SearchField<SearchFragment>();
+            // The "t" is typed while the suggestions for "ca" (which name the brand VetCare) are still on their way.
+            field.SetQuery("ca", false);
+            field.SetQuery("cat", false);
+            host.RunUntilIdle();
+            var titles = search.ListItems.SelectMany(g => g).OfType<SearchSuggestionCellViewModel>().Select(s => s.Title).ToList();
+            Assert.Contains("Cat Food", titles);
+            Assert.DoesNotContain("VetCare", titles);
+        }
+
+        [Fact]
         public async Task ABarcodeTypedInOpensItsProductAndAnUnknownOneShowsNoResults()
         {
             var host = await ShopApp.StartAsync();
