@@ -91,5 +91,36 @@ namespace Solvonix.Core.Tests.App
             Assert.NotSame(search, host.Find<RxInfoVetSearchViewModel>());
             Assert.Null(host.Find<VetListViewModel>());
         }
+
+        [Fact]
+        public async Task AMedicationGivenOnThePrescriptionFormIsSavedForAPetWithoutAllergies()
+        {
+            var host = await ShopApp.StartAsync();
+            PetsTests.SignIn(host);
+            host.Find<MainViewModel>().ShowShopCommand.Execute(true);
+            host.RunUntilIdle();
+            host.Find<ShopViewModel>().OnProductListingSelectedCommand.Execute("1013");
+            host.RunUntilIdle();
+            host.Find<ProductDetailViewModel>().AddToCartCommand.Execute(null);
+            host.RunUntilIdle();
+
+            var review = host.Find<RxInfoMainViewModel>();
+            review.ListItems.OfType<RxAddEditPetCellViewModel>().Single().ToggleCommand.Execute(null);
+            review.ListItems.OfType<RxSmallPetInfoCellViewModel>().Single(c => c.Parameter.Pet.Name == "Mittens").EditCommand.Execute(null);
+            host.RunUntilIdle();
+            var pet = host.Find<EditPetProfileXFViewModel>();
+            pet.ExactWeightEntry.Value = "9";
+            pet.MedicationsToggledCommand.Execute(null);
+            host.RunUntilIdle();
+            var medications = host.Find<MultiSelectCheckBoxListViewModel>();
+            medications.ListItems.OfType<SmallCheckBoxCellViewModel>().Single(c => c.Title == "Flea and tick").SelectionChangedCommand.Execute(null);
+            medications.SaveCommand.Execute(null);
+            host.RunUntilIdle();
+            pet.SaveCommand.Execute(null);
+            host.RunUntilIdle();
+
+            var mittens = ShopApp.Server.UserByEmail("jane@example.com").Pets.Single(p => p["id"].ToString() == "PET-2");
+            Assert.Equal("Flea and tick", mittens["medicationsList"].ToString());
+        }
     }
 }
