@@ -142,7 +142,7 @@ namespace Solvonix.Droid
             _yearPicker.SetOnValueChangedListener(new YearPickerListener(WalletDatePicker.Year, oExpirationCellViewModel));
             // Pushes the initial year to the view model so it matches the wheel before the user
             // scrolls.
-            oExpirationCellViewModel.SetYear(year);
+            oExpirationCellViewModel.SetYear(_yearPicker.Value);
 
             if (!InfiniteScroll)
             {
