@@ -142,10 +142,11 @@ namespace Solvonix.Droid
 
             this._searchField.SetOnEditorActionListener(this);
 
-            // The listener is registered before Select, so restoring the tab runs SelectTab and
-            // sets visibility.
+            // The map tab is already selected as the first tab added, so selecting it again only
+            // reselects it; SelectTab is called as well, so the restored tab always sets visibility.
             _tablLayout.AddOnTabSelectedListener(this);
             _tablLayout.GetTabAt(_selectedTab).Select();
+            SelectTab(_selectedTab);
 
             this.CreateBinding(this)
                 .For(p => p.IsLocationEnabled)
