@@ -34,7 +34,8 @@ namespace Solvonix.Droid
         {
             var shouldOverrideUrlLoading = base.ShouldOverrideUrlLoading(view, request);
 
-            var url = request.Url.ToString().ToLower();
+            var originalUrl = request.Url.ToString();
+            var url = originalUrl.ToLower();
 
             if (url == null) { return false; }
 
@@ -52,7 +53,7 @@ namespace Solvonix.Droid
 
             if (url.StartsWith("sms:"))
             {
-                _frag.sendSMS(url);
+                _frag.sendSMS(originalUrl);
                 return true;
             }
 
@@ -84,7 +85,7 @@ namespace Solvonix.Droid
 
             if (url.Contains("dog-training-terms-conditions"))
             {
-                _frag.ViewModel.OpenUrl(url);
+                _frag.ViewModel.OpenUrl(originalUrl);
                 return true;
             }
 
