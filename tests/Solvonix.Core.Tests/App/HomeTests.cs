@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Solvonix.Core.Tests.SAL;
@@ -88,6 +89,51 @@ namespace Solvonix.Core.Tests.App
             var detail = host.Find<WholeHealthCategoryDetailListViewModel>();
             Assert.Equal("Nutrition", detail.ListItems.OfType<WholeHealthCategoryDetailCellViewModel>().Single().Category);
             Assert.Equal(checks.Single(c => c.Check.Category == "Nutrition").Check.HasRecommendations, detail.ListItems.OfType<WholeHealthRecommendationCellViewModel>().Any());
+        }
+
+        [Fact]
+        public async Task AFoodFinderLinkToTheShopSiteOpensAsWritten()
+        {
+            var host = await ShopApp.StartAsync();
+            var care = SignInFromTheCareTab(host);
+            ShowPet(host, care, 1);
+            Button(care, "Find the right food").ActionCommand.Execute(null);
+            host.RunUntilIdle();
+            var activity = (AndroidX.Fragment.App.FragmentActivity)MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity;
+            IEnumerable<AndroidX.Fragment.App.Fragment> In(AndroidX.Fragment.App.FragmentManager m) => m.Fragments.SelectMany(f => In(f.ChildFragmentManager).Prepend(f));
+            var coach = In(activity.SupportFragmentManager).OfType<Solvonix.Droid.FoodCoachWebViewFragment>().Single();
+            var opened = new List<string>();
+            void Started(Android.Content.Context context, Android.Content.Intent intent)
+            {
+                if (intent.Action == Android.Content.Intent.ActionView)
+                    opened.Add(intent.DataString);
+            }
+
+            // The user taps a link of the page to a page of the shop's site.
+            const string link = "https://www.solvonix.com/Gift-Cards/Redeem?Code=Xy7Qp";
+            Android.Content.Context.ActivityStarted += Started;
+            try
+            {
+                coach._webView.WebViewClient.ShouldOverrideUrlLoading(coach._webView, new Tap(link));
+                host.RunUntilIdle();
+            }
+            finally
+            {
+                Android.Content.Context.ActivityStarted -= Started;
+            }
+            Assert.Equal(new[] { link }, opened);
+        }
+
+        /// <summary>What the web view hands its client when the user taps a link.</summary>
+        class Tap : Java.Lang.Object, Android.Webkit.IWebResourceRequest
+        {
+            public Tap(string url) => Url = Android.Net.Uri.Parse(url);
+            public Android.Net.Uri Url { get; }
+            public string Method => "GET";
+            public bool IsForMainFrame => true;
+            public bool HasGesture => true;
+            public bool IsRedirect => false;
+            public IDictionary<string, string> RequestHeaders => new Dictionary<string, string>();
         }
 
         [Fact]
