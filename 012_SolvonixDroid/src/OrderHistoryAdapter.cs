@@ -40,6 +40,7 @@ namespace Solvonix.Droid
         /// start.
         /// </summary>
         Task _loadingMoreTask; // A task that is currently loading more, will be null if we're not loading again
+        readonly object _loadingMoreLock = new object();
 
 
         /// <summary>
@@ -118,12 +119,15 @@ namespace Solvonix.Droid
                 return Task.FromResult(0);
 
             // Start a new load only if none is currently running
-            if(_loadingMoreTask?.IsCompleted ?? true)
+            lock (_loadingMoreLock)
             {
-                _loadingMoreTask = loader.LoadMoreItemsAsync();
-            }
+                if(_loadingMoreTask?.IsCompleted ?? true)
+                {
+                    _loadingMoreTask = loader.LoadMoreItemsAsync();
+                }
 
-            return _loadingMoreTask;
+                return _loadingMoreTask;
+            }
         }
 
         #endregion
