@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using MvvmCross;
+using MvvmCross.Platforms.Android;
 using Solvonix.Core.Tests.SAL;
 using Solvonix.DataObjects;
 using Solvonix.Host;
@@ -156,6 +158,23 @@ namespace Solvonix.Core.Tests.App
             var sent = Assert.Single(ShopApp.Server.Feedback);
             Assert.Equal("Love the reminders", sent["comment"].ToString());
             Assert.True((bool)sent["positive"]);
+        }
+
+        [Fact]
+        public async Task BackOnTheCareTabAfterSigningInThereGoesToTheShop()
+        {
+            var host = await ShopApp.StartAsync();
+            SignInFromTheCareTab(host);
+            // Jane's curbside status comes up over the tab after she signs in: she closes it.
+            host.Find<CurbsideStatusViewModel>()?.CloseCommand.Execute(null);
+            host.RunUntilIdle();
+            var shown = host.Shown.Count;
+
+            // Android's Back button on the care tab.
+            var main = (Solvonix.Droid.MainActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            main.OnBackPressed();
+            host.RunUntilIdle();
+            Assert.IsType<ShopViewModel>(host.Shown.Skip(shown).Last());
         }
 
         static CompleteCareViewModel SignInFromTheCareTab(AndroidHost host, bool guestCell = false)
