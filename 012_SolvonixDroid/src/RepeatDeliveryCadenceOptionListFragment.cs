@@ -78,8 +78,7 @@ namespace Solvonix.Droid
 			inflater.Inflate(Resource.Menu.menu_save_data, menu);
 			_saveItem = menu.FindItem(Resource.Id.save_data);
 			
-            // This is detached in OnDestroy, which assumes the menu was created before the
-            // fragment is destroyed.
+            // This is detached in OnDestroy, which skips it if the menu was never created.
             _saveItem.ActionView.Click += SaveClicked;
 		}
 
@@ -91,7 +90,8 @@ namespace Solvonix.Droid
 		public override void OnDestroy()
 		{
 			base.OnDestroy();
-			_saveItem.ActionView.Click -= SaveClicked;
+			if (_saveItem != null)
+				_saveItem.ActionView.Click -= SaveClicked;
 		}
 	}
 }
