@@ -107,7 +107,8 @@ namespace Solvonix.Droid
         public override void OnDestroy()
 		{
 			base.OnDestroy();
-			_saveItem.ActionView.Click -= SaveClicked;
+			if (_saveItem != null)
+				_saveItem.ActionView.Click -= SaveClicked;
 		}
 
         public bool OnQueryTextChange(string newText)
