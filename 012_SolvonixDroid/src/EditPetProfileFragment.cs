@@ -142,7 +142,8 @@ namespace Solvonix.Droid
             base.OnDestroy();
 
             // Only SaveClicked is detached here; SaveOrSkipClicked is not.
-            _menuItem.ActionView.Click -= this.SaveClicked;
+            if (_menuItem != null)
+                _menuItem.ActionView.Click -= this.SaveClicked;
 
             this.Activity.Window.SetSoftInputMode(SoftInput.AdjustPan);
         }
