@@ -48,7 +48,8 @@ namespace Solvonix.Droid
         {
             base.OnDestroy();
 
-            _saveItem.ActionView.Click -= SaveClicked;
+            if (_saveItem != null)
+                _saveItem.ActionView.Click -= SaveClicked;
 
             // Leaves the window in pan mode for the screens that follow.
             this.Activity.Window.SetSoftInputMode(SoftInput.AdjustPan);
