@@ -34,8 +34,8 @@ namespace Solvonix.Droid
 
             _saveItem = menu.FindItem(Resource.Id.save);
 
-            // A named handler is used so OnDestroy can detach it. OnDestroy relies on the menu
-            // having been created first.
+            // A named handler is used so OnDestroy can detach it. OnDestroy skips this if the menu
+            // was never created.
             _saveItem.ActionView.Click += SaveClicked;
         }
 
@@ -50,7 +50,8 @@ namespace Solvonix.Droid
         {
             base.OnDestroy();
 
-            _saveItem.ActionView.Click -= SaveClicked;
+            if (_saveItem != null)
+                _saveItem.ActionView.Click -= SaveClicked;
 
         }
     }
