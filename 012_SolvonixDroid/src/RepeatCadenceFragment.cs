@@ -43,7 +43,8 @@ namespace Solvonix.Droid
         public override void OnDestroy()
         {
             base.OnDestroy();
-            _saveItem.ActionView.Click -= SaveClicked;
+            if (_saveItem != null)
+                _saveItem.ActionView.Click -= SaveClicked;
         }
     }
 }
