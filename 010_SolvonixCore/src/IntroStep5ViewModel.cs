@@ -312,7 +312,7 @@ namespace Solvonix.Core
                     break;
                 default:
                     NavigationService.Navigate(typeof(HelpViewModel));
-                    break;
+                    return;
             }
 
            NavigationService.Navigate<TermsAndConditionsViewModel, TermsAndConditionsParameter>(new TermsAndConditionsParameter(title, url));
