@@ -776,11 +776,11 @@ namespace Solvonix.Core
 
             if (result != null)
             {
-                OnLocationSuggestionSelected(result);
+                await OnLocationSuggestionSelected(result);
             }
         }
 
-        private void OnLocationSuggestionSelected(LocationSuggestionResult message)
+        private async Task OnLocationSuggestionSelected(LocationSuggestionResult message)
         {
             this.IsBusy = true;
             UnsubscribeFromMessage(_locationSuggestionSubTag);
@@ -797,7 +797,7 @@ namespace Solvonix.Core
             // Only the address entries are refilled. Name and phone entries keep what the user
             // typed.
             FillInContactInfo(false, true, null, message.SelectedShippingAddress);
-            DoSaveContactInfoAsync(false, true);
+            await DoSaveContactInfoAsync(false, true);
             IsBusy = false;
         }
 
