@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using MvvmCross;
+using MvvmCross.Platforms.Android;
 using Solvonix.Core.Tests.SAL;
 using Solvonix.DataObjects;
 using Solvonix.Host;
@@ -91,6 +94,51 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
+        public async Task AFoodFinderLinkToTheShopSiteOpensAsWritten()
+        {
+            var host = await ShopApp.StartAsync();
+            var care = SignInFromTheCareTab(host);
+            ShowPet(host, care, 1);
+            Button(care, "Find the right food").ActionCommand.Execute(null);
+            host.RunUntilIdle();
+            var activity = (AndroidX.Fragment.App.FragmentActivity)MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity;
+            IEnumerable<AndroidX.Fragment.App.Fragment> In(AndroidX.Fragment.App.FragmentManager m) => m.Fragments.SelectMany(f => In(f.ChildFragmentManager).Prepend(f));
+            var coach = In(activity.SupportFragmentManager).OfType<Solvonix.Droid.FoodCoachWebViewFragment>().Single();
+            var opened = new List<string>();
+            void Started(Android.Content.Context context, Android.Content.Intent intent)
+            {
+                if (intent.Action == Android.Content.Intent.ActionView)
+                    opened.Add(intent.DataString);
+            }
+
+            // The user taps a link of the page to a page of the shop's site.
+            const string link = "https://www.solvonix.com/Gift-Cards/Redeem?Code=Xy7Qp";
+            Android.Content.Context.ActivityStarted += Started;
+            try
+            {
+                coach._webView.WebViewClient.ShouldOverrideUrlLoading(coach._webView, new Tap(link));
+                host.RunUntilIdle();
+            }
+            finally
+            {
+                Android.Content.Context.ActivityStarted -= Started;
+            }
+            Assert.Equal(new[] { link }, opened);
+        }
+
+        /// <summary>What the web view hands its client when the user taps a link.</summary>
+        class Tap : Java.Lang.Object, Android.Webkit.IWebResourceRequest
+        {
+            public Tap(string url) => Url = Android.Net.Uri.Parse(url);
+            public Android.Net.Uri Url { get; }
+            public string Method => "GET";
+            public bool IsForMainFrame => true;
+            public bool HasGesture => true;
+            public bool IsRedirect => false;
+            public IDictionary<string, string> RequestHeaders => new Dictionary<string, string>();
+        }
+
+        [Fact]
         public async Task FeedbackWithAnEmptyCommentIsRefused()
         {
             var host = await ShopApp.StartAsync();
@@ -110,6 +158,23 @@ namespace Solvonix.Core.Tests.App
             var sent = Assert.Single(ShopApp.Server.Feedback);
             Assert.Equal("Love the reminders", sent["comment"].ToString());
             Assert.True((bool)sent["positive"]);
+        }
+
+        [Fact]
+        public async Task BackOnTheCareTabAfterSigningInThereGoesToTheShop()
+        {
+            var host = await ShopApp.StartAsync();
+            SignInFromTheCareTab(host);
+            // Jane's curbside status comes up over the tab after she signs in: she closes it.
+            host.Find<CurbsideStatusViewModel>()?.CloseCommand.Execute(null);
+            host.RunUntilIdle();
+            var shown = host.Shown.Count;
+
+            // Android's Back button on the care tab.
+            var main = (Solvonix.Droid.MainActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
+            main.OnBackPressed();
+            host.RunUntilIdle();
+            Assert.IsType<ShopViewModel>(host.Shown.Skip(shown).Last());
         }
 
         static CompleteCareViewModel SignInFromTheCareTab(AndroidHost host, bool guestCell = false)
