@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Http;
 using Solvonix.DataObjects;
 
@@ -31,10 +32,10 @@ namespace Solvonix.SAL
         {
             if (coordinates == null)
                 return;
-            // ToString uses the current culture, so the decimal separator can differ between
+            // ToString uses the invariant culture, so the decimal separator is the same on all
             // devices.
-            RequestUtils.AppendQueryParameter(uriBuilder, "lat", coordinates.Latitude.ToString());
-            RequestUtils.AppendQueryParameter(uriBuilder, "lng", coordinates.Longitude.ToString());
+            RequestUtils.AppendQueryParameter(uriBuilder, "lat", coordinates.Latitude.ToString(CultureInfo.InvariantCulture));
+            RequestUtils.AppendQueryParameter(uriBuilder, "lng", coordinates.Longitude.ToString(CultureInfo.InvariantCulture));
         }
     }
 }
