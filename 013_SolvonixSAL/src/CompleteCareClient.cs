@@ -1,6 +1,7 @@
 using Solvonix.DataObjects;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -40,8 +41,8 @@ namespace Solvonix.SAL
         {
             var builder = new UriBuilder(Client.BaseUrl);
             builder.AppendUrlSegment("v3");
-            string longitude = coordinates != null ? coordinates.Longitude.ToString() : "0";
-            string latitude = coordinates != null ? coordinates.Latitude.ToString() : "0";
+            string longitude = coordinates != null ? coordinates.Longitude.ToString(CultureInfo.InvariantCulture) : "0";
+            string latitude = coordinates != null ? coordinates.Latitude.ToString(CultureInfo.InvariantCulture) : "0";
             builder.AppendQueryParameter("lat", latitude);
             builder.AppendQueryParameter("lng", longitude);
             var request = new HttpRequestMessage(HttpMethod.Get, builder.Uri);
