@@ -1,6 +1,7 @@
 using Solvonix.DataObjects;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -36,12 +37,12 @@ namespace Solvonix.SAL
 
 			if (latitude.HasValue)
 			{
-				builder.AppendQueryParameter("lat", latitude.Value.ToString());
+				builder.AppendQueryParameter("lat", latitude.Value.ToString(CultureInfo.InvariantCulture));
 			}
 
 			if (logitude.HasValue)
 			{
-				builder.AppendQueryParameter("lng", logitude.Value.ToString());
+				builder.AppendQueryParameter("lng", logitude.Value.ToString(CultureInfo.InvariantCulture));
 			}
 
 			if (distance.HasValue && distance.Value < 1)
@@ -51,7 +52,7 @@ namespace Solvonix.SAL
 
 			if (distance.HasValue && String.IsNullOrEmpty(query))
 			{
-				builder.AppendQueryParameter("distance", distance.Value.ToString());
+				builder.AppendQueryParameter("distance", distance.Value.ToString(CultureInfo.InvariantCulture));
 			}
 
 			if (!String.IsNullOrEmpty(query))
@@ -100,12 +101,12 @@ namespace Solvonix.SAL
 
             if (latitude.HasValue)
             {
-                builder.AppendQueryParameter("lat", latitude.Value.ToString());
+                builder.AppendQueryParameter("lat", latitude.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (logitude.HasValue)
             {
-                builder.AppendQueryParameter("lng", logitude.Value.ToString());
+                builder.AppendQueryParameter("lng", logitude.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (distance.HasValue && distance.Value < 1)
@@ -115,7 +116,7 @@ namespace Solvonix.SAL
 
             if (distance.HasValue && String.IsNullOrEmpty(query))
             {
-                builder.AppendQueryParameter("distance", distance.Value.ToString());
+                builder.AppendQueryParameter("distance", distance.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (!String.IsNullOrEmpty(query))
