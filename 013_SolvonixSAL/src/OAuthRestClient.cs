@@ -296,8 +296,9 @@ namespace Solvonix.SAL
                         request.Headers.Add(keyValuePair.Key, keyValuePair.Value);
 
                 var response = await client.RequestAsync<UserSession>(request);
-                response.Data.LastUpdated = DateTime.UtcNow;
-                return response.Data;
+                if (response?.Data != null)
+                    response.Data.LastUpdated = DateTime.UtcNow;
+                return response?.Data;
 
             }
             finally
@@ -431,7 +432,7 @@ namespace Solvonix.SAL
             userSession.AuthenticationCookie = response.AuthenticationCookie;
             userSession.UserActivityCookie = response.UserActivityCookie;
             userSession.ClientAnalyticsId = response.ClientAnalyticsId;
-            var wcSession = await _authTokenStorageProvider.RetrieveSecureObject<WCSession>(_wcSessionId, true);
+            var wcSession = await _authTokenStorageProvider.RetrieveSecureObject<WCSession>(_wcSessionId, true) ?? new WCSession();
             wcSession.WCToken = response.WCToken;
             wcSession.WCTrustedToken = response.WCTrustedToken;
             wcSession.AuthenticationCookie = response.AuthenticationCookie;
@@ -464,7 +465,7 @@ namespace Solvonix.SAL
             userSession.AuthenticationCookie = response.AuthenticationCookie;
             userSession.ClientAnalyticsId = response.ClientAnalyticsId;
 
-            var wcSession = await _authTokenStorageProvider.RetrieveSecureObject<WCSession>(_wcSessionId, true);
+            var wcSession = await _authTokenStorageProvider.RetrieveSecureObject<WCSession>(_wcSessionId, true) ?? new WCSession();
             wcSession.WCToken = response.WCToken;
             wcSession.WCTrustedToken = response.WCTrustedToken;
             wcSession.AuthenticationCookie = response.AuthenticationCookie;
