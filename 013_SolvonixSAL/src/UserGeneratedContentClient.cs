@@ -67,9 +67,9 @@ namespace Solvonix.SAL
             using (var content = new MultipartFormDataContent())
             {
                 var filenameWithExtension = Path.GetFileName(filePath);
-                // Cuts at the first dot, so "dog.photo.jpg" becomes "dog". A name with no dot
-                // makes Remove throw, because IndexOf returns -1.
-                var filename = filenameWithExtension.Remove(filenameWithExtension.IndexOf('.'));
+                // Drops only the last extension, so "dog.photo.jpg" becomes "dog.photo". A name with
+                // no dot is used as it is.
+                var filename = Path.GetFileNameWithoutExtension(filenameWithExtension);
                 // The form part is named after the bare file name, and the full path is sent as
                 // its file name.
                 content.Add(new StreamContent(fileStream), filename, filePath);
