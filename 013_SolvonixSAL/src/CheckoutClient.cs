@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -314,7 +315,7 @@ namespace Solvonix.SAL
             payload.HasCompleteCareEmptyCategoryFulfillment = cart.HasCompleteCareEmptyCategoryFulfillment;
             payload.CompleteCareEmptyCategoryFulfillmentNames = cart.CompleteCareEmptyCategoryFulfillmentNames;
             payload.DeliveryInstructions = cart.DeliveryInstructions;
-            payload.Tip = cart.CurrentTipAmount.ToString();
+            payload.Tip = cart.CurrentTipAmount.ToString(CultureInfo.InvariantCulture);
 
             // The financing option is read only when financing is selected, so cart.PaymentMethod
             // must be non-null in that case.
@@ -371,7 +372,7 @@ namespace Solvonix.SAL
             payload.HasCompleteCareEmptyCategoryFulfillment = cart.HasCompleteCareEmptyCategoryFulfillment;
             payload.CompleteCareEmptyCategoryFulfillmentNames = cart.CompleteCareEmptyCategoryFulfillmentNames;
             payload.DeliveryInstructions = cart.DeliveryInstructions;
-            payload.Tip = cart.CurrentTipAmount.ToString();
+            payload.Tip = cart.CurrentTipAmount.ToString(CultureInfo.InvariantCulture);
             // Apple Pay sends the payment method and shipping address in the checkout body itself,
             // in addition to the fields PlaceOrderAsync sets.
             payload.IsApplePay = true;
