@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
@@ -87,6 +88,25 @@ namespace Solvonix.Core.Tests.App
             host.RunUntilIdle();
             Assert.True(location.IsMyStore);
             Assert.Contains(ShopApp.Server.Events, e => e["name"].ToString() == "my-store-info" && e["personAttributes"]["Preferred Store Number"]?.ToString() == "1001");
+        }
+
+        [Fact]
+        public async Task OnADeviceThatWritesDecimalsWithACommaTheMapFindsTheStoresAroundIt()
+        {
+            var host = await ShopApp.StartAsync();
+            host.Find<ShopViewModel>().ViewStoreLocatorCommand.Execute(null);
+            host.RunUntilIdle();
+            var locator = host.Find<StoreLocatorXFViewModel>();
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // The map is dragged to downtown San Diego and shows 25 miles around it.
+                locator.MapViewDraggedCommand.Execute(new MapViewRegionChangedArgs { Position = new Xamarin.Essentials.Location(32.7157, -117.1611), Radius = 40234 });
+                host.RunUntilIdle();
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
+            Assert.Equal(new[] { 1001, 1002, 1003 }, locator.ListItems.OfType<StoreCellViewModel>().Select(s => s.StoreParameterId));
         }
 
         [Fact]
