@@ -2,6 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Solvonix.Core.Tests.SAL;
+using Solvonix.Host;
 using Xunit;
 
 namespace Solvonix.Core.Tests.App
@@ -9,8 +10,8 @@ namespace Solvonix.Core.Tests.App
     [Collection(EnvironmentCollection.Name)]
     public class PrescriptionTests
     {
-        [Fact]
-        public async Task APrescriptionGoesInTheCartWithItsPetAndTheVetChosenAtAClinicThatNeedsOne()
+        /// <summary>Jane signs in and puts the prescription product in the cart from the Shop tab, which opens its review.</summary>
+        static async Task<(AndroidHost, RxInfoMainViewModel)> AddThePrescriptionProductAsJane()
         {
             var host = await ShopApp.StartAsync();
             PetsTests.SignIn(host);
@@ -20,9 +21,15 @@ namespace Solvonix.Core.Tests.App
             host.RunUntilIdle();
             host.Find<ProductDetailViewModel>().AddToCartCommand.Execute(null);
             host.RunUntilIdle();
+            return (host, host.Find<RxInfoMainViewModel>());
+        }
+
+        [Fact]
+        public async Task APrescriptionGoesInTheCartWithItsPetAndTheVetChosenAtAClinicThatNeedsOne()
+        {
+            var (host, review) = await AddThePrescriptionProductAsJane();
 
             // The review starts from the current pet, whose exact weight is asked again: its row opens the pet's form.
-            var review = host.Find<RxInfoMainViewModel>();
             Assert.False(review.IsInfoComplete);
             review.ListItems.OfType<RxAddEditPetCellViewModel>().Single().ToggleCommand.Execute(null);
             review.ListItems.OfType<RxSmallPetInfoCellViewModel>().First().EditCommand.Execute(null);
@@ -95,16 +102,7 @@ namespace Solvonix.Core.Tests.App
         [Fact]
         public async Task AMedicationGivenOnThePrescriptionFormIsSavedForAPetWithoutAllergies()
         {
-            var host = await ShopApp.StartAsync();
-            PetsTests.SignIn(host);
-            host.Find<MainViewModel>().ShowShopCommand.Execute(true);
-            host.RunUntilIdle();
-            host.Find<ShopViewModel>().OnProductListingSelectedCommand.Execute("1013");
-            host.RunUntilIdle();
-            host.Find<ProductDetailViewModel>().AddToCartCommand.Execute(null);
-            host.RunUntilIdle();
-
-            var review = host.Find<RxInfoMainViewModel>();
+            var (host, review) = await AddThePrescriptionProductAsJane();
             review.ListItems.OfType<RxAddEditPetCellViewModel>().Single().ToggleCommand.Execute(null);
             review.ListItems.OfType<RxSmallPetInfoCellViewModel>().Single(c => c.Parameter.Pet.Name == "Mittens").EditCommand.Execute(null);
             host.RunUntilIdle();
