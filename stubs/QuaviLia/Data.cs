@@ -1,6 +1,6 @@
 // Stand-in for the QuaviLia curbside-pickup SDK (packages com.belderel.quavilia.sdk.data, .sdk.manager; not served
 // here): the data the Android head builds and reads. There is no QuaviLia backend: no customer is current, and
-// creating one answers success at once (no customer record: that type is bound in part 009, over this stand-in).
+// creating one answers success at once (no customer record: that type is bound in QuaviLia.Sdk, over this stand-in).
 using System;
 using Android.Runtime;
 
@@ -52,7 +52,7 @@ namespace Com.Belderel.Quavilia.Sdk.Manager
 	public partial class CustomerManager
 	{
 		/// <summary>No customer is current. Typed dynamic: the customer record (QuaviLia.Data.Customer) is bound in the SDK part
-		/// 009, which builds on this stand-in.</summary>
+		/// QuaviLia.Sdk, which builds on this stand-in.</summary>
 		public dynamic? Current => null;
 
 		public void Create (QuaviLia.Data.CustomerInfo customerInfo, bool consentLocation, bool consentMarketing, string? externalId, string? password, Kotlin.Jvm.Functions.IFunction2? callback)

@@ -1,4 +1,4 @@
-// Stand-in for the QuaviLia curbside-pickup SDK (its OrdersManager and SitesManager, which part 009 binds over this
+// Stand-in for the QuaviLia curbside-pickup SDK (its OrdersManager and SitesManager, which QuaviLia.Sdk binds over this
 // stand-in; not served here). There is no QuaviLia backend: the calls the Android head makes answer their callback at
 // once, as the SDK does on success: a site search finds none, a new order gets a new id, an update answers no order and
 // no error. They are set up when the stand-in is first used, as the Android head does at its start (PickupManager).

@@ -1,7 +1,7 @@
 // Stand-in for the shop's HTTP API (not reachable here): the start. ShopServer builds fresh state, binds to the
 // given URL (port 0 = any free port) and maps every area; Program runs it from the command line:
 //   dotnet run --project stubs/Server -- --urls http://127.0.0.1:5080
-// The app points at it with SOLVONIX_API_URL=<address> (013's EnvironmentFactory).
+// The app points at it with SOLVONIX_API_URL=<address> (Solvonix.SAL's EnvironmentFactory).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android (the manifest attributes of Android.App and Android.Content, not served here): they only
-// describe AndroidManifest.xml, which 012 writes by hand for aapt.
+// describe AndroidManifest.xml, which Solvonix.Droid writes by hand for aapt.
 using System;
 using Android.Content.PM;
 using Android.Views;
