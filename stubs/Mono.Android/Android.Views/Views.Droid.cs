@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android (Android.Views, not served here): plain views without drawing. A view keeps its
-// properties; FindViewById answers the child with that id and, as PLAN.md says, creates it on demand (of the type
+// properties; FindViewById answers the child with that id and creates it on demand (of the type
 // asked for) when the layout has none, so activity and fragment code runs through. Inflating a layout builds the
 // views its XML names, with their ids (the app embeds res/layout/<name>.xml; the name comes from its Resource.Layout),
 // else an empty FrameLayout; menus keep their items, and inflating a menu adds the items of res/menu/<name>.xml.
