@@ -64,11 +64,11 @@ namespace Com.Belderel.Quavilia.Api.Model
         [Register("valueOf", "(Ljava/lang/String;)Lcom/belderel/quavilia/api/model/OrderEventType;", "")]
         public unsafe static OrderEventType ValueOf(string? p0)
         {
-            IntPtr intPtr = JNIEnv.NewString(p0);
+            IntPtr native_p0 = JNIEnv.NewString(p0);
             try
             {
                 JniArgumentValue* ptr = stackalloc JniArgumentValue[1];
-                ptr[0] = new JniArgumentValue(intPtr);
+                ptr[0] = new JniArgumentValue(native_p0);
                 JniObjectReference jniObjectReference = _members.StaticMethods.InvokeObjectMethod("valueOf.(Ljava/lang/String;)Lcom/belderel/quavilia/api/model/OrderEventType;", ptr);
                 OrderEventType result = GetObject<OrderEventType>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
                 return result;
@@ -77,7 +77,7 @@ namespace Com.Belderel.Quavilia.Api.Model
             {
                 // The Java string is a local reference created here, so it is freed in finally
                 // even when valueOf throws.
-                JNIEnv.DeleteLocalRef(intPtr);
+                JNIEnv.DeleteLocalRef(native_p0);
             }
         }
 

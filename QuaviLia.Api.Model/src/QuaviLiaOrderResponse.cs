@@ -199,18 +199,18 @@ namespace Com.Belderel.Quavilia.Api.Model
             {
                 // Converts the managed list into a Java list local reference. It is freed in
                 // finally only after the Java constructor has run.
-                IntPtr intPtr = Android.Runtime.JavaList<Com.Belderel.Quavilia.Api.Model.PickupConfig>.ToLocalJniHandle(p0);
+                IntPtr native_p0 = Android.Runtime.JavaList<Com.Belderel.Quavilia.Api.Model.PickupConfig>.ToLocalJniHandle(p0);
                 try
                 {
                     JniArgumentValue* ptr = stackalloc JniArgumentValue[1];
-                    ptr[0] = new JniArgumentValue(intPtr);
+                    ptr[0] = new JniArgumentValue(native_p0);
                     JniObjectReference instance = _members.InstanceMethods.StartCreateInstance("(Ljava/util/List;)V", GetType(), ptr);
                     SetHandle(instance.Handle, JniHandleOwnership.TransferLocalRef);
                     _members.InstanceMethods.FinishCreateInstance("(Ljava/util/List;)V", this, ptr);
                 }
                 finally
                 {
-                    JNIEnv.DeleteLocalRef(intPtr);
+                    JNIEnv.DeleteLocalRef(native_p0);
                     // Keeps p0 reachable until the Java constructor has returned.
                     GC.KeepAlive(p0);
                 }
@@ -241,18 +241,18 @@ namespace Com.Belderel.Quavilia.Api.Model
         {
             // Same conversion as in the constructor. The local reference is freed even if copy
             // throws.
-            IntPtr intPtr = Android.Runtime.JavaList<Com.Belderel.Quavilia.Api.Model.PickupConfig>.ToLocalJniHandle(pickupConfigs);
+            IntPtr native_pickupConfigs = Android.Runtime.JavaList<Com.Belderel.Quavilia.Api.Model.PickupConfig>.ToLocalJniHandle(pickupConfigs);
             try
             {
                 JniArgumentValue* ptr = stackalloc JniArgumentValue[1];
-                ptr[0] = new JniArgumentValue(intPtr);
+                ptr[0] = new JniArgumentValue(native_pickupConfigs);
                 JniObjectReference jniObjectReference = _members.InstanceMethods.InvokeNonvirtualObjectMethod("copy.(Ljava/util/List;)Lcom/belderel/quavilia/api/model/OrdersIncluded;", this, ptr);
                 Com.Belderel.Quavilia.Api.Model.OrdersIncluded @object = GetObject<Com.Belderel.Quavilia.Api.Model.OrdersIncluded>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
                 return @object;
             }
             finally
             {
-                JNIEnv.DeleteLocalRef(intPtr);
+                JNIEnv.DeleteLocalRef(native_pickupConfigs);
                 GC.KeepAlive(pickupConfigs);
             }
         }
@@ -300,13 +300,13 @@ namespace Com.Belderel.Quavilia.Api.Model
             if (!(Handle != IntPtr.Zero))
             {
                 // Both strings are converted before the call and released in finally.
-                IntPtr intPtr = JNIEnv.NewString(p0);
-                IntPtr intPtr2 = JNIEnv.NewString(p1);
+                IntPtr native_p0 = JNIEnv.NewString(p0);
+                IntPtr native_p1 = JNIEnv.NewString(p1);
                 try
                 {
                     JniArgumentValue* ptr = stackalloc JniArgumentValue[5];
-                    ptr[0] = new JniArgumentValue(intPtr);
-                    ptr[1] = new JniArgumentValue(intPtr2);
+                    ptr[0] = new JniArgumentValue(native_p0);
+                    ptr[1] = new JniArgumentValue(native_p1);
                     ptr[2] = new JniArgumentValue(p2);
                     ptr[3] = new JniArgumentValue(p3);
                     ptr[4] = new JniArgumentValue(p4);
@@ -316,8 +316,8 @@ namespace Com.Belderel.Quavilia.Api.Model
                 }
                 finally
                 {
-                    JNIEnv.DeleteLocalRef(intPtr);
-                    JNIEnv.DeleteLocalRef(intPtr2);
+                    JNIEnv.DeleteLocalRef(native_p0);
+                    JNIEnv.DeleteLocalRef(native_p1);
                 }
             }
         }
@@ -426,13 +426,13 @@ namespace Com.Belderel.Quavilia.Api.Model
         [Register("copy", "(Ljava/lang/String;Ljava/lang/String;III)Lcom/belderel/quavilia/api/model/Pages;", "")]
         public unsafe Com.Belderel.Quavilia.Api.Model.Pages? Copy(string? next, string? previous, int current, int count, int per)
         {
-            IntPtr intPtr = JNIEnv.NewString(next);
-            IntPtr intPtr2 = JNIEnv.NewString(previous);
+            IntPtr native_next = JNIEnv.NewString(next);
+            IntPtr native_previous = JNIEnv.NewString(previous);
             try
             {
                 JniArgumentValue* ptr = stackalloc JniArgumentValue[5];
-                ptr[0] = new JniArgumentValue(intPtr);
-                ptr[1] = new JniArgumentValue(intPtr2);
+                ptr[0] = new JniArgumentValue(native_next);
+                ptr[1] = new JniArgumentValue(native_previous);
                 ptr[2] = new JniArgumentValue(current);
                 ptr[3] = new JniArgumentValue(count);
                 ptr[4] = new JniArgumentValue(per);
@@ -443,8 +443,8 @@ namespace Com.Belderel.Quavilia.Api.Model
             finally
             {
                 // Both string references are freed whether or not copy succeeds.
-                JNIEnv.DeleteLocalRef(intPtr);
-                JNIEnv.DeleteLocalRef(intPtr2);
+                JNIEnv.DeleteLocalRef(native_next);
+                JNIEnv.DeleteLocalRef(native_previous);
             }
         }
     }
