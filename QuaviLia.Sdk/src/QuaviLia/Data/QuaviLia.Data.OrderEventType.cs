@@ -82,18 +82,18 @@ public sealed class OrderEventType : global::Java.Lang.Enum
 		// This creates a local reference that the finally block must delete even if the call
 		// throws. Leaked locals can fill the JNI local reference table when this is called in a
 		// loop.
-		IntPtr intPtr = global::Android.Runtime.JNIEnv.NewString(p0);
+		IntPtr native_p0 = global::Android.Runtime.JNIEnv.NewString(p0);
 		try
 		{
 			// One argument slot, matching the single String parameter in the signature.
-			global::Java.Interop.JniArgumentValue* intPtr2 = stackalloc global::Java.Interop.JniArgumentValue[1];
-			intPtr2[0] = new global::Java.Interop.JniArgumentValue(intPtr);
-			global::Java.Interop.JniObjectReference val = _members.StaticMethods.InvokeObjectMethod("valueOf.(Ljava/lang/String;)Lcom/belderel/quavilia/sdk/data/order/OrderEventType;", intPtr2);
-			return global::Java.Lang.Object.GetObject<global::QuaviLia.Data.OrderEventType>(val.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
+			__args[0] = new global::Java.Interop.JniArgumentValue(native_p0);
+			global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("valueOf.(Ljava/lang/String;)Lcom/belderel/quavilia/sdk/data/order/OrderEventType;", __args);
+			return global::Java.Lang.Object.GetObject<global::QuaviLia.Data.OrderEventType>(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 		}
 		finally
 		{
-			global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr);
+			global::Android.Runtime.JNIEnv.DeleteLocalRef(native_p0);
 		}
 	}
 
@@ -103,9 +103,9 @@ public sealed class OrderEventType : global::Java.Lang.Enum
 	[global::Android.Runtime.Register("values", "()[Lcom/belderel/quavilia/sdk/data/order/OrderEventType;", "")]
 	public unsafe static global::QuaviLia.Data.OrderEventType[] Values()
 	{
-		global::Java.Interop.JniObjectReference val = _members.StaticMethods.InvokeObjectMethod("values.()[Lcom/belderel/quavilia/sdk/data/order/OrderEventType;", null);
+		global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("values.()[Lcom/belderel/quavilia/sdk/data/order/OrderEventType;", null);
 		// GetArray wraps each element as a managed peer and takes ownership of the array
 		// reference.
-		return (global::QuaviLia.Data.OrderEventType[])global::Android.Runtime.JNIEnv.GetArray(val.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef, typeof(global::QuaviLia.Data.OrderEventType));
+		return (global::QuaviLia.Data.OrderEventType[])global::Android.Runtime.JNIEnv.GetArray(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef, typeof(global::QuaviLia.Data.OrderEventType));
 	}
 }

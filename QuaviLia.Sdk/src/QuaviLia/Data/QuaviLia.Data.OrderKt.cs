@@ -35,11 +35,11 @@ public sealed class OrderKt : global::Java.Lang.Object
 	{
 		try
 		{
-			global::Java.Interop.JniArgumentValue* intPtr = stackalloc global::Java.Interop.JniArgumentValue[1];
+			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
 			// A null order is not rejected here. It is passed to Java as a null reference.
-			intPtr[0] = new global::Java.Interop.JniArgumentValue(((object)p0 != null) ? ((global::Java.Lang.Object)p0).Handle : IntPtr.Zero);
-			global::Java.Interop.JniObjectReference val = _members.StaticMethods.InvokeObjectMethod("getCustomerInfo.(Lcom/belderel/quavilia/api/model/Order;)Lcom/belderel/quavilia/sdk/data/customer/CustomerInfo;", intPtr);
-			return global::Java.Lang.Object.GetObject<global::QuaviLia.Data.CustomerInfo>(val.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+			__args[0] = new global::Java.Interop.JniArgumentValue(((object)p0 != null) ? ((global::Java.Lang.Object)p0).Handle : IntPtr.Zero);
+			global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("getCustomerInfo.(Lcom/belderel/quavilia/api/model/Order;)Lcom/belderel/quavilia/sdk/data/customer/CustomerInfo;", __args);
+			return global::Java.Lang.Object.GetObject<global::QuaviLia.Data.CustomerInfo>(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 		}
 		finally
 		{
@@ -58,9 +58,9 @@ public sealed class OrderKt : global::Java.Lang.Object
 	{
 		try
 		{
-			global::Java.Interop.JniArgumentValue* intPtr = stackalloc global::Java.Interop.JniArgumentValue[1];
-			intPtr[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
-			bool result = _members.StaticMethods.InvokeBooleanMethod("open.(Lcom/belderel/quavilia/sdk/data/room/domain/Order;)Z", intPtr);
+			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
+			__args[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+			bool result = _members.StaticMethods.InvokeBooleanMethod("open.(Lcom/belderel/quavilia/sdk/data/room/domain/Order;)Z", __args);
 			return result;
 		}
 		finally
@@ -77,19 +77,19 @@ public sealed class OrderKt : global::Java.Lang.Object
 	public unsafe static global::System.Collections.Generic.IList<global::QuaviLia.Data.Order> Open(global::System.Collections.Generic.IList<global::QuaviLia.Data.Order> p0)
 	{
 		// Yields a local JNI reference that this method owns and must delete in finally.
-		IntPtr intPtr = global::Android.Runtime.JavaList<global::QuaviLia.Data.Order>.ToLocalJniHandle(p0);
+		IntPtr native_p0 = global::Android.Runtime.JavaList<global::QuaviLia.Data.Order>.ToLocalJniHandle(p0);
 		try
 		{
-			global::Java.Interop.JniArgumentValue* intPtr2 = stackalloc global::Java.Interop.JniArgumentValue[1];
-			intPtr2[0] = new global::Java.Interop.JniArgumentValue(intPtr);
-			global::Java.Interop.JniObjectReference val = _members.StaticMethods.InvokeObjectMethod("open.(Ljava/util/List;)Ljava/util/List;", intPtr2);
-			return global::Android.Runtime.JavaList<global::QuaviLia.Data.Order>.FromJniHandle(val.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
+			__args[0] = new global::Java.Interop.JniArgumentValue(native_p0);
+			global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("open.(Ljava/util/List;)Ljava/util/List;", __args);
+			return global::Android.Runtime.JavaList<global::QuaviLia.Data.Order>.FromJniHandle(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 		}
 		finally
 		{
 			// Only the argument reference is deleted here. The returned list's reference belongs
 			// to its wrapper through TransferLocalRef.
-			global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr);
+			global::Android.Runtime.JNIEnv.DeleteLocalRef(native_p0);
 			global::System.GC.KeepAlive(p0);
 		}
 	}

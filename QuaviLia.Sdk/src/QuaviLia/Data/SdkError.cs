@@ -60,17 +60,17 @@ namespace QuaviLia.Data
             // handle.
             if (Handle != IntPtr.Zero)
                 return;
-            IntPtr intPtr;
+            IntPtr native_p2;
             // The managed dictionary is copied into a new Java map through a local reference that
             // this constructor owns, so it is released in the finally block whether construction
             // succeeds or throws.
-            intPtr = Android.Runtime.JavaDictionary<string, IList<string>>.ToLocalJniHandle(p2);
+            native_p2 = Android.Runtime.JavaDictionary<string, IList<string>>.ToLocalJniHandle(p2);
             try
             {
                 JniArgumentValue* jniArgumentValues = stackalloc JniArgumentValue[3] {
                         new JniArgumentValue(p0 == null ? IntPtr.Zero : ((Java.Lang.Object) p0).Handle),
                         new JniArgumentValue(p1),
-                        new JniArgumentValue(intPtr)
+                        new JniArgumentValue(native_p2)
                     };
                 // The handle must be set between StartCreateInstance and FinishCreateInstance so
                 // that a Java constructor calling an overridden virtual method can reach this
@@ -83,7 +83,7 @@ namespace QuaviLia.Data
             }
             finally
             {
-                JNIEnv.DeleteLocalRef(intPtr);
+                JNIEnv.DeleteLocalRef(native_p2);
                 // Keeps the event type and the dictionary reachable until the native constructor
                 // has returned, so the garbage collector cannot release their Java peers while the
                 // raw handles are in use.
