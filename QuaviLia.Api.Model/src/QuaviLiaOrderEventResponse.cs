@@ -70,8 +70,7 @@ namespace Com.Belderel.Quavilia.Api.Model
                 JniArgumentValue* ptr = stackalloc JniArgumentValue[1];
                 ptr[0] = new JniArgumentValue(native_p0);
                 JniObjectReference jniObjectReference = _members.StaticMethods.InvokeObjectMethod("valueOf.(Ljava/lang/String;)Lcom/belderel/quavilia/api/model/OrderEventType;", ptr);
-                OrderEventType result = GetObject<OrderEventType>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
-                return result;
+                return GetObject<OrderEventType>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
             {

@@ -247,8 +247,7 @@ namespace Com.Belderel.Quavilia.Api.Model
                 JniArgumentValue* ptr = stackalloc JniArgumentValue[1];
                 ptr[0] = new JniArgumentValue(native_pickupConfigs);
                 JniObjectReference jniObjectReference = _members.InstanceMethods.InvokeNonvirtualObjectMethod("copy.(Ljava/util/List;)Lcom/belderel/quavilia/api/model/OrdersIncluded;", this, ptr);
-                Com.Belderel.Quavilia.Api.Model.OrdersIncluded @object = GetObject<Com.Belderel.Quavilia.Api.Model.OrdersIncluded>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
-                return @object;
+                return GetObject<Com.Belderel.Quavilia.Api.Model.OrdersIncluded>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
@@ -330,8 +329,7 @@ namespace Com.Belderel.Quavilia.Api.Model
             [Register("getCount", "()I", "")]
             get
             {
-                int result = _members.InstanceMethods.InvokeNonvirtualInt32Method("getCount.()I", this, null);
-                return result;
+                return _members.InstanceMethods.InvokeNonvirtualInt32Method("getCount.()I", this, null);
             }
         }
 
@@ -340,8 +338,7 @@ namespace Com.Belderel.Quavilia.Api.Model
             [Register("getCurrent", "()I", "")]
             get
             {
-                int result = _members.InstanceMethods.InvokeNonvirtualInt32Method("getCurrent.()I", this, null);
-                return result;
+                return _members.InstanceMethods.InvokeNonvirtualInt32Method("getCurrent.()I", this, null);
             }
         }
 
@@ -362,8 +359,7 @@ namespace Com.Belderel.Quavilia.Api.Model
             [Register("getPer", "()I", "")]
             get
             {
-                int result = _members.InstanceMethods.InvokeNonvirtualInt32Method("getPer.()I", this, null);
-                return result;
+                return _members.InstanceMethods.InvokeNonvirtualInt32Method("getPer.()I", this, null);
             }
         }
 
@@ -400,22 +396,19 @@ namespace Com.Belderel.Quavilia.Api.Model
         [Register("component3", "()I", "")]
         public unsafe int Component3()
         {
-            int result = _members.InstanceMethods.InvokeNonvirtualInt32Method("component3.()I", this, null);
-            return result;
+            return _members.InstanceMethods.InvokeNonvirtualInt32Method("component3.()I", this, null);
         }
 
         [Register("component4", "()I", "")]
         public unsafe int Component4()
         {
-            int result = _members.InstanceMethods.InvokeNonvirtualInt32Method("component4.()I", this, null);
-            return result;
+            return _members.InstanceMethods.InvokeNonvirtualInt32Method("component4.()I", this, null);
         }
 
         [Register("component5", "()I", "")]
         public unsafe int Component5()
         {
-            int result = _members.InstanceMethods.InvokeNonvirtualInt32Method("component5.()I", this, null);
-            return result;
+            return _members.InstanceMethods.InvokeNonvirtualInt32Method("component5.()I", this, null);
         }
 
         /// <summary>
@@ -437,8 +430,7 @@ namespace Com.Belderel.Quavilia.Api.Model
                 ptr[3] = new JniArgumentValue(count);
                 ptr[4] = new JniArgumentValue(per);
                 JniObjectReference jniObjectReference = _members.InstanceMethods.InvokeNonvirtualObjectMethod("copy.(Ljava/lang/String;Ljava/lang/String;III)Lcom/belderel/quavilia/api/model/Pages;", this, ptr);
-                Com.Belderel.Quavilia.Api.Model.Pages @object = GetObject<Com.Belderel.Quavilia.Api.Model.Pages>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
-                return @object;
+                return GetObject<Com.Belderel.Quavilia.Api.Model.Pages>(jniObjectReference.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
