@@ -60,8 +60,7 @@ public sealed class OrderKt : global::Java.Lang.Object
 		{
 			global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
 			__args[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
-			bool result = _members.StaticMethods.InvokeBooleanMethod("open.(Lcom/belderel/quavilia/sdk/data/room/domain/Order;)Z", __args);
-			return result;
+			return _members.StaticMethods.InvokeBooleanMethod("open.(Lcom/belderel/quavilia/sdk/data/room/domain/Order;)Z", __args);
 		}
 		finally
 		{
