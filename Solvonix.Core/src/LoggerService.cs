@@ -64,7 +64,7 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.ToString());
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 var p = new Dictionary<string, string>
                 {
@@ -79,7 +79,7 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.ToString());
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 if (additionalParams == null)
                 {
@@ -98,11 +98,11 @@ namespace Solvonix.Core
             // This overload takes the tag from the caller instead of from the type map.
             MvxLoggerWrapper.TaggedError(tag.Humanize(), e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 var p = new Dictionary<string, string>();
                 p.Add("Excpetion Tag", tag.Humanize());
-                Crashes.TrackError(e as Exception, p);
+                Crashes.TrackError(e, p);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Solvonix.Core
             e.Data["Method"] = methodName;
             MvxLoggerWrapper.TaggedError(tag.Humanize(), "Method: " + methodName + ", Error: " + e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 var p = new Dictionary<string, string>
                 {
@@ -126,7 +126,7 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 var p = new Dictionary<string, string>
                 {
@@ -142,7 +142,7 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 // No properties are attached, so no tag is recorded for this overload.
                 Crashes.TrackError(e, null, attachments);
