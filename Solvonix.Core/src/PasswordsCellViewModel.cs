@@ -115,14 +115,14 @@ namespace Solvonix.Core
             get
             {
                 // A missing password or confirm entry counts as empty.
-                var flag = (PasswordEntry?.HasNullOrEmptyValue ?? true) || (ConfirmEntry?.HasNullOrEmptyValue ?? true);
+                var hasEmptyEntry = (PasswordEntry?.HasNullOrEmptyValue ?? true) || (ConfirmEntry?.HasNullOrEmptyValue ?? true);
 
                 //get more and specific if email entry is required
                 if (IsEmailEntryVisible)
                 {
-                    flag = flag || (EmailEntry?.HasNullOrEmptyValue ?? true);
+                    hasEmptyEntry = hasEmptyEntry || (EmailEntry?.HasNullOrEmptyValue ?? true);
                 }
-                return flag;
+                return hasEmptyEntry;
             }
         }
 
