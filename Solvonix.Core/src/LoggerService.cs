@@ -66,12 +66,12 @@ namespace Solvonix.Core
 
             if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>
+                var properties = new Dictionary<string, string>
                 {
                     { "Excpetion Tag", GetExceptionTag(e) }
                 };
 
-                Crashes.TrackError(e, p);
+                Crashes.TrackError(e, properties);
             }
         }
 
@@ -100,9 +100,9 @@ namespace Solvonix.Core
 
             if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>();
-                p.Add("Excpetion Tag", tag.Humanize());
-                Crashes.TrackError(e, p);
+                var properties = new Dictionary<string, string>();
+                properties.Add("Excpetion Tag", tag.Humanize());
+                Crashes.TrackError(e, properties);
             }
         }
 
@@ -113,12 +113,12 @@ namespace Solvonix.Core
 
             if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>
+                var properties = new Dictionary<string, string>
                 {
                     { "Excpetion Tag", tag.Humanize() },
                     { "Method", methodName }
                 };
-                Crashes.TrackError(e, p);
+                Crashes.TrackError(e, properties);
             }
         }
 
@@ -128,13 +128,13 @@ namespace Solvonix.Core
 
             if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>
+                var properties = new Dictionary<string, string>
                 {
                     {"Excpetion Tag", GetExceptionTag(e)},
                     {"Method", methodName}
                 };
 
-                Crashes.TrackError(e, p);
+                Crashes.TrackError(e, properties);
             }
         }
 
