@@ -80,12 +80,12 @@ namespace Solvonix.Core
         {
             tabTitle = tabTitle.ToLower();
 
-            var s = "tab-";
+            var prefix = "tab-";
             if (tabTitle == strings.Pets.ToLower() || tabTitle == strings.Home.ToLower())
             {
-                s = s + "cc" + " ";
+                prefix = prefix + "cc" + " ";
             }
-            var trackingTag = s + tabTitle;
+            var trackingTag = prefix + tabTitle;
 
             return trackingTag;
         }
@@ -556,7 +556,7 @@ namespace Solvonix.Core
         /// The flag stops overlapping messages from pushing the curbside screen twice while one
         /// navigation is still awaited. The screen is also skipped if it is already presented.
         /// </summary>
-        private async Task HandleShowCurbside(ShowCurbsideStatusMessage s)
+        private async Task HandleShowCurbside(ShowCurbsideStatusMessage message)
         {
             if (_showingCurbside)
             {
@@ -569,7 +569,7 @@ namespace Solvonix.Core
 
             if (!(presentationServiceRef?.IsCurbsideViewPresented() ?? false))
             {
-                await NavigationService.Navigate<CurbsideStatus>(typeof(CurbsideStatusViewModel), s.Parameter);
+                await NavigationService.Navigate<CurbsideStatus>(typeof(CurbsideStatusViewModel), message.Parameter);
             }
 
             _showingCurbside = false;
