@@ -115,13 +115,13 @@ namespace Solvonix.Core
 				// The position restarts at 1 on each page, so on page 2 with 10 items per page the
 				// first cell reads "1 out of N", not "11 out of N".
 				int index = 1;
-				foreach (var o in response.Results)
+				foreach (var order in response.Results)
 				{
-					var c = new OrderCellViewModel(o)
+					var orderCell = new OrderCellViewModel(order)
 					{
 						AccessibilityText = totalOderCount != 0 ? string.Format(", {0} out of {1} list items link", index, totalOderCount) : ""
 					};
-					orderCells.Add(c);
+					orderCells.Add(orderCell);
 					index++;
 				}
 			}

@@ -132,14 +132,14 @@ namespace Solvonix.Core
 				else
 					index = ListItems.Count + 1;
 
-				foreach (var o in response.Results)
+				foreach (var order in response.Results)
 				{
-					var c = new OrderCellViewModel(o)
+					var orderCell = new OrderCellViewModel(order)
 					{
-						AccessibilityText = totalOderCount != 0 ? string.Format(",Order number is {0}, order date is {1}, order total amount is {2}, {3} out of {4} list items link, double tap to activate", o.OrderId, o.OrderDate.ToString("MMM d, yyyy"), o.OrderPrice.AsUSDollars(), index, totalOderCount) : ""
+						AccessibilityText = totalOderCount != 0 ? string.Format(",Order number is {0}, order date is {1}, order total amount is {2}, {3} out of {4} list items link, double tap to activate", order.OrderId, order.OrderDate.ToString("MMM d, yyyy"), order.OrderPrice.AsUSDollars(), index, totalOderCount) : ""
 					};
 
-					orderCells.Add(c);
+					orderCells.Add(orderCell);
 
 					index++;
 				}
