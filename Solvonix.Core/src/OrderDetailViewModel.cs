@@ -339,9 +339,9 @@ namespace Solvonix.Core
         #endregion
 
         #region Private Methods
-        private Store GetStoreInfo(OrderDetail o)
+        private Store GetStoreInfo(OrderDetail orderDetail)
         {
-            return o.StoreInfo;
+            return orderDetail.StoreInfo;
         }
         #endregion
 
