@@ -86,11 +86,11 @@ namespace Solvonix.Core
 			// VetPhone may be null, in which case no number is shown.
 			VetPhone = Parameter.Pet.VetPhone?.Number;
 			PetName = Parameter.Pet.Name;
-			var c = Parameter.Pet.Status.Completeness;
+			var completeness = Parameter.Pet.Status.Completeness;
 			// Completeness is on a 0–100 scale: a value of 75 gives a progress of 0.75 and the
 			// text "75%".
-			ProfileCompleteness = c / 100D;
-			ProfileCompletenessText = c.ToString("F0") + "%";
+			ProfileCompleteness = completeness / 100D;
+			ProfileCompletenessText = completeness.ToString("F0") + "%";
 			ImagePath = Parameter.Pet.ImageUrl;
 
 			// A secondary breed ID of "0" counts as having no secondary breed.
