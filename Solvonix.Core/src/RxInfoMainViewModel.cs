@@ -277,14 +277,14 @@ namespace Solvonix.Core
                     _usersPets.Remove(pet);
                     _usersPets.Insert(0, pet);
 
-                    foreach (var p in _usersPets)
+                    foreach (var usersPet in _usersPets)
                     {
-                        bool isChecked = Parameter.Pet.Id == p.Id;
+                        bool isChecked = Parameter.Pet.Id == usersPet.Id;
                         // Each row gets its own parameter copy that carries the current clinic and
                         // vet, so picking it keeps the vet selection.
-                        ListItems.Insert(index, new RxSmallPetInfoCellViewModel(CreateRxParameterFromPet(p), async () =>
+                        ListItems.Insert(index, new RxSmallPetInfoCellViewModel(CreateRxParameterFromPet(usersPet), async () =>
                         {
-                            await NavigationService.Navigate<PetParameter>(typeof(EditPetProfileViewModel), new PetParameter { Pet = p, HasExactWeight = true, IsRx = true, Product = Parameter.Product });
+                            await NavigationService.Navigate<PetParameter>(typeof(EditPetProfileViewModel), new PetParameter { Pet = usersPet, HasExactWeight = true, IsRx = true, Product = Parameter.Product });
                         }, isChecked));
 
                         index++;
