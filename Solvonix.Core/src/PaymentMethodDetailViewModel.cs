@@ -670,13 +670,13 @@ namespace Solvonix.Core
 
             // The first two characters are parsed as a number. 50 to 55 inclusive count as
             // MasterCard here, so "5412..." matches.
-            int mod = -1;
-            if (!int.TryParse(CardNumberEntry.Value.Substring(0, 2), out mod))
+            int prefix = -1;
+            if (!int.TryParse(CardNumberEntry.Value.Substring(0, 2), out prefix))
             {
                 return false;
             }
 
-            return (mod >= 50 && mod <= 55);
+            return (prefix >= 50 && prefix <= 55);
         }
 
         bool IsDiscover()
@@ -686,10 +686,10 @@ namespace Solvonix.Core
                 return false;
             }
 
-            int mod = -1;
+            int prefix = -1;
             // The checks run in order: prefix 65, then 644 to 649, then 6011. Each one is guarded
             // by a length check so that Substring never runs past the end.
-            if (int.TryParse(CardNumberEntry.Value.Substring(0, 2), out mod) && mod == 65) // 65
+            if (int.TryParse(CardNumberEntry.Value.Substring(0, 2), out prefix) && prefix == 65) // 65
             {
                 return true;
             }
@@ -699,7 +699,7 @@ namespace Solvonix.Core
                 return false;
             }
 
-            if (int.TryParse(CardNumberEntry.Value.Substring(0, 3), out mod) && mod >= 644 && mod <= 649) // 644-649
+            if (int.TryParse(CardNumberEntry.Value.Substring(0, 3), out prefix) && prefix >= 644 && prefix <= 649) // 644-649
             {
                 return true;
             }
@@ -724,15 +724,15 @@ namespace Solvonix.Core
                 return false;
             }
 
-            int mod = -1;
-            if (!int.TryParse(CardNumberEntry.Value.Substring(0, 2), out mod))
+            int prefix = -1;
+            if (!int.TryParse(CardNumberEntry.Value.Substring(0, 2), out prefix))
             {
                 return false;
             }
 
             // Prefixes 34 and 37 count as Amex, which ValidateSpecificCvv pairs with a 4-digit
             // CVV.
-            return (mod == 34 || mod == 37);
+            return (prefix == 34 || prefix == 37);
         }
     }
 }
