@@ -53,7 +53,7 @@ namespace Solvonix.Core
 
         public IMvxCommand ToggleSameDayDeliveryCommand => _ToggleSameDayDeliveryCommand ?? (
           _ToggleSameDayDeliveryCommand = new MvxCommand(
-              async () => await DogToggleSameDayDeliveryAsync(),
+              async () => await DoToggleSameDayDeliveryAsync(),
               () => true));
 
         public bool CanLoadMoreItems { get; set; }
@@ -670,7 +670,7 @@ namespace Solvonix.Core
         /// Copies the same-day toggle into the request filter before reloading. The toggle exists
         /// only on the pickup-plus-same-day filter cell.
         /// </summary>
-        Task DogToggleSameDayDeliveryAsync()
+        Task DoToggleSameDayDeliveryAsync()
         {
             _filterParameter.SameDayDeliveryFilter = ((InStorePickupAndSameDayDeliveryFilterCellViewModel)_inStoreFilterViewModel).IsSameDayDeliveryOnly;
 
