@@ -205,9 +205,9 @@ namespace Solvonix.Core
         /// </summary>
         public override Task ItemSelectedAsync(BaseCellViewModel item)
         {
-            foreach (var variable in ListItems)
+            foreach (var listItem in ListItems)
             {
-                ((StaticDataSelectionCellViewModel)variable).Selected = false;
+                ((StaticDataSelectionCellViewModel)listItem).Selected = false;
             }
             _selectedCell = ((StaticDataSelectionCellViewModel)item);
             _selectedCell.Selected = true;
