@@ -89,15 +89,13 @@ namespace Solvonix.Core
 
                 _PalsRewardOfferRedeemable = palsRewardOfferRedemable;
 
-                // The redeemable is cast to PalsRewardOffer for Loaded, ExpirationDate and Id, so
-                // it must actually be one.
-                IsLoaded = ((PalsRewardOffer)_PalsRewardOfferRedeemable).Loaded;
+                IsLoaded = _PalsRewardOfferRedeemable.Loaded;
                 ShowButton = true;
 
                 // "C" uses the current culture's currency format.
                 AmountText = "Amount: " + _PalsRewardOfferRedeemable.Amount.ToString("C");
                 IssuedOnText = "Issued on: " + _PalsRewardOfferRedeemable.IssueDate.ToString("MM/dd/yyyy");
-                ExpiresOnText = "Expires on: " + ((PalsRewardOffer)_PalsRewardOfferRedeemable).ExpirationDate.ToString("MM/dd/yyyy");
+                ExpiresOnText = "Expires on: " + _PalsRewardOfferRedeemable.ExpirationDate.ToString("MM/dd/yyyy");
             }
             else
             {
@@ -129,7 +127,7 @@ namespace Solvonix.Core
                     // Marked loaded before the call, so the button switches to "Loaded" at once. A
                     // failure rolls it back to "Load".
                     IsLoaded = true;
-                    await _AccountService.RedeemPalsRewardOffer(((PalsRewardOffer)_PalsRewardOfferRedeemable).Id);
+                    await _AccountService.RedeemPalsRewardOffer(_PalsRewardOfferRedeemable.Id);
                 }
                 catch
                 {

@@ -98,12 +98,12 @@ namespace Solvonix.Core
 
                 // This runs before ShowButton is true, so the hint set here is empty. The call at
                 // the end of the constructor redoes it.
-                IsLoaded = ((PalsRewardOffer)_PalsRewardOfferRedeemable).Loaded;
+                IsLoaded = _PalsRewardOfferRedeemable.Loaded;
                 ShowButton = true;
 
                 AmountText = "Amount: " + _PalsRewardOfferRedeemable.Amount.ToString("C");
                 IssuedOnText = "Issued on: " + _PalsRewardOfferRedeemable.IssueDate.ToString("MM/dd/yyyy");
-                ExpiresOnText = "Expires on: " + ((PalsRewardOffer)_PalsRewardOfferRedeemable).ExpirationDate.ToString("MM/dd/yyyy");
+                ExpiresOnText = "Expires on: " + _PalsRewardOfferRedeemable.ExpirationDate.ToString("MM/dd/yyyy");
             }
             else
             {
@@ -138,7 +138,7 @@ namespace Solvonix.Core
                     // The state is set before the awaited call, which gives instant feedback; the
                     // catch resets the label and the hint on failure.
                     IsLoaded = true;
-                    await _AccountService.RedeemPalsRewardOffer(((PalsRewardOffer)_PalsRewardOfferRedeemable).Id);
+                    await _AccountService.RedeemPalsRewardOffer(_PalsRewardOfferRedeemable.Id);
                 }
                 catch
                 {
