@@ -39,7 +39,7 @@ namespace Solvonix.Core
 			get
 			{
 				return _decrementCommand
-					?? (_decrementCommand = new MvxAsyncCommand(DoDecrement, () => Value > 1));
+					?? (_decrementCommand = new MvxAsyncCommand(DoDecrement, () => Value > _minValue));
 			}
 		}
 
