@@ -259,7 +259,7 @@ namespace Solvonix.Core
                 CurrentLocation = lastStoreSearch.Location;
                 // Replays the saved position and query with a 50-mile radius, the same value as
                 // the default radius.
-                await DoFindStoresAsync(lastStoreSearch?.Location, lastStoreSearch?.Query, null, BopusProductSku, BopusProductQty, 50);
+                await DoFindStoresAsync(lastStoreSearch?.Location, lastStoreSearch?.Query, null, BopusProductSku, BopusProductQty, _defaultRadiusInMiles);
                 return;
             }
 
