@@ -1693,8 +1693,7 @@ namespace Solvonix.Core
                     var imageExtension = "_" + topBreed.ToLower().Replace(" ", "_") + ".png";
                     // Removes every ".png" in the URL, not just the extension, before appending
                     // the breed suffix.
-                    var result = category.ImageUrl.Replace(".png", "") + imageExtension;
-                    return result;
+                    return category.ImageUrl.Replace(".png", "") + imageExtension;
                 }
             }
             else
