@@ -75,11 +75,9 @@ namespace Solvonix.Core
                     // The 66-byte secret is hashed to 32 bytes, which is the key length
                     // EncryptSession gets as keyMaterial.
                     byte[] keyBytes = sha256Hash.ComputeHash(sharedKey);
-
-                    byte[] digest = keyBytes;
                     #endregion
 
-                    return digest;
+                    return keyBytes;
                 }
                 catch (Exception e)
                 {

@@ -139,8 +139,7 @@ namespace Solvonix.Core
 
         public string SessionCipherAsJsonString(EncryptionInfo encryptionInfo)
         {
-            string json = JsonConvert.SerializeObject(encryptionInfo, Formatting.Indented);
-            return json;
+            return JsonConvert.SerializeObject(encryptionInfo, Formatting.Indented);
         }
 
         /// <summary>
@@ -334,8 +333,7 @@ namespace Solvonix.Core
                 ECKeyGenerationParameters ecKeyGenParam = new ECKeyGenerationParameters(ecCurve, new SecureRandom());
                 ecKeyPairGenerator.Init(ecKeyGenParam);
 
-                AsymmetricCipherKeyPair ecKeyPair = ecKeyPairGenerator.GenerateKeyPair();
-                return ecKeyPair;
+                return ecKeyPairGenerator.GenerateKeyPair();
             }
 
             public static string GenerateECDHKeyParamsXml(AsymmetricCipherKeyPair parameter)
@@ -350,8 +348,7 @@ namespace Solvonix.Core
                 BigInteger xx = publicKeyParameters.Q.AffineXCoord.ToBigInteger();
                 BigInteger yy = publicKeyParameters.Q.AffineYCoord.ToBigInteger();
 
-                string xml = ToXml(xx.ToString(), yy.ToString());
-                return xml;
+                return ToXml(xx.ToString(), yy.ToString());
             }
 
             /// <summary>
