@@ -85,9 +85,7 @@ namespace Solvonix.Core
             {
                 prefix = prefix + "cc" + " ";
             }
-            var trackingTag = prefix + tabTitle;
-
-            return trackingTag;
+            return prefix + tabTitle;
         }
 
         //-------------TabSetup------------------
