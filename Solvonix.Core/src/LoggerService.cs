@@ -64,14 +64,14 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.ToString());
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>
+                var properties = new Dictionary<string, string>
                 {
                     { "Excpetion Tag", GetExceptionTag(e) }
                 };
 
-                Crashes.TrackError(e, p);
+                Crashes.TrackError(e, properties);
             }
         }
 
@@ -79,7 +79,7 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.ToString());
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 if (additionalParams == null)
                 {
@@ -98,11 +98,11 @@ namespace Solvonix.Core
             // This overload takes the tag from the caller instead of from the type map.
             MvxLoggerWrapper.TaggedError(tag.Humanize(), e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>();
-                p.Add("Excpetion Tag", tag.Humanize());
-                Crashes.TrackError(e as Exception, p);
+                var properties = new Dictionary<string, string>();
+                properties.Add("Excpetion Tag", tag.Humanize());
+                Crashes.TrackError(e, properties);
             }
         }
 
@@ -111,14 +111,14 @@ namespace Solvonix.Core
             e.Data["Method"] = methodName;
             MvxLoggerWrapper.TaggedError(tag.Humanize(), "Method: " + methodName + ", Error: " + e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>
+                var properties = new Dictionary<string, string>
                 {
                     { "Excpetion Tag", tag.Humanize() },
                     { "Method", methodName }
                 };
-                Crashes.TrackError(e, p);
+                Crashes.TrackError(e, properties);
             }
         }
 
@@ -126,15 +126,15 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
-                var p = new Dictionary<string, string>
+                var properties = new Dictionary<string, string>
                 {
                     {"Excpetion Tag", GetExceptionTag(e)},
                     {"Method", methodName}
                 };
 
-                Crashes.TrackError(e, p);
+                Crashes.TrackError(e, properties);
             }
         }
 
@@ -142,7 +142,7 @@ namespace Solvonix.Core
         {
             MvxLoggerWrapper.Error(e?.Message);
 
-            if (ShouldSendError(e as Exception))
+            if (ShouldSendError(e))
             {
                 // No properties are attached, so no tag is recorded for this overload.
                 Crashes.TrackError(e, null, attachments);
