@@ -8,7 +8,7 @@ namespace Solvonix.Core.UI.Pages.Shared.StoreLocator
 {
     /// <summary>
     /// The page's named elements, which its XAML (in no folder) would declare; InitializeComponent
-    /// (StoreLocatorPage.2) builds them in code.
+    /// (StoreLocatorPage.InitializeComponent) builds them in code.
     /// </summary>
     public partial class StoreLocatorPage
     {
