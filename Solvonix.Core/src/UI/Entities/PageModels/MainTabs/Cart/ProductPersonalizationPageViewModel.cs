@@ -212,45 +212,45 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Cart {
                 // Text and picker entries are matched to the in-cart option by FieldId,
                 // case-insensitively under the current culture; display models whose option has no
                 // FieldId never match and are dropped from the saved list.
-                var test = textItems.FirstOrDefault(x =>
+                var textItem = textItems.FirstOrDefault(x =>
                     !string.IsNullOrEmpty(x.ProductOption.FieldId) &&
                     x.ProductOption.FieldId.Equals(option.FieldId, StringComparison.CurrentCultureIgnoreCase));
-                if (test != null)
+                if (textItem != null)
                 {
-                    var temp = new ProductOptionFilled
+                    var filledOption = new ProductOptionFilled
                     {
-                        FieldId = test.ProductOption.FieldId,
-                        FieldName = test.ProductOption.FieldName,
-                        FieldNameText = test.Value.Value,
+                        FieldId = textItem.ProductOption.FieldId,
+                        FieldName = textItem.ProductOption.FieldName,
+                        FieldNameText = textItem.Value.Value,
                         FieldOptionSelectedId = null,
-                        Required = test.ProductOption.Required,
-                        FieldValidationRegex = test.ProductOption.FieldValidationRegex,
-                        FieldErrorText = test.ProductOption.FieldErrorText,
-                        InputType = test.ProductOption.InputType
+                        Required = textItem.ProductOption.Required,
+                        FieldValidationRegex = textItem.ProductOption.FieldValidationRegex,
+                        FieldErrorText = textItem.ProductOption.FieldErrorText,
+                        InputType = textItem.ProductOption.InputType
                     };
 
-                    updatedItems.Add(temp);
+                    updatedItems.Add(filledOption);
                     // The entry keeps a reference to the filled option it produced, so the same
                     // object is the one later checked and sent to the cart service.
-                    test.ProductOptionFilled = temp;
+                    textItem.ProductOptionFilled = filledOption;
                 }
 
-                var test2 = pickerItems.FirstOrDefault(x =>
+                var pickerItem = pickerItems.FirstOrDefault(x =>
                     !string.IsNullOrEmpty(x.ProductOption.FieldId) &&
                     x.ProductOption.FieldId.Equals(option.FieldId, StringComparison.CurrentCultureIgnoreCase));
-                if (test2 != null)
+                if (pickerItem != null)
                 {
                     // Picker rows keep the option's own FieldNameText and carry the choice in
                     // FieldOptionSelectedId; no regex or error text is copied, so the validation
                     // pass always skips them.
                     updatedItems.Add(new ProductOptionFilled
                     {
-                        FieldId = test2.ProductOption.FieldId,
-                        FieldName = test2.ProductOption.FieldName,
-                        FieldNameText = test2.ProductOption.FieldNameText,
-                        FieldOptionSelectedId = test2.SelectedFieldOption,
-                        Required = test2.ProductOption.Required,
-                        InputType = test2.ProductOption.InputType
+                        FieldId = pickerItem.ProductOption.FieldId,
+                        FieldName = pickerItem.ProductOption.FieldName,
+                        FieldNameText = pickerItem.ProductOption.FieldNameText,
+                        FieldOptionSelectedId = pickerItem.SelectedFieldOption,
+                        Required = pickerItem.ProductOption.Required,
+                        InputType = pickerItem.ProductOption.InputType
                     });
                 }
             }
