@@ -83,7 +83,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
             if (filter == null || filter.Buckets == null)
                 return;
 
-            var temp = new ObservableRangeCollection<FilterDetailItemDisplayModel>();
+            var detailItems = new ObservableRangeCollection<FilterDetailItemDisplayModel>();
             try
             {
                 var isRadioVisible = false;
@@ -118,21 +118,21 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
                 // One-based position passed with the total, e.g. the third of five buckets gets 3
                 // and 5.
                 var currentIndex = 1;
-                foreach (var b in filter.Buckets)
+                foreach (var bucket in filter.Buckets)
                 {
                     if (isRating)
                     {
                         // Star buckets must have titles parseable as a number; a failure jumps to
                         // the catch, and only the items built before it are shown.
-                        rating = double.Parse(b.Title);
+                        rating = double.Parse(bucket.Title);
                     }
 
-                    temp.Add(new FilterDetailItemDisplayModel(filter, b, currentIndex, totalItems, _platformService)
+                    detailItems.Add(new FilterDetailItemDisplayModel(filter, bucket, currentIndex, totalItems, _platformService)
                     {
-                        Title = b.Title,
+                        Title = bucket.Title,
                         IsRadioVisible = isRadioVisible,
                         IsCheckBoxVisible = isCheckBoxVisible,
-                        IsSelected = b.IsSelected,
+                        IsSelected = bucket.IsSelected,
                         IsRatings = isRating,
                         Rating = rating
                     });
@@ -146,7 +146,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
 
             // Runs even after an exception, so the list is replaced with whatever was built,
             // possibly empty, and never left holding a previous filter's items.
-            FilterDetailListItems.ReplaceRange(temp);
+            FilterDetailListItems.ReplaceRange(detailItems);
         }
 
         private Task DoSelectItemAsync(FilterDetailItemDisplayModel item)
