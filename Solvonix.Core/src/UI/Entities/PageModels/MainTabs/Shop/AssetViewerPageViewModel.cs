@@ -93,7 +93,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
         public System.Windows.Input.ICommand ScrollToPreviousImageCommand =>
                    new Xamarin.Forms.Command(DoScrollToPreviousImage);
         public System.Windows.Input.ICommand ScrollToNextImageCommand =>
-                   new Xamarin.Forms.Command(DoScrollToNextImageCommand);
+                   new Xamarin.Forms.Command(DoScrollToNextImage);
 
 
         #region Protected Functions
@@ -170,8 +170,8 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
             if (!LoadCompleted) return;
             // The direct cast throws if the command parameter is anything other than
             // ItemsViewScrolledEventArgs.
-            Xamarin.Forms.ItemsViewScrolledEventArgs item = (Xamarin.Forms.ItemsViewScrolledEventArgs)obj;
-            Position = item.CenterItemIndex;
+            Xamarin.Forms.ItemsViewScrolledEventArgs scrolledArgs = (Xamarin.Forms.ItemsViewScrolledEventArgs)obj;
+            Position = scrolledArgs.CenterItemIndex;
         }
         private void DoScrollToPreviousImage()
         {
@@ -183,7 +183,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
                 Position = Assets.Count() - 1;
         }
 
-        private void DoScrollToNextImageCommand()
+        private void DoScrollToNextImage()
         {
             if (Assets != null)
             {
@@ -196,7 +196,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Shop
             }
         }
 
-        private Task DoSelectImageAsync(Asset arg)
+        private Task DoSelectImageAsync(Asset asset)
         {
             return Task.CompletedTask;
         }
