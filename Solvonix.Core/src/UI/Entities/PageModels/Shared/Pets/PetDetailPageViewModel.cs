@@ -61,8 +61,8 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
             set
             {
                 // Anything other than a Pet is ignored, so the previously held pet stays in place.
-                if (value is not Pet param) return;
-                _currentPet = param;
+                if (value is not Pet pet) return;
+                _currentPet = pet;
             }
         }
 
@@ -248,19 +248,19 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.Pets
 
         public override void ReceiveData<T>(object dataToReceive)
         {
-            var param = dataToReceive as Pet;
-            if (param == null)
+            var pet = dataToReceive as Pet;
+            if (pet == null)
                 return;
 
             // Only a deceased pet refreshes the memorial state right away and blocks the next
             // load. A living pet is just stored and picked up by the next load.
-            if (param.Deceased)
+            if (pet.Deceased)
             {
                 BlockExecutingAppearingCommand = true;
-                UpdatePetDeceased(param);
+                UpdatePetDeceased(pet);
             }
 
-            _currentPet = param;
+            _currentPet = pet;
         }
 
         #endregion
