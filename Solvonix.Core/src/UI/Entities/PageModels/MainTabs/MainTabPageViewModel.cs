@@ -76,7 +76,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs
 
             TabPageNames = new ObservableRangeCollection<string>();
             Load = new AsyncCommand(async () => await LoadDataAsync());
-            UpdateDefaultPosition = new AsyncCommand<int>(async (o) => await UpdateDefaultPositionAsync(o));
+            UpdateDefaultPosition = new AsyncCommand<int>(async (position) => await UpdateDefaultPositionAsync(position));
 
             SubscribeToConnectionChanged();
             HandleSubscriptions();
@@ -348,7 +348,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs
             }
         }
 
-        private async Task UpdateDefaultPositionAsync(int i)
+        private async Task UpdateDefaultPositionAsync(int position)
         {
             // Ignores position changes raised while the tab control is still being populated,
             // before the startup tab has been restored.
@@ -359,16 +359,16 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs
 
             // Runs before DefaultPosition changes so the event can still read the previous tab
             // from it.
-            await LogTabChangeAnalyticsEvent(i);
-            DefaultPosition = i;
+            await LogTabChangeAnalyticsEvent(position);
+            DefaultPosition = position;
             await Task.CompletedTask;
         }
 
-        private async Task LogTabChangeAnalyticsEvent(int i)
+        private async Task LogTabChangeAnalyticsEvent(int position)
         {
             try
             {
-                var tabName = TabPageNames[i];
+                var tabName = TabPageNames[position];
 
                 var eventName = tabName switch
                 {
@@ -382,7 +382,7 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs
 
                 if (!eventName.IsBlank())
                 {
-                    var currentTabName = GetTabNameForAnalyticsTracking(TabPageNames[i]);
+                    var currentTabName = GetTabNameForAnalyticsTracking(TabPageNames[position]);
                     // Assumes DefaultPosition is a valid index. If it is out of range, or the list
                     // has been cleared, the exception is swallowed and no event is sent.
                     var previousTab = GetTabNameForAnalyticsTracking(TabPageNames[DefaultPosition]);
