@@ -83,10 +83,10 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator
                 // A direct cast, so any value that is not a StoreDetailTransferData throws
                 // InvalidCastException instead of being ignored. ReceiveData below uses "as" and
                 // returns on a mismatch.
-                var myValue = (StoreDetailTransferData) value;
-                _store = myValue.Store;
-                ChangeStoreVisible = myValue.ChangeStoreVisible;
-                _myStoreId = myValue.MyStoreId;
+                var transferData = (StoreDetailTransferData) value;
+                _store = transferData.Store;
+                ChangeStoreVisible = transferData.ChangeStoreVisible;
+                _myStoreId = transferData.MyStoreId;
             }
         }
 
@@ -273,12 +273,12 @@ namespace Solvonix.Core.UI.Entities.PageModels.Shared.StoreLocator
 
         public override void ReceiveData<T>(object dataToReceive)
         {
-            var myData = dataToReceive as StoreDetailTransferData;
-            if (myData == null) return;
+            var transferData = dataToReceive as StoreDetailTransferData;
+            if (transferData == null) return;
 
             // Replaces only the store. ChangeStoreVisible and the stored home-store id keep the
             // values given through TransferredData.
-            _store = myData.Store;
+            _store = transferData.Store;
         }
 
         private async Task LoadDataAsync()
