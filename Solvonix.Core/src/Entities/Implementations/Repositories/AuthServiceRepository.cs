@@ -740,8 +740,7 @@ namespace Solvonix.Core.Entities.Implementations.Repositories
                     }
                 }
             };
-            var ex = new RestException(null, innerException, new HttpResponseMessage { StatusCode = HttpStatusCode.Unauthorized }, JsonConvert.SerializeObject(apiErrors));
-            return ex;
+            return new RestException(null, innerException, new HttpResponseMessage { StatusCode = HttpStatusCode.Unauthorized }, JsonConvert.SerializeObject(apiErrors));
         }
 
         private void PostLoginEventTracking (UserSession cachedUserSession, bool isManualLogin)

@@ -77,8 +77,7 @@ namespace Solvonix.Core.Entities.Models.Shop.Cart
         /// </summary>
         public bool HasBopusItems(string fieldId = BopusShippingMethodName)
         {
-            var result = Shipments.Any(s => s.ShippingMethod != null && s.ShippingMethod.Id?.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase) == true);
-            return result;
+            return Shipments.Any(s => s.ShippingMethod != null && s.ShippingMethod.Id?.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase) == true);
         }
         
         /// <summary>
@@ -88,8 +87,7 @@ namespace Solvonix.Core.Entities.Models.Shop.Cart
         /// </summary>
         public bool HasAnyNonBopusItems(string fieldId = BopusShippingMethodName)
         {
-            var result = Shipments.Any(s => s.ShippingMethod?.Id?.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase) == false);
-            return result;
+            return Shipments.Any(s => s.ShippingMethod?.Id?.Equals(fieldId, System.StringComparison.OrdinalIgnoreCase) == false);
         }
     }
 }

@@ -74,8 +74,7 @@ namespace Solvonix.Core.Entities.Models.Shop.Product
         /// </summary>
         public bool IsAlertHolidayDeliveryMessage()
         {
-           bool result = HolidayDeliveryFlag != null && (HolidayDeliveryFlag.Equals("POST_CUTOFF", StringComparison.CurrentCultureIgnoreCase) || HolidayDeliveryFlag.Equals("PDP_POST_CUTOFF", StringComparison.CurrentCultureIgnoreCase));
-            return result;   
+            return HolidayDeliveryFlag != null && (HolidayDeliveryFlag.Equals("POST_CUTOFF", StringComparison.CurrentCultureIgnoreCase) || HolidayDeliveryFlag.Equals("PDP_POST_CUTOFF", StringComparison.CurrentCultureIgnoreCase));
         }
     public VitalCareInfo VitalCareInfo { get; set; }
         public bool IsRxFoodItem { get; set; }
