@@ -10,7 +10,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop
 {
 	public partial class ProductDetailPage : BaseAppPage<ProductDetailPageViewModel>
 	{
-		private sealed partial class cc
+		private sealed partial class RecentlyViewedProductCardTemplate
 		{
 			/// <summary>
 			/// Builds the view tree for one card; the caller sets its BindingContext, so every
