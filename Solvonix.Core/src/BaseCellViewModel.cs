@@ -182,7 +182,7 @@ namespace Solvonix.Core
         /// Resolved when the object is constructed, so creating a cell fails if the messenger is
         /// not yet registered.
         /// </summary>
-        protected IMvxMessenger cks = Mvx.IoCProvider.Resolve<IMvxMessenger>();
+        protected IMvxMessenger _messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
 
         IMvxNavigationService _navigationService;
 

@@ -293,7 +293,7 @@ namespace Solvonix.Core
             PayWithPayPalSelected = false;
 			PayWithCardSelected = false;
 
-			cks.Publish(new ApplePayVisiblityMessage(this,true));
+			_messenger.Publish(new ApplePayVisiblityMessage(this,true));
 		}
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Solvonix.Core
             PayWithCardSelected = false;
 			PaymentCardChanged = true;
 			RaiseViewInteractionRequest(this);
-			cks.Publish(new ApplePayVisiblityMessage(this, false));
+			_messenger.Publish(new ApplePayVisiblityMessage(this, false));
 		}
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace Solvonix.Core
             IsApplePayInfoVisible = false;
 
 			RaiseViewInteractionRequest(this);
-            cks.Publish(new ApplePayVisiblityMessage(this, false));
+            _messenger.Publish(new ApplePayVisiblityMessage(this, false));
         }
 
         private void UpdateCardButtonsVisibility()
