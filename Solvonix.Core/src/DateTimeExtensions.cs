@@ -25,8 +25,8 @@ namespace Solvonix.Core
 
             // difference in days and seconds.
             var days = (int)ts.TotalDays;
-            // Despite the name, this holds whole seconds; the thresholds below are in seconds.
-            var mins = (int)ts.TotalSeconds;
+            // Whole seconds; the thresholds below are in seconds.
+            var seconds = (int)ts.TotalSeconds;
 
             // Dates in the future give null, not a string.
             if (days < 0) { return null; }
@@ -34,15 +34,15 @@ namespace Solvonix.Core
             // if it was today
             if (days == 0)
             {
-                if (mins < 60) { return "just now"; }
+                if (seconds < 60) { return "just now"; }
 
-                if (mins < 120) { return "1 minute ago"; }
+                if (seconds < 120) { return "1 minute ago"; }
 
-                if (mins < (60 * 60)) { return $"{Math.Floor((double)mins / 60)} minutes ago"; }
+                if (seconds < (60 * 60)) { return $"{Math.Floor((double)seconds / 60)} minutes ago"; }
 
-                if (mins < (120 * 60)) { return "1 hour ago"; }
+                if (seconds < (120 * 60)) { return "1 hour ago"; }
 
-                if (mins < (24 * 60 * 60)) { return $"{Math.Floor((double)mins / 3600)} hours ago"; }
+                if (seconds < (24 * 60 * 60)) { return $"{Math.Floor((double)seconds / 3600)} hours ago"; }
             }
 
             // if it was yesterday
