@@ -11,10 +11,7 @@ namespace Solvonix.Core
     {
         Task<List<TEntity>> GetAllAsync();
 
-        /// <summary>
-        /// Takes a key, not an entity, despite the parameter name.
-        /// </summary>
-        Task DeleteAsync(TKey entity);
+        Task DeleteAsync(TKey id);
 
         Task UpsertAsync(TEntity entity);
 
