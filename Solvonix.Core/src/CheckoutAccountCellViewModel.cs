@@ -203,12 +203,12 @@ namespace Solvonix.Core
             set { SetProperty(ref _toggleCreateAccountFormBtnText, value); }
         }
 
-        private bool _isShowHidePasswordText;
+        private bool _isPasswordHidden;
 
         public bool IsPasswordHidden
         {
-            get { return _isShowHidePasswordText; }
-            set { SetProperty(ref _isShowHidePasswordText, value); }
+            get { return _isPasswordHidden; }
+            set { SetProperty(ref _isPasswordHidden, value); }
         }
 
         private bool _hasRdInCart;
