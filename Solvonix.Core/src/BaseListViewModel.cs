@@ -65,12 +65,12 @@ namespace Solvonix.Core
             base.InitFromBundle(parameters);
             if (parameters.Data.ContainsKey("parameter"))
             {
-                var t = JsonConvert.DeserializeObject<TInit>(parameters.Data["parameter"]);
-                if (t != null)
+                var restored = JsonConvert.DeserializeObject<TInit>(parameters.Data["parameter"]);
+                if (restored != null)
                 {
-                    // ChangeType needs TInit to implement IConvertible unless t already has type
-                    // TInit.
-                    this._parameter = (TInit)Convert.ChangeType(t, typeof(TInit));
+                    // ChangeType needs TInit to implement IConvertible unless restored already has
+                    // type TInit.
+                    this._parameter = (TInit)Convert.ChangeType(restored, typeof(TInit));
                 }
             }
         }

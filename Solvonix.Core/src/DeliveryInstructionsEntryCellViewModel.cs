@@ -75,8 +75,8 @@ namespace Solvonix.Core
             {
                 // Assumes the hint starts with a 13-character prefix. A shorter hint makes Remove
                 // throw.
-                var str = DeliveryEditHintText.Remove(0, 13); // remove "Optional i.e."
-                accessibilityString.Append( "Example input: " + str + ". ");          
+                var example = DeliveryEditHintText.Remove(0, 13); // remove "Optional i.e."
+                accessibilityString.Append( "Example input: " + example + ". ");          
             }
             DeliveryEditAccessibilityLabel = accessibilityString.ToString();
         }

@@ -131,23 +131,23 @@ namespace Solvonix.Core
     /// </summary>
     public class FilterEqualityComparer : IEqualityComparer<Filter>
     {
-        public bool Equals(Filter b1, Filter b2)
+        public bool Equals(Filter first, Filter second)
         {
-            if (b2 == null && b1 == null)
+            if (second == null && first == null)
                 return true;
-            if (b1 == null | b2 == null)
+            if (first == null | second == null)
                 return false;
-            if (b1.Fn.Equals(b2.Fn, StringComparison.OrdinalIgnoreCase) && b1.Bv.Equals(b2.Bv, StringComparison.OrdinalIgnoreCase))
+            if (first.Fn.Equals(second.Fn, StringComparison.OrdinalIgnoreCase) && first.Bv.Equals(second.Bv, StringComparison.OrdinalIgnoreCase))
                 return true;
             else
                 return false;
         }
 
-        public int GetHashCode(Filter bx)
+        public int GetHashCode(Filter filter)
         {
             // Hashing is case-sensitive while Equals ignores case, so "A" and "a" can hash
             // differently. A null Fn or Bv throws here.
-            int hCode = bx.Fn.GetHashCode() ^ bx.Bv.GetHashCode();
+            int hCode = filter.Fn.GetHashCode() ^ filter.Bv.GetHashCode();
             return hCode.GetHashCode();
         }
     }

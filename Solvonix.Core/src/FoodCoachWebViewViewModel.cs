@@ -85,8 +85,8 @@ namespace Solvonix.Core
 
             // Seconds since the Unix epoch, such as 1700000000, are added as refresh so each build
             // gives a distinct URL.
-            TimeSpan t = (DateTime.UtcNow - new DateTime(1970, 1, 1));
-            var secondsSinceEpoch = (long)t.TotalSeconds;
+            TimeSpan sinceEpoch = (DateTime.UtcNow - new DateTime(1970, 1, 1));
+            var secondsSinceEpoch = (long)sinceEpoch.TotalSeconds;
 
             // Add, not TryAdd, so a refresh value already in the configured URL gets a second
             // value appended.

@@ -201,11 +201,11 @@ namespace Solvonix.Core
 
             public Asset Asset { get; set; }
 
-            public ImageCollectionCellViewModel(Asset a, int ordinal, bool isFirst, bool isLast, bool isVideo, string imageAltText = null)
+            public ImageCollectionCellViewModel(Asset asset, int ordinal, bool isFirst, bool isLast, bool isVideo, string imageAltText = null)
             {
                 // Video cells show the play icon instead of the asset image. The asset is still
                 // kept for selection.
-                ImageUrl = isVideo ? ImageStrings.ic_play : a.ImageUrl;
+                ImageUrl = isVideo ? ImageStrings.ic_play : asset.ImageUrl;
                 if(!string.IsNullOrEmpty(imageAltText))
                 {
                     AltText = imageAltText;
@@ -216,7 +216,7 @@ namespace Solvonix.Core
                     // 2; Swipe left for next; Swipe right for previous".
                     AltText = $"Product {(isVideo ? "Video" : "Image")} {ordinal}{(isLast ? "" : "; Swipe left for next")}{(isFirst ? "" : "; Swipe right for previous")}";
                 }
-                Asset = a;
+                Asset = asset;
             }
 
             /// <summary>
