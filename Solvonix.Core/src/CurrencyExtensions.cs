@@ -9,12 +9,12 @@ namespace Solvonix.Core
         /// </summary>
         public static string AsUSDollars(this decimal currency)
         {
-            var formattedAsCurrency = new CultureInfo("en-US");
+            var usCulture = new CultureInfo("en-US");
             // Pattern 1 puts a minus sign in front instead of parentheses, so -5 formats as
             // "-$5.00".
-            formattedAsCurrency.NumberFormat.CurrencyNegativePattern = 1;
+            usCulture.NumberFormat.CurrencyNegativePattern = 1;
 
-            return currency.ToString("C2", formattedAsCurrency);
+            return currency.ToString("C2", usCulture);
         }
     }
 }

@@ -160,17 +160,17 @@ namespace Solvonix.Core
                 {
                     // SentDate.Value throws when the date is missing, which ends the loop through
                     // the catch below.
-                    var myDate = TimeZoneInfo.ConvertTime(message.SentDate.Value, TimeZoneInfo.Local);
+                    var localSentDate = TimeZoneInfo.ConvertTime(message.SentDate.Value, TimeZoneInfo.Local);
 
 
                     var messageModel = new InboxCellViewModel
                     {
                         MessageId = message?.MessageId,
                         Title = message?.Title,
-                        SentDate = myDate.ToPrettyDateFormatString(),
+                        SentDate = localSentDate.ToPrettyDateFormatString(),
                         IconUrl = message?.IconUrl,
                         Unread = message.Unread,
-                        MessageDateAccessibilityText = "Message received " + myDate.ToPrettyDateFormatString().ToString() + " ",
+                        MessageDateAccessibilityText = "Message received " + localSentDate.ToPrettyDateFormatString().ToString() + " ",
                     };
                     inboxMessages.Add(messageModel);
                 }

@@ -155,19 +155,19 @@ namespace Solvonix.Core
 
                 foreach (var message in AirshipMessageList)
                 {
-                    var myDate = TimeZoneInfo.ConvertTime(message.SentDate.Value, TimeZoneInfo.Local);
+                    var localSentDate = TimeZoneInfo.ConvertTime(message.SentDate.Value, TimeZoneInfo.Local);
 
 
                     var messageModel = new InboxCellViewModel
                     {
                         MessageId = message?.MessageId,
                         Title = message?.Title,
-                        SentDate = myDate.ToPrettyDateFormatString(),
+                        SentDate = localSentDate.ToPrettyDateFormatString(),
                         IconUrl = message?.IconUrl,
                         Unread = message.Unread,
-                        MessageDateAccessibilityText = "Message received " + myDate.ToPrettyDateFormatString().ToString() + " ",
+                        MessageDateAccessibilityText = "Message received " + localSentDate.ToPrettyDateFormatString().ToString() + " ",
                         CellAccessibilityText = string.Format("Message Thumbnail Image,{0},{1},Message received {2}, {3} out of {4} list items",
-                        SetUnreadAccessibility(message), message?.Title, myDate.ToPrettyDateFormatString().ToString(), position, totalNumOfItems)
+                        SetUnreadAccessibility(message), message?.Title, localSentDate.ToPrettyDateFormatString().ToString(), position, totalNumOfItems)
                     };
                     inboxMessages.Add(messageModel);
                     position++;
