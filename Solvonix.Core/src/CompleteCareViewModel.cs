@@ -375,18 +375,15 @@ namespace Solvonix.Core
                     {
                         if (completeCareTask != null)
                         {
-                            var cTask = await completeCareTask;
-                            _completeCareResponse = cTask;
+                            _completeCareResponse = await completeCareTask;
                         }
                         if (curbsideTask != null)
                         {
-                            var cTask = await curbsideTask;
-                            _curbsideStatus = cTask;
+                            _curbsideStatus = await curbsideTask;
                         }
                         if (deepLinkTask != null)
                         {
-                            var dTask = await deepLinkTask;
-                            _hasPendingDeepLink = dTask;
+                            _hasPendingDeepLink = await deepLinkTask;
                         }
                         await InvokeOnMainThreadAsync(BuildListItemsOnReload);
                     }).Unwrap();
