@@ -230,7 +230,7 @@ namespace Solvonix.Core
 					_currentCart.PromoCodesApplied?.Select(x => x.Code).ToList(), _currentCart.Shipments, _currentCart.BopusPickupPerson?.CurbsideBopusOrder ?? false);
 			// The cart is reloaded in the background after navigation, so the confirmation screen
 			// does not wait on it; a failure is only logged.
-			_ = Task.Run((Func<Task>)(async () =>
+			_ = Task.Run(async () =>
 			 {
 				 try
 				 {
@@ -240,7 +240,7 @@ namespace Solvonix.Core
 				 {
 					 Logger.Error(ex, nameof(DoPlaceOrderAsync));
 				 }
-			 }));
+			 });
 		}
 
 		private DateTime GetExpirationFromString(string expirationDate)

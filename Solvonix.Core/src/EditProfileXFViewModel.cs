@@ -164,7 +164,7 @@ namespace Solvonix.Core
             }
             // The save works on the same object that address selection has edited in place, so
             // those edits go out with the patch.
-            var user = _user as Solvonix.DataObjects.User;
+            var user = _user;
 
             await GetFromApi(async () =>
             {
@@ -252,14 +252,14 @@ namespace Solvonix.Core
             // still redrawn from it.
             if (message != null && message.Parameter != null)
             {
-                _user = message.Parameter as Solvonix.DataObjects.User;
+                _user = message.Parameter;
             }
             ConfigureProfileInfo(_user);
         }
 
         private void OnAddressSelected(AddressSelectedMessage message)
         {
-            Solvonix.DataObjects.User currentUser = _user as Solvonix.DataObjects.User;
+            Solvonix.DataObjects.User currentUser = _user;
             // At most one address may carry the loyalty flag, so the current one is cleared before
             // the selected one is flagged.
             Solvonix.DataObjects.Address currentPalsAddress = currentUser.ListOfShippingAddresses?.FirstOrDefault(a => a.IsPalsAddress);

@@ -19,7 +19,7 @@ namespace Solvonix.Core
             // Does nothing when the binding context is not an EntryCellViewModel.
             if (entryCellViewModel != null)
             {
-                (entryCellViewModel as EntryCellViewModel)?.TextChangedCommand?.Execute();
+                entryCellViewModel?.TextChangedCommand?.Execute();
             }
         }
     }
