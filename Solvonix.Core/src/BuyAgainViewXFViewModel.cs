@@ -221,9 +221,7 @@ namespace Solvonix.Core
                                 Id = x.Id,
                                 ShownFromCart = false
                             };
-                            var itemCellViewModel = new ProductCellViewModel(parameter, x);
-                            
-                            return itemCellViewModel;
+                            return new ProductCellViewModel(parameter, x);
                         });
                         
                         ListItems = new MvxObservableCollection<BaseCellViewModel>(items);

@@ -137,8 +137,7 @@ namespace Solvonix.Core
 
         private IRuleBuilder<EntryCellViewModel, string> EmailRule(IRuleBuilder<EntryCellViewModel, string> arg)
         {
-            var rule = arg.NotNull().NotEmpty().IsEmail();
-            return rule;
+            return arg.NotNull().NotEmpty().IsEmail();
         }
     }
 }

@@ -129,16 +129,14 @@ namespace Solvonix.Core
 
         private IRuleBuilder<EntryCellViewModel, string> EmailRule(IRuleBuilder<EntryCellViewModel, string> arg)
         {
-            var rule = arg.NotNull().NotEmpty().IsEmail();
-            return rule;
+            return arg.NotNull().NotEmpty().IsEmail();
         }
 
         private IRuleBuilder<EntryCellViewModel, string> ConfirmEmailRule(IRuleBuilder<EntryCellViewModel, string> arg)
         {
             // A null or empty confirmation fails here, because a null NewEmail value or a value
             // that differs never matches.
-            var rule = arg.Must((p) => ValueMatches(p));
-            return rule;
+            return arg.Must((p) => ValueMatches(p));
         }
 
         private bool ValueMatches(string arg)

@@ -59,9 +59,7 @@ namespace Solvonix.Core
             try
             {
                 // First throws when nothing matches.
-                var item = ItemsLookupXF.First ( item => item.ViewModelType == fromViewType );
-
-                return item;
+                return ItemsLookupXF.First ( item => item.ViewModelType == fromViewType );
             }
             catch ( Exception ex )
             {

@@ -19,9 +19,8 @@ namespace Solvonix.Core
 
             var sha256Hash = CreateSha256Hash(Encoding.UTF8.GetBytes(value));
             var md5Hash = CreateMd5Hash(sha256Hash);
-            var hashString = ConvertToHexadecimalString(md5Hash);
 
-            return hashString;
+            return ConvertToHexadecimalString(md5Hash);
         }
 
         public static byte[] CreateSha256Hash(byte[] bytes)
