@@ -198,7 +198,7 @@ namespace Solvonix.Droid
             SupportActionBar.SetLogo(ContextCompat.GetDrawable(this, Resource.Drawable.brand_icon));
             SupportActionBar.SetDisplayUseLogoEnabled(false);
            
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
             {
                 // The layout is expected to contain this view; a missing id throws here.
                 var _actionBarView = this.FindViewById<Android.Views.View>(Resource.Id.action_bar_view);

@@ -152,7 +152,7 @@ namespace Solvonix.Droid
             a.Recycle(); 
 
             //Give this TextView another filter so that the phone number gets properly formatted
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
             {
                 _textWatcher = new PhoneNumberFormattingTextWatcher(Locale.Us.Country);
             }
@@ -190,7 +190,7 @@ namespace Solvonix.Droid
                 var text = Text;
                 if (!string.IsNullOrEmpty(text))
                 {
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+                    if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
                     {
                         // Example: "5551234567" formats as "(555) 123-4567" and, with the brackets
                         // stripped, shows as "555 123-4567". A null result keeps the raw text.

@@ -229,7 +229,7 @@ namespace Solvonix.Droid
         /// </summary>
         private void RemoveAllCookies()
         {
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 // On API 21 and above, removal is asynchronous and has no callback.
                 CookieManager.Instance.RemoveAllCookies(null);

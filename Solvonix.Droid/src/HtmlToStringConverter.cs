@@ -76,7 +76,7 @@ namespace Solvonix.Droid
 
             // API level 24 added the overload that takes a FromHtmlOptions flag; older devices
             // only have the deprecated form.
-            if ((int)Android.OS.Build.VERSION.SdkInt < 24)
+            if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.N)
             {
                 #pragma warning disable 618
                 retVal = Html.FromHtml(value, null, new HtmlToStringConverter.TagHandler())

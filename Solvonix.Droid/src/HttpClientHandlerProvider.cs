@@ -20,7 +20,7 @@ namespace Solvonix.Droid
         {
             // Below API 21 a new SolvonixHandler is created on every call and the timeout is not
             // applied to it.
-            if ((int)Android.OS.Build.VERSION.SdkInt < 21)
+            if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.Lollipop)
             {
                 return _solvonixHandler;
             }

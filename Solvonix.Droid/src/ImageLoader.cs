@@ -210,7 +210,7 @@ namespace Solvonix.Droid
         {
             // API 21 and later use the async removal. Older versions only have the deprecated
             // synchronous call.
-            if ((int)global::Android.OS.Build.VERSION.SdkInt >= 21)
+            if (global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.Lollipop)
             {
                 global::Android.Webkit.CookieManager.Instance.RemoveAllCookies(null);
             }

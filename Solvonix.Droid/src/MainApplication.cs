@@ -80,7 +80,7 @@ namespace Solvonix.Droid
 
             // On API levels above 28 all thread-policy checks are switched off, so disk or network
             // work on the main thread does not trip StrictMode.
-            if ((int)global::Android.OS.Build.VERSION.SdkInt > 28)
+            if (global::Android.OS.Build.VERSION.SdkInt > global::Android.OS.BuildVersionCodes.P)
             {
                 var policy = new global::Android.OS.StrictMode.ThreadPolicy.Builder().PermitAll().Build();
                 global::Android.OS.StrictMode.SetThreadPolicy(policy);

@@ -159,7 +159,7 @@ namespace Solvonix.Droid
         {
             // API 21 and later use the asynchronous call; older versions fall back to the obsolete
             // synchronous one.
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 Android.Webkit.CookieManager.Instance.RemoveAllCookies(null);
 #pragma warning disable CS0618 // Type or member is obsolete
             else

@@ -21,7 +21,7 @@ namespace Solvonix.Droid
             // Null, blank, or one-character input is returned exactly as given.
             if (!string.IsNullOrWhiteSpace(phoneNumber) && phoneNumber.Length > 1)
             {
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // Replace is case-sensitive, so only uppercase N is stripped. Spaces are kept.
                     // "+1 (555) 010-0199" becomes "1 555 0100199" before formatting.

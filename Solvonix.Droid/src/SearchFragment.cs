@@ -90,7 +90,7 @@ namespace Solvonix.Droid
 
                 // SetTextCursorDrawable exists only from API 29, so older devices get a darker
                 // text, hint and light background instead.
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
                 {
                     editText.SetTextCursorDrawable(Resource.Drawable.cursor_black);
                 }

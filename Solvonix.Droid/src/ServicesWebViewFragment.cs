@@ -177,7 +177,7 @@ namespace Solvonix.Droid
 
         private void RemoveAllCookies()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
             {
                 CookieManager.Instance.RemoveAllCookies(null);
             }

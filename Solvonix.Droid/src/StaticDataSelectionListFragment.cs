@@ -58,7 +58,7 @@ namespace Solvonix.Droid
                 searchPlate.SetTypeface(ResourcesCompat.GetFont(this.Context, Resource.Font.proxima_nova), Android.Graphics.TypefaceStyle.Normal);
                 // From API 29 the cursor drawable can be set directly; older versions instead get
                 // dark text on a light background so the default cursor stays visible.
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
                 {
                     searchPlate.SetTextCursorDrawable(Resource.Drawable.solvonix_blue_cursor);
                 }
