@@ -79,8 +79,7 @@ namespace Solvonix.Droid
 
             switch (requestCode)
             {
-                // The literal codes match PHOTO_PICKER, PHOTO_CAPTURE and PAY_PAL.
-                case 1111:
+                case PHOTO_PICKER:
                     //Chosen image URI returned
                     var imgPath = data.Data.ToString();
                     if (ViewModel != null)
@@ -90,7 +89,7 @@ namespace Solvonix.Droid
                     else
                         MvxLoggerWrapper.Warning("Unable to show selected image. FragmentContainerActivity ViewModel was null");
                     break;
-                case 2222:
+                case PHOTO_CAPTURE:
                     //Returned after image capture
                     if (resultCode != Result.Ok)
                         return;
@@ -105,7 +104,7 @@ namespace Solvonix.Droid
                     else
                         MvxLoggerWrapper.Warning("Unable to show selected image. FragmentContainerActivity ViewModel was null");
                     break;
-                case 3333:
+                case PAY_PAL:
                     if (resultCode != Result.Ok)
                         return;
 

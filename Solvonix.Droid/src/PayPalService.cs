@@ -35,8 +35,8 @@ namespace Solvonix.Droid
 
             var intent = new Intent(activity, typeof(PayPalWebViewActivity));
             intent.PutExtra("url", url);
-            // Request code 3333 is what lets the activity result be matched to this request.
-            activity.StartActivityForResult(intent, 3333);
+            // Request code PAY_PAL is what lets the activity result be matched to this request.
+            activity.StartActivityForResult(intent, FragmentContainerActivity.PAY_PAL);
             return _authIdResult.Task;
         }
     }
