@@ -16,7 +16,7 @@ namespace Solvonix.Droid
     [PushPresentation(typeof(MainViewModel), false, true, true)]
     public class AddressBookListFragment : BaseFragment<AddressBookListViewModel>
     {
-        protected override int FragmentId => 2131558910;
+        protected override int FragmentId => Resource.Layout.xf_container;
 
         public override void OnCreate(Bundle savedInstanceState)
         {

@@ -17,7 +17,7 @@ namespace Solvonix.Droid
     [PushPresentation(typeof(MainViewModel), false, true, true)]
     public class ChangeEmailFragment : BaseFragment<ChangeEmailViewModel>
     {
-        protected override int FragmentId => 2131558910;
+        protected override int FragmentId => Resource.Layout.xf_container;
 
         private IMenuItem _saveItem;
 

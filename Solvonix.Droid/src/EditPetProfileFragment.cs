@@ -23,7 +23,7 @@ namespace Solvonix.Droid
         private IMenuItem _menuItem;
         private bool _isOnboarding;
 
-        protected override int FragmentId => 2131558910;
+        protected override int FragmentId => Resource.Layout.xf_container;
 
         /// <summary>
         /// Setting this invalidates the options menu, so it is rebuilt to match the mode.

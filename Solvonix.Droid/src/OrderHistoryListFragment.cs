@@ -15,7 +15,7 @@ namespace Solvonix.Droid
     [PushPresentation(typeof(MainViewModel), false, true, true)]
     public class OrderHistoryListFragment : BaseFragment<OrderHistoryListViewModel>
     {
-        protected override int FragmentId => 2131558910;
+        protected override int FragmentId => Resource.Layout.xf_container;
 
         public override void OnCreate(Bundle savedInstanceState)
         {

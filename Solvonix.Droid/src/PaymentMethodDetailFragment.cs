@@ -21,7 +21,7 @@ namespace Solvonix.Droid
     {
         private IMenuItem _saveItem;
 
-        protected override int FragmentId => 2131558910;
+        protected override int FragmentId => Resource.Layout.xf_container;
 
         public override void OnCreate(Bundle savedInstanceState)
         {

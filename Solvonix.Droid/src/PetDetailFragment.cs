@@ -24,7 +24,7 @@ namespace Solvonix.Droid
     {
         View _buttonActionView;
 
-        protected override int FragmentId => 2131558910;
+        protected override int FragmentId => Resource.Layout.xf_container;
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);

@@ -53,7 +53,7 @@ namespace Solvonix.Droid
 
         IDisposable _locationChangedToken;
 
-        [InjectView(2131362926)]
+        [InjectView(Resource.Id.tabs)]
         TabLayout _tablLayout;
 
         [InjectView(Resource.Id.storeinventorylocator_maprelativelayout)]
@@ -204,7 +204,7 @@ namespace Solvonix.Droid
             {
                 _googleMap = null;
                 var transaction = ChildFragmentManager.BeginTransaction();
-                transaction.Add(2131362381, _mapFragment, typeof(SupportMapFragment).Name);
+                transaction.Add(Resource.Id.map_container, _mapFragment, typeof(SupportMapFragment).Name);
                 transaction.Commit();
             }
         }

@@ -38,7 +38,7 @@ namespace Solvonix.Droid
         /// Hard-coded resource id handed to BaseFragment. It has to stay in step with the generated
         /// resources.
         /// </summary>
-        protected override int FragmentId => 2131558910;
+        protected override int FragmentId => Resource.Layout.xf_container;
 
         public override void OnCreate(Bundle savedInstanceState)
         {

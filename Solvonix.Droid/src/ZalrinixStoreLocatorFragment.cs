@@ -195,7 +195,7 @@ namespace Solvonix.Droid
             {
                 _googleMap = null;
                 var transaction = ChildFragmentManager.BeginTransaction();
-                transaction.Add(2131362381, _mapFragment, typeof(SupportMapFragment).Name);
+                transaction.Add(Resource.Id.map_container, _mapFragment, typeof(SupportMapFragment).Name);
                 transaction.Commit();
             }
         }
