@@ -110,7 +110,7 @@ namespace Solvonix.Droid
                     var ph = parentView.Height;
                     // This replaces the parent's layout params with LinearLayout ones, so the
                     // parent must sit inside a LinearLayout.
-                    parentView.LayoutParameters = new global::Android.Widget.LinearLayout.LayoutParams((int)newWidth, (int)newHeight);
+                    parentView.LayoutParameters = new global::Android.Widget.LinearLayout.LayoutParams(newWidth, (int)newHeight);
                 }
             }
         }

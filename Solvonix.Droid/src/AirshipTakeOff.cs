@@ -68,7 +68,7 @@ namespace Solvonix.Droid
                 .SetProductionLogLevel(6)
                 .SetNotificationIcon(Solvonix.Droid.Resource.Drawable.green_paw_push)
                 .SetNotificationLargeIcon(Solvonix.Droid.Resource.Drawable.icon)
-                .SetNotificationAccentColor((int)0x00698F)                
+                .SetNotificationAccentColor(0x00698F)                
                 .SetUrlAllowListScopeOpenUrl("*")
 
                 .Build();

@@ -151,10 +151,10 @@ namespace Solvonix.Droid
 
                 // A type already in the loader's cache is used first; the view generator is only
                 // tried on a miss.
-                object gen_obj = new XFViewModelLoader().LoadXFViewModel(ViewModel.GetType());
+                Type gen_obj = new XFViewModelLoader().LoadXFViewModel(ViewModel.GetType());
                 if (gen_obj != null)
                 {
-                    XFViewModelType = (Type)gen_obj;
+                    XFViewModelType = gen_obj;
                 }
                 else
                 {
@@ -162,7 +162,7 @@ namespace Solvonix.Droid
                     try
                     {
                         var xfLoader = new XFViewModelLoader();
-                        XFViewModelType = (Type)xfLoader?.GetValue(ViewModel.GetType());
+                        XFViewModelType = xfLoader?.GetValue(ViewModel.GetType());
                         // XFViewModel is set here only on this path, so a cache hit leaves any
                         // earlier value in place.
                         XFViewModel = XFViewModelType != null ? (BaseViewModel)ViewModel : null;

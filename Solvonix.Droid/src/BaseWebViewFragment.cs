@@ -85,8 +85,8 @@ namespace Solvonix.Droid
             _webView.Settings.JavaScriptCanOpenWindowsAutomatically = true;
             _webView.Settings.SetGeolocationEnabled(true);
             _webView.Settings.SetSupportZoom(false);
-            ((View)_webView).ScrollbarFadingEnabled = false;
-            ((View)_webView).ScrollBarFadeDuration = 0;
+            _webView.ScrollbarFadingEnabled = false;
+            _webView.ScrollBarFadeDuration = 0;
 
             // The URL binding is applied last, so the first load finds the web view and its
             // clients already set up.
@@ -166,7 +166,7 @@ namespace Solvonix.Droid
             if (view.Progress == 100)
             {
                 // only scroll to top when all of the content is loaded
-                ((View)view).ScrollTo(0, 0);
+                view.ScrollTo(0, 0);
             }
         }
     }

@@ -81,7 +81,7 @@ namespace Solvonix.Droid
         }
 
         protected override int FragmentId => Resource.Layout.CheckoutView;
-        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new CheckoutAdapter((IMvxAndroidBindingContext)BindingContext, (Android.App.Activity)Activity);
+        protected override IMvxRecyclerAdapter RecyclerViewAdapter => new CheckoutAdapter((IMvxAndroidBindingContext)BindingContext, Activity);
         protected override bool EnablePullToRefresh => true;
         protected override Android.Graphics.Color RecyclerBackgroundColor => new Android.Graphics.Color(ContextCompat.GetColor(Activity, Resource.Color.WarmGrayBackground));
 

@@ -15,7 +15,7 @@ namespace Solvonix.Droid
         public void ShowSuccessWithTextUnderneath(string message)
         {
             // The overlay attaches to whichever activity is on top when this is called.
-            var currentActivity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as Activity;
+            var currentActivity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
 
             AndHUD.Shared.ShowSuccessWithStatus(currentActivity, message, AndroidHUD.MaskType.Black);
 

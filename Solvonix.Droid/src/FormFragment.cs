@@ -15,7 +15,7 @@ namespace Solvonix.Droid
 
         void UpdateMenu()
         {
-            (Activity as Android.App.Activity).InvalidateOptionsMenu();
+            Activity.InvalidateOptionsMenu();
         }
 
         #endregion

@@ -60,7 +60,7 @@ namespace Solvonix.Droid
         {
             var tcs = new TaskCompletionSource<GoogleAccountInfo>();
             // Must be a BaseMvxActivity, because the result callback below depends on it.
-            var topActivity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as Android.App.Activity as BaseMvxActivity;
+            var topActivity = Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity as BaseMvxActivity;
 
             var client = GoogleSignIn.GetClient(topActivity, _signInOptions);
             topActivity.StartActivityWithResultCallback(client.SignInIntent, ActivityResultCodes.GOOGLE_SIGNIN_AUTH, (resultCode, data) =>

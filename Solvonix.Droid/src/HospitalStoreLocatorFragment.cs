@@ -123,7 +123,7 @@ namespace Solvonix.Droid
             _tablLayout.GetTabAt(_selectedTab).Select();
             SelectTab(_selectedTab);
             
-            this.CreateBinding(this).For(p => (object)p.IsLocationEnabled).To<StoreLocatorViewModel>(vm => (object)vm.IsLocationEnabled).Apply();
+            this.CreateBinding(this).For(p => p.IsLocationEnabled).To<StoreLocatorViewModel>(vm => vm.IsLocationEnabled).Apply();
             this.CreateBinding(this).For(p => p.SearchText).To<StoreLocatorViewModel>(vm => vm.SearchText).Apply();
             
             return returnView;

@@ -71,10 +71,10 @@ namespace Solvonix.Droid
             float indicatorTotalWidth = totalLength + paddingBetweenItems;
             // Example at density 2 with 5 items: 5 x 32 + 4 x 2 = 168 px total, so a 1080 px wide
             // list starts at 456 px.
-            float indicatorStartX = (((View)parent).Width - indicatorTotalWidth) / 2f;
+            float indicatorStartX = (parent.Width - indicatorTotalWidth) / 2f;
 
             // center vertical indicators
-            float indicatorPosY = ((View)parent).Height - mIndicatorHeight / 2f;
+            float indicatorPosY = parent.Height - mIndicatorHeight / 2f;
 
             // Casts to LinearLayoutManager, so any other layout manager throws here.
             LinearLayoutManager layoutManager = (LinearLayoutManager)parent.GetLayoutManager();

@@ -76,7 +76,7 @@ namespace Solvonix.Droid
 
         private void ToggleLoadingAnimation(bool isOn)
         {
-            var recyclerView = (RecyclerView)this.OrderHistorRecyclerView;
+            var recyclerView = this.OrderHistorRecyclerView;
             if (recyclerView == null)
                 return;
 

@@ -76,7 +76,7 @@ namespace Solvonix.Droid
                 if (unreadMessageCount != UpdatedMessageCount)
                 {
                     unreadMessageCount = UpdatedMessageCount;
-                    ((Android.App.Activity)MainActivity.Instance).InvalidateOptionsMenu();
+                    MainActivity.Instance.InvalidateOptionsMenu();
                 }
             }
 

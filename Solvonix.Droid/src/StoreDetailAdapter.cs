@@ -131,7 +131,7 @@ namespace Solvonix.Droid
 
                 // Subscribes once to the first model. The lambda is never removed, so the model
                 // keeps this holder reachable.
-                var model = (StoreLocationCellViewModel)((IMvxDataConsumer)BindingContext).DataContext;
+                var model = (StoreLocationCellViewModel)BindingContext.DataContext;
                 model.PropertyChanged += (s, o) =>
                 {
                     if (o.PropertyName == "PinImage")
@@ -156,7 +156,7 @@ namespace Solvonix.Droid
 
             public void OnMapReady(GoogleMap googleMap)
             {
-                StoreLocationCellViewModel model = (StoreLocationCellViewModel)((IMvxDataConsumer)BindingContext).DataContext;
+                StoreLocationCellViewModel model = (StoreLocationCellViewModel)BindingContext.DataContext;
                 Coordinates position = model.Coordinates;
 
                 googleMap.UiSettings.MyLocationButtonEnabled = false;

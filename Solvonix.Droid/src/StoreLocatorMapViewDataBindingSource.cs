@@ -31,16 +31,16 @@ namespace Solvonix.Droid
             if (item is StoreCellViewModel model)
             {
                 //figure out which store type this is so the right marker can be shown
-                var resourceId = (int)Resource.Drawable.location_pin_red;
+                var resourceId = Resource.Drawable.location_pin_red;
 
                 // "My store" takes precedence over the unleashed flag when choosing the pin.
                 if (model.IsMyStore)
                 {
-                    resourceId = (int)Resource.Drawable.mystore_map_marker;
+                    resourceId = Resource.Drawable.mystore_map_marker;
                 }
                 else if (model.IsUnleashed)
                 {
-                    resourceId = (int)Resource.Drawable.location_pin_red;
+                    resourceId = Resource.Drawable.location_pin_red;
                 }
 
                 options.SetPosition(new LatLng(model.Latitude, model.Longitude));
