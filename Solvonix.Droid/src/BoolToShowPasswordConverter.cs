@@ -10,8 +10,7 @@ namespace Solvonix.Droid
         protected override InputTypes Convert(bool value, Type targetType, object parameter, CultureInfo culture)
         {
             // True masks the text as a password; false shows it in plain text.
-            InputTypes type = value ? (InputTypes.TextVariationPassword | InputTypes.ClassText) : InputTypes.TextVariationVisiblePassword;
-            return type;
+            return value ? (InputTypes.TextVariationPassword | InputTypes.ClassText) : InputTypes.TextVariationVisiblePassword;
         }
     }
 }

@@ -11,8 +11,7 @@ namespace Solvonix.Droid
     protected override int Convert(int value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
     {
       // Multiplies by display density and truncates toward zero; at density 1.5, 3 becomes 4.
-      var dp = (int)(value * Application.Context.Resources.DisplayMetrics.Density);
-      return dp;
+      return (int)(value * Application.Context.Resources.DisplayMetrics.Density);
     }
   }
 }

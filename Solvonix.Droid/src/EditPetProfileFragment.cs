@@ -48,9 +48,7 @@ namespace Solvonix.Droid
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = base.OnCreateView(inflater, container, savedInstanceState);           
-
-            return view;
+            return base.OnCreateView(inflater, container, savedInstanceState);
         }
 
         public override void OnViewCreated(View view, Bundle savedInstanceState)

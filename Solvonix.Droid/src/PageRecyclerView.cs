@@ -171,9 +171,7 @@ namespace Solvonix.Droid
 		{
             string value = Context.GetSharedPreferences("CompleteCareCarousel", FileCreationMode.Private).GetString("CompleteCareCarouselLastPositionKey", "0");
             // Throws if the stored text is not an integer; with nothing stored, it returns 0.
-            int numValue = Int32.Parse(value);
-
-            return numValue;
+            return Int32.Parse(value);
 		}
 
 		/// <summary>

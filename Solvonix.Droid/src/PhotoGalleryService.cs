@@ -23,8 +23,7 @@ namespace Solvonix.Droid
 		/// </summary>
 		public async Task<GalleryPhoto> FetchPhoto(string identifier, double constrainingDimension = 500)
 		{
-			var photo = await Task.Run(() => PrivateFetch(identifier, (int)constrainingDimension));
-			return photo;
+			return await Task.Run(() => PrivateFetch(identifier, (int)constrainingDimension));
 		}
 		GalleryPhoto PrivateFetch(string path, int dim)
 		{

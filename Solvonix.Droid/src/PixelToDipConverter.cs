@@ -11,9 +11,8 @@ namespace Solvonix.Droid
         {
             // Treats the input as dp and scales it by display density, rounding up; at density
             // 2.0, 13 becomes 26.
-            var px = (int)Math.Ceiling (TypedValue.ApplyDimension (ComplexUnitType.Dip,
+            return (int)Math.Ceiling (TypedValue.ApplyDimension (ComplexUnitType.Dip,
             value, Application.Context.Resources.DisplayMetrics));
-            return px;
         }
     }
 }

@@ -345,8 +345,7 @@ namespace Solvonix.Droid
 			var context = global::Android.App.Application.Context;
 			var pm = context.PackageManager;
 			global::Android.Content.PM.PackageInfo info = pm.GetPackageInfo(context.PackageName, 0);
-			var version = info.VersionName;
-			return version;
+			return info.VersionName;
 		}
 
 		/// <summary>

@@ -41,8 +41,7 @@ namespace Solvonix.Droid
                 tsc.SetResult(0);
             }));
 
-            var result = await tsc.Task;
-            return result;
+            return await tsc.Task;
         }
 
         public async Task<int> CreateOrderAsync(QuaviliaOrderRquest request)
@@ -87,9 +86,7 @@ namespace Solvonix.Droid
                 }
             }));
 
-			var result = await tsc.Task;
-
-			return result;
+			return await tsc.Task;
 		}
 
 
@@ -108,9 +105,7 @@ namespace Solvonix.Droid
 					tsc.SetResult(false);
 			}));
 
-            var result = await tsc.Task;
-
-            return result;
+            return await tsc.Task;
 		}
 
         public async Task<bool> UpdateOrderStateAsync(int quaviliaOrderId, QuaviliaOrderState quaviliaOrderState)
@@ -127,9 +122,7 @@ namespace Solvonix.Droid
                     tsc.SetResult(false);
             }));
 
-            var result = await tsc.Task;
-
-            return result;
+            return await tsc.Task;
         }
 
 		/// <summary>
@@ -156,9 +149,7 @@ namespace Solvonix.Droid
 				tsc.SetResult(true);
             }
 
-            var result = await tsc.Task;
-
-            return result;
+            return await tsc.Task;
 		}
 
 		/// <summary>
@@ -172,7 +163,6 @@ namespace Solvonix.Droid
 			if (localOrder == null)
 				return Task.FromResult(0);
 
-			var quaviliaOrderId = localOrder.Id;
 			return Task.FromResult(localOrder.Id);
 		}
 
@@ -200,9 +190,7 @@ namespace Solvonix.Droid
 				tsc.SetResult(QuaviliaCustomerState.None);
 			}
 
-			var result = await tsc.Task;
-
-			return result;
+			return await tsc.Task;
 		}
     }
 }

@@ -157,8 +157,7 @@ namespace Solvonix.Droid
             // current top activity.
             UserDialogs.Instance = new ZalsaLorerDialogs(() =>
                     {
-                        var top = Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity;
-                        return top;
+                        return Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity;
                     });
         }
 

@@ -133,8 +133,7 @@ namespace Solvonix.Droid
                     // reached.
                     if (_cachedViews.ContainsKey(position))
                     {
-                        var view = _cachedViews[position];
-                        return view;
+                        return _cachedViews[position];
                     }
                 }
                 catch (KeyNotFoundException)

@@ -454,8 +454,7 @@ namespace Solvonix.Droid
                 var item = GetItem(position) as BaseCellViewModel;
                 // Ids come from ItemIndex, which HasStableIds relies on. Items that are not
                 // BaseCellViewModel get -1.
-                var result = item?.ItemIndex ?? -1;
-                return result;
+                return item?.ItemIndex ?? -1;
             }
         }
 

@@ -10,9 +10,7 @@ namespace Solvonix.Droid
         {                       
             // The value must exactly match a field name on Resource.Drawable; otherwise GetField
             // returns null and this line throws.
-            var image = (int)typeof(Resource.Drawable).GetField(value).GetValue(null);
-           
-            return image;
+            return (int)typeof(Resource.Drawable).GetField(value).GetValue(null);
         }
     }
 }
