@@ -63,11 +63,11 @@ namespace Solvonix.Droid
 
             // Binding is applied after the adapter and layout manager exist, because the first
             // value pushed calls JumpToPage.
-            var set2 = this.CreateBinding(this)
+            var initialIndexBinding = this.CreateBinding(this)
                 .For(p => p.InitialIndex)
                 .To((AssetViewerViewModel vm) => vm.InitialIndex);
 
-            set2.Apply();
+            initialIndexBinding.Apply();
 
             return view;
         }

@@ -13,7 +13,7 @@ namespace Solvonix.Droid
     public class BadgeDrawable : Drawable
     {
         private Paint _badgePaint;
-        private Paint _badgePaint1;
+        private Paint _ringPaint;
         private Paint _textPaint;
         private Rect _textRect = new Rect();
         private bool mWillDraw;
@@ -37,14 +37,14 @@ namespace Solvonix.Droid
 
             _badgePaint.SetStyle(Paint.Style.Fill);
 
-            _badgePaint1 = new Paint
+            _ringPaint = new Paint
                 {
                     Color = new Android.Graphics.Color(ContextCompat.GetColor(context, Resource.Color.very_dark_blue))
                 };
 
-				_badgePaint1.AntiAlias = true;
+				_ringPaint.AntiAlias = true;
 
-				_badgePaint1.SetStyle(Paint.Style.Fill);
+				_ringPaint.SetStyle(Paint.Style.Fill);
 
 				_textPaint = new Paint
 				{
@@ -84,13 +84,13 @@ namespace Solvonix.Droid
             {
                 // The dark blue circle is drawn first and is 2 larger than the red one, so it
                 // shows as a ring.
-                canvas.DrawCircle(centerX, centerY, (int)(radius + 7.5), _badgePaint1);
+                canvas.DrawCircle(centerX, centerY, (int)(radius + 7.5), _ringPaint);
                 // Draw badge circle.
                 canvas.DrawCircle(centerX, centerY, (int)(radius + 5.5), _badgePaint);
             }
             else
             {
-                canvas.DrawCircle(centerX, centerY, (int)(radius + 8.5), _badgePaint1);
+                canvas.DrawCircle(centerX, centerY, (int)(radius + 8.5), _ringPaint);
                 canvas.DrawCircle(centerX, centerY, (int)(radius + 6.5), _badgePaint);
             }
 

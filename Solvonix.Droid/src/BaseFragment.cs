@@ -151,10 +151,10 @@ namespace Solvonix.Droid
 
                 // A type already in the loader's cache is used first; the view generator is only
                 // tried on a miss.
-                Type gen_obj = new XFViewModelLoader().LoadXFViewModel(ViewModel.GetType());
-                if (gen_obj != null)
+                Type cachedType = new XFViewModelLoader().LoadXFViewModel(ViewModel.GetType());
+                if (cachedType != null)
                 {
-                    XFViewModelType = gen_obj;
+                    XFViewModelType = cachedType;
                 }
                 else
                 {

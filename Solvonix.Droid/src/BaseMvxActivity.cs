@@ -201,8 +201,8 @@ namespace Solvonix.Droid
             if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
             {
                 // The layout is expected to contain this view; a missing id throws here.
-                var _actionBarView = this.FindViewById<Android.Views.View>(Resource.Id.action_bar_view);
-                _actionBarView.Visibility = ViewStates.Gone;
+                var actionBarView = this.FindViewById<Android.Views.View>(Resource.Id.action_bar_view);
+                actionBarView.Visibility = ViewStates.Gone;
             }
 
             _titleTextView = Toolbar.FindViewById<TextView>(Resource.Id.toolbar_title);

@@ -143,9 +143,9 @@ namespace Solvonix.Droid
             TryAndSetIconOnAccountTab();
         }
 
-        void WaitDescription(object obj, string arg)
+        void UpdateCartCount(object obj, string cartCount)
         {
-            CartCount = arg;
+            CartCount = cartCount;
             TryAndSetCartCount();
         }
 
@@ -241,7 +241,7 @@ namespace Solvonix.Droid
                 // setter has already called it.
                 MessagingCenter.Subscribe<object>(this, "UnreadCountOnAccountTab", UpdateLabels);
 
-                MessagingCenter.Subscribe<object, string>(this, "CartItemsCount", WaitDescription);
+                MessagingCenter.Subscribe<object, string>(this, "CartItemsCount", UpdateCartCount);
 
                 var host = GetHostFromIntent(Intent);
 

@@ -92,7 +92,7 @@ namespace Solvonix.Droid
             {
                 return;
             }
-            var ele = (MapComponent)sender;
+            var mapComponent = (MapComponent)sender;
 
             if (e.PropertyName == "IsLocationEnabled")
             {
@@ -100,7 +100,7 @@ namespace Solvonix.Droid
             }
             if (e.PropertyName == "MapItemSource")
             {
-                MapItemsSource = ele.MapItemSource;
+                MapItemsSource = mapComponent.MapItemSource;
             }
             if (e.PropertyName == "CurrentLocation")
             {

@@ -199,17 +199,17 @@ namespace Solvonix.Droid
 			throw new NotSupportedException();
 		}
 
-    private bool CanResolveIntent(Activity activity, Intent i)
+    private bool CanResolveIntent(Activity activity, Intent intent)
     {
-      return activity.PackageManager.ResolveActivity(i, 0) != null;
+      return activity.PackageManager.ResolveActivity(intent, 0) != null;
     }
 
 		private bool IsPackageInstalled(string packageName)
 		{
 			try
 			{
-				var na = Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity.PackageManager.GetApplicationInfo(GoogleMapsPackageName, 0);
-				return na != null;
+				var applicationInfo = Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity.PackageManager.GetApplicationInfo(GoogleMapsPackageName, 0);
+				return applicationInfo != null;
 			}
 			catch (global::Android.Content.PM.PackageManager.NameNotFoundException)
 			{

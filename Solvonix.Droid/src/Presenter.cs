@@ -205,8 +205,8 @@ namespace Solvonix.Droid
 
             try
             {
-                var _xFViewModelLoader = new XFViewModelLoader();
-                Type xfViewModel = _xFViewModelLoader.LoadXFViewModel(request.ViewModelType);
+                var xfViewModelLoader = new XFViewModelLoader();
+                Type xfViewModel = xfViewModelLoader.LoadXFViewModel(request.ViewModelType);
 
                 if (xfViewModel != null)
                 {
@@ -244,8 +244,8 @@ namespace Solvonix.Droid
         {
             try
             {
-                var _xFViewModelLoader = new XFViewModelLoader();
-                Type xfViewModel = _xFViewModelLoader.LoadXFViewModel(request.ViewModelType);
+                var xfViewModelLoader = new XFViewModelLoader();
+                Type xfViewModel = xfViewModelLoader.LoadXFViewModel(request.ViewModelType);
 
                 if (xfViewModel != null)
                 {
@@ -509,8 +509,8 @@ namespace Solvonix.Droid
         /// </summary>
         private void PopToViewModel(Type viewModelType)
         {
-            var _xFViewModelLoader = new XFViewModelLoader();
-            Type xfKeyViewModel = _xFViewModelLoader?.GetKey(viewModelType);
+            var xfViewModelLoader = new XFViewModelLoader();
+            Type xfKeyViewModel = xfViewModelLoader?.GetKey(viewModelType);
 
             Type fragmentView = null;
 

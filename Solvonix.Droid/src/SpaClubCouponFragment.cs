@@ -41,9 +41,9 @@ namespace Solvonix.Droid
 
             _barcodeImage = view.FindViewById<ImageView>(Resource.Id.BarcodeImage);
 
-            var set1 = this.CreateBindingSet<SpaClubCouponFragment, SpaClubCouponViewModel>();
-            set1.Bind(this).For(p => p.CouponCode).To(vm => vm.Barcode);
-            set1.Apply();
+            var set = this.CreateBindingSet<SpaClubCouponFragment, SpaClubCouponViewModel>();
+            set.Bind(this).For(p => p.CouponCode).To(vm => vm.Barcode);
+            set.Apply();
 
             return view;
         }
