@@ -635,9 +635,9 @@ namespace Solvonix.SAL
         // this accepts and returns json string as native app will expect json
         public async Task SetSecureValue(string key, string value)
         {
-            var text = new WebViewObject();
-            text.jsonString = value;
-            await SecureStorage.StoreSecureObject(key, text, true);
+            var webViewObject = new WebViewObject();
+            webViewObject.jsonString = value;
+            await SecureStorage.StoreSecureObject(key, webViewObject, true);
         }
 
         public async Task ClearSecureValue(string key)

@@ -66,8 +66,8 @@ namespace Solvonix.SAL
             _appleSignInCoordinator = appleSignInCoordinator;
             _secureStore = secureStore;
             
-            var hch = httpClientProvider.GetHttpClientHandler(TimeSpan.FromSeconds(30));
-            handler = hch as IHttpCookieHandler;
+            var httpClientHandler = httpClientProvider.GetHttpClientHandler(TimeSpan.FromSeconds(30));
+            handler = httpClientHandler as IHttpCookieHandler;
             
             // Requests go through the named factory client, not a client built on the handler
             // above.

@@ -50,8 +50,8 @@ namespace Solvonix.SAL
         private OAuthRestClient(IHttpClientHandlerProvider httpClientProvider, TimeSpan timeout)
         {
             var httpClientHandler = httpClientProvider.GetHttpClientHandler(timeout);
-            var _httpClientFactory = Startup.ServiceProvider.GetService<IHttpClientFactory>();
-            client = _httpClientFactory.CreateClient("SolvonixClient");
+            var httpClientFactory = Startup.ServiceProvider.GetService<IHttpClientFactory>();
+            client = httpClientFactory.CreateClient("SolvonixClient");
             DefaultTimeout = timeout;
             Instance = this;
         }
