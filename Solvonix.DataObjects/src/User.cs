@@ -44,9 +44,9 @@ namespace Solvonix.DataObjects
                 bool valid = false;
                 if (LoyaltyCard != null && !string.IsNullOrEmpty(LoyaltyCard.Id))
                 {
-                    int lcd;
-                    int.TryParse(LoyaltyCard.Id, out lcd);
-                    valid = lcd > 0;
+                    int loyaltyCardId;
+                    int.TryParse(LoyaltyCard.Id, out loyaltyCardId);
+                    valid = loyaltyCardId > 0;
                 }
 
                 return valid;
