@@ -21,14 +21,14 @@ namespace Solvonix.DataObjects
             {
                 // Only Unleashed stores get a prefixed title, e.g. "Unleashed by Solvonix"; every
                 // other type yields "Solvonix".
-                var storeType = "Solvonix";
-                string storeTypeLower = StoreType.ToString();
-                if (storeTypeLower.ToLower() == StoreType.Unleashed.ToString().ToLower())
-                    storeType = $"{storeTypeLower} by Solvonix";
+                var typeTitle = "Solvonix";
+                string storeTypeName = StoreType.ToString();
+                if (storeTypeName.ToLower() == StoreType.Unleashed.ToString().ToLower())
+                    typeTitle = $"{storeTypeName} by Solvonix";
                 else
-                    storeType = "Solvonix";
+                    typeTitle = "Solvonix";
 
-                return storeType;
+                return typeTitle;
             }
         }
         public string PinColor { get; set; }
