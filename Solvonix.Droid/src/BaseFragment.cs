@@ -199,11 +199,11 @@ namespace Solvonix.Droid
                         // error is dropped.
                         if(MvvmCross.Mvx.IoCProvider != null)
                         {
-                            if (MvvmCross.Mvx.IoCProvider.TryResolve(out ILogger _logger))
+                            if (MvvmCross.Mvx.IoCProvider.TryResolve(out ILogger logger))
                             {
                                 var data = new Dictionary<string, string>() { {"file_name", "BaseFragment"}, { "method_name", "OnCreateView" },
                                      { "ExceptionMessage" , e.Message }, { "ViewModel", ViewModel?.GetType()?.ToString() } };
-                                _logger?.Error(e, data);
+                                logger?.Error(e, data);
                             }
                         }
 
