@@ -151,10 +151,10 @@ namespace Solvonix.Droid
 
                 // A type already in the loader's cache is used first; the view generator is only
                 // tried on a miss.
-                object gen_obj = new XFViewModelLoader().LoadXFViewModel(ViewModel.GetType());
-                if (gen_obj != null)
+                Type cachedType = new XFViewModelLoader().LoadXFViewModel(ViewModel.GetType());
+                if (cachedType != null)
                 {
-                    XFViewModelType = (Type)gen_obj;
+                    XFViewModelType = cachedType;
                 }
                 else
                 {
@@ -162,7 +162,7 @@ namespace Solvonix.Droid
                     try
                     {
                         var xfLoader = new XFViewModelLoader();
-                        XFViewModelType = (Type)xfLoader?.GetValue(ViewModel.GetType());
+                        XFViewModelType = xfLoader?.GetValue(ViewModel.GetType());
                         // XFViewModel is set here only on this path, so a cache hit leaves any
                         // earlier value in place.
                         XFViewModel = XFViewModelType != null ? (BaseViewModel)ViewModel : null;
@@ -199,11 +199,11 @@ namespace Solvonix.Droid
                         // error is dropped.
                         if(MvvmCross.Mvx.IoCProvider != null)
                         {
-                            if (MvvmCross.Mvx.IoCProvider.TryResolve(out ILogger _logger))
+                            if (MvvmCross.Mvx.IoCProvider.TryResolve(out ILogger logger))
                             {
                                 var data = new Dictionary<string, string>() { {"file_name", "BaseFragment"}, { "method_name", "OnCreateView" },
                                      { "ExceptionMessage" , e.Message }, { "ViewModel", ViewModel?.GetType()?.ToString() } };
-                                _logger?.Error(e, data);
+                                logger?.Error(e, data);
                             }
                         }
 
