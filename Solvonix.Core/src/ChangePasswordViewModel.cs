@@ -54,6 +54,9 @@ namespace Solvonix.Core
 
                 NewPassword.ConfirmEntry.Value = string.Empty;
 
+                // The current password is checked by signing in with it; a wrong one fails here
+                // and the change is not sent.
+                await AccountService.LoginAsync(AccountService.UserEmail, currentPassword, DataObjects.AuthTokenType.Password);
                 var success = await AccessManagementService.UpdatePasswordAsync(newPassword);
                 newPassword = string.Empty;
 
