@@ -112,9 +112,12 @@ namespace Solvonix.Core
             await GetFromApi(
                 async () =>
                 {
-                    // The password is cleared before the request so it is not kept in memory,
-                    // whatever the result.
+                    // The password field is cleared before the requests, whatever the result. The
+                    // password is checked by signing in with it; a wrong one fails here and the
+                    // change is not sent.
+                    var password = PasswordEntry.Value;
                     PasswordEntry.Value = string.Empty;
+                    await AccountService.LoginAsync(Email, password, Solvonix.DataObjects.AuthTokenType.Password);
                     var updateResult = await AccessManagementService.UpdateEmailAsync(NewEmail.Value);
                     // When the result is not true the screen stays open and no message is
                     // published.

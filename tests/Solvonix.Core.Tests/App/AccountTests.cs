@@ -60,6 +60,48 @@ namespace Solvonix.Core.Tests.App
         }
 
         [Fact]
+        public async Task AWrongPasswordChangesNeitherThePasswordNorTheEmail()
+        {
+            var (host, profile) = await SignInAsync();
+            var user = ShopApp.Server.UserByEmail("john@example.com");
+            profile.EditCommand.Execute(null);
+            host.RunUntil(() => host.Find<EditProfileXFViewModel>()?.EmailAddress != null);
+            var edit = host.Find<EditProfileXFViewModel>();
+            void SaveAndExpectRefusal(MvvmCross.Commands.IMvxCommand save)
+            {
+                var alerts = UserDialogs.Alerts.Count;
+                save.Execute(null);
+                host.RunUntil(() => UserDialogs.Alerts.Count > alerts);
+                Assert.Equal(("Sign In Failed", "The email or password you entered is incorrect."), (UserDialogs.Alerts.Last().Title, UserDialogs.Alerts.Last().Message.Trim()));
+            }
+
+            // The password screen's two view models each ask for the current password.
+            edit.EditPasswordCommand.Execute(null);
+            host.RunUntil(() => host.Find<ChangePasswordXFViewModel>()?.NewPassword != null && host.Find<ChangePasswordViewModel>()?.NewPassword != null);
+            var xfPassword = host.Find<ChangePasswordXFViewModel>();
+            xfPassword.CurrentPassword.Value = "Password9!";
+            xfPassword.NewPassword.PasswordEntry.Value = xfPassword.NewPassword.ConfirmEntry.Value = "Kibble2025";
+            SaveAndExpectRefusal(xfPassword.SaveCommand);
+            var password = host.Find<ChangePasswordViewModel>();
+            password.CurrentPassword.Value = "Password9!";
+            password.NewPassword.PasswordEntry.Value = password.NewPassword.ConfirmEntry.Value = "Kibble2025";
+            SaveAndExpectRefusal(password.SaveCommand);
+            Assert.Equal("Password2!", user.Password);
+
+            // The email screen's own view model asks for the password too; the right one saves.
+            edit.EditEmailCommand.Execute(null);
+            host.RunUntil(() => host.Find<ChangeEmailViewModel>()?.Email == "john@example.com");
+            var email = host.Find<ChangeEmailViewModel>();
+            (email.NewEmail.Value, email.ConfirmEmail.Value, email.PasswordEntry.Value) = ("johnny@example.com", "johnny@example.com", "Password9!");
+            SaveAndExpectRefusal(email.SaveCommand);
+            Assert.Equal("john@example.com", user.Email);
+            email.PasswordEntry.Value = "Password2!";
+            email.SaveCommand.Execute(null);
+            host.RunUntil(() => user.Email == "johnny@example.com");
+            Assert.Equal("johnny@example.com", user.Email);
+        }
+
+        [Fact]
         public async Task CommunicationPreferencesChangeOnTheServer()
         {
             var (host, profile) = await SignInAsync();
