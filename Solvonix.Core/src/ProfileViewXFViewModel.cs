@@ -165,7 +165,9 @@ namespace Solvonix.Core
                         IsPalsInfoAvailable = _userInfo?.IsLoyaltyCardValid ?? false;
                         await ReloadLoggedInUserItems(_userInfo);
                     }
-                    catch (Exception e)
+                    // A network or maintenance failure goes on to GetFromApi, which offers the
+                    // retry; any other failure signs the shopper out.
+                    catch (Exception e) when (!(e is Solvonix.SAL.NetworkException || e is Solvonix.SAL.MaintenanceException))
                     {
                         Logger.Error(ExceptionTag.Authorization, e, "ProfileViewModel.RefreshViewAsync");
                         await AccountService.LogoutAsync();
