@@ -72,6 +72,7 @@ namespace Solvonix.Core.Tests.App
                 var alerts = UserDialogs.Alerts.Count;
                 save.Execute(null);
                 host.RunUntil(() => UserDialogs.Alerts.Count > alerts);
+                Assert.Equal(alerts + 1, UserDialogs.Alerts.Count);
                 Assert.Equal(("Sign In Failed", "The email or password you entered is incorrect."), (UserDialogs.Alerts.Last().Title, UserDialogs.Alerts.Last().Message.Trim()));
             }
 
