@@ -203,9 +203,8 @@ namespace Solvonix.Core
 
                 RepeatDeliveryAccessibilityLabel = "Change to repeat delivery.";
             }
-            // UserPrice is dereferenced without a null check here, though earlier lines guard it
-            // with ?.
-            var price = item.UserPrice.GetActualPrice(useRepeatPrice);
+            // A null UserPrice, which the earlier lines allow for, gives a price of 0.
+            var price = item.UserPrice?.GetActualPrice(useRepeatPrice) ?? 0;
             PriceText = price.AsUSDollars();
             // The subtotal is unit price times quantity, so 3 at 4.50 gives 13.50; it is only
             // shown when quantity is above 1.

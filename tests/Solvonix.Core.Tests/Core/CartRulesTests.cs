@@ -49,6 +49,18 @@ namespace Solvonix.Core.Tests.Core
         }
 
         [Fact]
+        public void AnItemWithoutAUserPriceStillMakesItsCartRow()
+        {
+            CoreTestHost.EnsureMessenger();
+            var item = new InCartProduct { Id = "1001", Quantity = 1 };
+
+            var cell = new CartItemCellViewModel(item, _ => Task.CompletedTask, (_, _) => Task.CompletedTask,
+                _ => Task.CompletedTask, _ => Task.CompletedTask, true, _ => Task.CompletedTask);
+
+            Assert.Equal("$0.00", cell.PriceText);
+        }
+
+        [Fact]
         public void ThePaymentSessionKeyIsTheOneTheGatewayDerivesFromTheAppsPublicKey()
         {
             var app = new WebEpsCryptographyService();
