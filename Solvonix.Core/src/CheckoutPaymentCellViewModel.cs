@@ -336,12 +336,12 @@ namespace Solvonix.Core
                 return;
             }
 
+			PayWithCardSelected = true;
             if (HasCardPayment())
             {
                 ShowWalletCommand.Execute();
             }
 
-			PayWithCardSelected = true;
 			PaymentCardChanged = true;
             IsApplePayInfoVisible = false;
 

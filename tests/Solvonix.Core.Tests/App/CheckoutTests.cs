@@ -91,5 +91,23 @@ namespace Solvonix.Core.Tests.App
             Assert.Equal("1001", ShopApp.Server.Carts[john.Id].Lines.Single().P.Id);
             Assert.Equal("$54.99", host.Find<CheckoutViewModel>().ListItems.OfType<CartOrderSummaryCellViewModel>().Single().Subtotal);
         }
+
+        [Fact]
+        public async Task TappingTheSavedCardAgainAfterPayPalOpensTheWallet()
+        {
+            var host = await ShopApp.StartAsync();
+            var jane = ShopApp.Server.UserByEmail("jane@example.com");
+            StubServer.Checkout.CartOf(ShopApp.Server, jane.Id).Payment = jane.Payments[0];
+            PetsTests.SignIn(host);
+            CartTests.AddFromDetail(host, "1001").SecureCheckoutCommand.Execute(null);
+            host.RunUntil(() => host.Find<CheckoutViewModel>()?.ListItems != null);
+
+            var payment = host.Find<CheckoutViewModel>().ListItems.OfType<CheckoutPaymentCellViewModel>().Single();
+            payment.SelectPayPalCommand.Execute(null);
+            payment.SelectPayWithCardCommand.Execute(null);
+            host.RunUntil(() => host.Find<WalletListViewModel>() != null);
+
+            Assert.NotNull(host.Find<WalletListViewModel>());
+        }
     }
 }
