@@ -5,8 +5,7 @@ using Xamarin.Forms;
 namespace Solvonix.Core
 {
 /// <summary>
-/// Convert throws for null or any value that is not a bool. ConvertBack returns the value
-/// unchanged, not inverted.
+/// Convert and ConvertBack throw for null or any value that is not a bool.
 /// </summary>
 public class InverseBoolConverter : IValueConverter
 {
@@ -17,7 +16,7 @@ public class InverseBoolConverter : IValueConverter
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        return value;
+        return !(bool)value;
     }
 }
 

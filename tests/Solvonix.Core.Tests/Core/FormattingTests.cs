@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using Solvonix.Core;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Solvonix.Core.Tests.Core
@@ -11,6 +13,15 @@ namespace Solvonix.Core.Tests.Core
         {
             Assert.Equal("$1,234.50", 1234.5m.AsUSDollars());
             Assert.Equal("-$5.00", (-5m).AsUSDollars());
+        }
+
+        [Fact]
+        public void TheInverseBoolConverterInvertsBothWays()
+        {
+            IValueConverter converter = new InverseBoolConverter();
+
+            Assert.Equal(false, converter.Convert(true, typeof(bool), null, CultureInfo.InvariantCulture));
+            Assert.Equal(false, converter.ConvertBack(true, typeof(bool), null, CultureInfo.InvariantCulture));
         }
 
         [Fact]
