@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using System.Security.Cryptography;
@@ -5,6 +6,8 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using Acr.UserDialogs;
 using Solvonix.Core.Tests.SAL;
+using Solvonix.Core.UI.Entities.Models.Cart;
+using Shop = Solvonix.Core.Entities.Models.Shop.Cart;
 using Solvonix.DataObjects;
 using Xunit;
 
@@ -58,6 +61,18 @@ namespace Solvonix.Core.Tests.Core
                 _ => Task.CompletedTask, _ => Task.CompletedTask, true, _ => Task.CompletedTask);
 
             Assert.Equal("$0.00", cell.PriceText);
+        }
+
+        [Fact]
+        public void TheRepeatDeliveryRowsGoWhenTheCartNoLongerHasEligibleItems()
+        {
+            var section = new CartRepeatDeliveryInfoDisplayModel(new List<Solvonix.Core.Entities.Models.Shared.StaticDataObject>());
+            var rdItem = new Shop.CartRepeatDeliveryItem { Sku = "1001", Name = "Dog Food" };
+            section.Setup(new Shop.Cart { RepeatDelivery = new Shop.CartRepeatDeliveryInfo { OrderItems = new List<Shop.CartRepeatDeliveryItem> { rdItem } } });
+
+            section.Setup(new Shop.Cart { RepeatDelivery = new Shop.CartRepeatDeliveryInfo { OrderItems = new List<Shop.CartRepeatDeliveryItem>() } });
+
+            Assert.Empty(section.RDProductMenuItemListItems);
         }
 
         [Fact]

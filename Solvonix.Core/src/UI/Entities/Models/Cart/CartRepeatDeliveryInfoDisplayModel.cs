@@ -141,11 +141,11 @@ public class CartRepeatDeliveryInfoDisplayModel : ObservableObject
     }
     
     /// <summary>
-    /// Leaves the existing rows untouched when there are no items.
+    /// Clears the existing rows when there are no items.
     /// </summary>
     void LoadRDEligibleProductItemsList(Solvonix.Core.Entities.Models.Shop.Cart.Cart cart, CartRepeatDeliveryInfo rdInfo)
     {
-        if (rdInfo.OrderItems.IsNull() || rdInfo.OrderItems.Count == 0) return;
+        if (rdInfo.OrderItems.IsNull() || rdInfo.OrderItems.Count == 0) { RDProductMenuItemListItems.Clear(); return; }
 
         // Set in initializer order, so IsRDProductSelected is assigned before RDItem and the
         // accessibility text computed in RDItem sees it.
