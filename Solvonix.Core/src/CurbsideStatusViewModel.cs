@@ -720,7 +720,17 @@ namespace Solvonix.Core
             // Set before the await so that the UpdateStatus below shows Arrived even if the server
             // has not caught up.
             _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_IM_HERE;
-            await HandleImHereAsync();
+            if (_curbsideStatus.Store.IsQuaviLiaEnabled)
+            {
+                await HandleImHereAsync();
+            }
+            else
+            {
+                await GetFromApi(async () =>
+                {
+                    await AccountService.CurbsideImHereAsync(_curbsideStatus.OrderNumber, Settings.CurbsideNotifyToken);
+                });
+            }
 
             if (_currentAction == CurbsideAction.ImHere)
             {

@@ -144,6 +144,22 @@ namespace Solvonix.Core.Tests.App
         }
 
         /// <summary>
+        /// "Call Store" after "I'm On My Way" at a store not marked for the curbside SDK (Mission Valley) tells the server she is here.
+        /// </summary>
+        [Fact]
+        public async Task CallStoreAtAStoreNotMarkedTellsTheServerSheIsHere()
+        {
+            var host = await SignedInAsync(1002);
+            var status = host.Find<CurbsideStatusViewModel>();
+            status.ActionButtonCommand.Execute(null);
+            host.RunUntil(() => status.ActionButtonText == "Call Store");
+            status.ActionButtonCommand.Execute(null);
+            var order = ShopApp.Server.Orders.Single(o => o.Id == "78000103");
+            host.RunUntil(() => order.Curbside == "IN_PROGRESS_USER_IM_HERE");
+            Assert.Equal("IN_PROGRESS_USER_IM_HERE", order.Curbside);
+        }
+
+        /// <summary>
         /// Jane signs in from the Account tab and opens the app again; her pick-up order that is ready (at
         /// <paramref name="store"/>) shows its curbside status over the main tabs.
         /// </summary>
