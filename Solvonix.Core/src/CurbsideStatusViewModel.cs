@@ -617,20 +617,6 @@ namespace Solvonix.Core
         private async Task NotifyAgainAsync()
         {
             var token = string.Empty;
-            // QuaviLia stores are notified through the QuaviLia customer state; other stores through
-            // the account service.
-            if (_curbsideStatus.Store.IsQuaviLiaEnabled) //if quavilia store, quavilia has a builtin "notify ran"
-            {
-                await HandleImHereAsync();
-            }
-            else //not a quavilia store. Notify using the Account Service directly.
-            {
-                await GetFromApi(async () =>
-                {
-                    await AccountService.CurbsideImHereAsync(_curbsideStatus.OrderNumber, token);
-                });
-            }
-
             // A notify already in progress keeps its token; otherwise a new GUID token is made and
             // the status moves to NotifyingPartner.
             if (Settings.CurrentCurbsideOrderStatus == CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY)
@@ -643,6 +629,20 @@ namespace Solvonix.Core
                 Settings.CurbsideNotifyToken = token;
                 Settings.CurrentCurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY;
                 _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_NOTIFY;
+            }
+
+            // QuaviLia stores are notified through the QuaviLia customer state; other stores through
+            // the account service.
+            if (_curbsideStatus.Store.IsQuaviLiaEnabled) //if quavilia store, quavilia has a builtin "notify ran"
+            {
+                await HandleImHereAsync();
+            }
+            else //not a quavilia store. Notify using the Account Service directly.
+            {
+                await GetFromApi(async () =>
+                {
+                    await AccountService.CurbsideImHereAsync(_curbsideStatus.OrderNumber, token);
+                });
             }
 
             SendTrackEventAsync("curbside-notify-again-selected");

@@ -1,6 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
+using System.Net.Http;
+using System.Reactive;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
+using Newtonsoft.Json.Linq;
 using Solvonix.Core.Tests.SAL;
 using Solvonix.Host;
 using Xunit;
@@ -157,6 +163,33 @@ namespace Solvonix.Core.Tests.App
             var order = ShopApp.Server.Orders.Single(o => o.Id == "78000103");
             host.RunUntil(() => order.Curbside == "IN_PROGRESS_USER_IM_HERE");
             Assert.Equal("IN_PROGRESS_USER_IM_HERE", order.Curbside);
+        }
+
+        /// <summary>
+        /// "Notify Again" at a store not marked for the curbside SDK sends the server the new notify token with her arrival.
+        /// </summary>
+        [Fact]
+        public async Task NotifyAgainAtAStoreNotMarkedSendsItsNotifyToken()
+        {
+            var host = await SignedInAsync(1002);
+            var bodies = new List<string>();
+            var listening = new List<IDisposable>();
+            listening.Add(DiagnosticListener.AllListeners.Subscribe(Observer.Create<DiagnosticListener>(l =>
+            {
+                if (l.Name == "HttpHandlerDiagnosticListener")
+                    listening.Add(l.Subscribe(Observer.Create<KeyValuePair<string, object>>(e =>
+                    {
+                        if (e.Key == "System.Net.Http.HttpRequestOut.Start" && e.Value.GetType().GetProperty("Request").GetValue(e.Value) is HttpRequestMessage r && r.RequestUri.AbsolutePath.EndsWith("/78000103/status"))
+                            lock (bodies) bodies.Add(r.Content.ReadAsStringAsync().Result);
+                    })));
+            })));
+            try
+            {
+                host.Find<CurbsideStatusViewModel>().NotifyAgainCommand.Execute(null);
+                host.RunUntil(() => ShopApp.Server.Orders.Single(o => o.Id == "78000103").Curbside == "IN_PROGRESS_USER_IM_HERE");
+            }
+            finally { listening.ForEach(s => s.Dispose()); }
+            Assert.True(Guid.TryParse((string)JObject.Parse(bodies.Single())["notifyStatusId"], out _));
         }
 
         /// <summary>
