@@ -5,20 +5,14 @@ using Solvonix.DataObjects;
 namespace Solvonix.Core
 {
     /// <summary>
-    /// Viewed listings count as equal when their family ids match ignoring case, or when one
-    /// contains the other (case-sensitive).
+    /// Viewed listings count as equal when their family ids match ignoring case.
     /// </summary>
     public class ViewedProductListing : ProductListing, ICachedEntity<string>, IEquatable<ViewedProductListing>
     {
         public bool Equals(ViewedProductListing other)
         {
-            // For example, "123" and "1234" compare equal by containment. A null other throws.
-            var contains = ProductFamilyId.Contains(other.ProductFamilyId);
-            if (!contains)
-            {
-                contains = other.ProductFamilyId.Contains(ProductFamilyId);
-            }
-            return ProductFamilyId.Equals(other.ProductFamilyId, StringComparison.CurrentCultureIgnoreCase) || contains;
+            // A null other throws.
+            return ProductFamilyId.Equals(other.ProductFamilyId, StringComparison.CurrentCultureIgnoreCase);
         }
 
         public override bool Equals(object obj)
@@ -29,6 +23,11 @@ namespace Solvonix.Core
             }
 
             return Equals(obj as ViewedProductListing);
+        }
+
+        public override int GetHashCode()
+        {
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(ProductFamilyId ?? string.Empty);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Solvonix.DataObjects;
 using Xunit;
 
@@ -27,6 +28,14 @@ namespace Solvonix.Core.Tests.Core
             Assert.Equal("4.5", cell.ProductRating);
             Assert.StartsWith("12 ", cell.NumberOfReviews);
             Assert.Equal("5", new ProductRatingCellViewModel(new StarRecommendedRating { StarRating = 5 }, null).ProductRating);
+        }
+
+        [Fact]
+        public void ViewedListingsAreTheSameOnlyForTheSameProductFamily()
+        {
+            ViewedProductListing Viewed(string family) => new ViewedProductListing { ProductFamilyId = family };
+            Assert.False(Viewed("1001").Equals(Viewed("10011")));
+            Assert.Single(new HashSet<ViewedProductListing> { Viewed("1001"), Viewed("1001") });
         }
 
         [Fact]
