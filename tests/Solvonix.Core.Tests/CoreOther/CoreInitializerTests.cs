@@ -31,6 +31,18 @@ namespace Solvonix.Core.Tests.CoreOther
             Assert.IsType<MediaManipulationService>(container.Resolve<IMediaManipulationService>());
         }
 
+        [Fact]
+        public async Task Analytics_started_over_a_stored_disabled_state_logs_again()
+        {
+            await new AppCenterService().StartAnalyticsServiceAsync("app-secret");
+            await new AppCenterService().StopAnalyticsServiceAsync();
+
+            // The next start of the app finds both modules stored as disabled.
+            var analytics = new AppCenterService();
+            await analytics.StartAnalyticsServiceAsync("app-secret");
+            Assert.Equal((true, true), (analytics.IsAnalyticsEnabled, analytics.IsCrashReportingEnabled));
+        }
+
         private class PlatformInitializer : IPlatformInitializer
         {
             public IRegistrator InitializePlatform(IRegistrator r)

@@ -106,6 +106,8 @@ namespace Solvonix.Core.Entities.Implementations.Services
 
                 if(!IsCrashReportingEnabled)
                     await Crashes.SetEnabledAsync(true);
+
+                IsAnalyticsEnabled = IsCrashReportingEnabled = true;
             }
             catch(Exception)
             {
