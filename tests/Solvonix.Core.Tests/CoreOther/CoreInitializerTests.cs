@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using DryIoc;
@@ -41,6 +42,19 @@ namespace Solvonix.Core.Tests.CoreOther
             var analytics = new AppCenterService();
             await analytics.StartAnalyticsServiceAsync("app-secret");
             Assert.Equal((true, true), (analytics.IsAnalyticsEnabled, analytics.IsCrashReportingEnabled));
+        }
+
+        [Fact]
+        public async Task The_same_properties_can_be_logged_twice_and_stay_the_callers()
+        {
+            var analytics = new AppCenterService();
+            await analytics.StartAnalyticsServiceAsync("app-secret");
+            var properties = new Dictionary<string, string> { { "Screen", "Cart" } };
+
+            analytics.LogEvent("Cart Viewed", properties);
+            analytics.LogEvent("Cart Viewed", properties);
+            analytics.LogException(new InvalidOperationException(), properties);
+            Assert.Equal(new[] { "Screen" }, properties.Keys);
         }
 
         private class PlatformInitializer : IPlatformInitializer

@@ -150,16 +150,15 @@ namespace Solvonix.Core.Entities.Implementations.Services
 
         #region private methods
         /// <summary>
-        /// ref lets a null argument be replaced with a new dictionary, so the tracking call always
-        /// gets a non-null map that holds the connection entry.
+        /// ref replaces the argument with a copy (a new dictionary for null), so the tracking call
+        /// always gets a non-null map that holds the connection entry.
         /// </summary>
         void AddConnectionType(ref Dictionary<string, string> properties)
         {
-            if (properties == null)
-                properties = new Dictionary<string, string>();
+            properties = new Dictionary<string, string>(properties ?? new Dictionary<string, string>());
 
             // Dictionary.Add throws if the caller already supplied a "Connection Type" key. The
-            // caller's dictionary is changed in place to carry the extra entry.
+            // entry goes into the copy, so the caller's dictionary is left as it was.
             properties.Add(ConnectionType, ConnectionTypesAsString());
         }
 
