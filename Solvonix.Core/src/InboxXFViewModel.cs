@@ -66,14 +66,14 @@ namespace Solvonix.Core
             ViewTitle = "Inbox";
             
             inboxMessageslist = new MvxObservableCollection<InboxCellViewModel>();
-            // Snapshot taken before the delay; the first LoadAirshipMessages binds it and Init
-            // then sets the field to null.
-            inboxMessageslist = ComputeAirshipMsgCollection();
 
             IsBusy = true;
             await Task.Delay(850); //Added temporary delay to avoid Airship MessageList null issue on first time load
 
             IsBusy = false;
+            // Snapshot taken after the delay; the first LoadAirshipMessages binds it and Init
+            // then sets the field to null.
+            inboxMessageslist = ComputeAirshipMsgCollection();
             LoadAirshipMessages();
             // Not awaited. It opens the given message about 500 ms after the list loads.
             NavigateToDetailsIfNeeded(parameter);
