@@ -76,19 +76,16 @@ namespace Solvonix.Core
 
             ViewTitle = "Inbox";
 
-            // This empty collection is replaced straight away by the computed one on the next
-            // line.
+            // This empty collection is replaced by the computed one after the delay.
             inboxMessageslist = new MvxObservableCollection<InboxCellViewModel>();
-            // The snapshot is taken before the delay and kept in inboxMessageslist so the first
-            // LoadAirshipMessages uses it instead of reading Airship again.
-            inboxMessageslist = ComputeAirshipMsgCollection();
 
             IsBusy = true;
             await Task.Delay(850); //Added temporary delay to avoid Airship MessageList null issue on first time load
 
             IsBusy = false;
-            // With inboxMessageslist still set, this load binds the snapshot from before the
-            // delay.
+            // The snapshot is taken after the delay and kept in inboxMessageslist so the first
+            // LoadAirshipMessages uses it instead of reading Airship again.
+            inboxMessageslist = ComputeAirshipMsgCollection();
             LoadAirshipMessages();
             // Not awaited; the detail navigation runs on its own after its own delay.
             NavigateToDetailsIfNeeded(parameter);
