@@ -85,8 +85,8 @@ namespace Solvonix.Core
             {
                 if (response.Reviews?.Count > 0)
                 {
-                    // Paging state is advanced only when this page returned reviews; an empty or
-                    // null response leaves the list, busy flag and loading animation as they were.
+                    // Paging state and the list change only when this page returned reviews; an
+                    // empty or null response only ends the load (below).
                     // The page's own offset, so the next one starts after it (without it every later request repeats the second page).
                     CanLoadMoreItems = PagingInfo.UpdateOffsetModel(response.TotalNumberOfReviews, response.Reviews?.Count() ?? 0, response.Offset);
 
@@ -133,8 +133,14 @@ namespace Solvonix.Core
                         ShowLoadingAnimation = false;
                         IsBusy = false;
                     });
+                    return;
                 }
             }
+
+            InvokeOnMainThread(() => {
+                ShowLoadingAnimation = false;
+                IsBusy = false;
+            });
         }
 
         private async void SortReviews(string sort)

@@ -87,6 +87,10 @@ namespace Solvonix.Core.Tests.App
             reviews.ListItems.OfType<ReviewBreakdownCellViewModel>().Single().FilterCommand.Execute("5");
             host.RunUntilIdle();
             Assert.Equal(new[] { "Love it" }, reviews.ListItems.OfType<ReviewCellViewModel>().Select(r => r.Title));
+            // A rating that no review has: the load ends with its loading animation.
+            reviews.ListItems.OfType<ReviewBreakdownCellViewModel>().Single().FilterCommand.Execute("1");
+            host.RunUntilIdle();
+            Assert.Equal((false, false), (reviews.IsBusy, reviews.ShowLoadingAnimation));
 
             var recent = shop.ListItems.OfType<ShopRecentSliderCellViewModel>().Single();
             Assert.Contains(recent.ListItems.OfType<ShopProductSliderCellViewModel.ShopProductCollectionViewCellViewModel>(), p => p.ProductName.Contains("Adult Chicken"));
