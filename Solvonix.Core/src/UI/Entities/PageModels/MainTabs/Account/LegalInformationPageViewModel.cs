@@ -92,11 +92,10 @@ namespace Solvonix.Core.UI.Entities.PageModels.MainTabs.Account
 				if (refreshRequired)
 				{
 					IsBusy = true;
-					// LastRefreshTime is set before loading, so a failed load still counts as a
-					// refresh and is not retried until the interval passes.
-					LastRefreshTime = DateTime.UtcNow;
 
 					await LoadStaticDataAsync();
+					// Set only after a successful load, so Retry after a failed one loads again.
+					LastRefreshTime = DateTime.UtcNow;
 					LoadCompleted = true;
 					ShowErrorScreen = false;
 				}
