@@ -21,8 +21,11 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Services
                 punchImage.SetBinding(Image.SourceProperty, nameof(PunchCardItemDisplayModel.ImageUrl));
 
                 var punchTap = new TapGestureRecognizer();
-                // Binding to "." passes the whole punch item as the command parameter, so a shared
-                // command can tell which punch was tapped.
+                // The command is the page model's, found as the first ancestor whose BindingContext
+                // is that model. Binding to "." passes the whole punch item as the command
+                // parameter, so the shared command can tell which punch was tapped.
+                punchTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(GroomingPerkPunchCardPageViewModel.PunchCardClickCommand),
+                    source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(GroomingPerkPunchCardPageViewModel))));
                 punchTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
                 punchImage.GestureRecognizers.Add(punchTap);
 
