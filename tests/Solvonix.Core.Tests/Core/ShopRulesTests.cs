@@ -1,4 +1,7 @@
+using System.Globalization;
+using Solvonix.Core.UI.Pages.MainTabs.Shop.FreshPet.Triggers;
 using Solvonix.DataObjects;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Solvonix.Core.Tests.Core
@@ -37,6 +40,27 @@ namespace Solvonix.Core.Tests.Core
             Assert.True(paging.UpdateOffsetModel(25, 10, paging.NextOffset));
             Assert.Equal(20, paging.NextOffset);
             Assert.False(paging.UpdateOffsetModel(25, 5, paging.NextOffset));
+        }
+
+        [Fact]
+        public void AFractionalFreshPetWeightTypedWithADecimalCommaKeepsItsFraction()
+        {
+            var weight = new Entry();
+            var trigger = new EventTrigger { Event = nameof(Entry.TextChanged) };
+            trigger.Actions.Add(new FreshPetWeightValidationTriggerAction());
+            weight.Triggers.Add(trigger);
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                weight.Text = "12,5";
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal("12.5", weight.Text);
         }
     }
 }

@@ -7,8 +7,10 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.FreshPet.Triggers
     {
         protected override void Invoke(Entry entry)
         {
-            // Parses with the current culture; non-numeric text stays unchanged.
-            if (double.TryParse(entry.Text, out double result))
+            // Parses the invariant form this action writes first, so a rewritten "12.5" is not
+            // read again as grouping under a comma-decimal culture; then the current culture.
+            // Non-numeric text stays unchanged.
+            if (double.TryParse(entry.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double result) || double.TryParse(entry.Text, out result))
             {
                 switch (result)
                 {
