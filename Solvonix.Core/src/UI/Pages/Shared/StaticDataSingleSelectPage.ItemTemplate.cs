@@ -106,16 +106,15 @@ namespace Solvonix.Core.UI.Pages.Shared
                     groups.Add(userAccountGroups);
                 }
 
-                // The groups are set only after the name scope exists, and the named children are
-                // registered during BuildRowOne; the states are applied later against the finished
-                // scope.
-                itemGrid.SetValue(VisualStateManager.VisualStateGroupsProperty, groups);
-
                 // BuildRowOne registers the label names in the grid's scope, so it must run on a
                 // grid that already has a name scope set.
                 BuildRowOne(itemGrid);
 
                 BuildRowTwo(itemGrid);
+
+                // Setting the groups applies the Normal state at once, so they are set only after
+                // BuildRowOne has registered every name its setters target.
+                itemGrid.SetValue(VisualStateManager.VisualStateGroupsProperty, groups);
 
                 return itemGrid;
             });
