@@ -45,8 +45,11 @@ namespace Solvonix.Droid.Initialization
                 .SetNotificationLargeIcon(notificationLargeIcon: 2131623936)
                 .SetNotificationAccentColor(notificationAccentColor: 27023)
                 .SetUrlAllowListScopeOpenUrl(urlAllowListScopeOpenUrl: "*")
-                .SetUrlAllowListScopeJavaScriptInterface(urlAllowListScopeJavaScriptInterface: "*")
-                .SetUrlAllowList(urlAllowList: "*");
+                // The native JavaScript interface is granted only to pages of solvonix.com and its
+                // subdomains, the hosts the app already trusts with its tokens; any URL may still be
+                // opened.
+                .SetUrlAllowListScopeJavaScriptInterface(urlAllowListScopeJavaScriptInterface: "https://*.solvonix.com")
+                .SetUrlAllowList(urlAllowList: "https://*.solvonix.com");
 
 
             options.SetInProduction(inProduction: false);
