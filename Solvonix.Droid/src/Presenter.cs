@@ -237,8 +237,9 @@ namespace Solvonix.Droid
 
         /// <summary>
         /// For mapped screens this replaces the request's parameter values with a single
-        /// "parameter" entry holding JSON, then always continues with the base Show. The result of
-        /// the base Show is not awaited and success is always returned.
+        /// "parameter" entry holding the view model's Parameter value as JSON, when it has one,
+        /// then always continues with the base Show. The result of the base Show is not awaited
+        /// and success is always returned.
         /// </summary>
         public override Task<bool> Show(MvxViewModelRequest request)
         {
@@ -250,12 +251,13 @@ namespace Solvonix.Droid
                 if (xfViewModel != null)
                 {
                     PropertyInfo parameterProperty = request.ViewModelType.GetProperty("Parameter");
+                    // The value is read from the view model instance the request carries; a
+                    // request without one, or a null value, keeps its parameter values.
+                    var parameterValue = (request as MvxViewModelInstanceRequest)?.ViewModelInstance is { } viewModel ? parameterProperty?.GetValue(viewModel) : null;
 
-                    if (parameterProperty != null)
+                    if (parameterValue != null)
                     {
-                        // What is serialized is the PropertyInfo itself, not a parameter value
-                        // read from a view model instance.
-                        var json = Mvx.IoCProvider.Resolve<IMvxJsonConverter>().SerializeObject(parameterProperty);
+                        var json = Mvx.IoCProvider.Resolve<IMvxJsonConverter>().SerializeObject(parameterValue);
                         var parameterDictionary = new Dictionary<string, string>()
                         {
                             {"parameter", json}

@@ -1,4 +1,10 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using MvvmCross;
+using MvvmCross.Base;
+using MvvmCross.ViewModels;
+using MvvmCross.Views;
+using Solvonix.Core.Tests.SAL;
 using Solvonix.Droid;
 using Xunit;
 
@@ -8,6 +14,7 @@ namespace Solvonix.Core.Tests.Droid
     /// Rules of the Android head that run without a device: phone number formatting, the shared-UI twins the presenter
     /// shows instead of older screens, and the recycler template lookup.
     /// </summary>
+    [Collection(EnvironmentCollection.Name)]
     public class HeadRulesTests
     {
         [Fact]
@@ -42,6 +49,20 @@ namespace Solvonix.Core.Tests.Droid
             Assert.NotEqual(detailType, navigationType);
             Assert.Equal(Solvonix.Droid.Resource.Layout.template_cell_icon_detail, selector.GetItemLayoutId(detailType));
             Assert.Equal(Solvonix.Droid.Resource.Layout.template_cell_icon_detail, selector.GetItemLayoutId(navigationType));
+        }
+
+        [Fact]
+        public void ASharedUiTwinIsAskedForWithTheParameterOfTheScreenItReplaces()
+        {
+            if (!Mvx.IoCProvider.CanResolve<IMvxJsonConverter>())
+                Mvx.IoCProvider.RegisterSingleton<IMvxJsonConverter>(new MvxJsonConverter());
+            var message = (InboxMessageDetailViewModel)RuntimeHelpers.GetUninitializedObject(typeof(InboxMessageDetailViewModel));
+            message.Prepare("m-7");
+            var request = new MvxViewModelInstanceRequest(message);
+
+            // No view is known here, so the base presenter stops once the request is prepared.
+            Record.Exception(() => { new Presenter(new Assembly[0]) { ViewsContainer = new MvxViewsContainer() }.Show(request); });
+            Assert.Equal("\"m-7\"", request.ParameterValues["parameter"]);
         }
     }
 }
