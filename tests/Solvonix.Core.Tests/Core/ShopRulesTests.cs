@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Globalization;
+using Solvonix.Core.UI.Pages.MainTabs.Shop.FreshPet.Triggers;
 using Solvonix.DataObjects;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Solvonix.Core.Tests.Core
@@ -30,6 +34,14 @@ namespace Solvonix.Core.Tests.Core
         }
 
         [Fact]
+        public void ViewedListingsAreTheSameOnlyForTheSameProductFamily()
+        {
+            ViewedProductListing Viewed(string family) => new ViewedProductListing { ProductFamilyId = family };
+            Assert.False(Viewed("1001").Equals(Viewed("10011")));
+            Assert.Single(new HashSet<ViewedProductListing> { Viewed("1001"), Viewed("1001") });
+        }
+
+        [Fact]
         public void ReviewPagesFollowOnFromTheOffsetUntilAllAreLoaded()
         {
             var paging = new PagingModel(10);
@@ -37,6 +49,27 @@ namespace Solvonix.Core.Tests.Core
             Assert.True(paging.UpdateOffsetModel(25, 10, paging.NextOffset));
             Assert.Equal(20, paging.NextOffset);
             Assert.False(paging.UpdateOffsetModel(25, 5, paging.NextOffset));
+        }
+
+        [Fact]
+        public void AFractionalFreshPetWeightTypedWithADecimalCommaKeepsItsFraction()
+        {
+            var weight = new Entry();
+            var trigger = new EventTrigger { Event = nameof(Entry.TextChanged) };
+            trigger.Actions.Add(new FreshPetWeightValidationTriggerAction());
+            weight.Triggers.Add(trigger);
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                weight.Text = "12,5";
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal("12.5", weight.Text);
         }
     }
 }
