@@ -13,6 +13,7 @@ namespace Solvonix.Core
     {
         private const int INITIAL_ITEM_COUNT = 10;
         private bool _showLoadingAnimation;
+        private Task _loading = Task.CompletedTask;
 
         private PagingModel PagingInfo { get; set; }
 
@@ -57,24 +58,25 @@ namespace Solvonix.Core
         {
             if (resetCollection)
             {
+                // A sort or filter chosen while a page loads waits for that load, so its reset and
+                // reload are neither skipped nor mixed into the load in flight.
+                while (!_loading.IsCompleted) await _loading;
                 // Reset also clears the sort and filter, which the reload after choosing one must send.
                 var (sort, filter) = (PagingInfo.SortText, PagingInfo.FilterText);
                 PagingInfo.Reset();
                 (PagingInfo.SortText, PagingInfo.FilterText) = (sort, filter);
             }
 
-            // A reset still clears paging state before this check, even when the load itself is
-            // skipped because another is running.
             if (!IsBusy && !IsRefreshing)
             {
                 IsBusy = true;
-                await GetFromApi(async () => {
+                await (_loading = GetFromApi(async () => {
                     ShowLoadingAnimation = true;
 
                     var response = await ProductService.GetReviewsAsync(Parameter.Id, PagingInfo.PageSize,
                         PagingInfo.NextOffset, PagingInfo.SortText, PagingInfo.FilterText);
                     ConfigueCells(response, resetCollection);
-                }, null, resetCollection);
+                }, null, resetCollection));
             }
         }
 

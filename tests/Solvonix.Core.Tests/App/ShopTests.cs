@@ -19,15 +19,18 @@ namespace Solvonix.Core.Tests.App
         static string[] Products(BaseListViewModel list) =>
             list.ListItems.OfType<ProductCellViewModel>().Select(p => p.BrandAndProductName.ProductName).ToArray();
 
-        /// <summary>The search field of the screen in front: its options menu built again, as Android does after an invalidate.</summary>
-        internal static SearchView SearchField<T>() where T : Fragment
+        /// <summary>The options menu of the screen in front, built again, as Android does after an invalidate.</summary>
+        internal static IMenu OptionsMenu<T>() where T : Fragment
         {
             var activity = (FragmentActivity)Mvx.IoCProvider.Resolve<IMvxAndroidCurrentTopActivity>().Activity;
             IEnumerable<Fragment> In(FragmentManager m) => m.Fragments.SelectMany(f => In(f.ChildFragmentManager).Prepend(f));
             var menu = MenuInflater.NewMenu(activity);
             In(activity.SupportFragmentManager).OfType<T>().Single().OnCreateOptionsMenu(menu, activity.MenuInflater);
-            return (SearchView)menu.FindItem(Resource.Id.action_search).ActionView;
+            return menu;
         }
+
+        /// <summary>The search field of the screen in front, in its options menu built again.</summary>
+        internal static SearchView SearchField<T>() where T : Fragment => (SearchView)OptionsMenu<T>().FindItem(Resource.Id.action_search).ActionView;
 
         [Fact]
         public async Task CategoriesListTheirProductsAndAFilterNarrowsThem()
@@ -84,6 +87,8 @@ namespace Solvonix.Core.Tests.App
             host.RunUntilIdle();
             var reviews = host.Find<ReviewsViewModel>();
             Assert.Equal(2, reviews.ListItems.OfType<ReviewCellViewModel>().Count());
+            // A rating chosen while another still loads is loaded after it, not dropped.
+            reviews.ListItems.OfType<ReviewBreakdownCellViewModel>().Single().FilterCommand.Execute("1");
             reviews.ListItems.OfType<ReviewBreakdownCellViewModel>().Single().FilterCommand.Execute("5");
             host.RunUntilIdle();
             Assert.Equal(new[] { "Love it" }, reviews.ListItems.OfType<ReviewCellViewModel>().Select(r => r.Title));
