@@ -104,7 +104,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.Cells
         }
 
         public static readonly BindableProperty IsMoreOptionsVisibleProperty =
-            BindableProperty.Create(nameof(MoreOptions), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: MoreOptionsChanged);
+            BindableProperty.Create(nameof(IsMoreOptionsVisible), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: MoreOptionsChanged);
         private static void MoreOptionsChanged(BindableObject bindable, object oldValue, object newValue)
         {
             (bindable as ProductListingItemContentView).InitialProductListDisplayModel.MoreOptions = newValue as string;
@@ -116,7 +116,7 @@ namespace Solvonix.Core.UI.Pages.MainTabs.Shop.Cells
         }
 
         public static readonly BindableProperty IsMoreButtonVisibleProperty =
-            BindableProperty.Create(nameof(MoreOptions), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: IsMoreButtonVisiblePropertyChanged);
+            BindableProperty.Create(nameof(IsMoreButtonVisible), typeof(string), typeof(ProductListingItemContentView), null, propertyChanged: IsMoreButtonVisiblePropertyChanged);
 
         private static void IsMoreButtonVisiblePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
