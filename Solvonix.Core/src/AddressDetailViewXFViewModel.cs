@@ -330,17 +330,14 @@ namespace Solvonix.Core
             if (Parameter.IsWithinCheckout)
             {
                 await HandleAddressSaveCart(shippingAddress);
-                await BaseAccessibilityTextAnnouncement("address saved successfully", 0, 0);
             }
             else if (Parameter.IsWithinRepeatDelivery)
             {
                 await HandleAddressSaveRd(shippingAddress);
-                await BaseAccessibilityTextAnnouncement("address saved successfully", 0, 0);
             }
             else
             {
                 await HandleSaveAddressBook(address, shippingAddress);
-                await BaseAccessibilityTextAnnouncement("address saved successfully", 0, 0);
                 // After a Pals address change the account is reloaded. The change is tracked only
                 // when the screen was opened from FoodClub.
                 if (Parameter.IsPalsAddressChange)
@@ -474,6 +471,7 @@ namespace Solvonix.Core
             await NavigationService.ChangePresentation(new PopToViewModelPresentationHint(typeof(CheckoutViewModel)));
             Messenger.Publish(new ShippingAddressMessage(this, shippingAddrress, showPasswordEntry));
             Messenger.Publish(new CartChangedMessage(this, cartAggregate));
+            await BaseAccessibilityTextAnnouncement("address saved successfully", 0, 0);
         }
 
         private async Task HandleAddressSaveRd(ShippingAddrress shippingAddress)
@@ -520,6 +518,7 @@ namespace Solvonix.Core
             Messenger.Publish(new RepeatDeliveryAddressChanged(this));
             await NavigationService.ChangePresentation(new PopToViewModelPresentationHint(this, typeof(RepeatDeliveryDetailViewModel)));
             IsBusy = false;
+            await BaseAccessibilityTextAnnouncement("address saved successfully", 0, 0);
         }
 
         private async Task HandleSaveAddressBook(Address newAddress, ShippingAddrress shippingAddress)
@@ -571,6 +570,7 @@ namespace Solvonix.Core
             await PublishUserChanged();
             await CloseAndPublish(new AddressUpdatedMessage(this, newAddress));
             IsBusy = false;
+            await BaseAccessibilityTextAnnouncement("address saved successfully", 0, 0);
         }
 
         private async Task PublishUserChanged()
