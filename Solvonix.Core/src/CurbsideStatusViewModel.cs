@@ -494,8 +494,8 @@ namespace Solvonix.Core
             StatusImage = ImageStrings.curbside_on_my_way;
             StatusColor = Colors.CurbsideDefaultStatusColor;
             // The detail text arrives with a literal backslash-n, which is turned into a real line
-            // break here. A null detail text throws at this point.
-            OrderStatusDetail = curbsideStatus.OrderStatusDetailText.Replace("\\n", Environment.NewLine);
+            // break here. A null detail text leaves the detail empty.
+            OrderStatusDetail = curbsideStatus.OrderStatusDetailText?.Replace("\\n", Environment.NewLine);
             OrderStatusInstructions = curbsideStatus.OrderStatusInstructions;
 
             if (curbsideStatus.Store != null)
@@ -633,7 +633,7 @@ namespace Solvonix.Core
 
             // QuaviLia stores are notified through the QuaviLia customer state; other stores through
             // the account service.
-            if (_curbsideStatus.Store.IsQuaviLiaEnabled) //if quavilia store, quavilia has a builtin "notify ran"
+            if ((_curbsideStatus.Store?.IsQuaviLiaEnabled).GetValueOrDefault()) //if quavilia store, quavilia has a builtin "notify ran"
             {
                 await HandleImHereAsync();
             }
@@ -679,7 +679,7 @@ namespace Solvonix.Core
 
             // QuaviLia needs its own order id, looked up from the partner order number, before the
             // en-route and ready states can be sent.
-            if (_curbsideStatus.Store.IsQuaviLiaEnabled)// Is quavilia, Notify OnMyWay to quavilia service
+            if ((_curbsideStatus.Store?.IsQuaviLiaEnabled).GetValueOrDefault())// Is quavilia, Notify OnMyWay to quavilia service
             {
                 IQuaviliaService quaviliaService = Mvx.IoCProvider.Resolve<IQuaviliaService>();
                 int orderId = await quaviliaService.LookUpQuaviliaOrderIdFromPartnerIdAsync(_curbsideStatus.OrderNumber);
@@ -720,7 +720,7 @@ namespace Solvonix.Core
             // Set before the await so that the UpdateStatus below shows Arrived even if the server
             // has not caught up.
             _curbsideStatus.CurbsideOrderStatus = CurbsideOrderStatus.IN_PROGRESS_USER_IM_HERE;
-            if (_curbsideStatus.Store.IsQuaviLiaEnabled)
+            if ((_curbsideStatus.Store?.IsQuaviLiaEnabled).GetValueOrDefault())
             {
                 await HandleImHereAsync();
             }
