@@ -56,11 +56,10 @@ namespace Solvonix.Droid
             inflater.Inflate(Resource.Menu.rx_info, menu);
             inflater.Inflate(Resource.Menu.toolbar_check, menu);
 
-            // The items are looked up once and kept, even when the menu is inflated again later.
-            if (_saveButton == null)
-                _saveButton = menu.FindItem(Resource.Id.btn_save);
-            if (_saveButtonDisabled == null)
-                _saveButtonDisabled = menu.FindItem(Resource.Id.btn_save_disabled);
+            // The items are looked up again each time the menu is inflated, so the bindings below
+            // reach the items shown.
+            _saveButton = menu.FindItem(Resource.Id.btn_save);
+            _saveButtonDisabled = menu.FindItem(Resource.Id.btn_save_disabled);
 
             // Binding IsSelected here calls the setter, which shows exactly one of the two save
             // items.

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Solvonix.Core.Tests.SAL;
+using Solvonix.Droid;
 using Solvonix.Host;
 using Xunit;
 
@@ -52,6 +53,9 @@ namespace Solvonix.Core.Tests.App
             host.RunUntilIdle();
             var select = host.Find<RxInfoVetSelectViewModel>();
             Assert.False(select.IsSelected);
+            // Its options menu built again, as after an invalidate: the new items show that nothing can be saved yet.
+            var menu = ShopTests.OptionsMenu<RxInfoVetSelectFragment>();
+            Assert.Equal((false, true), (menu.FindItem(Resource.Id.btn_save).IsVisible, menu.FindItem(Resource.Id.btn_save_disabled).IsVisible));
             UserDialogs.ActionSheetAnswer = "Frank Ortiz";
             try { select.SelectVetCommand.Execute(null); }
             finally { UserDialogs.ActionSheetAnswer = null; }
